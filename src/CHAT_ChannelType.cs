@@ -1,0 +1,8 @@
+public enum CHAT_ChannelType 
+{
+	SYSTEM,
+	WORLD,
+	GANE,
+	PERSON,
+	MAX
+}

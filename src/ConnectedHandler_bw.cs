@@ -1,0 +1,5 @@
+/// <summary>
+/// Delegate 的声明
+/// </summary>
+
+public delegate void ConnectedHandler_bw();

@@ -1,0 +1,5 @@
+public enum EEnterScene
+{
+    EMove = 0,
+    EColor = 1,
+}

@@ -1,0 +1,6 @@
+public enum ENUM_ANGEL_OPERATE
+{
+    ENUM_ANGEL_OPEARTE_NONE    =0,
+    ENUM_ANGEL_OPEARTE_SELL    =1,//出售
+    ENUM_ANGEL_OPEARTE_PICKUP  =2 //喂养
+}

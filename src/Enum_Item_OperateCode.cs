@@ -1,0 +1,27 @@
+public enum Enum_Item_OperateCode
+{
+	Operate_Code_Desert		=	0,
+	Operate_Code_Equip		=	1,
+	Operate_Code_Sale		=	2,
+	Operate_Code_Open		=	3,
+	Operate_Code_Use		=	4,
+	Operate_Code_UnEquip	=	5,
+	Operate_Code_PowerEquip	=	6,
+	Operate_Code_PowerSell	=	7,
+	Operate_Code_PowerUnload =  8,
+	Operate_Code_FeedFairy	 =	9,
+	Operate_Code_JewelLayIn	= 10,
+	Operate_Code_JewelCompose =11,
+	Operate_Code_JewelUnload  =12,
+	Operate_Code_EquipLayIn	=	13,
+	Operate_Code_RuneLayIn	= 14,
+	Operate_Code_RuneHeritage = 15,
+	Operate_Code_RuneXilianEquip = 16,
+	Operate_Code_RuneUnload  =	17,
+	Operate_Code_RuneXilianPackage = 18,
+	Operate_Code_Cancel		=	19,
+	Operate_Code_Buy		=	20,
+	Operate_Code_BuyContribution=	21,
+    Operate_Code_AllOpen = 22,
+    Operate_Code_PetEvolution = 23,//宠物进阶
+}

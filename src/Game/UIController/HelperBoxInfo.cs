@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class HelperBoxInfo : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

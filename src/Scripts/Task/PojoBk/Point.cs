@@ -1,0 +1,5 @@
+public class Point
+{
+    public float x;
+    public float y;
+}

@@ -1,0 +1,29 @@
+using System;
+using ProtoBuf;
+
+namespace socket_struct
+{
+  [global::System.Serializable, ProtoContract(Name=@"S2CStructTownMoveNotify")]
+  public class S2CStructTownMoveNotify : IExtensible
+  {
+    
+    private long _role_id;
+    [ProtoMember(1, IsRequired = true, Name=@"role_id", DataFormat = DataFormat.TwosComplement)]
+    public long role_id
+    {
+      get { return _role_id; }
+      set { _role_id = value; }
+    }
+    private StructDimension3 _location;
+    [ProtoMember(2, IsRequired = true, Name=@"location", DataFormat = DataFormat.Default)]
+    public StructDimension3 location
+    {
+      get { return _location; }
+      set { _location = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

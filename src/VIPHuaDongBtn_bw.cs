@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class VIPHuaDongBtn : MonoBehaviour
+{
+    public new string name;
+	void Start ()
+    {
+	
+	}
+	
+	void Update ()
+    {
+	
+	}
+}

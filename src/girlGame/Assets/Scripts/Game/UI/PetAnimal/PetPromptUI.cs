@@ -1,0 +1,17 @@
+using UnityEngine;
+using GCGame;
+using socket_struct;
+
+public class PetPromptUI : MonoBehaviour 
+{
+    void OnClickpetJinjie()
+    {
+        GameSendMsg.SendPetEvolutionAll();
+        Destroy(gameObject);
+    }
+
+    void PetPromptClose()
+    {
+        Destroy(gameObject);
+    }
+}
