@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using socket_proto;
 
 public class PayMoneyUIII : MonoBehaviour {
 	public UILabel _label;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using socket_proto;
 using socket_struct;
 public class PromotionItemInfo : MonoBehaviour {
 

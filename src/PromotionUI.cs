@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using socket_proto;
 using socket_struct;
 public class PromotionUI : MonoBehaviour {
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using socket_proto;
-using Meta_config;
 public class AttributeOpt_bw : MonoBehaviour 
 {
 	public BtnCultivateMgr_bw AttributeBtn;

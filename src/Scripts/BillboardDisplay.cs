@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using socket_proto;
 
 public class BillboardDisplay : MonoBehaviour {
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using socket_proto;
 
 public class BillboardUI : MonoBehaviour {
 	 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using socket_proto;
-using Meta_config;
 using System;
 public class BtnCultivateMgr_bw : MonoBehaviour 
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using socket_proto;
-using Meta_config;
 public class CancelBtnMgr_bw : MonoBehaviour 
 {
 	public GameObject _CultivateUI;

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using socket_proto;
-using Meta_config;
 
 public class CultivateFairyUI_bw : MonoBehaviour 
 {

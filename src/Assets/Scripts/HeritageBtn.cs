@@ -1,7 +1,5 @@
 using UnityEngine;
 using socket_struct;
-using ExcelInfo;
-using ForRelease;
 
 public class HeritageBtn : MonoBehaviour
 {

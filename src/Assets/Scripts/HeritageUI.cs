@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using socket_struct;
-using ExcelInfo;
-using ForRelease;
 
 public class HeritageUI : MonoBehaviour
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using ExcelInfo;
-using ForRelease;
 
 public class LayInBtn_bw : MonoBehaviour
 {

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 using socket_struct;
-using ExcelInfo;
 
-using ForRelease;
 
 public class RuneHeriBagController : MonoBehaviour
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ExcelInfo;
 using socket_struct;
-using ForRelease;
 
 public class RunePanelUI_bw : MonoBehaviour
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using ExcelInfo;
 using socket_struct;
-using ForRelease;
 
 public class XiLianFreshBtn_bw : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ForRelease;
 
 public class XiLianLockBtn : MonoBehaviour 
 {

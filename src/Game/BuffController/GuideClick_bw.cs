@@ -1,5 +1,4 @@
 using System;
-using UFSRuntimeAPI;
 using UnityEngine;
 
 public class GuideClick_bw : MonoBehaviour

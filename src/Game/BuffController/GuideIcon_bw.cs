@@ -1,4 +1,3 @@
-using UFSRuntimeAPI;
 using UnityEngine;
 
 public class GuideIcon_bw : MonoBehaviour

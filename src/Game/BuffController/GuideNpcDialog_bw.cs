@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UFSRuntimeAPI;
 using UnityEngine;
 
 public class GuideNpcDialog_bw : MonoBehaviour

@@ -2,7 +2,6 @@ using System;
 using EasyMotion2D;
 using System.Collections.Generic;
 using UnityEngine;
-using quaviNix.framework;
 
 public class PlayerAIMgr_bw : BaseBattleMgr_bw
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Net.Sockets;
 using socket_struct;
-using PackMisc;
 
 public class RoleDetailUIMgr_bw : MonoBehaviour
 {

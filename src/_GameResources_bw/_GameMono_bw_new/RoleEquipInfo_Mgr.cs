@@ -4,7 +4,6 @@ using UnityEngine;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using socket_struct;
-using PackMisc;
 
 public class RoleEquipInfo_Mgr : MonoBehaviour, IEquipDataOwner_bw {
   public EquipDeCraftCellMgr_bw[] _CraftCells;

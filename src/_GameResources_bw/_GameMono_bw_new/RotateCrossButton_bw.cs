@@ -1,6 +1,5 @@
 using System.Net.Sockets;
 using UnityEngine;
-using socket_message;
 using socket_struct;
 
 public class RotateCrossButton_bw : MonoBehaviour

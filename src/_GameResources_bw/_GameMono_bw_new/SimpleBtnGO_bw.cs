@@ -1,7 +1,6 @@
 using System;
 using System.Net.Sockets;
 using UnityEngine;
-using socket_message;
 
 [Serializable]
 public class SimpleBtnGO_bw

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-using socket_message;
 using socket_struct;
-using PackMisc;
 
 public class SimpleBtnMgr_bw : MonoBehaviour {
   public enum Direction {

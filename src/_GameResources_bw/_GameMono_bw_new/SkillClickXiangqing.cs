@@ -1,7 +1,6 @@
 using System;
 using System.Net.Sockets;
 using UnityEngine;
-using socket_message;
 using socket_struct;
 
 public class SkillClickXiangqing : MonoBehaviour

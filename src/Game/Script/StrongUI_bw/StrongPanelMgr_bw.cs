@@ -1,5 +1,4 @@
 using UnityEngine;
-using EU = Eutectoid;
 
 public class StrongPanelMgr_bw : MonoBehaviour{
     public enum StrongUIState

@@ -1,9 +1,4 @@
 using UnityEngine;
-using SelteLin;
-using SelteLin.Files;
-using SPacketLib4B;
-using SPacketTypeFactory;
-using EU = Eutectoid ;
 
 
 

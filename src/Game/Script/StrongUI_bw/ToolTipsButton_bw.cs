@@ -1,7 +1,4 @@
 using UnityEngine;
-using SPacketLib4B;
-using SPacketTypeFactory;
-using SelteLin.Math;
 
 public class ToolTipsButton_bw : MonoBehaviour
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using socket_struct;
-using ControlUI_bw;
-using ServerCommon;
 
 public class RevengeMgr
 {

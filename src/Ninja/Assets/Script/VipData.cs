@@ -1,6 +1,4 @@
 using UnityEngine;
-using ControlUI_bw;
-using ServerCommon;
 
 public class VipData_bw
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Meta_config;
 public class UISmash : MonoBehaviour 
 {
 	public GameObject m_EndTarget = null;

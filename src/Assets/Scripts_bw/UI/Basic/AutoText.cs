@@ -1,5 +1,4 @@
 using UnityEngine;
-using GCGame.Table;
 
 [ExecuteInEditMode] 
 public class AutoText : MonoBehaviour

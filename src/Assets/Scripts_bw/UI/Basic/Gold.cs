@@ -1,5 +1,4 @@
 using System;
-using GCGame.Table;
 using UnityEngine;
 
 

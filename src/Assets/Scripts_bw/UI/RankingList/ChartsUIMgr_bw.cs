@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GCGame;
-using GCGame.Table;
 using System.Linq;
 using socket_struct;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using EasyMotion2D;
-using ItemApplication;
 
 
 public class CraftEquipMgr_bw : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EU = Eutectoid;
 
 public class UIAwardBox : MonoBehaviour {
     public UILabel m_labelTitle;

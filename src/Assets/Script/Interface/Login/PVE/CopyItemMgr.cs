@@ -1,5 +1,4 @@
 using UnityEngine;
-using socket_game;
 //副本多人副本，副本信息子项
 public class CopyItemMgr : MonoBehaviour
 {

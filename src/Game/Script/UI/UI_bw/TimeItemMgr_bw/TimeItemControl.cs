@@ -1,5 +1,4 @@
 using UnityEngine;
-using SelteLin.Math;
 public class TimeItemControl : MonoBehaviour {
     float _durTime;
     float _durTime2;

@@ -1,8 +1,5 @@
 using UnityEngine;
 using socket_struct;
-using GCGame.Table;
-using GCGame;
-using GCGame.Manager;
 using System.Collections.Generic;
 
 public class TimeLimtMallUI : MonoBehaviour 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GCGame.Table;
-using GCGame;
 
 public class PetMoneyOrItemNotmUI : MonoBehaviour 
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GCGame;
 using socket_struct;
 
 public class PetPromptUI : MonoBehaviour 

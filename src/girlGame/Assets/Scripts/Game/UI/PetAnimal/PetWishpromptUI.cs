@@ -1,6 +1,4 @@
 using UnityEngine;
-using GCGame.Table;
-using GCGame;
 using socket_struct;
 
 public class PetWishpromptUI : MonoBehaviour 

@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.BoxCollider: a box (centre, size) in the object's local space.
+namespace UnityEngine
+{
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+    }
+}
