@@ -14,6 +14,8 @@ namespace UnityEngine
             m_Bytes = bytes;
         }
 
+        public override string ToString() { return text; }
+
         public byte[] bytes { get { return m_Bytes; } }
 
         /// The bytes read as UTF-8 (a byte-order mark is skipped).

@@ -1,4 +1,5 @@
 using UnityEngine;
+using socket_struct;
 
 public class PVPRoleCard_bw : MonoBehaviour
 {

@@ -6,10 +6,10 @@ public class CopyItemMgr : MonoBehaviour
     public UITexture _CopyTex;			//UI副本图片
     public UILabel _Money;                //UI副本所得金币
     public UILabel _Prestige;                //UI副本所得声望
-    private PVEMoreMgr _PVEMgr;     //多人副本父物体
+    private PVEMoreMgr_bw _PVEMgr;     //多人副本父物体
     private int _SceneId = -1;      //副本ID
     //初始化数据
-    public void InitData(int money, int Prestige, string copyName, string Icon, int sceneId, PVEMoreMgr ctrl)
+    public void InitData(int money, int Prestige, string copyName, string Icon, int sceneId, PVEMoreMgr_bw ctrl)
     {
         //金币    声望    副本名称
         _Money.text = ExlDataMgr.GetText(GCGameText.GC_Text_3004) + ":"+money.ToString();

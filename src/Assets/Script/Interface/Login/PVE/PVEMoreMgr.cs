@@ -3,7 +3,7 @@ using socket_struct;
 using System.Collections.Generic;
 using System;
 //多人副本
-public class PVEMoreMgr : MonoBehaviour
+public class PVEMoreMgr_bw : MonoBehaviour
 {
     public int _RoomStatus;    //房间状态
     public GameObject _CopyInfoObject;      //副本信息物体
@@ -12,7 +12,7 @@ public class PVEMoreMgr : MonoBehaviour
     public RoomSeatsMgr _RoomControl;       //房间信息管理器
     public RoomHallMgr _HallControl;        //大厅管理器
     public UILabel _Label;                  //房间信息表签
-    public TipsMgr _TipsCentre;             //提示管理器
+    public TipsMgr_bw _TipsCentre;             //提示管理器
     public UIGrid _CopyGrid;                //副本信息队列物体
 
     private List<GameScenePojo> _MGameScenes;   //副本场景容器
@@ -30,14 +30,14 @@ public class PVEMoreMgr : MonoBehaviour
             {
                 int gameTypeCursor = 0;//标记一下 相同类型的 pve副本是 那几行
 
-                ExlRow tempRow = ExlDataMgr.GameCopy.GetRowByIndex(battleId);
+                ExlRow_bw tempRow = ExlDataMgr.GameCopy.GetRowByIndex(battleId);
                 if (tempRow.GetRowField(ExlField_GameCopy.TownsType) != null)
                 {
                     bool isEqualRowType = false;
                     int temp_count = 0;
                     for (int i = 0; i < count; i++)
                     {
-                        ExlRow cRow = ExlDataMgr.GameCopy.GetRowByNum(i);
+                        ExlRow_bw cRow = ExlDataMgr.GameCopy.GetRowByNum(i);
                         int cTownsType = Convert.ToInt32(cRow.GetRowField(ExlField_GameCopy.TownsType));
                         //找到相同类型的 加入到 场景表中
                         if (cTownsType == battleId)
@@ -62,7 +62,7 @@ public class PVEMoreMgr : MonoBehaviour
         switch (_RoomStatus)
         {
             case EPVEMoreUIStatus.E_DA_TING:
-                Singleton<Game>.Instance.LoadSceneLevelAsync("GameCity", GameClientStatus.GC_GameCity);
+                Singleton<Game>.Instance.LoadSceneLevelAsync_bw("GameCity", GameClientStatus_bw.GC_GameCity);
                 break;
             case EPVEMoreUIStatus.E_ROOM:
                 if (_RoomControl.CurrRoomId > 0)
@@ -78,7 +78,7 @@ public class PVEMoreMgr : MonoBehaviour
     {
         _RoomStatus = EPVEMoreUIStatus.E_DA_TING;
         LeftGameObjectChange(0);
-        _Label.text = ExlDataMgr.GetText(GCGameText.GC_Text_6091);
+        _Label.text = ExlDataMgr.GetText(GCGameText_bw.GC_Text_6091);
     }
     //游戏开始
     private void EndHandler(int status)
@@ -192,7 +192,7 @@ public class PVEMoreMgr : MonoBehaviour
         return null;
     }
     //加载场景副本多人副本 _MGameScenes列表中添加xml中信息
-    public void AddGameScene(ExlRow line)
+    public void AddGameScene(ExlRow_bw line)
     {
         if (_MGameScenes == null)
         {
@@ -210,7 +210,7 @@ public class PVEMoreMgr : MonoBehaviour
     {
         if (id > 0 && ExlDataMgr.GameCopy != null)
         {
-            ExlRow element = ExlDataMgr.GameCopy.GetRowByIndex(id);
+            ExlRow_bw element = ExlDataMgr.GameCopy.GetRowByIndex(id);
             if (element != null)
             {
                 AddGameScene(element);
@@ -281,7 +281,7 @@ public class PVEMoreMgr : MonoBehaviour
     private void CloseOnDisconnect()
     {
 
-        Game.MonitorOpenUIPanel(null, "disconnect");
+        Game.MonitorOpenUIPanel_bw(null, "disconnect");
         Resources.UnloadUnusedAssets();
     }
 

@@ -9,7 +9,7 @@ public class RoomHallMgr : MonoBehaviour
     public UIGrid _CopyListGrid;    //副本信息队列物体
     public GameObject _RoomPrefab; //房间信息预制物
 
-    private PVEMoreMgr _PveMore;            //多人副本管理器
+    private PVEMoreMgr_bw _PveMore;            //多人副本管理器
     private RoomInfoMgr _RoomItem;          //当前房间信息管理器
     private List<RoomInfoMgr> _RoomList;    //房间管理器
     private long _CurrTime;                 //计时
@@ -127,7 +127,7 @@ public class RoomHallMgr : MonoBehaviour
         }
     }
     //有多人副本主管理后，可实现内部信息生成与房间管理列表的子物体赋值
-    public void InitData(PVEMoreMgr MultiplePVE)
+    public void InitData(PVEMoreMgr_bw MultiplePVE)
     {
         _PveMore = MultiplePVE;
         Visible = true;

@@ -13,7 +13,7 @@ public class RoomInfoMgr : MonoBehaviour
     private int _SceneLevel;            //场景等级
     private string _SceneName;          //场景名称
     private int _SceneId;               //场景ID
-    private PVEMoreMgr _PveMoreMgr;     //多人副本发送房间ID
+    private PVEMoreMgr_bw _PveMoreMgr;     //多人副本发送房间ID
 
     //显示对应房间队列物件中子物体
     public void Display(StructPveBattleRoom room)
@@ -91,6 +91,6 @@ public class RoomInfoMgr : MonoBehaviour
     //初始化
     void Awake()
     {
-        _PveMoreMgr = GameObject.Find("PVEMore").GetComponent<PVEMoreMgr>();
+        _PveMoreMgr = GameObject.Find("PVEMore").GetComponent<PVEMoreMgr_bw>();
     }
 }

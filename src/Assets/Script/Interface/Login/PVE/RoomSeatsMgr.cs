@@ -4,7 +4,7 @@ using socket_struct;
 public class RoomSeatsMgr : MonoBehaviour
 {
     public RoomSeatMgr[] _RoomSeats;    //多个房间管理器容器
-    public PVEMoreMgr _PveMore;         //多个房间管理器
+    public PVEMoreMgr_bw _PveMore;         //多个房间管理器
     public UILabel _BtnLabel;           //按钮信息
     public bool _IsMaster;              //是否为房主
     public GameObject _BeginButton;     //开始按钮

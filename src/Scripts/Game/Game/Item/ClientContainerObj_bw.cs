@@ -1,0 +1,25 @@
+/// <summary>
+/// 一个容器: 按格子存放物品
+/// </summary>
+public class ClientContainerObj_bw
+{
+    // 各格子的物品, 空格子为 null
+    private ClientItem[] _ItemList_Field;
+
+    public ClientContainerObj_bw(int capacity)
+    {
+        _ItemList_Field = new ClientItem[capacity];
+    }
+
+    /// <summary>
+    /// 格子中的物品: 空格子或格子号越界时为 null
+    /// </summary>
+    public ClientItem GetItemBySlotID_bw(int slotID)
+    {
+        if (slotID >= 0 && slotID < _ItemList_Field.Length)
+        {
+            return _ItemList_Field[slotID];
+        }
+        return null;
+    }
+}

@@ -1,0 +1,65 @@
+/// <summary>
+/// 当前要进入的战斗 (Game.CurSceneAttrInfo)
+/// </summary>
+public class BattleProperties_bw
+{
+    private int _ID_Field;
+    private int _BattleType_Field;
+    private int _RoomId_Field;
+
+    /// <summary>
+    /// 副本 id (GameCopy 表)
+    /// </summary>
+    public int ID
+    {
+        get
+        {
+            return _ID_Field;
+        }
+        set
+        {
+            _ID_Field = value;
+        }
+    }
+
+    /// <summary>
+    /// 战斗类型 (0 副本, 1 多人副本, 2 玩家对战, 见 LoadingMgr_bw)
+    /// </summary>
+    public int BattleType
+    {
+        get
+        {
+            return _BattleType_Field;
+        }
+        set
+        {
+            _BattleType_Field = value;
+        }
+    }
+
+    /// <summary>
+    /// 多人副本的房间 id
+    /// </summary>
+    public int RoomId
+    {
+        get
+        {
+            return _RoomId_Field;
+        }
+        set
+        {
+            _RoomId_Field = value;
+        }
+    }
+
+    /// <summary>
+    /// 进入多人副本: 记下房间与副本, 战斗类型为多人副本, 跳转到战斗场景
+    /// </summary>
+    public void EnterPveMoreGame(int roomId, int copyId)
+    {
+        _RoomId_Field = roomId;
+        _ID_Field = copyId;
+        _BattleType_Field = 1;
+        Singleton<Game>.Instance.LoadSceneLevelAsync_bw("BattleScene", GameClientStatus_bw.GC_PveMulity);
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// 物品总表: 按物品实例 id 查找玩家的物品
+/// </summary>
+public class ClientItemPublican
+{
+    // 物品实例 id -> 物品
+    private Dictionary<long, ClientItem> _ItemList_Field = new Dictionary<long, ClientItem>();
+
+    /// <summary>
+    /// 按实例 id 查找物品, 找不到时 item 为 null
+    /// </summary>
+    public bool LocateItemData_bw(long itemID, out ClientItem item)
+    {
+        return _ItemList_Field.TryGetValue(itemID, out item);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 龙珠数据 (Game.DragonPearlMgr)
+/// </summary>
+public class DragPearlManager_bw
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 砸金蛋数据 (Game.EggMgr)
+/// </summary>
+public class EggLogicManager
+{
+}

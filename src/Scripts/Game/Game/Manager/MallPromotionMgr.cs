@@ -1,0 +1,30 @@
+/// <summary>
+/// 商城促销活动 (Game.MallActivityMgr)
+/// </summary>
+public class MallPromotionMgr
+{
+    private bool _hasPromotionActivity_Field = false;
+
+    /// <summary>
+    /// 是否有促销活动可提示
+    /// </summary>
+    public bool hasPromotionActivity
+    {
+        get
+        {
+            return _hasPromotionActivity_Field;
+        }
+        set
+        {
+            _hasPromotionActivity_Field = value;
+        }
+    }
+
+    /// <summary>
+    /// 清除 (断线, 切换账号)
+    /// </summary>
+    public void Clear()
+    {
+        _hasPromotionActivity_Field = false;
+    }
+}

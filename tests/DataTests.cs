@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// data: the config tables ExlDataMgr loads from Resources/Data (ExlDataMgr, ExlData_bw, ExlField_*).
+// Not parallel: one test points the loader at another Resources folder for a while.
+[CollectionDefinition("data", DisableParallelization = true)]
+public class DataCollection { }
+
+[Collection("data")]
+public class DataTests
+{
+    static readonly string Root = FindResources();
+
+    static string FindResources()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "Resources", "Data")))
+        {
+            dir = Path.GetDirectoryName(dir);
+        }
+        return Path.Combine(dir, "Resources");
+    }
+
+    public DataTests()
+    {
+        EngineHost.ResourcesRoot = Root;
+        ExlDataMgr.Instance.Init();
+    }
+
+    [Fact] // data-1
+    public void InitLoadsEveryTable()
+    {
+        foreach (var p in typeof(ExlDataMgr).GetProperties())
+        {
+            if (p.PropertyType == typeof(ExlData_bw))
+            {
+                Assert.True(p.GetValue(null) != null, p.Name);
+            }
+        }
+        Assert.Equal(4, ExlDataMgr.Waiting.GetRowCount());
+    }
+
+    [Fact] // data-2
+    public void GetTextReturnsTheTextRow()
+    {
+        Assert.Equal("网络连接已断开", ExlDataMgr.GetText(36));
+        Assert.Equal("5级", string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_1005), 5));
+        Assert.Null(ExlDataMgr.GetText(1));
+        Assert.Equal("物攻", ExlDataMgr.GetPublicEffectString(1020));
+    }
+
+    [Fact] // data-3
+    public void RowFoundByIdAndByNumber()
+    {
+        ExlData_bw attr = ExlDataMgr.AttrEff;
+        Assert.Same(attr.GetRowByNum(1), attr.GetRowByIndex(1020));
+        Assert.Null(attr.GetRowByIndex(1));
+        Assert.Equal(1030, attr.GetFieldByRowAndNum(2, 0));
+        Assert.Equal("生命", attr.GetField(1010, "Name"));
+        Assert.Null(attr.GetField(1010, "NoSuchColumn"));
+    }
+
+    [Fact]
+    public void MissingTableStaysNullWithoutStoppingTheOthers()
+    {
+        string tmp = Path.Combine(Path.GetTempPath(), "data-missing-" + Guid.NewGuid().ToString("N"));
+        foreach (string f in Directory.GetFiles(Root, "*", SearchOption.AllDirectories))
+        {
+            string copy = tmp + f.Substring(Root.Length);
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            if (Path.GetFileName(f) != "Item.txt")
+            {
+                File.Copy(f, copy);
+            }
+        }
+        try
+        {
+            EngineHost.ResourcesRoot = tmp;
+            ExlDataMgr.Instance.Init();
+            Assert.Null(ExlDataMgr.Item);
+            Assert.NotNull(ExlDataMgr.GameEquip);
+            Assert.NotNull(ExlDataMgr.GoldExchange);
+        }
+        finally
+        {
+            EngineHost.ResourcesRoot = Root;
+            ExlDataMgr.Instance.Init();
+            Directory.Delete(tmp, true);
+        }
+    }
+
+    [Fact] // data-4
+    public void ExlFieldColumnResolvesToItsCell()
+    {
+        ExlRow_bw row = ExlDataMgr.Waiting.GetRowByIndex(2);
+        Assert.Equal(1, ExlField_Waiting.Text);
+        Assert.Equal("每天记得领取登录奖励", row.GetRowField(ExlField_Waiting.Text));
+        Assert.Equal("0", ExlField_AttrEff.GetEffectType(1010));
+    }
+
+    [Fact] // data-5
+    public void EquipMakeRecipeOfAnEquipment()
+    {
+        ExlRow_bw row;
+        Assert.True(ExlDataMgr.EquipDeCraftFinder.GetEquipMakeData_bw(1001, out row));
+        Assert.Equal(5001, row.GetRowField(ExlField_EquipMake.ID));
+        Assert.Equal(1002, row.GetRowField(ExlField_EquipMake.EquipAfter));
+        Assert.Equal(3, row.GetRowField(ExlField_EquipMake.EquCount[0]));
+        Assert.False(ExlDataMgr.EquipDeCraftFinder.GetEquipMakeData_bw(5001, out row));
+    }
+}
