@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+using System;
+using ProtoBuf;
+
+namespace socket_struct
+{
+    [Serializable, ProtoContract(Name=@"S2CNewActivityReward")]
+    public class S2CNewActivityReward : IExtensible
+    {
+        public S2CNewActivityReward() {}
+        
+    
+    
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}

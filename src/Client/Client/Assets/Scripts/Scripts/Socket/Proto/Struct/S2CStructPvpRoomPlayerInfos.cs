@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+using System;
+using ProtoBuf;
+
+namespace socket_struct
+{
+    [Serializable, ProtoContract(Name=@"S2CStructPvpRoomPlayerInfos")]
+    public class S2CStructPvpRoomPlayerInfos : IExtensible
+    {
+        public S2CStructPvpRoomPlayerInfos() {}
+        
+    
+    
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+using System;
+using ProtoBuf;
+
+namespace socket_struct
+{
+    [Serializable, ProtoContract(Name=@"StructActivityReward")]
+    public class StructActivityReward : IExtensible
+    {
+        public StructActivityReward() {}
+        
+        private int _rewardId;
+        [ProtoMember(1, IsRequired = true, Name=@"rewardId", DataFormat = DataFormat.TwosComplement)]
+        public int rewardId
+        {
+          get { return _rewardId; }
+          set { _rewardId = value; }
+        }
+        private int _rewardState;
+        [ProtoMember(2, IsRequired = true, Name=@"rewardState", DataFormat = DataFormat.TwosComplement)]
+        public int rewardState
+        {
+          get { return _rewardState; }
+          set { _rewardState = value; }
+        }
+    
+    
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}
