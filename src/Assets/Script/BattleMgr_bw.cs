@@ -67,6 +67,15 @@ public partial class BattleMgr_bw : MonoBehaviour
         DestroyBattleSceneObjects_bw();
     }
 
+    /// <summary>
+    /// 销毁战斗场景内的对象(离开战斗或断线时)
+    /// </summary>
+    public void DestroyBattleSceneObjects_bw()
+    {
+        base.StopAllCoroutines();
+        BattleUIAllDestory_bw();
+    }
+
     void OnDestroy()
     {
         Time.timeScale = 1.0f;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using socket_struct;
 
 /// <summary>
 /// 服务器消息处理: 主线程从消息队列逐条交到这里, 按消息Id分发
@@ -8,6 +9,118 @@ public class GameProcessMsg
 {
     // 消息Id -> 处理 (Game的缓存、管理器与Monitor*通知, 由游戏中心按Id登记)
     private Dictionary<int, Action<object>> _Handlers_Field = new Dictionary<int, Action<object>>();
+
+    public GameProcessMsg()
+    {
+        // 登录
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_LOGIN_SERVER_RESP] = OnLoginServer_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LOGIN_RESP] = OnLogined_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_AUTH_RESP] = OnAuth_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_CREATE_RESP] = OnRoleCreate_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_DELETE_RESP] = OnRoleDelete_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ENTER_GAME_RESP] = OnEnterGame_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ERR_CODE] = OnErrCode_bw;
+        // 公告
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MARQUEE_RESP] = OnMarquee_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_NOTICE_RESP] = OnNotice_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SEND_NOTICE] = OnSendNotice_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIMIT_ACTIVITY_BEGIN] = OnLimitActivityBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIMIT_ACTIVITY_END] = OnLimitActivityEnd_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIMIT_ACTIVITY_LOGIN] = OnLimitActivityLogin_bw;
+        // 角色资源
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ENERGY_RESP] = OnEnergy_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MONEY_RESP] = OnMoney_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_CRYSTAL_RESP] = OnCrystal_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TICKET_RESP] = OnTicket_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_HONOR_RESP] = OnHonor_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_EXP_RESP] = OnExp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LEVEL_RESP] = OnLevel_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_VIP_RESP] = OnVip_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOTAL_CHARGE_RESP] = OnTotalCharge_bw;
+        // 次数
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_DAILY_COUNT_RESP] = OnDayCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP] = OnDataCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_DAILY_DATA_RESET_RESP] = OnDailyDataReset_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_DAILY_COUNT] = OnCopyDayCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GOLD_APPLE_MONEY_RESP] = OnAppleMoney_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GOLD_APPLE_EXPLOIT_RESP] = OnAppleExploit_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP] = OnDailyReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_RESP] = OnChapterReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWER_BUY_DAILY_COUNT] = OnTowerBuyCount_bw;
+        // 挂机
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_BEGIN_RESP] = OnHangBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_CALL_RESULT_RESP] = OnHangAction_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_CANCEL_RESP] = OnHangCancel_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_SPEED_UP_RESP] = OnHangSpeedUp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_OFFLINE_RESULT_RESP] = OnHangOffline_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_LAST_CHECK_RESP] = OnHangLastCheck_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_BEGIN_RESP] = OnOnlineHangBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_EXP_RESP] = OnOnlineHangExp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
+        // 物品与背包
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP] = OnItemCreate_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP] = OnItemNumber_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_DESTROY_RESP] = OnItemDestroy_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_MAIN_BAG_SIZE_RESP] = OnMainBagSize_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_GEM_BAG_SIZE_RESP] = OnGemBagSize_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_LIFESTONE_BAG_SIZE_RESP] = OnGodGoldBagSize_bw;
+        // 任务
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_GET_RESP] = OnQuestAccept_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DELIVER_RESP] = OnQuestFinish_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DELIVER_DAILY_RESP] = OnDailyQuestFinish_bw;
+        // 好友与聊天
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_LIST_RESP] = OnFriendList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_ADD_RESP] = OnFriendAdd_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_APPLY_SUCCESS_RESP] = OnFriendApplySuccess_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_APPLY_FRIEND_RESP] = OnFriendApply_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_REMOVE_RESP] = OnFriendRemove_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_DELETE_SUCCESS_RESP] = OnFriendRemove_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_ONLINE_STATE_RESP] = OnFriendOnline_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TALK_MESSAGE_RESP] = OnTalkMessage_bw;
+        // 主城
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_ENTER_RESP] = OnCityEnter_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_ENTER_NOTIFY_RESP] = OnCityEnterNotify_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_QUIT_NOTIFY_RESP] = OnCityQuit_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_EQUIP_NOTIFY_RESP] = OnCityEquip_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_ROLE_TITLE_RESP] = OnCityPrestige_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_ROLE_LEVELUP_RESP] = OnCityLevel_bw;
+        // 宝石, 神纹, 神力, 修炼
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GEM_OPEN_HOLE_RESP] = OnGemOpenHole_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GEM_FILL_RESP] = OnGemFill_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GEM_TAKE_DOWN_RESP] = OnGemPutOff_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GLYPHS_STONE_RESP] = OnRuneStone_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GLYPHS_OPEN_SIZE_RESP] = OnRuneOpenSize_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP] = OnRuneFill_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GLYPHS_UNLOAD] = OnRuneUnload_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GLYPHS_ACTIVE_ATTR] = OnRuneAttr_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GLYPHS_LOCK_ATTR] = OnRuneAttr_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GLYPHS_REFRESH_ATTR] = OnRuneAttr_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_MIX_RESP] = OnGodGoldMerge_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP] = OnTraining_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_TRAINING_SAVE_RESP] = OnTrainingSave_bw;
+        // 活动, 邮件, 首充, 商城, 版本
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_REMOVE_SYS_ACTIVITY] = OnRemoveActivity_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_ROLE_RANK] = OnPvaiRank_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_DAY_ONLINE_ACTIVITY] = OnDayOnlineActivity_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_CONTINUE_LOGIN_ACTIVITY] = OnLoginActivity_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_DAY_ONLINE_REWARD] = OnDayOnlineReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COMMON_REWARD_LOGIN_RESP] = OnLoginReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_CHECK_VERSION] = OnCheckVersion_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_BUG_SINGLE] = OnNewMail_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_USER_FIRST_CHARGE_REWARD] = OnFirstChargeReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP] = OnMallResult_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_BUY_MALL_ACTIVITY_ITEM] = OnBuyMallActivity_bw;
+        // 花园, 宠物
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_SHOW_RESP] = OnGardenShow_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_RESET_LAND_CD_RESP] = OnGardenResetCD_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_EVOLUTION_START_RESP] = OnPetEvolution_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_EVOLUTION_AUTO_RESP] = OnPetAuto_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_EVOLUTION_MATERIAL_RESP] = OnPetMaterial_bw;
+        // 神灯
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_RESP] = OnLampBlessReq_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_CD_RESP] = OnLampLeftTime_bw;
+    }
 
     /// <summary>
     /// 处理一条消息; 没有登记处理的消息Id忽略
@@ -20,4 +133,702 @@ public class GameProcessMsg
             handler(msg.MessageBody);
         }
     }
+
+    #region 登录
+    // 登录服务器地址 "ip:port"
+    private static void OnLoginServer_bw(object body)
+    {
+        string[] addr = ((StructString)body).value.Split(':');
+        GameIpConfig_bw.LoginServerIp = addr[0];
+        GameIpConfig_bw.LoginServerPort = ushort.Parse(addr[1]);
+        Game.GainLoginServerIP = true;
+        Game.MonitorGetLoginIp_bw();
+    }
+
+    private static void OnLogined_bw(object body)
+    {
+        S2CStructLogined logined = (S2CStructLogined)body;
+        Game.MonitorGainGateList_bw(logined.user_id, logined.token, logined.other_id, logined.gates);
+    }
+
+    private static void OnAuth_bw(object body)
+    {
+        Game.RoleDataList = ((S2CAuth)body).roles;
+        Game.MonitorUpdateRoleList_bw(true);
+    }
+
+    private static void OnRoleCreate_bw(object body)
+    {
+        if (Game.RoleDataList == null)
+        {
+            Game.RoleDataList = new List<StructRoleSchema>();
+        }
+        Game.RoleDataList.Add((StructRoleSchema)body);
+        Game.MonitorUpdateRoleList_bw(false);
+    }
+
+    private static void OnRoleDelete_bw(object body)
+    {
+        long roleId = ((StructLong)body).value;
+        if (Game.RoleDataList != null)
+        {
+            Game.RoleDataList.RemoveAll(delegate(StructRoleSchema r) { return r.role_id == roleId; });
+        }
+        Game.MonitorUpdateRoleList_bw(false);
+    }
+
+    // 进入游戏: 角色信息与次数
+    private static void OnEnterGame_bw(object body)
+    {
+        S2CStructEnterResp enter = (S2CStructEnterResp)body;
+        Game.ClientRoleInfo = enter.role_info;
+        Game.Instance._DayCountInfoList = enter.day_counts;
+        Game.Instance._DataCountList = enter.data_counts;
+        Game.MonitorEnterProcess_bw();
+    }
+
+    private static void OnErrCode_bw(object body)
+    {
+        Game.Instance.MonitorServerErrCode_bw(((S2CStructErrorCode)body).error_code);
+    }
+    #endregion
+
+    #region 公告
+    private static void OnMarquee_bw(object body)
+    {
+        S2CStructMarquee m = (S2CStructMarquee)body;
+        Game.MonitorSplurge_bw(m.role_name, m.type, m.arg1, m.arg2, m.arg3);
+    }
+
+    private static void OnNotice_bw(object body)
+    {
+        Game.MonitorGameMasterNotify_bw(((StructString)body).value);
+    }
+
+    private static void OnSendNotice_bw(object body)
+    {
+        Game.MonitorGameMasterNotify_bw(((StructString)body).value, (int)GCGameText_bw.GC_ClientRight);
+    }
+
+    private static void OnLimitActivityBegin_bw(object body)
+    {
+        int id = ((StructInt)body).value;
+        if (!Game.Instance.LimitActivityList.Contains(id))
+        {
+            Game.Instance.LimitActivityList.Add(id);
+        }
+        Game.MonitorActivityStatus(id, 1);
+    }
+
+    private static void OnLimitActivityEnd_bw(object body)
+    {
+        int id = ((StructInt)body).value;
+        Game.Instance.LimitActivityList.Remove(id);
+        Game.MonitorActivityStatus(id, 0);
+    }
+
+    // 登录时正在进行的限时活动
+    private static void OnLimitActivityLogin_bw(object body)
+    {
+        Game.Instance.LimitActivityList.Clear();
+        foreach (long id in ((StructLongs)body).values)
+        {
+            Game.Instance.LimitActivityList.Add((int)id);
+        }
+    }
+    #endregion
+
+    #region 角色资源
+    private static void OnEnergy_bw(object body)
+    {
+        Game.MonitorStamina_bw(((StructLong)body).value);
+    }
+
+    private static void OnMoney_bw(object body)
+    {
+        Game.ClientRoleInfo.gold = ((StructLong)body).value;
+        Game.MonitorChangeMoney_bw();
+    }
+
+    private static void OnCrystal_bw(object body)
+    {
+        long value = ((StructLong)body).value;
+        long old = Game.ClientRoleInfo.crystal;
+        Game.ClientRoleInfo.crystal = value;
+        if (value > old)
+        {
+            Game.MonitorAddDiamond_bw();
+        }
+        else if (value < old)
+        {
+            Game.MonitorSubDiamond_bw();
+        }
+        Game.MonitorChangeDiamond_bw();
+    }
+
+    private static void OnTicket_bw(object body)
+    {
+        long value = ((StructLong)body).value;
+        long old = Game.ClientRoleInfo.ticket;
+        Game.ClientRoleInfo.ticket = value;
+        if (value > old)
+        {
+            Game.MonitorAddTicket_bw();
+        }
+        else if (value < old)
+        {
+            Game.MonitorSubTicket_bw();
+        }
+        Game.MonitorChangeTicket_bw();
+    }
+
+    private static void OnHonor_bw(object body)
+    {
+        Game.ClientRoleInfo.honor = (int)((StructLong)body).value;
+        Game.MonitorChangeHonor_bw();
+    }
+
+    private static void OnExp_bw(object body)
+    {
+        Game.ClientRoleInfo.experience = ((StructLong)body).value;
+        Game.MonitorChangeRoleLevelExp_bw(false);
+    }
+
+    private static void OnLevel_bw(object body)
+    {
+        int level = (int)((StructLong)body).value;
+        bool lvUp = level > Game.ClientRoleInfo.role_level;
+        Game.ClientRoleInfo.role_level = level;
+        Game.MonitorChangeRoleLevelExp_bw(lvUp);
+    }
+
+    private static void OnVip_bw(object body)
+    {
+        Game.MonitorUpdateVIPLv_bw(((S2CStructVip)body).vip_level);
+    }
+
+    private static void OnTotalCharge_bw(object body)
+    {
+        Game.MonitorVIPTotalCount_bw(((StructInt)body).value);
+    }
+    #endregion
+
+    #region 次数
+    private static void OnDayCount_bw(object body)
+    {
+        Game.MonitorUpdateDayCount_bw((StructDayCount)body);
+    }
+
+    private static void OnDataCount_bw(object body)
+    {
+        Game.Instance.MonitorUpdateDataCount_bw((StructCount)body);
+    }
+
+    // 每日数据重置: 摇钱树, 每日奖励, 每日次数, 副本次数
+    private static void OnDailyDataReset_bw(object body)
+    {
+        S2CStructResetDailyData reset = (S2CStructResetDailyData)body;
+        if (reset.golden_apple != null)
+        {
+            Game.MonitorResetAppleTree_bw(reset.golden_apple.max_count, reset.golden_apple.money_use_count, reset.golden_apple.exploit_use_count);
+        }
+        if (reset.daily_reward != null)
+        {
+            Game.MonitorDailyReward_bw(reset.daily_reward);
+        }
+        if (reset.day_count != null)
+        {
+            Game.MonitorResetDayCount_bw(reset.day_count.day_count);
+        }
+        if (reset.copy_day_count != null)
+        {
+            OnCopyDayCount_bw(reset.copy_day_count);
+        }
+    }
+
+    private static void OnCopyDayCount_bw(object body)
+    {
+        Game.Instance._HeroCopyCountInfoList = ((S2CStructCopyDayCount)body).copy_day_count;
+        Game.MonitorHeroCopyDayCount_bw();
+    }
+
+    private static void OnAppleMoney_bw(object body)
+    {
+        S2CStructGoldenApple a = (S2CStructGoldenApple)body;
+        Game.MonitorShakeAppleTree_bw(a.max_count, a.money_use_count, a.exploit_use_count, a.money, a.crit_count);
+    }
+
+    private static void OnAppleExploit_bw(object body)
+    {
+        S2CStructGoldenApple a = (S2CStructGoldenApple)body;
+        Game.MonitorShakeAppleTree_bw(a.max_count, a.money_use_count, a.exploit_use_count, a.exploit, a.crit_count);
+    }
+
+    private static void OnDailyReward_bw(object body)
+    {
+        S2CStructDrawDailyReward r = (S2CStructDrawDailyReward)body;
+        Game.MonitorDailyRewardNew_bw(r.reward_type, r.daily_reward, r.rewards, r.pvai_rank);
+    }
+
+    private static void OnChapterReward_bw(object body)
+    {
+        Game.MonitorGetCopyAward_bw(((S2CStructChapterReward)body).chapterReward);
+    }
+
+    private static void OnTowerBuyCount_bw(object body)
+    {
+        Game.MonitorTowerBuyCount();
+    }
+    #endregion
+
+    #region 挂机
+    private static void OnHangBegin_bw(object body)
+    {
+        S2CStructCopyAfk h = (S2CStructCopyAfk)body;
+        Game.MonitorBeginHang_bw(h.copy_id, h.total_count, h.call_result_count, h.interval, h.left_time, h.rewards, h.monster);
+    }
+
+    private static void OnHangAction_bw(object body)
+    {
+        S2CStructCopyAfk h = (S2CStructCopyAfk)body;
+        Game.MonitorHangAction_bw(h.copy_id, h.total_count, h.call_result_count, h.interval, h.left_time, h.rewards, h.monster);
+    }
+
+    private static void OnHangCancel_bw(object body)
+    {
+        S2CStructCopyAfk h = (S2CStructCopyAfk)body;
+        Game.MonitorCancelHang_bw(h.copy_id, h.total_count, h.call_result_count, h.interval, h.left_time, h.rewards, h.monster);
+    }
+
+    private static void OnHangSpeedUp_bw(object body)
+    {
+        S2CStructCopyAfk h = (S2CStructCopyAfk)body;
+        Game.MonitorHangSpeedUp_bw(h.copy_id, h.total_count, h.call_result_count, h.interval, h.left_time, h.rewards, h.monster);
+    }
+
+    private static void OnHangOffline_bw(object body)
+    {
+        S2CStructCopyAfk h = (S2CStructCopyAfk)body;
+        Game.MonitorHangOfflineAction_bw(h.copy_id, h.total_count, h.call_result_count, h.interval, h.left_time, h.rewards, h.monster);
+    }
+
+    private static void OnHangLastCheck_bw(object body)
+    {
+        Game.MonitorHangLastCheck_bw((S2CStructCopyAfk)body);
+    }
+
+    // 在线挂机开始: 剩余时间
+    private static void OnOnlineHangBegin_bw(object body)
+    {
+        Game.MonitorOnlineHangBegin_bw(((StructLong)body).value);
+    }
+
+    private static void OnOnlineHangExp_bw(object body)
+    {
+        Game.MonitorOnlineHangGetExp_bw(((StructLong)body).value);
+    }
+
+    private static void OnOfflineExp_bw(object body)
+    {
+        Game.MonitorOfflineExp_bw(((StructLong)body).value);
+    }
+    #endregion
+
+    #region 物品与背包
+    private static void OnItemCreate_bw(object body)
+    {
+        S2CStructBagAddItem add = (S2CStructBagAddItem)body;
+        ClientItem cItem = new ClientItem();
+        cItem.Init(add.item_id, add.count, add.bind, add.data);
+        cItem._ItemID = add.id;
+        Game.ItemPublican.AddItemData_bw(cItem);
+        Game.MonitorCreateItem_bw(cItem);
+    }
+
+    private static void OnItemNumber_bw(object body)
+    {
+        S2CStructUpdateItemNumber upd = (S2CStructUpdateItemNumber)body;
+        ClientItem cItem;
+        if (Game.ItemPublican.LocateItemData_bw(upd.id, out cItem))
+        {
+            cItem._QualityValue = upd.count;
+            Game.MonitorChangeItem_bw(cItem);
+        }
+    }
+
+    private static void OnItemDestroy_bw(object body)
+    {
+        S2CStructBagDeleteItem del = (S2CStructBagDeleteItem)body;
+        ClientItem cItem;
+        if (Game.ItemPublican.LocateItemData_bw(del.id, out cItem))
+        {
+            Game.ItemPublican.RemoveItemData_bw(del.id);
+            Game.MonitorDeleteItem_bw(cItem, del.slot_id);
+        }
+    }
+
+    private static void OnMainBagSize_bw(object body)
+    {
+        Game.ClientRoleInfo.main_bag_size = ((StructInt)body).value;
+        Game.MonitorChangePackageSize_bw();
+    }
+
+    private static void OnGemBagSize_bw(object body)
+    {
+        Game.ClientRoleInfo.gem_bag_size = ((StructInt)body).value;
+        Game.MonitorJewelPackageSize_bw();
+    }
+
+    private static void OnGodGoldBagSize_bw(object body)
+    {
+        Game.MonitorChangeGodGoldSize_bw();
+    }
+    #endregion
+
+    #region 任务
+    private static void OnQuestAccept_bw(object body)
+    {
+        Game.MonitorAcceptQuest_bw(((StructInt)body).value);
+    }
+
+    private static void OnQuestFinish_bw(object body)
+    {
+        Game.MonitorFinishQuest_bw(((StructInt)body).value);
+    }
+
+    private static void OnDailyQuestFinish_bw(object body)
+    {
+        Game.MonitorFinishDailyQuest_bw(((StructInt)body).value);
+    }
+    #endregion
+
+    #region 好友与聊天
+    private static void OnFriendList_bw(object body)
+    {
+        Game.FriendInfoList = (S2CStructFriendList)body;
+        Game.MonitorSetFriendList_bw();
+    }
+
+    private static void OnFriendAdd_bw(object body)
+    {
+        Game.FriendInfoList.friends.Add(((S2CStructFriendApplySuccess)body).friend);
+        Game.MonitorAddFriend_bw();
+    }
+
+    private static void OnFriendApplySuccess_bw(object body)
+    {
+        Game.FriendInfoList.friends.Add(((S2CStructFriendApplySuccess)body).friend);
+        Game.MonitorAddFriendSuccess_bw();
+    }
+
+    private static void OnFriendApply_bw(object body)
+    {
+        foreach (StructFriend f in ((S2CStructFriendApplyList)body).friends)
+        {
+            Game.MonitorAddFriendApply_bw(f);
+        }
+    }
+
+    private static void OnFriendRemove_bw(object body)
+    {
+        long roleId = ((StructLong)body).value;
+        Game.FriendInfoList.friends.RemoveAll(delegate(StructFriend f) { return f.roleId == roleId; });
+        Game.DoRemoveFriend();
+    }
+
+    private static void OnFriendOnline_bw(object body)
+    {
+        S2CStructFriendOnline online = (S2CStructFriendOnline)body;
+        foreach (StructFriend f in Game.FriendInfoList.friends)
+        {
+            if (f.roleId == online.friend_id)
+            {
+                f.is_online = online.friend_state;
+                f.level = online.friend_level;
+                f.can_bless = online.can_bless;
+            }
+        }
+        Game.MonitorSetFriendList_bw();
+    }
+
+    // 聊天: 记入聊天内容, 按频道通知
+    private static void OnTalkMessage_bw(object body)
+    {
+        S2CStructTalkMessage talk = (S2CStructTalkMessage)body;
+        Game.ChatContents.Add(new ChatCellData(talk));
+        Game.MonitorChatContentInfo_bw((int)talk.msg_type, talk.message, 0);
+    }
+    #endregion
+
+    #region 主城
+    private static void OnCityEnter_bw(object body)
+    {
+        S2CStructTownEnter town = (S2CStructTownEnter)body;
+        Game._CurGameCityID = town.town_id;
+        Game.NetHallPlayerInfoList = town.players;
+        Game.MonitorCityEnter_bw();
+    }
+
+    private static void OnCityEnterNotify_bw(object body)
+    {
+        StructPlayerInfo player = ((S2CStructTownEnterNotify)body).player_attr;
+        RemoveNetPlayer_bw(player.role_id);
+        Game.NetHallPlayerInfoList.Add(player);
+        Game.MonitorCityEnterNotify_bw();
+    }
+
+    private static void OnCityQuit_bw(object body)
+    {
+        long roleId = ((S2CStructTownQuitNotify)body).role_id;
+        RemoveNetPlayer_bw(roleId);
+        Game.MonitorCityQuit_bw(roleId);
+    }
+
+    private static void OnCityEquip_bw(object body)
+    {
+        StructPlayerInfo player = (StructPlayerInfo)body;
+        StructPlayerInfo cached = Game.GetPlayerInfo_bw(player.role_id);
+        if (cached != null)
+        {
+            cached.body = player.body;
+            cached.weapon = player.weapon;
+            cached.fashion_id = player.fashion_id;
+        }
+        Game.MonitorGameCityEquip_bw(player.role_id, player.body, player.weapon);
+    }
+
+    private static void OnCityPrestige_bw(object body)
+    {
+        StructPlayerInfo player = (StructPlayerInfo)body;
+        StructPlayerInfo cached = Game.GetPlayerInfo_bw(player.role_id);
+        if (cached != null)
+        {
+            cached.honor = player.honor;
+        }
+        Game.MonitorUpdateCityPrestige_bw(player.role_id, player.honor);
+    }
+
+    private static void OnCityLevel_bw(object body)
+    {
+        StructPlayerInfo player = (StructPlayerInfo)body;
+        StructPlayerInfo cached = Game.GetPlayerInfo_bw(player.role_id);
+        if (cached != null)
+        {
+            cached.role_level = player.role_level;
+        }
+        Game.MonitorUpdateCityLevel_bw(player.role_id, player.role_level);
+    }
+
+    private static void RemoveNetPlayer_bw(long roleId)
+    {
+        Game.NetHallPlayerInfoList.RemoveAll(delegate(StructPlayerInfo p) { return p.role_id == roleId; });
+    }
+    #endregion
+
+    #region 宝石, 神纹, 神力, 修炼
+    // 装备上的宝石孔, 没有这件装备或这个孔时为 null
+    private static EquipJewelSlot_bw FindJewelSlot_bw(long equipId, int slotID)
+    {
+        ClientItem equip;
+        if (Game.ItemPublican.LocateItemData_bw(equipId, out equip) && equip.Mutable != null)
+        {
+            foreach (EquipJewelSlot_bw slot in equip.Mutable.Slots)
+            {
+                if (slot._SlotID == slotID)
+                {
+                    return slot;
+                }
+            }
+        }
+        return null;
+    }
+
+    private static void OnGemOpenHole_bw(object body)
+    {
+        S2CStructGemOpenHole hole = (S2CStructGemOpenHole)body;
+        EquipJewelSlot_bw slot = FindJewelSlot_bw(hole.item_id, hole.gem_hole);
+        if (slot != null)
+        {
+            slot._HasBeOpened = true;
+        }
+        Game.MonitorMakeJewelSlot_bw(hole.item_id, hole.gem_hole);
+    }
+
+    private static void OnGemFill_bw(object body)
+    {
+        S2CStructGemFill fill = (S2CStructGemFill)body;
+        EquipJewelSlot_bw slot = FindJewelSlot_bw(fill.equip_id, fill.gem_hole);
+        if (slot != null)
+        {
+            slot._ItemID = fill.gem_id;
+        }
+        Game.MonitorEmbJewel_bw(fill.equip_id, fill.gem_id, fill.gem_hole);
+    }
+
+    private static void OnGemPutOff_bw(object body)
+    {
+        S2CStructGemPutOff off = (S2CStructGemPutOff)body;
+        EquipJewelSlot_bw slot = FindJewelSlot_bw(off.equip_id, off.gem_hole);
+        if (slot != null)
+        {
+            slot._ItemID = 0;
+        }
+        Game.DoGemUnLoad(off.equip_id, off.gem_hole);
+    }
+
+    private static void OnRuneStone_bw(object body)
+    {
+        Game.ClientRoleInfo.glyphs_stone = ((StructInt)body).value;
+        Game.MonitorUpdateRuneStone_bw();
+    }
+
+    private static void OnRuneOpenSize_bw(object body)
+    {
+        Game.ClientRoleInfo.glyphs_open_size = ((StructInt)body).value;
+        Game.MonitorUpdateRuneOpenSize_bw();
+    }
+
+    private static void OnRuneFill_bw(object body)
+    {
+        Game.RuneMgr.FlagUp((S2CStructGlyphsHole)body);
+        Game.MonitorOnGlyFilled_bw();
+    }
+
+    private static void OnRuneUnload_bw(object body)
+    {
+        S2CStructGlyphsPutOff off = (S2CStructGlyphsPutOff)body;
+        Game.RuneMgr.GoFlagup(off.equip_id, off.glyphs_hole);
+        Game.MonitorUpdateRuneInfoSize_bw();
+    }
+
+    // 神纹属性激活, 锁定, 洗炼
+    private static void OnRuneAttr_bw(object body)
+    {
+        Game.RuneMgr.FlagUp((S2CStructGlyphsHole)body);
+        Game.MonitorUpdateRuneInfoSize_bw();
+    }
+
+    private static void OnGodGoldMerge_bw(object body)
+    {
+        Game.MonitorMergeGodGold_bw((S2CStructLifeStoneMerge)body);
+    }
+
+    private static void OnTraining_bw(object body)
+    {
+        Game.MonitorUpdateAttrData_bw((StructRoleTraining)body, false);
+    }
+
+    private static void OnTrainingSave_bw(object body)
+    {
+        Game.ClientRoleInfo.training_value = (StructRoleTraining)body;
+        Game.MonitorUpdateAttrData_bw((StructRoleTraining)body, true);
+    }
+    #endregion
+
+    #region 活动, 邮件, 首充, 商城, 版本
+    private static void OnRemoveActivity_bw(object body)
+    {
+        Game.GbullMgr.RemoveActivitys(((StructInt)body).value);
+    }
+
+    private static void OnPvaiRank_bw(object body)
+    {
+        Game.GbullMgr.PvaiRank(((StructInt)body).value);
+    }
+
+    private static void OnDayOnlineActivity_bw(object body)
+    {
+        Game.GbNewActivity.GBNewActyOnline((StructActivityInfo)body);
+        Game.OnlineDayReward_bw();
+    }
+
+    private static void OnLoginActivity_bw(object body)
+    {
+        Game.GbNewActivity.GBNewActyDayLogin((StructActivityInfo)body);
+        Game.LoginActivity_bw();
+    }
+
+    private static void OnDayOnlineReward_bw(object body)
+    {
+        Game.DayOnlineRewardszx_bw(((StructInt)body).value);
+    }
+
+    private static void OnLoginReward_bw(object body)
+    {
+        int rewardId = ((StructInt)body).value;
+        Game.GbNewActivity.DayLoginRewardId = rewardId;
+        Game.CommSuccReward_bw(rewardId);
+    }
+
+    private static void OnCheckVersion_bw(object body)
+    {
+        Game.GbullMgr.CheckVersions = (S2CCheckVersion)body;
+        Game.CheckVersion_bw();
+    }
+
+    private static void OnNewMail_bw(object body)
+    {
+        Game.InforMgr.InfoerNewEMail((StructMail)body);
+        Game.Email_Neweffect();
+    }
+
+    private static void OnFirstChargeReward_bw(object body)
+    {
+        Game.GetFirstChargeReward = ((StructInt)body).value;
+        Game.MonitorUserFirstChargeReward();
+    }
+
+    // 购买结果: 商品Id与数量
+    private static void OnMallResult_bw(object body)
+    {
+        S2CStructMallResult r = (S2CStructMallResult)body;
+        Game.BuyGoods(new List<int> { r.mall_id, r.mall_count });
+    }
+
+    private static void OnBuyMallActivity_bw(object body)
+    {
+        Game.BuyActivityMall_bw(((StructInt)body).value);
+    }
+    #endregion
+
+    #region 花园, 宠物
+    private static void OnGardenShow_bw(object body)
+    {
+        Game.GardenMgr.FlowerSeedNumber((StructGarden)body);
+        Game.MonitorGardenCreate_bw();
+    }
+
+    private static void OnGardenResetCD_bw(object body)
+    {
+        Game.MonitorGardenResetLandCDTime_bw(((StructInt)body).value);
+    }
+
+    private static void OnPetEvolution_bw(object body)
+    {
+        Game.PetanimalEvolution_bw(((StructInt)body).value);
+    }
+
+    private static void OnPetAuto_bw(object body)
+    {
+        Game.PetanimalAutomatuc_bw(((StructInt)body).value);
+    }
+
+    private static void OnPetMaterial_bw(object body)
+    {
+        Game.PetanimalMaterial_bw(((StructInt)body).value);
+    }
+    #endregion
+
+    #region 神灯
+    // 好友请求祝福
+    private static void OnLampBlessReq_bw(object body)
+    {
+        Game.Lamp.RecGodLampBlessReq(((StructString)body).value);
+    }
+
+    private static void OnLampLeftTime_bw(object body)
+    {
+        Game.Lamp.DoLampLeftTime(((StructInt)body).value);
+    }
+    #endregion
 }

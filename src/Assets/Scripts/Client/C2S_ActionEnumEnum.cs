@@ -22,4 +22,37 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_GODLAMP_BLESS_REQ = 11802;
+
+
+	public static readonly int C2S_PVP_KICK_ROLE_REQ = 11106;
+
+
+	public static readonly int C2S_PVP_MOVE_PLACE_REQ = 11107;
+
+
+	public static readonly int C2S_PVE_GET_ROOM_LIST_REQ = 11301;
+
+
+	public static readonly int C2S_PVE_ENTER_ROOM_REQ = 11302;
+
+
+	public static readonly int C2S_PVE_START_GAME_REQ = 11304;
+
+
+	public static readonly int C2S_PVE_CREATE_ROOM_REQ = 11306;
+
+
+	public static readonly int C2S_PVE_LEAVE_ROOM_REQ = 11307;
+
+
+	public static readonly int C2S_PVE_OPERATE_ROOM_PLACE_REQ = 11309;
+
+
+	public static readonly int C2S_PVAI_BEGIN_REQ = 11206;
+
+
+	public static readonly int C2S_PVAI_UNREVENGE_REQ = 11210;
+
+
+	public static readonly int C2S_TRADEUNION_INVITE_ACCEPT_REQ = 11408;
 }

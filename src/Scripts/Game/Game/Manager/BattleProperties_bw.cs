@@ -6,6 +6,7 @@ public class BattleProperties_bw
     private int _ID_Field;
     private int _BattleType_Field;
     private int _RoomId_Field;
+    private bool _IfPveDuorenServer_Field;
 
     /// <summary>
     /// 副本 id (GameCopy 表)
@@ -49,6 +50,21 @@ public class BattleProperties_bw
         set
         {
             _RoomId_Field = value;
+        }
+    }
+
+    /// <summary>
+    /// 正在进行从房间开始的多人副本战斗
+    /// </summary>
+    public bool IfPveDuorenServer
+    {
+        get
+        {
+            return _IfPveDuorenServer_Field;
+        }
+        set
+        {
+            _IfPveDuorenServer_Field = value;
         }
     }
 

@@ -15,4 +15,20 @@ public class ClientItemPublican
     {
         return _ItemList_Field.TryGetValue(itemID, out item);
     }
+
+    /// <summary>
+    /// 记入物品 (服务器创建物品)
+    /// </summary>
+    public void AddItemData_bw(ClientItem item)
+    {
+        _ItemList_Field[item._ItemID] = item;
+    }
+
+    /// <summary>
+    /// 移除物品 (服务器销毁物品)
+    /// </summary>
+    public void RemoveItemData_bw(long itemID)
+    {
+        _ItemList_Field.Remove(itemID);
+    }
 }

@@ -9,6 +9,9 @@ public class GameCityMgr_bw : MonoBehaviour
 
     private bool _Inited_Field = false;
 
+    // 主城界面 (隐藏后 GameObject.Find 找不到, 所以记下)
+    private GameObject _CityUI_Field;
+
     /// <summary>
     /// 当前主城的管理器 (不在主城时为 null)
     /// </summary>
@@ -28,6 +31,34 @@ public class GameCityMgr_bw : MonoBehaviour
         get
         {
             return _Inited_Field;
+        }
+    }
+
+    /// <summary>
+    /// 打开全屏界面时隐藏主城界面
+    /// </summary>
+    public void CloseGameCityUI_bw()
+    {
+        SetCityUIActive_bw(false);
+    }
+
+    /// <summary>
+    /// 关闭全屏界面后恢复主城界面
+    /// </summary>
+    public void OpenGameCityUI_bw()
+    {
+        SetCityUIActive_bw(true);
+    }
+
+    private void SetCityUIActive_bw(bool active)
+    {
+        if (_CityUI_Field == null)
+        {
+            _CityUI_Field = GameObject.Find("MainUIPanel");
+        }
+        if (_CityUI_Field != null)
+        {
+            _CityUI_Field.SetActive(active);
         }
     }
 

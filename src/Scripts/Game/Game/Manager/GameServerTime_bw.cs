@@ -16,6 +16,14 @@ public class GameServerTime_bw
     }
 
     /// <summary>
+    /// 向服务器请求当前时间
+    /// </summary>
+    public void TransmitGetServerTime_bw()
+    {
+        GameSendMsg.TransmitGetServerTime_bw();
+    }
+
+    /// <summary>
     /// 回到本机时间
     /// </summary>
     public void Reset_bw()

@@ -21,6 +21,8 @@ public class ExlField_GameCopy
     public static readonly int Relive_Add;
     public static readonly int Strength_1;
     public static readonly int Strength_2;
+    public static readonly int Reward_1_1;
+    public static readonly int Reward_2_1;
 
     // 每个副本的奖励物品个数
     public const int MaxItemNum = 4;
@@ -51,6 +53,8 @@ public class ExlField_GameCopy
             exlData.GetFieldByName("Relive_Add", out Relive_Add);
             exlData.GetFieldByName("Strength_1", out Strength_1);
             exlData.GetFieldByName("Strength_2", out Strength_2);
+            exlData.GetFieldByName("Reward_1_1", out Reward_1_1);
+            exlData.GetFieldByName("Reward_2_1", out Reward_2_1);
             for (int i = 0; i < MaxItemNum; i++)
             {
                 exlData.GetFieldByName("Item_" + (i + 1), out Items[i]);

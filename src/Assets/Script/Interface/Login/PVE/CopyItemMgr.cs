@@ -12,11 +12,11 @@ public class CopyItemMgr : MonoBehaviour
     public void InitData(int money, int Prestige, string copyName, string Icon, int sceneId, PVEMoreMgr_bw ctrl)
     {
         //金币    声望    副本名称
-        _Money.text = ExlDataMgr.GetText(GCGameText.GC_Text_3004) + ":"+money.ToString();
-        _Prestige.text = ExlDataMgr.GetText(GCGameText.GC_Text_3003) + ":" + Prestige.ToString();
+        _Money.text = ExlDataMgr.GetText(GCGameText_bw.GC_Text_3004) + ":"+money.ToString();
+        _Prestige.text = ExlDataMgr.GetText(GCGameText_bw.GC_Text_3003) + ":" + Prestige.ToString();
         _CopyName.text =copyName;
         //显示副本图片
-        _CopyTex.material = Singleton<MaterialRenderMgr>.Instance.ObtainTextureMaterial(Icon, _CopyTex, true);
+        _CopyTex.material = Singleton<MaterialRenderMgr_bw>.Instance.ObtainTextureMaterial_bw(Icon, _CopyTex, true);
         _SceneId = sceneId;
         _PVEMgr = ctrl;
     }
@@ -31,7 +31,7 @@ public class CopyItemMgr : MonoBehaviour
 
             if (Game.ClientRoleInfo.role_level < gsp.LvLock)
             {
-                Game.MonitorPromptCenter(0, string.Format(ExlDataMgr.GetText(GCGameText.GC_Text_2018), gsp.LvLock), (int)TipsMgr.E_TEXT_STYLE.GENERAL);
+                Game.MonitorPromptCenter_bw(0, string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_2018), gsp.LvLock), (int)TipsMgr_bw.E_TEXT_STYLE.GENERAL);
                 return;
             }
             GameSendMsg.MutiplePveRoomCreate(_SceneId);

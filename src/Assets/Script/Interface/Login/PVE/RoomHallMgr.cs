@@ -73,7 +73,7 @@ public class RoomHallMgr : MonoBehaviour
         if (_PveMore != null && _PveMore.BattleId > 0)
         {
 			GameSendMsg.MutiplePveRoomList(_PveMore.BattleId);
-            _CurrTime = Game.GainServerTimeInMills();
+            _CurrTime = Game.GainServerTimeInMills_bw();
         }
     }
     //根据房间管理列表 添加房间信息
@@ -136,7 +136,7 @@ public class RoomHallMgr : MonoBehaviour
     //据当前时间动态更新时
     private void Update()
     {
-        if (Game.GainServerTimeInMills() - _CurrTime >= _MaxSendTime)
+        if (Game.GainServerTimeInMills_bw() - _CurrTime >= _MaxSendTime)
         {
             GetRoomListInfo();
         }

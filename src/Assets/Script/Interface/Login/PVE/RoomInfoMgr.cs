@@ -51,7 +51,7 @@ public class RoomInfoMgr : MonoBehaviour
             _RoleNum.text = currSize.ToString() + "/" + mapSize.ToString();
             if (currSize == mapSize)
             {
-                _RoleNum.text = ExlDataMgr.GetText(GCGameText.GC_Text_4019);
+                _RoleNum.text = ExlDataMgr.GetText(GCGameText_bw.GC_Text_4019);
             }
 
             _CopyLevel.text = _SceneLevel.ToString();
@@ -67,12 +67,12 @@ public class RoomInfoMgr : MonoBehaviour
     {
         if (Game.ClientRoleInfo.role_level < _SceneLevel)
         {
-            Game.MonitorPromptCenter(0, string.Format(ExlDataMgr.GetText(GCGameText.GC_Text_2018), _SceneLevel), (int)TipsMgr.E_TEXT_STYLE.TRUMPET);
+            Game.MonitorPromptCenter_bw(0, string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_2018), _SceneLevel), (int)TipsMgr_bw.E_TEXT_STYLE.TRUMPET);
             return;
         }
         if (_PveMoreMgr._RoomStatus == EPVEMoreUIStatus.E_ROOM)
         {
-            Game.MonitorPromptCenter(0, ExlDataMgr.GetText(GCGameText.GC_Text_4044), (int)TipsMgr.E_TEXT_STYLE.TRUMPET);
+            Game.MonitorPromptCenter_bw(0, ExlDataMgr.GetText(GCGameText_bw.GC_Text_4044), (int)TipsMgr_bw.E_TEXT_STYLE.TRUMPET);
             return;
         }
 

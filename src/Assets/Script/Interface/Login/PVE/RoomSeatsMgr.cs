@@ -92,7 +92,7 @@ public class RoomSeatsMgr : MonoBehaviour
                     if( _BeginButton!=null)
                     {
                         _BeginButton.SetActiveRecursively(true);
-                        _BtnLabel.text = ExlDataMgr.GetText(GCGameText.GC_Text_4015);
+                        _BtnLabel.text = ExlDataMgr.GetText(GCGameText_bw.GC_Text_4015);
                     }
                 }
                 SetButtonLabel();
@@ -232,17 +232,17 @@ public class RoomSeatsMgr : MonoBehaviour
         {
             if (_IsMaster)
             {
-				_BtnLabel.text = ExlDataMgr.GetText (GCGameText.GC_Text_4015);
+				_BtnLabel.text = ExlDataMgr.GetText (GCGameText_bw.GC_Text_4015);
             }
             else if (_CurrPlayerSeat != null)
             {
                 if (_CurrPlayerSeat.Status == EPVEMoreSeatStatus.E_READY)
                 {
-					_BtnLabel.text = ExlDataMgr.GetText (GCGameText.GC_Text_5);
+					_BtnLabel.text = ExlDataMgr.GetText (GCGameText_bw.GC_Text_5);
                 }
                 else if (_CurrPlayerSeat.Status == EPVEMoreSeatStatus.E_UNREADY)
                 {
-					_BtnLabel.text = ExlDataMgr.GetText (GCGameText.GC_Text_4016);
+					_BtnLabel.text = ExlDataMgr.GetText (GCGameText_bw.GC_Text_4016);
                 }
             }
         }

@@ -340,14 +340,14 @@ public class BeginnerGuideMgr
             int triggerType = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TouchOff);
             int cond2 = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TOP_2);
             int cond1 = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TOP_1);
-            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_EnterHall)
+            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_EnterCity)
             {
                 if (cond2 == -1 || Game.QuestMgr.CanFinishQuestList.Contains(cond2))
                 {
                     int popUpId = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.InTurn);
                     SkipPopUp = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.Skip);
                     GameObject MainUIPanel = GameObject.Find("MainUIPanel");
-                    MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw();
+                    MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw(null);
 					
                     Game.MonitorShowChatSimpleUI_bw();
                     this.PopUp(popUpId);
@@ -360,14 +360,14 @@ public class BeginnerGuideMgr
         {
             int triggerType = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TouchOff);
             int cond1 = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TOP_1);           
-            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_AcceptQuest && Game.QuestMgr.HasAcceptQuestList.Contains(cond1))
+            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_QuestAccepted && Game.QuestMgr.HasAcceptQuestList.Contains(cond1))
             {
                 int popUpId = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.InTurn);
                 SkipPopUp = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.Skip);				
                 if (_PassedPopUpInfoList.Contains(popUpId))
                     return;
                 GameObject MainUIPanel = GameObject.Find("MainUIPanel");
-                MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw();
+                MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw(null);
 				
                 Game.MonitorShowChatSimpleUI_bw();
                 this.PopUp(popUpId);
@@ -404,7 +404,7 @@ public class BeginnerGuideMgr
             int triggerType = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TouchOff);
             int cond1 = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TOP_1);
             int cond2 = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TOP_2);
-            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_FinishQuest)
+            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_QuestFinished)
             {                
                 if (cond1 == questId)
                 {
@@ -413,7 +413,7 @@ public class BeginnerGuideMgr
                         int popUpId = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.InTurn);
                         SkipPopUp = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.Skip);
                         GameObject MainUIPanel = GameObject.Find("MainUIPanel");
-                        MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw();
+                        MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw(null);
                         Game.MonitorShowChatSimpleUI_bw();
                         this.PopUp(popUpId);
                     }
@@ -429,14 +429,14 @@ public class BeginnerGuideMgr
             int triggerType = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TouchOff);
             int cond1 = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TOP_1);
             int cond2 = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.TOP_2);
-            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_AcceptQuest && cond1 == questId)
+            if (triggerType == (int)ENum_Guide_Trigger.GuideTrigger_QuestAccepted && cond1 == questId)
             {
                 if ((cond2 == -1 || Game.QuestMgr.CanFinishQuestList.Contains(cond2)))
                 {
                     int popUpId = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.InTurn);
                     SkipPopUp = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.Skip);
                     GameObject MainUIPanel = GameObject.Find("MainUIPanel");
-                    MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw();
+                    MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw(null);
                     Game.MonitorShowChatSimpleUI_bw();
                     this.PopUp(popUpId);
                 }

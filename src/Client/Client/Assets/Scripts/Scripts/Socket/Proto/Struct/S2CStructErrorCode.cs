@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructErrorCode() {}
         
+        private int _error_code;
+        [ProtoMember(1, IsRequired = true, Name=@"error_code", DataFormat = DataFormat.TwosComplement)]
+        public int error_code
+        {
+          get { return _error_code; }
+          set { _error_code = value; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,20 @@ namespace socket_struct
     {
         public S2CStructUpdateItemNumber() {}
         
+        private long _id;
+        [ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+        public long id
+        {
+          get { return _id; }
+          set { _id = value; }
+        }
+        private int _count;
+        [ProtoMember(2, IsRequired = true, Name=@"count", DataFormat = DataFormat.TwosComplement)]
+        public int count
+        {
+          get { return _count; }
+          set { _count = value; }
+        }
     
     
         private IExtension extensionObject;

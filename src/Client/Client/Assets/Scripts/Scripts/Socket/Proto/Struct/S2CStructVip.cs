@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructVip() {}
         
+        private int _vip_level;
+        [ProtoMember(1, IsRequired = true, Name=@"vip_level", DataFormat = DataFormat.TwosComplement)]
+        public int vip_level
+        {
+          get { return _vip_level; }
+          set { _vip_level = value; }
+        }
     
     
         private IExtension extensionObject;

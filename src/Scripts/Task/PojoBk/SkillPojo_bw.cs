@@ -1,0 +1,24 @@
+/// <summary>
+/// 技能配置（Skills / SkInit / SkPass 表）与使用状态
+/// </summary>
+public class SkillPojo_bw : BasePojo_bw
+{
+    /// <summary>
+    /// 技能类型：1 主动（SkInit），2 被动（SkPass）
+    /// </summary>
+    public int Skill_Type { get; set; }
+
+    public int Id { get; set; }
+
+    public int Level { get; set; }
+
+    /// <summary>
+    /// 开始冷却的时间
+    /// </summary>
+    public float BeginTime { get; set; }
+
+    public int GetSkillId()
+    {
+        return Id;
+    }
+}
