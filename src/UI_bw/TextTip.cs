@@ -54,7 +54,7 @@ public class TextTip : MonoBehaviour {
 
     void Start()
     {
-        Vector3 v = gameObject.transform.position;
+        Vector3 v = gameObject.transform.localPosition;
         v.y += 100f;
 
         TweenPosition tp = TweenPosition.Begin(gameObject, 2.0f, v);

@@ -25,4 +25,35 @@ public class GamePlayerConfig_bw : Singleton<GamePlayerConfig_bw>
     /// 角色铜钱上限
     /// </summary>
     public const long RoleMaxCoin = 999999999;
+
+    /// <summary>
+    /// 新角色的初始任务 (取自客户端设置, 没有为0)
+    /// </summary>
+    public static int RoleDefQuest
+    {
+        get { return Singleton<GamePlayerConfig_bw>.Instance.GetInteger("RoleDefQuest"); }
+    }
+
+    /// <summary>
+    /// 副本评星: 计时上限(秒)
+    /// </summary>
+    public const float CopyJudgeStarMaxTime = 300;
+
+    /// <summary>
+    /// 副本评星: 三星分数
+    /// </summary>
+    public const float JudgeGoldStarTime = 600;
+
+    /// <summary>
+    /// 副本评星: 二星分数
+    /// </summary>
+    public const float JudgeGoldSilverTime = 300;
+
+    /// <summary>
+    /// 装备打造: 新装备比原装备降低的强化等级 (取自客户端设置, 没有为0)
+    /// </summary>
+    public static int EquipMakeDownStr
+    {
+        get { return Singleton<GamePlayerConfig_bw>.Instance.GetInteger("EquipMakeDownStr"); }
+    }
 }

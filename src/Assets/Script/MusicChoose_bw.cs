@@ -19,4 +19,20 @@ public class MusicChoose_bw : MonoBehaviour
         source.loop = loop;
         source.Play();
     }
+
+    /// <summary>
+    /// 胜利音乐
+    /// </summary>
+    public void PlayWinMusic()
+    {
+        Play(Global.Instance.BundleManagerN.LoadMusic("win"), false);
+    }
+
+    /// <summary>
+    /// 失败音乐
+    /// </summary>
+    public void PlayFailMusic()
+    {
+        Play(Global.Instance.BundleManagerN.LoadMusic("fail"), false);
+    }
 }

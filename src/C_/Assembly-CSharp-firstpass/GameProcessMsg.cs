@@ -37,6 +37,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_LEVEL_RESP] = OnLevel_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_VIP_RESP] = OnVip_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_TOTAL_CHARGE_RESP] = OnTotalCharge_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COMMON_REWARD_VIP_RESP] = OnVipAward_bw;
         // 次数
         _Handlers_Field[S2C_ActionEnumEnum.S2C_DAILY_COUNT_RESP] = OnDayCount_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP] = OnDataCount_bw;
@@ -310,6 +311,12 @@ public class GameProcessMsg
     private static void OnTotalCharge_bw(object body)
     {
         Game.MonitorVIPTotalCount_bw(((StructInt)body).value);
+    }
+
+    // 领取VIP奖励: VIP等级
+    private static void OnVipAward_bw(object body)
+    {
+        Game.MonitorGainVIPAward_bw(((StructInt)body).value);
     }
     #endregion
 

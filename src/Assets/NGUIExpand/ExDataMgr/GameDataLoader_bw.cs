@@ -33,7 +33,7 @@ public class GameDataLoader_bw
         }
 
         TextAsset textAsset = asset as TextAsset;
-        if (textAsset != null && !name.StartsWith("Data/Scenes/"))
+        if (textAsset != null && !name.StartsWith("Data/Scenes/") && !name.StartsWith("Data/Xml/"))
         {
             return new ExlDataAsset_bw(textAsset.text);
         }

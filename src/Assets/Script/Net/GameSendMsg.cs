@@ -190,4 +190,343 @@ public static class GameSendMsg
         data.role_id = roleId;
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_KICK_ROLE_REQ, BuildMessage_bw.PbSerialize<C2SStructPvpKickRole>(data));
     }
+
+    /// <summary>
+    /// 请求战斗场景的角色属性
+    /// </summary>
+    public static void GetBattlePlayerAttribute_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_ROLE_FIGHT_ATTR_REQ, null);
+    }
+
+    /// <summary>
+    /// 副本结束: 上报胜负、用时、连击、星级、杀怪、钱与Boss
+    /// </summary>
+    public static void GameCopyPassed_bw(int copyId, int type, int result, int time, int maxCombo, int star, List<StructMonsterCount> monsters, int money, int bossId)
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ, BuildMessage_bw.PbSerialize<C2SStructCopyOut>(CopyOut_bw(copyId, type, result, time, maxCombo, star, monsters, money, bossId)));
+    }
+
+    /// <summary>
+    /// 爬塔结束: 同副本结束
+    /// </summary>
+    public static void SendTowerOut(int copyId, int type, int result, int time, int maxCombo, int star, List<StructMonsterCount> monsters, int money, int bossId)
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_TOWER_OUT_COPY_REQ, BuildMessage_bw.PbSerialize<C2SStructCopyOut>(CopyOut_bw(copyId, type, result, time, maxCombo, star, monsters, money, bossId)));
+    }
+
+    private static C2SStructCopyOut CopyOut_bw(int copyId, int type, int result, int time, int maxCombo, int star, List<StructMonsterCount> monsters, int money, int bossId)
+    {
+        C2SStructCopyOut data = new C2SStructCopyOut();
+        data.copy_id = copyId;
+        data.type = type;
+        data.result = result;
+        data.time = time;
+        data.max_combo = maxCombo;
+        data.star = star;
+        if (monsters != null)
+        {
+            data.monsters.AddRange(monsters);
+        }
+        data.money = money;
+        data.boss_id = bossId;
+        return data;
+    }
+
+    /// <summary>
+    /// PVAI 结束: 胜负
+    /// </summary>
+    public static void PvAIEnd_bw(int result)
+    {
+        C2SStructPvaiEnd data = new C2SStructPvaiEnd();
+        data.result = result;
+        Send_bw(C2S_ActionEnumEnum.C2S_PVAI_END_REQ, BuildMessage_bw.PbSerialize<C2SStructPvaiEnd>(data));
+    }
+
+    /// <summary>
+    /// 多人副本: 进入关卡的第几段
+    /// </summary>
+    public static void MutiplePveCopyOrder_bw(int roomId, int order, int sceneId)
+    {
+        C2SStructPveCopyOrder data = new C2SStructPveCopyOrder();
+        data.room_id = roomId;
+        data.order = order;
+        data.scene_id = sceneId;
+        Send_bw(C2S_ActionEnumEnum.C2S_PVE_GAME_COPY_ORDER_REQ, BuildMessage_bw.PbSerialize<C2SStructPveCopyOrder>(data));
+    }
+
+    /// <summary>
+    /// 多人副本: 告诉队友本段的左边界已设
+    /// </summary>
+    public static void MutiplePveLeftSet_bw(long sessionId, int order)
+    {
+        C2SStructPveSetLeft data = new C2SStructPveSetLeft();
+        data.session_id = sessionId;
+        data.order = order;
+        Send_bw(C2S_ActionEnumEnum.C2C_PVE_GAME_SET_LEFT_TRANSMIT, BuildMessage_bw.PbSerialize<C2SStructPveSetLeft>(data));
+    }
+
+    /// <summary>
+    /// 多人副本: 同步预先放进场景的怪物或物品
+    /// </summary>
+    public static void MutiplePvePreInit_bw(int dataType, int dataId, long sessionId, int order, UnityEngine.Vector3 position, int outType, int dir, int num, int nextScene)
+    {
+        C2SStructPveBeforeInit data = new C2SStructPveBeforeInit();
+        data.data_type = dataType;
+        data.data_id = dataId;
+        data.session_id = sessionId;
+        data.order = order;
+        data.x = position.x;
+        data.y = position.y;
+        data.out_type = outType;
+        data.dir = dir;
+        data.num = num;
+        data.next_scene = nextScene;
+        Send_bw(C2S_ActionEnumEnum.C2C_PVE_BEFORE_INIT_TRANSMIT, BuildMessage_bw.PbSerialize<C2SStructPveBeforeInit>(data));
+    }
+
+    /// <summary>
+    /// 多人副本结束: 胜负、星级、用时、杀怪数
+    /// </summary>
+    public static void MutiplePveEnd_bw(int result, int star, int time, int kills)
+    {
+        C2SStructPveEnd data = new C2SStructPveEnd();
+        data.result = result;
+        data.star = star;
+        data.time = time;
+        data.kills = kills;
+        Send_bw(C2S_ActionEnumEnum.C2S_PVE_GAME_END_REQ, BuildMessage_bw.PbSerialize<C2SStructPveEnd>(data));
+    }
+
+    /// <summary>
+    /// 多人副本结束: 关闭房间并上报拾到的钱
+    /// </summary>
+    public static void MutiplePveServerEnd_bw(int result, int roomId, int money)
+    {
+        C2SStructPveServerEnd data = new C2SStructPveServerEnd();
+        data.result = result;
+        data.room_id = roomId;
+        data.money = money;
+        Send_bw(C2S_ActionEnumEnum.C2S_PVE_CLOSE_ROOM_REQ, BuildMessage_bw.PbSerialize<C2SStructPveServerEnd>(data));
+    }
+
+    /// <summary>
+    /// 开始在线挂机
+    /// </summary>
+    public static void SendOnlineHangBegin()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_ONLINE_AFK_BEGIN_REQ, null);
+    }
+
+    /// <summary>
+    /// 扩展背包格子
+    /// </summary>
+    public static void MainBagExtension_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_ADD_MAIN_BAG_SIZE_REQ, null);
+    }
+
+    /// <summary>
+    /// 丢弃物品
+    /// </summary>
+    public static bool RemoveItem_bw(long itemId)
+    {
+        C2SStructItemDestroy data = new C2SStructItemDestroy();
+        data.item_id = itemId;
+        Send_bw(C2S_ActionEnumEnum.C2S_ITEM_DESTROY_REQ, BuildMessage_bw.PbSerialize<C2SStructItemDestroy>(data));
+        return true;
+    }
+
+    /// <summary>
+    /// 出售背包中的物品
+    /// </summary>
+    public static bool ItemSell_bw(long itemId, int slot)
+    {
+        C2SStructItemSell data = new C2SStructItemSell();
+        data.item_id = itemId;
+        data.slot = slot;
+        Send_bw(C2S_ActionEnumEnum.C2S_ITEM_SELL_REQ, BuildMessage_bw.PbSerialize<C2SStructItemSell>(data));
+        return true;
+    }
+
+    /// <summary>
+    /// 卸下装备放入背包的格子 (无效格子时由服务器选空格子)
+    /// </summary>
+    public static bool TakeOffEquip_bw(long itemId, int slot)
+    {
+        C2SStructItemSet data = new C2SStructItemSet();
+        data.item_id = itemId;
+        data.slot = slot;
+        Send_bw(C2S_ActionEnumEnum.C2S_ITEM_SET_REQ, BuildMessage_bw.PbSerialize<C2SStructItemSet>(data));
+        return true;
+    }
+
+    /// <summary>
+    /// 使用物品: 宠物Id (没有为-1), all 为1时一键全部使用
+    /// </summary>
+    public static void UseItem_bw(long itemId, long petId, int all)
+    {
+        C2SStructItemUse data = new C2SStructItemUse();
+        data.item_id = itemId;
+        data.pet_id = petId;
+        data.all = all;
+        Send_bw(C2S_ActionEnumEnum.C2S_ITEM_USE_REQ, BuildMessage_bw.PbSerialize<C2SStructItemUse>(data));
+    }
+
+    /// <summary>
+    /// 炼金: 出售神力背包格子中的神力
+    /// </summary>
+    public static void AlchemyBagPowerSell_bw(int slot)
+    {
+        C2SStructLifeStoneSell data = new C2SStructLifeStoneSell();
+        data.slot = slot;
+        Send_bw(C2S_ActionEnumEnum.C2S_LIFESTONE_SELL_REQ, BuildMessage_bw.PbSerialize<C2SStructLifeStoneSell>(data));
+    }
+
+    /// <summary>
+    /// 炼金: 把神力背包格子中的神力装备到某组
+    /// </summary>
+    public static void AlchemyPowerEquip_bw(int group, int slot)
+    {
+        C2SStructLifeStonePutOn data = new C2SStructLifeStonePutOn();
+        data.group = group;
+        data.slot = slot;
+        Send_bw(C2S_ActionEnumEnum.C2S_LIFESTONE_PUT_ON_REQ, BuildMessage_bw.PbSerialize<C2SStructLifeStonePutOn>(data));
+    }
+
+    /// <summary>
+    /// 炼金: 卸下某组某位置的神力
+    /// </summary>
+    public static void AlchemyPowerEquipOff_bw(int group, int pos)
+    {
+        C2SStructLifeStonePickUp data = new C2SStructLifeStonePickUp();
+        data.group = group;
+        data.pos = pos;
+        Send_bw(C2S_ActionEnumEnum.C2S_LIFESTONE_PICK_UP_REQ, BuildMessage_bw.PbSerialize<C2SStructLifeStonePickUp>(data));
+    }
+
+    /// <summary>
+    /// 宝石: 从装备的某个孔卸下宝石
+    /// </summary>
+    public static void GameGemUnEmbed_bw(long equipId, int index)
+    {
+        C2SStructGemTakeDown data = new C2SStructGemTakeDown();
+        data.equip_id = equipId;
+        data.index = index;
+        Send_bw(C2S_ActionEnumEnum.C2S_GEM_TAKE_DOWN_REQ, BuildMessage_bw.PbSerialize<C2SStructGemTakeDown>(data));
+    }
+
+    /// <summary>
+    /// 神纹: 镶嵌到装备的孔 (孔为-1时由服务器选空孔)
+    /// </summary>
+    public static void GlyphsEmbed_bw(long equipId, long itemId, int hole)
+    {
+        C2SStructGlyphsFill data = new C2SStructGlyphsFill();
+        data.equip_id = equipId;
+        data.item_id = itemId;
+        data.hole = hole;
+        Send_bw(C2S_ActionEnumEnum.C2S_GLYPHS_FILL_REQ, BuildMessage_bw.PbSerialize<C2SStructGlyphsFill>(data));
+    }
+
+    /// <summary>
+    /// 神纹: 从装备的孔卸下放入背包格子 (格子为-1时由服务器选空格子)
+    /// </summary>
+    public static void GlyphsUnEmbed_bw(long equipId, int hole, int slot)
+    {
+        C2SStructGlyphsUnload data = new C2SStructGlyphsUnload();
+        data.equip_id = equipId;
+        data.hole = hole;
+        data.slot = slot;
+        Send_bw(C2S_ActionEnumEnum.C2S_GLYPHS_UNLOAD_REQ, BuildMessage_bw.PbSerialize<C2SStructGlyphsUnload>(data));
+    }
+
+    /// <summary>
+    /// PVP: 请求房间列表
+    /// </summary>
+    public static void PvpRoomListGet_bw(int page)
+    {
+        C2SStructPvpRoomList data = new C2SStructPvpRoomList();
+        data.page = page;
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_ROOM_LIST_REQ, BuildMessage_bw.PbSerialize<C2SStructPvpRoomList>(data));
+    }
+
+    /// <summary>
+    /// PVP: 创建房间 (房间名, 场景, 房间类型, 等级段: 0不限, PVP模式)
+    /// </summary>
+    public static void PvpRoomOpen_bw(string roomName, int sceneId, int roomType, int levelLimit, int pvpMode)
+    {
+        C2SStructPvpOpenRoom data = new C2SStructPvpOpenRoom();
+        data.room_name = roomName;
+        data.scene_id = sceneId;
+        data.room_type = roomType;
+        data.level_limit = levelLimit;
+        data.pvp_mode = pvpMode;
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_OPEN_ROOM_REQ, BuildMessage_bw.PbSerialize<C2SStructPvpOpenRoom>(data));
+    }
+
+    /// <summary>
+    /// PVP: 进入指定房间
+    /// </summary>
+    public static void PvpRoomEnter_bw(int roomId)
+    {
+        C2SStructPvpEnterRoom data = new C2SStructPvpEnterRoom();
+        data.room_id = roomId;
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_ENTER_ROOM_REQ, BuildMessage_bw.PbSerialize<C2SStructPvpEnterRoom>(data));
+    }
+
+    /// <summary>
+    /// PVP: 快速进入房间
+    /// </summary>
+    public static void PvpRoomEnterDirect_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_QUICK_ENTER_ROOM_REQ, null);
+    }
+
+    /// <summary>
+    /// PVP: 退出房间
+    /// </summary>
+    public static void PvpGameQuit_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ, null);
+    }
+
+    /// <summary>
+    /// PVP: 准备
+    /// </summary>
+    public static void PvpPlayerReady_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_DO_READYED_REQ, null);
+    }
+
+    /// <summary>
+    /// PVP: 取消准备
+    /// </summary>
+    public static void PvpPlayerReadyCanle_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_DO_UNREADYED_REQ, null);
+    }
+
+    /// <summary>
+    /// PVP: 房主开始战斗
+    /// </summary>
+    public static void PvpGameStart_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_BEGIN_PK_REQ, null);
+    }
+
+    /// <summary>
+    /// PVP: 战斗结束后领取翻牌奖励
+    /// </summary>
+    public static void PvpRoleAward_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_ROLE_REWARD_REQ, null);
+    }
+
+    /// <summary>
+    /// PVP: 购买每日挑战次数
+    /// </summary>
+    public static void PvpCountAddition_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
+    }
 }

@@ -12,10 +12,16 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_ROLE_LOGOUT_REQ = 10109;
 
 
+	public static readonly int C2S_ADD_MAIN_BAG_SIZE_REQ = 10221;
+
+
 	public static readonly int C2S_GAIN_SERVER_TIME_REQ = 10111;
 
 
 	public static readonly int C2S_COPY_AFK_OFFLINE_RESULT_REQ = 10608;
+
+
+	public static readonly int C2S_ONLINE_AFK_BEGIN_REQ = 11503;
 
 
 	public static readonly int C2S_ONLINE_AFK_END_REQ = 11504;
@@ -55,4 +61,91 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_TRADEUNION_INVITE_ACCEPT_REQ = 11408;
+
+
+	public static readonly int C2S_ROLE_FIGHT_ATTR_REQ = 10225;
+
+
+	public static readonly int C2S_COPY_OUT_REQ = 10602;
+
+
+	public static readonly int C2S_TOWER_OUT_COPY_REQ = 11705;
+
+
+	public static readonly int C2S_PVAI_END_REQ = 11203;
+
+
+	public static readonly int C2S_PVE_CLOSE_ROOM_REQ = 11308;
+
+
+	public static readonly int C2S_PVE_GAME_END_REQ = 11311;
+
+
+	public static readonly int C2S_PVE_GAME_COPY_ORDER_REQ = 11312;
+
+
+	public static readonly int C2C_PVE_BEFORE_INIT_TRANSMIT = 1019;
+
+
+	public static readonly int C2C_PVE_GAME_SET_LEFT_TRANSMIT = 1026;
+
+
+	public static readonly int C2S_ITEM_SET_REQ = 10216;
+
+
+	public static readonly int C2S_ITEM_DESTROY_REQ = 10218;
+
+
+	public static readonly int C2S_ITEM_SELL_REQ = 10237;
+
+
+	public static readonly int C2S_ITEM_USE_REQ = 10238;
+
+
+	public static readonly int C2S_LIFESTONE_PUT_ON_REQ = 10303;
+
+
+	public static readonly int C2S_LIFESTONE_SELL_REQ = 10305;
+
+
+	public static readonly int C2S_LIFESTONE_PICK_UP_REQ = 10306;
+
+
+	public static readonly int C2S_GEM_TAKE_DOWN_REQ = 10804;
+
+
+	public static readonly int C2S_GLYPHS_FILL_REQ = 10903;
+
+
+	public static readonly int C2S_GLYPHS_UNLOAD_REQ = 10904;
+
+
+	public static readonly int C2S_PVP_ROOM_LIST_REQ = 11102;
+
+
+	public static readonly int C2S_PVP_OPEN_ROOM_REQ = 11103;
+
+
+	public static readonly int C2S_PVP_ENTER_ROOM_REQ = 11104;
+
+
+	public static readonly int C2S_PVP_OUT_ROOM_REQ = 11105;
+
+
+	public static readonly int C2S_PVP_DO_READYED_REQ = 11108;
+
+
+	public static readonly int C2S_PVP_DO_UNREADYED_REQ = 11109;
+
+
+	public static readonly int C2S_PVP_BEGIN_PK_REQ = 11110;
+
+
+	public static readonly int C2S_PVP_QUICK_ENTER_ROOM_REQ = 11115;
+
+
+	public static readonly int C2S_PVP_ROLE_REWARD_REQ = 11116;
+
+
+	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
 }

@@ -57,7 +57,7 @@ public class PVPCreateRoom_bw : MonoBehaviour
 			}
 			else
 			{
-				Game.MonitorPromptCenter_bw(0, ExlDataMgr.GetText(GCGameText_bw.GC_Text_4042), 2f);
+				Game.MonitorPromptCenter_bw(0, ExlDataMgr.GetText(GCGameText_bw.GC_Text_4042), 2);
 				return; ;
 			}
 
@@ -69,7 +69,7 @@ public class PVPCreateRoom_bw : MonoBehaviour
 		}
 		else
 		{
-			Game.MonitorPromptCenter_bw(0, ExlDataMgr.GetText(-10315), 2f);
+			Game.MonitorPromptCenter_bw(0, ExlDataMgr.GetText(-10315), 2);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using socket_struct;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+using socket_struct;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -50,7 +51,7 @@ public class PVPMainWnd_bw : MonoBehaviour
 		}
 		else
 		{
-			Game.MonitorPromptCenter_bw(0, ExlDataMgr.GetText(GCGameText_bw.GC_Text_4042), 2f);
+			Game.MonitorPromptCenter_bw(0, ExlDataMgr.GetText(GCGameText_bw.GC_Text_4042), 2);
 			return; ;
 		}
 	}

@@ -1,3 +1,4 @@
+using socket_struct;
 using System.Collections.Generic;
 using UnityEngine;
 

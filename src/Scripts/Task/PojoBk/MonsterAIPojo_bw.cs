@@ -1,5 +1,11 @@
 public class MonsterAIPojo_bw : BasePojo_bw
 {
+    public const int BEHAVIOR_walk = 1;
+    public const int BEHAVIOR_stand = 2;
+    public const int BEHAVIOR_att = 3;
+    public const int BEHAVIOR_ulti = 4;
+    public const int BEHAVIOR_skill = 5;
+
     public int _behavior;
 
     public string _text_1;

@@ -17,4 +17,67 @@ public class PlayerPojo_bw : BasePojo_bw
     /// 武器模型
     /// </summary>
     public string Model_Weapon { get; set; }
+
+    /// <summary>
+    /// 出场后是否不受移动范围限制(0受限)
+    /// </summary>
+    public int Model_Out { get; set; }
+
+    /// <summary>
+    /// 缩放
+    /// </summary>
+    public float B_Zoom { get; set; }
+
+    /// <summary>
+    /// 说话
+    /// </summary>
+    public string B_Talk { get; set; }
+
+    /// <summary>
+    /// AI检查间隔(秒)
+    /// </summary>
+    public float B_Check { get; set; }
+
+    /// <summary>
+    /// 类型(3为不参与全灭的物体)
+    /// </summary>
+    public int B_Type { get; set; }
+
+    /// <summary>
+    /// 角色 Id
+    /// </summary>
+    public int Id { get; set; }
+
+    /// <summary>
+    /// 名字
+    /// </summary>
+    public string Name { get; set; }
+
+    /// <summary>
+    /// 等级
+    /// </summary>
+    public int B_Level { get; set; }
+
+    /// <summary>
+    /// 声望 (Title 表)
+    /// </summary>
+    public int Prestige { get; set; }
+
+    /// <summary>
+    /// 竞技场排名
+    /// </summary>
+    public int RankNum { get; set; }
+
+    /// <summary>
+    /// VIP 等级
+    /// </summary>
+    public int VIPLevel { get; set; }
+
+    /// <summary>
+    /// 职业对应的角色配置Id(Role 表以职业为Id)
+    /// </summary>
+    public static int GetPlayerByOccupation(int profession)
+    {
+        return profession;
+    }
 }

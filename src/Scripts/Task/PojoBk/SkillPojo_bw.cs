@@ -17,6 +17,15 @@ public class SkillPojo_bw : BasePojo_bw
     /// </summary>
     public float BeginTime { get; set; }
 
+    /// <summary>
+    /// 攻击区域：距离、宽、高
+    /// </summary>
+    public float Offset { get; set; }
+
+    public float Att_Width { get; set; }
+
+    public float Att_Height { get; set; }
+
     public int GetSkillId()
     {
         return Id;

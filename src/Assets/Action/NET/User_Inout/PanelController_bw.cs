@@ -251,7 +251,7 @@ public class PanelController_bw : MonoBehaviour
 			this._BeginTime += Time.deltaTime;
 			if (this._BeginTime > this._WaitTime)
 			{
-				if (this._EnterScene == EEnterScene.EUITween)
+				if (this._EnterScene == EEnterScene.EMove)
 				{
 					if (this._UITweenPosition != null)
 					{

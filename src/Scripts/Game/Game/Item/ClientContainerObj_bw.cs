@@ -3,6 +3,9 @@
 /// </summary>
 public class ClientContainerObj_bw
 {
+    // 无效格子号
+    public const int INVAILD_SLOT = -1;
+
     // 各格子的物品, 空格子为 null
     private ClientItem[] _ItemList_Field;
 
@@ -21,5 +24,29 @@ public class ClientContainerObj_bw
             return _ItemList_Field[slotID];
         }
         return null;
+    }
+
+    /// <summary>
+    /// 格子数
+    /// </summary>
+    public int GetCapacity_bw()
+    {
+        return _ItemList_Field.Length;
+    }
+
+    /// <summary>
+    /// 空格子数
+    /// </summary>
+    public int GetEmptySlotNum_bw()
+    {
+        int num = 0;
+        foreach (ClientItem item in _ItemList_Field)
+        {
+            if (item == null)
+            {
+                num++;
+            }
+        }
+        return num;
     }
 }

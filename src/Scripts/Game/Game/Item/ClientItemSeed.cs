@@ -26,6 +26,18 @@ public class ClientItemSeed
     }
 
     /// <summary>
+    /// 物品 id (Item 表 ItemID 列), 未读取时为 0
+    /// </summary>
+    public int GetItemID_bw()
+    {
+        if (_ItemRow_Field == null)
+        {
+            return 0;
+        }
+        return (int)_ItemRow_Field.GetRowField(ExlField_Item.ItemID);
+    }
+
+    /// <summary>
     /// 品质 (Item 表 ItemLv 列, 1 到 7), 未读取时为 0
     /// </summary>
     public int GetItemQualityValue_bw()
@@ -54,5 +66,37 @@ public class ClientItemSeed
             return name;
         }
         return "[" + _QualityColorStr_Field[quality - 1] + "]" + name + "[-]";
+    }
+
+    /// <summary>
+    /// Item 表中这一行某一列的值, 未读取时为 null
+    /// </summary>
+    public object GetExlRowField(int field)
+    {
+        if (_ItemRow_Field == null)
+        {
+            return null;
+        }
+        return _ItemRow_Field.GetRowField(field);
+    }
+
+    /// <summary>
+    /// 物品功能类型 (Item 表 Class 列), 未读取时为 0
+    /// </summary>
+    public int GetItemFunc_bw()
+    {
+        return System.Convert.ToInt32(GetExlRowField(ExlField_Item.Class));
+    }
+
+    /// <summary>
+    /// 物品图标名 (Item 表 ItemIcon 列), 未读取时为空
+    /// </summary>
+    public string GetItemIconStr_bw()
+    {
+        if (_ItemRow_Field == null)
+        {
+            return string.Empty;
+        }
+        return System.Convert.ToString(_ItemRow_Field.GetRowField(ExlField_Item.ItemIcon));
     }
 }

@@ -1,8 +1,11 @@
 /// <summary>
-/// 装备的可变数据: 宝石孔
+/// 装备的可变数据: 强化等级, 宝石孔
 /// </summary>
 public class EquipVariableAttr_bw
 {
+    // 强化等级
+    public int StrLevel;
+
     // 宝石孔
     public EquipJewelSlot_bw[] Slots = new EquipJewelSlot_bw[0];
 
@@ -12,11 +15,34 @@ public class EquipVariableAttr_bw
     public EquipVariableAttr_bw Copy()
     {
         EquipVariableAttr_bw attr = new EquipVariableAttr_bw();
+        attr.StrLevel = StrLevel;
         attr.Slots = new EquipJewelSlot_bw[Slots.Length];
         for (int i = 0; i < Slots.Length; i++)
         {
             attr.Slots[i] = Slots[i].Copy_bw();
         }
         return attr;
+    }
+
+    /// <summary>
+    /// 设置强化等级 (不小于 0)
+    /// </summary>
+    public void SetStrLvInfo_bw(int level)
+    {
+        StrLevel = System.Math.Max(level, 0);
+    }
+
+    /// <summary>
+    /// 打包成可变数据串: "强化等级;孔号,是否开孔,宝石id;..."
+    /// </summary>
+    public string PackDataStr_bw()
+    {
+        System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        sb.Append(StrLevel);
+        for (int i = 0; i < Slots.Length; i++)
+        {
+            sb.Append(';').Append(Slots[i]._SlotID).Append(',').Append(Slots[i]._HasBeOpened ? 1 : 0).Append(',').Append(Slots[i]._ItemID);
+        }
+        return sb.ToString();
     }
 }

@@ -3,4 +3,14 @@
 /// </summary>
 public class BattlePlayerData_bw
 {
+    private socket_struct.StructFightAttribute _Battle_Field;
+
+    /// <summary>
+    /// 战斗属性 (服务器回复的角色战斗属性)
+    /// </summary>
+    public socket_struct.StructFightAttribute Battle
+    {
+        get { return _Battle_Field; }
+        set { _Battle_Field = value; }
+    }
 }

@@ -1,3 +1,6 @@
+using System.Collections;
+using System.Collections.Generic;
+
 /// <summary>
 /// 玩家的全部容器 (背包, 装备栏等)
 /// </summary>
@@ -7,11 +10,98 @@ public class ClientStockTake_bw
     private ClientContainerObj_bw _EquipmentBag_Field = new ClientContainerObj_bw(
         (int)Enum_Container_Style.Container_Style_MaxEquip - (int)Enum_Container_Style.Container_Style_Equipment + 1);
 
+    // 其他容器 (背包, 宝石背包等): 容器号 -> 容器
+    private Dictionary<int, ClientContainerObj_bw> _BagList_Field = new Dictionary<int, ClientContainerObj_bw>();
+
+    /// <summary>
+    /// 容器号 (Enum_Container_Style) 对应的容器; 背包与宝石背包按角色的背包大小建立
+    /// </summary>
+    public ClientContainerObj_bw GetPlayerBag_bw(int containerID = 0)
+    {
+        if (containerID == (int)Enum_Container_Style.Container_Style_Equipment)
+        {
+            return _EquipmentBag_Field;
+        }
+
+        ClientContainerObj_bw bag;
+        if (!_BagList_Field.TryGetValue(containerID, out bag))
+        {
+            int capacity = 0;
+            if (containerID == (int)Enum_Container_Style.Container_Style_Bag)
+            {
+                capacity = Game.ClientRoleInfo.main_bag_size;
+            }
+            else if (containerID == (int)Enum_Container_Style.Container_Style_Jewel)
+            {
+                capacity = Game.ClientRoleInfo.gem_bag_size;
+            }
+            bag = new ClientContainerObj_bw(capacity);
+            _BagList_Field[containerID] = bag;
+        }
+        return bag;
+    }
+
+    /// <summary>
+    /// 背包中物品 id 为 itemID 的全部物品 (ClientItem)
+    /// </summary>
+    public ArrayList LocateItemData_bw(int itemID)
+    {
+        return LocateItemData_bw((int)Enum_Container_Style.Container_Style_Bag, itemID);
+    }
+
+    /// <summary>
+    /// 容器中物品 id 为 itemID 的全部物品 (ClientItem), 按格子顺序
+    /// </summary>
+    public ArrayList LocateItemData_bw(int containerID, int itemID)
+    {
+        ArrayList list = new ArrayList();
+        ClientContainerObj_bw bag = GetPlayerBag_bw(containerID);
+        for (int i = 0; i < bag.GetCapacity_bw(); i++)
+        {
+            ClientItem item = bag.GetItemBySlotID_bw(i);
+            if (item != null && item.GetItemID_bw() == itemID)
+            {
+                list.Add(item);
+            }
+        }
+        return list;
+    }
+
     /// <summary>
     /// 装备栏 (格子号为 ExlField_GameEquipSlot 的部位)
     /// </summary>
     public ClientContainerObj_bw GetPlayerEquipmentBag_bw()
     {
         return _EquipmentBag_Field;
+    }
+
+    /// <summary>
+    /// 背包中物品 id 为 itemID 的物品总数
+    /// </summary>
+    public int GetMaterialItemNum_bw(int itemID)
+    {
+        int num = 0;
+        foreach (ClientItem item in LocateItemData_bw(itemID))
+        {
+            num += item._QualityValue;
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// 背包已用格子数与总格子数
+    /// </summary>
+    public void GetPlayerBagUsedSlotNum_bw(out int used, out int total)
+    {
+        ClientContainerObj_bw bag = GetPlayerBag_bw((int)Enum_Container_Style.Container_Style_Bag);
+        total = bag.GetCapacity_bw();
+        used = 0;
+        for (int i = 0; i < total; i++)
+        {
+            if (bag.GetItemBySlotID_bw(i) != null)
+            {
+                used++;
+            }
+        }
     }
 }

@@ -7,6 +7,11 @@ public class GameCityMgr_bw : MonoBehaviour
 {
     private static GameCityMgr_bw _Instance_Field;
 
+    /// <summary>
+    /// 主城中自己的角色
+    /// </summary>
+    public MoveMgr_bw MainPlayer;
+
     private bool _Inited_Field = false;
 
     // 主城界面 (隐藏后 GameObject.Find 找不到, 所以记下)
@@ -35,19 +40,19 @@ public class GameCityMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 打开全屏界面时隐藏主城界面
+    /// 主城中的界面都关闭了: 恢复主城界面
     /// </summary>
     public void CloseGameCityUI_bw()
     {
-        SetCityUIActive_bw(false);
+        SetCityUIActive_bw(true);
     }
 
     /// <summary>
-    /// 关闭全屏界面后恢复主城界面
+    /// 主城中打开了界面: 隐藏主城界面
     /// </summary>
     public void OpenGameCityUI_bw()
     {
-        SetCityUIActive_bw(true);
+        SetCityUIActive_bw(false);
     }
 
     private void SetCityUIActive_bw(bool active)

@@ -24,7 +24,7 @@ public class ItemPlus_bw : ItemInfoEx_bw
                 () =>
                 {
                     GameSendMsg.MainBagExtension_bw();
-                });
+                }, null);
         }
     }
 

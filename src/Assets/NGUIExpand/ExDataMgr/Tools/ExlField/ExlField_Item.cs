@@ -13,6 +13,8 @@ public class ExlField_Item
     public static readonly int Spend;
     public static readonly int Buy_1;
     public static readonly int P_1;
+    // 使用等级 (列名推定)
+    public static readonly int UseLv;
 
     static ExlField_Item()
     {
@@ -30,6 +32,7 @@ public class ExlField_Item
             exlData.GetFieldByName("Spend", out Spend);
             exlData.GetFieldByName("Buy_1", out Buy_1);
             exlData.GetFieldByName("P_1", out P_1);
+            exlData.GetFieldByName("UseLv", out UseLv);
         }
     }
 }

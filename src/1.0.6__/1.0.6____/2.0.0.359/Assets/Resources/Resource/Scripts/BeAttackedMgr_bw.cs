@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// 受击与生命
+/// </summary>
+public class BeAttackedMgr_bw : MonoBehaviour
+{
+    public PlayerPojo_bw Data;
+    public float Life;
+    public float MaxLife = 1;
+
+    /// <summary>
+    /// 满血
+    /// </summary>
+    public void LifeInit_bw()
+    {
+        Life = MaxLife;
+    }
+
+    /// <summary>
+    /// 剩余生命比例
+    /// </summary>
+    public float GetLifePercent_bw()
+    {
+        return MaxLife > 0 ? Life / MaxLife : 0;
+    }
+
+    /// <summary>
+    /// 直接死亡
+    /// </summary>
+    public void DeathDirect_bw(int deathId, Vector3 attackPosition, long attackSession)
+    {
+        Life = 0;
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,709 @@
+using System;
+using System.Collections.Generic;
+using socket_struct;
+using UnityEngine;
+
+/// <summary>
+/// 战斗控制器：场景数据、刷怪分段、物品与战斗对象的清理
+/// </summary>
+public partial class BattleMgr_bw : MonoBehaviour
+{
+    /// <summary>
+    /// 当前战斗控制器
+    /// </summary>
+    public static BattleMgr_bw Instance;
+
+    /// <summary>
+    /// 战斗类型 0副本 1多人副本 2PVP 3PVAI 4爬塔 5挑战
+    /// </summary>
+    public int BattleType;
+    /// <summary>
+    /// 副本强度
+    /// </summary>
+    public int BattleDifficulty;
+
+    private int _RelivAddPro;
+    private float _battleDifficultyType;
+
+    #region 战斗状态
+    private bool _gameBegin;
+    public bool _gameEnd;
+    private bool _gameEndPlay;
+    private bool _ifWinInTheEnd;
+    private bool _alreadyBeforeLoad;
+    private bool _needBeforeLoad;
+    private bool _ifBrushScene;
+    private bool _needBushMonster;
+    private bool _sceneStart;
+    private bool _ifAddPlayer;
+    private bool _ifGameBeginAfterGameStart;
+    private bool _currentIfAddMonster;
+    public bool _autoFight;
+    private int _battlePlayType = 3;
+    private int _battleMgrStatus;
+    private int _brushMonsterType = 1;
+    private int _professionId;
+    private int _taskId;
+    private float _battleCurrentTime;
+    private float _battleTotalTime;
+    #endregion
+
+    #region 关卡分段
+    private int _battleSceneId;
+    private int _currentBattleSceneId;
+    private int _currentBattleSceneOrder;
+    public int _currentAttackBattleSceneOrder;
+    private int _battleMapTotalOrder;
+    private string _battleMapName;
+    private string _bgMusic;
+    private string _firstBattleSceneUseConfig;
+    private string _currentBattleSceneUseConfig;
+    private float _moveXOffset;
+    private float _battleMapGridWidth = 1;
+    private float _battleMapGridHeight = 1;
+    private MoveArea_bw _battleMoveRange;
+    private GameObject _battleMap;
+    private SceneMonsterPojo_bw _battleSceneMonsterPojo;
+    private List<SceneMonsterPojo_bw> _battleSegmentMonsters = new List<SceneMonsterPojo_bw>();
+    private int _currentSegmentMonsterIndex;
+    private int _currentSegmentMonsterTotalNum;
+    private int _currentMonsterDisplayNum;
+    private int _currentAddMonsterNum;
+    private long _currentAddMonsterSession = 1;
+    private int _battleTotalMonster;
+    private int _deadMonsters;
+    private int _currentEscapeMonsters;
+    private int _totalEscapeMonsters;
+    private int _bossId;
+    private List<StructMonsterCount> _monsterDeadList = new List<StructMonsterCount>();
+    #endregion
+
+    #region 计时
+    private long _lastBeforeLoadTime;
+    private long _currentAddMonsterCheckTime;
+    private long _monsterAddCheckTime = 500;
+    private long _lastAddMonsterTime;
+    private long _monsterAddCurrentTime = 1000;
+    private long _lastAddMonsterGroupTime;
+    private long _monsterGroupAddCheckTime = 1000;
+    #endregion
+
+    #region 结算
+    private int _maxComboCount;
+    private int _beAttackedCount;
+    private int _moneyDropTotalNum;
+    private int _moneyDropProbability;
+    private int _totalReLiveCount;
+    private int _battlePlayerFrientNum;
+    private long _prestigeReceive;
+    private long _honorReceive;
+    #endregion
+
+    #region 战斗对象
+    public ActorObjectPojo_bw _mainPlayerObject;
+    public Dictionary<long, ActorObjectPojo_bw> _friendList = new Dictionary<long, ActorObjectPojo_bw>();
+    public Dictionary<long, ActorObjectPojo_bw> _enemyList = new Dictionary<long, ActorObjectPojo_bw>();
+    public List<GoodsMgr_bw> _goodsList = new List<GoodsMgr_bw>();
+    private Dictionary<int, ActorObjectPojo_bw> _monsterPoList = new Dictionary<int, ActorObjectPojo_bw>();
+    private Dictionary<int, GoodsPojo_bw> _goodsPoList = new Dictionary<int, GoodsPojo_bw>();
+    private Dictionary<string, GameObject> _prefabList;
+    #endregion
+
+    #region ui 控件
+    private MusicChoose_bw _musicChoose;
+    public BattlePlayMessage_bw _battlePlayMessage;
+    public BattlePlayGOText_bw _battlePlayGOText;
+    public UIPlayerDataPanel_bw _leftPlayerInfoPanel;
+    public UIPlayerDataPanel_bw _rightPlayerInfoPanel;
+    public PlayerOperateObejctMgr_bw _playerOperateUI;
+    public BattleSummaryUI_bw _summaryUINew;
+    public BattleVSPlayerSummary_bw _pvpSummary;
+    public GameObject _autoFightGo;
+    private GameObject _playersPanel;
+    private SpeakPanel_bw _speakPanel;
+    private AttackRangeHandle_bw _attackRangeHandle;
+    private PlayerOperatorMgr_bw _playerMgr;
+    private GameObject _exitBtnObj;
+    private GameObject _attackNumPrefab;
+    private GameObject _playerNameObj;
+    private GameObject _effectPrefab;
+    private GameObject _bulletPrefab;
+    private GameObject _goodsPrefab;
+    private GameObject _trapPrefab;
+    #endregion
+
+    /// <summary>
+    /// 当前关卡段
+    /// </summary>
+    public int CurrentBattleSceneOrder
+    {
+        get { return _currentBattleSceneOrder; }
+    }
+
+    /// <summary>
+    /// 关卡总段数
+    /// </summary>
+    public int BattleSceneTotalOrder
+    {
+        get { return _battleMapTotalOrder; }
+    }
+
+    /// <summary>
+    /// 场上存活的敌人数量
+    /// </summary>
+    private int GetCurrentMonsterCount_bw
+    {
+        get
+        {
+            int count = 0;
+            foreach (ActorObjectPojo_bw po in _enemyList.Values)
+            {
+                if (po != null && po.Valid)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+    }
+
+    #region 地图与分段
+    /// <summary>
+    /// 加载战斗地图
+    /// </summary>
+    private void InitMap(string mapName)
+    {
+        DestoryBattleMap_bw();
+        GameObject prefab = GetPrefab_bw(mapName);
+        _battleMap = prefab != null ? (GameObject)Instantiate(prefab) : new GameObject(mapName);
+        _battleMoveRange = _battleMap.GetComponentInChildren<MoveArea_bw>();
+        if (_battleMoveRange == null)
+        {
+            _battleMoveRange = _battleMap.AddComponent<MoveArea_bw>();
+        }
+    }
+
+    /// <summary>
+    /// 多关卡配置: UseCopy 为逗号分隔的分段场景
+    /// </summary>
+    private void BattleSceneConfigInit_bw()
+    {
+        _battleMapTotalOrder = 0;
+        if (!string.IsNullOrEmpty(_firstBattleSceneUseConfig))
+        {
+            _battleMapTotalOrder = _firstBattleSceneUseConfig.Split(',').Length;
+        }
+    }
+
+    /// <summary>
+    /// 加载第 index 段的刷怪配置
+    /// </summary>
+    private void BattleSceneCellInit_bw(int index)
+    {
+        _battleSegmentMonsters.Clear();
+        _currentSegmentMonsterIndex = 0;
+        _currentSegmentMonsterTotalNum = 0;
+        _currentMonsterDisplayNum = 0;
+        if (!string.IsNullOrEmpty(_firstBattleSceneUseConfig))
+        {
+            string[] scenes = _firstBattleSceneUseConfig.Split(',');
+            if (index >= 0 && index < scenes.Length)
+            {
+                int.TryParse(scenes[index], out _currentBattleSceneId);
+                _battleSegmentMonsters.AddRange(SceneMonsterPojo_bw.LoadScene_bw(_currentBattleSceneId));
+            }
+        }
+        foreach (SceneMonsterPojo_bw po in _battleSegmentMonsters)
+        {
+            _currentSegmentMonsterTotalNum += po.MonNum;
+        }
+        _battleSceneMonsterPojo = _battleSegmentMonsters.Count > 0 ? _battleSegmentMonsters[0] : null;
+        _currentBattleSceneOrder = index + 1;
+    }
+
+    /// <summary>
+    /// 战斗场景开始
+    /// </summary>
+    private void BattelSceneInit_bw()
+    {
+        _battleTotalMonster = 0;
+        foreach (SceneMonsterPojo_bw po in _battleSegmentMonsters)
+        {
+            _battleTotalMonster += po.MonNum;
+        }
+        _currentAttackBattleSceneOrder = _currentBattleSceneOrder;
+        _gameBegin = true;
+        _gameEnd = false;
+        _battleCurrentTime = 0;
+        StartCoroutine(BattleEndCheck());
+    }
+
+    /// <summary>
+    /// 预加载下一段
+    /// </summary>
+    private void BattleSceneOrderInitBeforeByIndex_bw(int order)
+    {
+        _needBeforeLoad = true;
+        _alreadyBeforeLoad = true;
+        _lastBeforeLoadTime = Game.GainServerTimeInMills_bw();
+    }
+
+    /// <summary>
+    /// 开始一段战斗
+    /// </summary>
+    private void BattleSceneOrderBegin_bw(int index)
+    {
+        BattleSceneCellInit_bw(index);
+        _currentAttackBattleSceneOrder = _currentBattleSceneOrder;
+        _sceneStart = true;
+        _needBushMonster = true;
+        _needBeforeLoad = false;
+        _currentAddMonsterNum = _currentSegmentMonsterTotalNum;
+        _currentIfAddMonster = _currentAddMonsterNum > 0;
+    }
+
+    /// <summary>
+    /// 设置地图左边界
+    /// </summary>
+    private void SetBattleMapLeftRange_bw(int order)
+    {
+        if (_battleMoveRange != null)
+        {
+            _battleMoveRange.LeftMax = _moveXOffset;
+        }
+    }
+
+    /// <summary>
+    /// 取出下一条刷怪配置，没有时返回false
+    /// </summary>
+    public bool CurrentBattleScenePoUpdate_bw()
+    {
+        if (_currentSegmentMonsterIndex + 1 < _battleSegmentMonsters.Count)
+        {
+            _currentSegmentMonsterIndex++;
+            _battleSceneMonsterPojo = _battleSegmentMonsters[_currentSegmentMonsterIndex];
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// 刷新当前段的怪物或物品
+    /// </summary>
+    private void RefeshBattleScene_bw()
+    {
+        if (_battleSceneMonsterPojo == null || !_currentIfAddMonster)
+        {
+            return;
+        }
+        if (_battleSceneMonsterPojo.MonStyle == "Cargo")
+        {
+            AddBattleSceneGoods_bw();
+        }
+        else
+        {
+            AddBattleMonster_bw();
+        }
+    }
+
+    /// <summary>
+    /// 分组刷怪
+    /// </summary>
+    private void RefreshSceneAdd_bw()
+    {
+        if (_currentIfAddMonster)
+        {
+            RefeshBattleScene_bw();
+        }
+        _lastAddMonsterGroupTime = Game.GainServerTimeInMills_bw();
+    }
+
+    /// <summary>
+    /// 段落切换检测: 还有下一段时开始下一段
+    /// </summary>
+    private bool SwithBattleSceneTest_bw(int order)
+    {
+        if (order < _battleMapTotalOrder)
+        {
+            BattleSceneOrderBegin_bw(order);
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// 加入结束时出现的物品，有则返回true
+    /// </summary>
+    private bool AddEndGoods_bw(int order)
+    {
+        bool added = false;
+        foreach (SceneMonsterPojo_bw po in _battleSegmentMonsters)
+        {
+            if (po.MonAppear == 4)
+            {
+                AddBattleEndSceneGoods_bw(po);
+                added = true;
+            }
+        }
+        return added;
+    }
+
+    /// <summary>
+    /// 是否有本关的剧情任务
+    /// </summary>
+    private bool HasDialogThisBattle_bw(int taskId)
+    {
+        return taskId > 0 && Game.QuestMgr != null && Game.QuestMgr.HaveQuest_bw(taskId);
+    }
+
+    /// <summary>
+    /// 剧情回调
+    /// </summary>
+    public void Plot(int plotId)
+    {
+        BattleStopPause_bw();
+    }
+    #endregion
+
+    #region 战斗对象
+    /// <summary>
+    /// 按会话Id找战斗对象
+    /// </summary>
+    public ActorObjectPojo_bw GetActorObject_bw(long sessionId)
+    {
+        ActorObjectPojo_bw po;
+        if (_friendList.TryGetValue(sessionId, out po) || _enemyList.TryGetValue(sessionId, out po))
+        {
+            return po;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// 建一个怪物对象
+    /// </summary>
+    public ActorObjectPojo_bw GetMonsterPo_bw(int monsterId)
+    {
+        if (monsterId <= 0 || ExlDataMgr.Monsters == null || ExlDataMgr.Monsters.GetRowByIndex(monsterId) == null)
+        {
+            return null;
+        }
+        GameObject go = new GameObject("Monster" + monsterId);
+        if (_playersPanel != null)
+        {
+            go.transform.parent = _playersPanel.transform;
+        }
+        return new ActorObjectPojo_bw(go, monsterId);
+    }
+
+    /// <summary>
+    /// 物品配置
+    /// </summary>
+    public GoodsPojo_bw GetGoodsPo_bw(int goodsId)
+    {
+        GoodsPojo_bw po;
+        if (!_goodsPoList.TryGetValue(goodsId, out po) && ExlDataMgr.Cargo != null)
+        {
+            ExlRow_bw row = ExlDataMgr.Cargo.GetRowByIndex(goodsId);
+            if (row != null)
+            {
+                po = new GoodsPojo_bw();
+                po.LoadConfig_bw(ExlDataMgr.Cargo, row);
+                _goodsPoList.Add(goodsId, po);
+            }
+        }
+        return po;
+    }
+
+    /// <summary>
+    /// 在场景里放一个物品
+    /// </summary>
+    public GoodsMgr_bw AddBattleGoods_bw(int goodsId)
+    {
+        GoodsPojo_bw data = GetGoodsPo_bw(goodsId);
+        if (data == null)
+        {
+            return null;
+        }
+        GameObject prefab = GetBattleGoodsPrefab_bw();
+        GameObject go = prefab != null ? (GameObject)Instantiate(prefab) : new GameObject("Goods" + goodsId);
+        GoodsMgr_bw mgr = go.GetComponent<GoodsMgr_bw>();
+        if (mgr == null)
+        {
+            mgr = go.AddComponent<GoodsMgr_bw>();
+        }
+        mgr.Data = data;
+        mgr.SessionId = _currentAddMonsterSession++;
+        _goodsList.Add(mgr);
+        return mgr;
+    }
+
+    /// <summary>
+    /// 显示怪物名字
+    /// </summary>
+    private void MonsterNameDisplay_bw(ActorObjectPojo_bw po)
+    {
+        if (po._displayName != null)
+        {
+            po._displayName.Visible = true;
+        }
+    }
+
+    /// <summary>
+    /// 存活的队友数量
+    /// </summary>
+    public int GetLiveFriendCount_bw()
+    {
+        int count = 0;
+        foreach (ActorObjectPojo_bw po in _friendList.Values)
+        {
+            if (po != null && po.Valid)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    /// <summary>
+    /// 当前段是否还有怪物要刷
+    /// </summary>
+    public bool JudgeCurrOrderHaveMonster()
+    {
+        return _currentMonsterDisplayNum < _currentSegmentMonsterTotalNum;
+    }
+
+    /// <summary>
+    /// 待加入的玩家
+    /// </summary>
+    private ActorObjectPojo_bw GetCallPlayerPo_bw()
+    {
+        foreach (ActorObjectPojo_bw po in _friendList.Values)
+        {
+            if (po != null && !po.Valid)
+            {
+                return po;
+            }
+        }
+        _ifAddPlayer = false;
+        return null;
+    }
+
+    /// <summary>
+    /// 玩家加入战斗
+    /// </summary>
+    private void RefeshAddPlayer_bw(ActorObjectPojo_bw po)
+    {
+        if (po != null)
+        {
+            po.Valid = true;
+            if (po.SessionId == Game.ClientRoleInfo.role_id)
+            {
+                _mainPlayerObject = po;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 隐藏某段的物品
+    /// </summary>
+    private void UnDisplayBattleOrderGoods_bw(int order)
+    {
+        foreach (GoodsMgr_bw mgr in _goodsList)
+        {
+            if (mgr != null && mgr.BattleSceneOrderId == order)
+            {
+                mgr.Visible = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 移除某段的敌人
+    /// </summary>
+    private void RmBattleOrderEnemy_bw(int order)
+    {
+        List<long> ids = new List<long>();
+        foreach (ActorObjectPojo_bw po in _enemyList.Values)
+        {
+            if (po.BattleSceneOrderId == order)
+            {
+                ids.Add(po.SessionId);
+            }
+        }
+        foreach (long id in ids)
+        {
+            _enemyList[id].Valid = false;
+            _enemyList.Remove(id);
+        }
+    }
+
+    /// <summary>
+    /// 隐藏某段的陷阱(陷阱是CargoType为1的物品)
+    /// </summary>
+    private void UnDisplayBattleOrderTrap_bw(int order)
+    {
+        foreach (GoodsMgr_bw mgr in _goodsList)
+        {
+            if (mgr != null && mgr.BattleSceneOrderId == order && mgr.Data != null && mgr.Data.CargoType == 1)
+            {
+                mgr.Visible = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 陷阱检测
+    /// </summary>
+    private void TrapProcessCheck_bw()
+    {
+    }
+    #endregion
+
+    #region 暂停与结算
+    /// <summary>
+    /// 战斗暂停
+    /// </summary>
+    public void BattlePause_bw()
+    {
+        Time.timeScale = 0f;
+    }
+
+    /// <summary>
+    /// 战斗继续
+    /// </summary>
+    public void BattleStopPause_bw()
+    {
+        Time.timeScale = 1.0f;
+    }
+
+    /// <summary>
+    /// 多人副本: 等待其他玩家
+    /// </summary>
+    private void BattleWaitingOtherPlayer_bw()
+    {
+        if (_battlePlayMessage != null)
+        {
+            _battlePlayMessage.BattlePlayMsgDisplay(string.Empty);
+        }
+    }
+
+    /// <summary>
+    /// 显示战斗时间
+    /// </summary>
+    private void BattleTimeDisplay_bw()
+    {
+    }
+
+    /// <summary>
+    /// PVAI 结算: 一方全灭
+    /// </summary>
+    private void BattleVSAiResultCheck_bw()
+    {
+        if (GetCurrentMonsterCount_bw <= 0)
+        {
+            BattleResultCheckWin_bw();
+        }
+        else if (GetLiveFriendCount_bw() <= 0)
+        {
+            _gameEnd = true;
+            GameSendMsg.PvAIEnd_bw((int)SceneMgr_bw.FightReasult.Fail);
+            if (_pvpSummary != null)
+            {
+                _pvpSummary.BattleVSAiOpen_bw(false);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 挑战结算
+    /// </summary>
+    private void BattleVSChallengeAiResultCheck_bw()
+    {
+        BattleVSAiResultCheck_bw();
+    }
+
+    /// <summary>
+    /// 断线时退出战斗
+    /// </summary>
+    private void NetStateToDisconnent_bw()
+    {
+        _gameEnd = true;
+        _gameBegin = false;
+    }
+
+    /// <summary>
+    /// 退出战斗场景
+    /// </summary>
+    public void ExitBattleScene_bw()
+    {
+        DestroyBattleSceneObjects_bw();
+    }
+    #endregion
+
+    #region 销毁
+    private void DestoryBattleBullet_bw() { _bulletPrefab = null; }
+    private void DestoryBufferMgr_bw() { }
+    private void DestoryBattleBulletPo_bw() { }
+    private void DestoryBattleFriendList_bw() { DestoryActors_bw(_friendList); _mainPlayerObject = null; }
+    private void DestoryBattleEnemy_bw() { DestoryActors_bw(_enemyList); }
+    private void DestroyBattleTrap_bw() { _trapPrefab = null; }
+    private void DestoryAllBattleEnemy_bw() { _enemyList.Clear(); }
+    private void DestoryAllBattleGoods_bw()
+    {
+        foreach (GoodsMgr_bw mgr in _goodsList)
+        {
+            if (mgr != null)
+            {
+                Destroy(mgr.gameObject);
+            }
+        }
+        _goodsList.Clear();
+    }
+    private void DestoryBattleMonsterDead_bw() { _monsterDeadList.Clear(); }
+    private void DestoryBattleData_bw() { _battleSegmentMonsters.Clear(); _battleSceneMonsterPojo = null; }
+    private void DestoryBattleDeathPo_bw() { }
+    private void DestoryBattleEffectPo_bw() { }
+    private void DestoryBattleEffectMgr_bw() { _effectPrefab = null; }
+    private void DestoryBattlePrefab_bw() { if (_prefabList != null) { _prefabList.Clear(); } }
+    private void DestoryBattleMonsterPo_bw() { _monsterPoList.Clear(); }
+    private void DestoryBattlePlayerPo_bw() { }
+    private void DestoryBattleCombo_bw() { _maxComboCount = 0; }
+    private void DestoryBattleRoleData_bw() { }
+    private void DestoryBattlePlayerUIPanel_bw() { _leftPlayerInfoPanel = null; _rightPlayerInfoPanel = null; }
+    private void DestoryBattleDialogPanel_bw() { }
+    private void DestoryBattlePlayText_bw() { _battlePlayGOText = null; _battlePlayMessage = null; }
+    private void DestoryBattleGoodsPo_bw() { _goodsPoList.Clear(); _goodsPrefab = null; }
+    private void DestoryBattleAttackNum_bw() { }
+    private void DestoryBattleGO_bw() { }
+    private void DestoryBattleDamageNum_bw() { }
+    private void DestoryBattleMoneyDrop_bw() { }
+    private void DestoryBattleSummary_bw() { }
+    private void DestoryBattleFight_bw() { }
+    private void DestoryBattleVSPlayerSummary_bw() { }
+    private void DestoryBattleReady_bw() { }
+    private void DestoryPlayerRebornUI_bw() { }
+    private void DestoryBattleSpeakPanel_bw() { _speakPanel = null; }
+    private void DestoryBattleBackTown_bw() { }
+    private void DestoryBattleMap_bw()
+    {
+        if (_battleMap != null)
+        {
+            Destroy(_battleMap);
+            _battleMap = null;
+        }
+    }
+
+    private void DestoryActors_bw(Dictionary<long, ActorObjectPojo_bw> list)
+    {
+        foreach (ActorObjectPojo_bw po in list.Values)
+        {
+            if (po != null && po._gameObject != null)
+            {
+                Destroy(po._gameObject);
+            }
+        }
+        list.Clear();
+    }
+    #endregion
+}
