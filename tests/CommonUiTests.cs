@@ -10,17 +10,8 @@ using Xunit;
 // The host builds only the objects each job's code reads; clicks and presses come as NGUI sends them.
 public class CommonUiTests : IDisposable
 {
-    static readonly string Root = FindResources();
-
-    static string FindResources()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "Resources", "Data")))
-        {
-            dir = Path.GetDirectoryName(dir);
-        }
-        return Path.Combine(dir, "Resources");
-    }
+    // the Resources folder the build copies beside the tests
+    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
     public CommonUiTests()
     {

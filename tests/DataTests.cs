@@ -11,17 +11,8 @@ public class DataCollection { }
 [Collection("data")]
 public class DataTests
 {
-    static readonly string Root = FindResources();
-
-    static string FindResources()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "Resources", "Data")))
-        {
-            dir = Path.GetDirectoryName(dir);
-        }
-        return Path.Combine(dir, "Resources");
-    }
+    // the Resources folder the build copies beside the tests
+    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
     public DataTests()
     {

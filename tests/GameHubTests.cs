@@ -8,17 +8,8 @@ using Xunit;
 // gamehub: server messages through MsgProcessMgr_bw and GameProcessMsg into Game's caches and Monitor* events.
 public class GameHubTests
 {
-    static readonly string Root = FindResources();
-
-    static string FindResources()
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "Resources", "Data")))
-        {
-            dir = Path.GetDirectoryName(dir);
-        }
-        return Path.Combine(dir, "Resources");
-    }
+    // the Resources folder the build copies beside the tests
+    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
     public GameHubTests()
     {
