@@ -10,11 +10,7 @@ static class Program
     static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 600;
-
-        EngineHost.RegisterScene("Start", BuildStart);
-        EngineHost.RegisterScene("LoginUI", BuildLoginUI);
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, BuildMessageBox);
-        Application.LoadLevel("Start");
+        LoadStart();
 
         string[] last = new string[0];
         for (int frame = 1; frame <= frames && !EngineHost.QuitRequested; frame++)
@@ -33,6 +29,15 @@ static class Program
         }
         Console.WriteLine(EngineHost.QuitRequested ? "quit" : "stopped after " + frames + " frames");
         return EngineHost.Errors.Count == 0 ? 0 : 1;
+    }
+
+    /// Registers the scenes and prefabs the run loads and loads the first scene, as the player does.
+    internal static void LoadStart()
+    {
+        EngineHost.RegisterScene("Start", BuildStart);
+        EngineHost.RegisterScene("LoginUI", BuildLoginUI);
+        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, BuildMessageBox);
+        Application.LoadLevel("Start");
     }
 
     static GameObject Child(GameObject parent, string name)
