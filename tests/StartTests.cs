@@ -59,6 +59,31 @@ public class StartTests : IDisposable
         }
     }
 
+    [Fact] // start-6
+    public void SdkLogoutSendsLogoutAndReopensLoginUIAndSdkExitQuits()
+    {
+        Server server = new Server(new Scenario("{}"));
+        server.Start(SettingsPort);
+        try
+        {
+            Program.LoadStart();
+            RunUntil(() => Game.ClientNetWork.IsConnected(), 2000);
+            Application.LoadLevel("Empty");
+
+            Global.Instance.SendMessage("LogoutGame", "switch account");
+            RunUntil(() => server.Received().Exists(r => r.MsgId == C2S_ActionEnumEnum.C2S_ROLE_LOGOUT_REQ), 200);
+
+            Assert.Contains(server.Received(), r => r.MsgId == C2S_ActionEnumEnum.C2S_ROLE_LOGOUT_REQ);
+            Assert.Equal("LoginUI", Application.loadedLevelName);
+            Global.Instance.SendMessage("CallBackGameExit", "exit");
+            Assert.True(EngineHost.QuitRequested);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
     [Fact] // login: no server
     public void WithNoServerLoginTriesThreeTimesThenShowsTheDisconnectBox()
     {
