@@ -17,6 +17,6 @@ public class XiLianActiveBtn_bw : MonoBehaviour {
 		{
 			GameSendMsg.GlyphsOpen_bw(Game.RuneMgr.CurXiLianItemID, Game.RuneMgr.CurXiLianSlot, (int)Game.RuneMgr.XiLianType);			
 			return;
-		} );
+		}, null);
 	}
 }

@@ -100,6 +100,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_MIX_RESP] = OnGodGoldMerge_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP] = OnTraining_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_TRAINING_SAVE_RESP] = OnTrainingSave_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP] = OnFightAttr_bw;
         // 活动, 邮件, 首充, 商城, 版本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_REMOVE_SYS_ACTIVITY] = OnRemoveActivity_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_ROLE_RANK] = OnPvaiRank_bw;
@@ -729,6 +730,13 @@ public class GameProcessMsg
     {
         Game.ClientRoleInfo.training_value = (StructRoleTraining)body;
         Game.MonitorUpdateAttrData_bw((StructRoleTraining)body, true);
+    }
+
+    // 角色战斗属性
+    private static void OnFightAttr_bw(object body)
+    {
+        Game.RoleBattleData.Battle = (StructFightAttribute)body;
+        Game.MonitorChangeBattleAttr_bw();
     }
     #endregion
 

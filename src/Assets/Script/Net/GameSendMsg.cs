@@ -529,4 +529,72 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 神纹洗炼: 激活孔的下一条属性 (类型: Enum_XiLian_Type, 装备上或背包中)
+    /// </summary>
+    public static void GlyphsOpen_bw(long equipId, int hole, int type)
+    {
+        C2SStructGlyphsActive data = new C2SStructGlyphsActive();
+        data.equip_id = equipId;
+        data.hole = hole;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_GLYPHS_ACTIVE_ATTR_REQ, BuildMessage_bw.PbSerialize<C2SStructGlyphsActive>(data));
+    }
+
+    /// <summary>
+    /// 神纹洗炼: 锁定 (2) 或解锁 (1) 一条属性
+    /// </summary>
+    public static void GlyphsLock_bw(long equipId, int hole, int infoId, int isLocked, int type)
+    {
+        C2SStructGlyphsLock data = new C2SStructGlyphsLock();
+        data.equip_id = equipId;
+        data.hole = hole;
+        data.info_id = infoId;
+        data.is_locked = isLocked;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_GLYPHS_LOCK_ATTR_REQ, BuildMessage_bw.PbSerialize<C2SStructGlyphsLock>(data));
+    }
+
+    /// <summary>
+    /// 神纹洗炼: 重洗未锁定的属性
+    /// </summary>
+    public static void GlyphsRefresh_bw(long equipId, int hole, int type)
+    {
+        C2SStructGlyphsRefresh data = new C2SStructGlyphsRefresh();
+        data.equip_id = equipId;
+        data.hole = hole;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_GLYPHS_REFRESH_ATTR_REQ, BuildMessage_bw.PbSerialize<C2SStructGlyphsRefresh>(data));
+    }
+
+    /// <summary>
+    /// 神纹传承: 把装备孔上神纹的锁定属性传给背包中的神纹
+    /// </summary>
+    public static void GlyphsLegacy_bw(long equipId, int hole, long itemId)
+    {
+        C2SStructGlyphsLegacy data = new C2SStructGlyphsLegacy();
+        data.equip_id = equipId;
+        data.hole = hole;
+        data.item_id = itemId;
+        Send_bw(C2S_ActionEnumEnum.C2S_GLYPHS_LEGACY_REQ, BuildMessage_bw.PbSerialize<C2SStructGlyphsLegacy>(data));
+    }
+
+    /// <summary>
+    /// 属性培养: 按培养方式 (1 钻石, 2 到 4 水晶) 培养一次
+    /// </summary>
+    public static void SendRequestSpriteTraining_Attribute(int type)
+    {
+        C2SStructRoleTraining data = new C2SStructRoleTraining();
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_ROLE_TRAINING_REQ, BuildMessage_bw.PbSerialize<C2SStructRoleTraining>(data));
+    }
+
+    /// <summary>
+    /// 属性培养: 保存这次培养的结果
+    /// </summary>
+    public static void SendRequestSpriteSave_Attribute()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_ROLE_TRAINING_SAVE_REQ, null);
+    }
 }

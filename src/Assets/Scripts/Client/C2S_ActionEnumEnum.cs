@@ -148,4 +148,22 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_ROLE_TRAINING_REQ = 10213;
+
+
+	public static readonly int C2S_ROLE_TRAINING_SAVE_REQ = 10214;
+
+
+	public static readonly int C2S_GLYPHS_ACTIVE_ATTR_REQ = 10905;
+
+
+	public static readonly int C2S_GLYPHS_LOCK_ATTR_REQ = 10906;
+
+
+	public static readonly int C2S_GLYPHS_REFRESH_ATTR_REQ = 10907;
+
+
+	public static readonly int C2S_GLYPHS_LEGACY_REQ = 10908;
 }

@@ -9,6 +9,8 @@ public class ClientItemInfo : ClientItemSeed
     public static readonly Color _BlueTint = new Color(0f, 112f / 255f, 221f / 255f);
     public static readonly Color _PurpleTint = new Color(163f / 255f, 53f / 255f, 238f / 255f);
     public static readonly Color _Lemon = new Color(1f, 155f / 255f, 0f);
+    // 不可用 (未激活, 未选中) 的灰色
+    public static readonly Color _DisableTint = new Color(0.5f, 0.5f, 0.5f);
 
     // 数量
     public int _QualityValue;

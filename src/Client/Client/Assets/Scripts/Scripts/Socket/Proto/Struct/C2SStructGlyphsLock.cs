@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+
+using System;
+using ProtoBuf;
+
+namespace socket_struct
+{
+    [Serializable, ProtoContract(Name=@"C2SStructGlyphsLock")]
+    public class C2SStructGlyphsLock : IExtensible
+    {
+        public C2SStructGlyphsLock() {}
+        
+        private long _equip_id;
+        [ProtoMember(1, IsRequired = true, Name=@"equip_id", DataFormat = DataFormat.TwosComplement)]
+        public long equip_id
+        {
+          get { return _equip_id; }
+          set { _equip_id = value; }
+        }
+        private int _hole;
+        [ProtoMember(2, IsRequired = true, Name=@"hole", DataFormat = DataFormat.TwosComplement)]
+        public int hole
+        {
+          get { return _hole; }
+          set { _hole = value; }
+        }
+        private int _info_id;
+        [ProtoMember(3, IsRequired = true, Name=@"info_id", DataFormat = DataFormat.TwosComplement)]
+        public int info_id
+        {
+          get { return _info_id; }
+          set { _info_id = value; }
+        }
+        private int _is_locked;
+        [ProtoMember(4, IsRequired = true, Name=@"is_locked", DataFormat = DataFormat.TwosComplement)]
+        public int is_locked
+        {
+          get { return _is_locked; }
+          set { _is_locked = value; }
+        }
+        private int _type;
+        [ProtoMember(5, IsRequired = true, Name=@"type", DataFormat = DataFormat.TwosComplement)]
+        public int type
+        {
+          get { return _type; }
+          set { _type = value; }
+        }
+    
+    
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}

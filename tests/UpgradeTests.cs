@@ -1,0 +1,451 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using GameServer;
+using socket_struct;
+using UnityEngine;
+using Xunit;
+
+// upgrade: rune refine (XiLian) and heritage buttons, role detail, training option and train, skill detail popup,
+// smash-in effect. The host builds only the objects each job's code reads; requests are checked at the server stand-in.
+public class UpgradeTests : IDisposable
+{
+    // the Resources folder the build copies beside the tests
+    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+    Server _server;
+    readonly List<string> _centre = new List<string>();
+    readonly Game.DisplayPromptCenterDelegate _onCentre;
+
+    public UpgradeTests()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesRoot = Root;
+        ExlDataMgr.Instance.Init();
+        Game.Instance.ClearLocalData_bw();
+        Game.ClientRoleInfo = new StructRoleInfo();
+        _onCentre = (id, txt, color) => _centre.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += _onCentre;
+    }
+
+    public void Dispose()
+    {
+        Game.Instance.DisplayPromptCenterEvt -= _onCentre;
+        List<Exception> errors = new List<Exception>(EngineHost.Errors);
+        EngineHost.Reset();
+        if (_server != null)
+        {
+            Game.ClientNetWork.SocketClose();
+            _server.Stop();
+        }
+        Assert.Empty(errors);
+    }
+
+    /// What the callback objects of the scene receive.
+    class Receiver : MonoBehaviour
+    {
+        public List<string> Got = new List<string>();
+        void OnUnloadRuneItem_bw() { Got.Add("OnUnloadRuneItem_bw"); }
+        void OnHit() { Got.Add("OnHit"); }
+        void OnSmashEnd() { Got.Add("OnSmashEnd"); }
+    }
+
+    static void Push<T>(int id, T body)
+    {
+        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
+        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
+        queue.MsgProcess();
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    static UILabel Label(GameObject parent, string name)
+    {
+        return Child(parent, name).AddComponent<UILabel>();
+    }
+
+    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
+    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
+    {
+        bool was = go.activeSelf;
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        inspector(c);
+        go.SetActive(was);
+        return c;
+    }
+
+    /// Connects Game's socket to a fresh server stand-in.
+    void Connect()
+    {
+        _server = new Server(new Scenario("{}"));
+        int port = _server.Start(0);
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+    }
+
+    List<Server.Request> Received(int n)
+    {
+        for (int i = 0; i < 200 && _server.Received().Count < n; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Thread.Sleep(30);
+        return _server.Received();
+    }
+
+    static T Body<T>(Server.Request r)
+    {
+        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
+    }
+
+    static void MessageBoxPrefab()
+    {
+        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
+        {
+            GameObject box = new GameObject("MessageBox");
+            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
+            c.m_LabelMessage = Label(box, "Message");
+            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
+            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
+            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
+            ok.target = box;
+            ok.functionName = "OnClickOK";
+            return box;
+        });
+    }
+
+    static StructGlyphsInfo Info(int infoId, int locked, int effect, int value)
+    {
+        return new StructGlyphsInfo { infoId = infoId, is_locked = locked, effect = effect, value = value };
+    }
+
+    /// A rune (Item 31001, quality 4) in the bag.
+    static void RuneInBag(long id)
+    {
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = id, item_id = 31001, count = 1, data = "" });
+    }
+
+    /// The server's word on one rune hole of an item: its attribute lines.
+    static void Hole(int msgId, long id, int hole, params StructGlyphsInfo[] infos)
+    {
+        StructGlyphsHole h = new StructGlyphsHole { hole = hole, glyphsId = 31001 };
+        h.glyphs_infos.AddRange(infos);
+        Push(msgId, new S2CStructGlyphsHole { equip_id = id, glyphs_hole = h });
+    }
+
+    static XiLianAttrInfo_bw AttrRow(GameObject panel, int index)
+    {
+        GameObject row = Child(panel, "Attr" + index);
+        return Add<XiLianAttrInfo_bw>(row, a =>
+        {
+            a._SlotIndex = index;
+            a._BtnActive = Child(row, "Active");
+            a._BtnLock = Child(row, "Lock").AddComponent<UICheckbox>();
+            a._DescLabel = Label(row, "Desc");
+        });
+    }
+
+    [Fact] // upgrade-2 (bag mode and the unload message; the rune panel waits for ClientItem.MutableRune)
+    public void LayInButtonAsksToChooseInBagModeAndUnloadsInEquipMode()
+    {
+        GameObject runeUI = new GameObject("RuneUI");
+        Receiver rune = runeUI.AddComponent<Receiver>();
+        GameObject xilian = new GameObject("XiLianUI");
+        GameObject btn = new GameObject("LayInBtn");
+        LayInBtn_bw lay = btn.AddComponent<LayInBtn_bw>();
+        lay._RuneUI = runeUI;
+        lay._XiLianUI = xilian;
+
+        Game.RuneMgr.XiLianType = Enum_XiLian_Type.Enum_XiLian_Bag;
+        btn.SendMessage("OnClick");
+        Assert.Equal(new[] { "请先选择符文" }, _centre);
+        Assert.Empty(rune.Got);
+        Assert.False(xilian.activeSelf);
+
+        xilian.SetActive(true);
+        Game.RuneMgr.XiLianType = Enum_XiLian_Type.Enum_XiLian_Equip;
+        btn.SendMessage("OnClick");
+        Assert.Equal(new[] { "OnUnloadRuneItem_bw" }, rune.Got);
+        Assert.Single(_centre);
+        Assert.False(xilian.activeSelf);
+    }
+
+    [Fact] // upgrade-4
+    public void RefineLinesShowActivateOrLockWithTheValueColouredByItsTier()
+    {
+        GameObject panel = new GameObject("XiLianPanel");
+        panel.SetActive(false);
+        XiLianAttrInfo_bw[] rows = { AttrRow(panel, 0), AttrRow(panel, 1), AttrRow(panel, 2) };
+        panel.AddComponent<XiLianPanelUI_bw>()._AttrList = rows;
+        panel.SetActive(true);
+        Game.RuneMgr.InitSlitFlag(9001, 2, Enum_XiLian_Type.Enum_XiLian_Bag);
+
+        RuneInBag(9001);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 9001, 2, Info(0, 0, 0, 0));
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_ACTIVE_ATTR, 9001, 2, Info(0, 0, 0, 0), Info(1, 1, 1020, 30), Info(2, 2, 1020, 50));
+
+        Assert.True(rows[0]._BtnActive.activeSelf);
+        Assert.False(rows[0]._BtnLock.gameObject.activeSelf);
+        Assert.Equal("点击锁定属性", rows[0]._DescLabel.text);
+        Assert.Equal(ClientItemInfo._DisableTint, rows[0]._DescLabel.color);
+        Assert.False(rows[1]._BtnActive.activeSelf);
+        Assert.True(rows[1]._BtnLock.gameObject.activeSelf);
+        Assert.False(rows[1]._BtnLock.isChecked);
+        Assert.Equal("物攻 +30", rows[1]._DescLabel.text);
+        Assert.Equal(ClientItemInfo._BlueTint, rows[1]._DescLabel.color);
+        Assert.True(rows[2]._BtnLock.isChecked);
+        Assert.Equal("物攻 +50(已满)", rows[2]._DescLabel.text);
+        Assert.Equal(ClientItemInfo._Lemon, rows[2]._DescLabel.color);
+        Assert.Equal(2, rows[2]._Status);
+    }
+
+    [Fact] // upgrade-5
+    public void ActivateLockAndRerollSendTheirRequests()
+    {
+        MessageBoxPrefab();
+        Connect();
+        Game.RuneMgr.InitSlitFlag(9001, 2, Enum_XiLian_Type.Enum_XiLian_Bag);
+        GameObject panel = new GameObject("XiLianPanel");
+        XiLianAttrInfo_bw row = AttrRow(panel, 1);
+        GameObject active = Child(panel, "ActiveBtn");
+        active.AddComponent<XiLianActiveBtn_bw>()._Xlid = 3;
+        Child(panel, "LockBtn").AddComponent<XiLianLockBtn>().Attr = row;
+        Child(panel, "FreshBtn").AddComponent<XiLianFreshBtn_bw>();
+        EngineHost.Step();
+        row.RefreshInfo_bw(Info(1, 1, 1020, 30));
+        row._BtnLock.eventReceiver = row.gameObject;
+        row._BtnLock.functionName = "OnCheckLockState_bw";
+
+        active.SendMessage("OnClick");
+        GameObject box = active.transform.GetChild(0).gameObject;
+        Assert.Equal("激活需要60钻石，是否激活？", box.GetComponent<UIMessageBoxController>().m_LabelMessage.text);
+        Assert.Empty(Received(0));
+        box.transform.Find("OkBtn").gameObject.SendMessage("OnClick");
+        row._BtnLock.gameObject.SendMessage("OnClick");
+        panel.transform.Find("LockBtn").gameObject.SendMessage("OnClick");
+        panel.transform.Find("FreshBtn").gameObject.SendMessage("OnClick");
+
+        List<Server.Request> got = Received(4);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_GLYPHS_ACTIVE_ATTR_REQ, C2S_ActionEnumEnum.C2S_GLYPHS_LOCK_ATTR_REQ,
+            C2S_ActionEnumEnum.C2S_GLYPHS_LOCK_ATTR_REQ, C2S_ActionEnumEnum.C2S_GLYPHS_REFRESH_ATTR_REQ }, got.ConvertAll(r => r.MsgId));
+        C2SStructGlyphsActive open = Body<C2SStructGlyphsActive>(got[0]);
+        Assert.Equal(new object[] { 9001L, 2, 1 }, new object[] { open.equip_id, open.hole, open.type });
+        C2SStructGlyphsLock check = Body<C2SStructGlyphsLock>(got[1]);
+        Assert.Equal(new[] { 1, 2 }, new[] { check.info_id, check.is_locked });
+        Assert.Equal(2, Body<C2SStructGlyphsLock>(got[2]).is_locked);
+        C2SStructGlyphsRefresh fresh = Body<C2SStructGlyphsRefresh>(got[3]);
+        Assert.Equal(new object[] { 9001L, 2, 1 }, new object[] { fresh.equip_id, fresh.hole, fresh.type });
+    }
+
+    [Fact] // upgrade-8
+    public void HeritageNeedsEqualLockCountsThenAsksAndSendsTheLegacy()
+    {
+        MessageBoxPrefab();
+        Connect();
+        RuneInBag(9001);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 9001, 3, Info(0, 2, 1020, 30), Info(1, 1, 1020, 20), Info(2, 0, 0, 0));
+        RuneInBag(9002);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 9002, 0, Info(0, 1, 1030, 10), Info(1, 0, 0, 0));
+        Game.RuneMgr.GlyCarryInit(9001, 3);
+        Game.RuneMgr.HeritageRightItemID = 9002;
+        GameObject panel = new GameObject("HeritagePanel");
+        GameObject btn = Child(panel, "HeritageBtn");
+        btn.AddComponent<HeritageBtn>();
+
+        btn.SendMessage("OnClick");
+        Assert.Equal(new[] { "两件装备锁定的属性数量不同" }, _centre);
+        Assert.Equal(1, panel.transform.childCount);
+
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_LOCK_ATTR, 9002, 0, Info(0, 1, 1030, 10), Info(1, 2, 1010, 40));
+        btn.SendMessage("OnClick");
+        GameObject box = panel.transform.GetChild(1).gameObject;
+        Assert.Equal("传承需要200钻石，是否传承？", box.GetComponent<UIMessageBoxController>().m_LabelMessage.text);
+        box.transform.Find("OkBtn").gameObject.SendMessage("OnClick");
+
+        Server.Request legacy = Assert.Single(Received(1));
+        Assert.Equal(C2S_ActionEnumEnum.C2S_GLYPHS_LEGACY_REQ, legacy.MsgId);
+        C2SStructGlyphsLegacy body = Body<C2SStructGlyphsLegacy>(legacy);
+        Assert.Equal(new object[] { 9001L, 3, 9002L }, new object[] { body.equip_id, body.hole, body.item_id });
+    }
+
+    [Fact] // upgrade-9
+    public void RoleDetailShowsTheFightAttributesAndLevelAsTheyChange()
+    {
+        Game.ClientRoleInfo.role_level = 12;
+        GameObject ui = new GameObject("RoleDetail");
+        RoleDetailUIMgr_bw d = Add<RoleDetailUIMgr_bw>(ui, m =>
+        {
+            m._Hit = Label(ui, "Hit"); m._Duck = Label(ui, "Duck"); m._Crit = Label(ui, "Crit");
+            m._Tenacity = Label(ui, "Tenacity"); m._Brokenarmour = Label(ui, "Brokenarmour"); m._Ward = Label(ui, "Ward");
+            m._Level = Label(ui, "Level"); m._Life = Label(ui, "Life");
+            m._Physics_Attack = Label(ui, "PA"); m._Physics_Defence = Label(ui, "PD");
+            m._Magic_Attack = Label(ui, "MA"); m._Magic_Defence = Label(ui, "MD");
+            m._Stunt_Attack = Label(ui, "SA"); m._Stunt_Defence = Label(ui, "SD");
+        });
+        Assert.Equal("12", d._Level.text);
+        Assert.True(string.IsNullOrEmpty(d._Life.text));
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute
+        {
+            blood = 1500, common_fight = 1, common_defence = 2, sorcery_fight = 3, sorcery_defence = 4,
+            trick_fight = 5, trick_defence = 6, hit = 7, dodge = 8, crit = 9, toughness = 10, sunder_armor = 11, parry = 12
+        });
+        Push(S2C_ActionEnumEnum.S2C_LEVEL_RESP, new StructLong { value = 13 });
+
+        Assert.Equal(new[] { "1500", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13" }, new[]
+        {
+            d._Life.text, d._Physics_Attack.text, d._Physics_Defence.text, d._Magic_Attack.text, d._Magic_Defence.text,
+            d._Stunt_Attack.text, d._Stunt_Defence.text, d._Hit.text, d._Duck.text, d._Crit.text, d._Tenacity.text,
+            d._Brokenarmour.text, d._Ward.text, d._Level.text
+        });
+    }
+
+    [Fact] // upgrade-12, with upgrade-11's option click (the training screen waits for AttManager_bw members)
+    public void TrainingTakesTheChosenOptionAndNeedsGoldForTheFirst()
+    {
+        Connect();
+        Game.ClientRoleInfo.role_level = 35;
+        Game.ClientRoleInfo.gold = 39;
+        GameObject ui = new GameObject("Cultivate");
+        BtnCultivateMgr_bw train = Child(ui, "CultivateBtn").AddComponent<BtnCultivateMgr_bw>();
+        GameObject opt1 = Child(ui, "Option1");
+        AttributeOpt_bw o1 = opt1.AddComponent<AttributeOpt_bw>();
+        o1.AttributeBtn = train;
+        o1.OptionID = 1;
+        GameObject opt3 = Child(ui, "Option3");
+        AttributeOpt_bw o3 = opt3.AddComponent<AttributeOpt_bw>();
+        o3.AttributeBtn = train;
+        o3.OptionID = 3;
+        EngineHost.Step();
+        Assert.False(train.BeSelected_bw);
+
+        opt1.SendMessage("OnClick");
+        Assert.True(train.BeSelected_bw);
+        train.gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { "钻石不足" }, _centre);
+        Game.ClientRoleInfo.gold = 40;
+        train.gameObject.SendMessage("OnClick");
+        opt3.SendMessage("OnClick");
+        Game.ClientRoleInfo.gold = 0;
+        train.gameObject.SendMessage("OnClick");
+
+        List<Server.Request> got = Received(2);
+        Assert.Equal(2, got.Count);
+        Assert.All(got, r => Assert.Equal(C2S_ActionEnumEnum.C2S_ROLE_TRAINING_REQ, r.MsgId));
+        Assert.Equal(new[] { 1, 3 }, got.ConvertAll(r => Body<C2SStructRoleTraining>(r).type));
+        Assert.Equal(20, train._ShowDiamond);
+        Assert.Single(_centre);
+    }
+
+    [Fact] // upgrade-13 (the close tip; save, cancel and the training screen wait for AttManager_bw members)
+    public void ClosingTheTipResetsTheTrainingButtonsAndValues()
+    {
+        GameObject ui = new GameObject("Cultivate");
+        GameObject tip = Child(ui, "AttributeTip");
+        CloseTipPanel_bw close = Child(tip, "Close").AddComponent<CloseTipPanel_bw>();
+        close.Strength_value = Label(ui, "Str");
+        close.Intelligence_value = Label(ui, "Int");
+        close.Stunt_value = Label(ui, "Stu");
+        close.Strength_value.text = "+3";
+        close.btn_save = Child(ui, "Save");
+        close.btn_cancel = Child(ui, "Cancel");
+        close.btn_peiyang = Child(ui, "Train");
+        close.btn_peiyang.SetActive(false);
+        close.Attribute_Tip = tip;
+        close.text2d_Strength = Child(ui, "UpStr").AddComponent<UIImageButton>();
+        close.text2d_Intelligence = Child(ui, "UpInt").AddComponent<UIImageButton>();
+        close.text2d_Stunt = Child(ui, "UpStu").AddComponent<UIImageButton>();
+
+        close.gameObject.SendMessage("OnClick");
+        EngineHost.Step();
+
+        Assert.False(close.btn_save.activeSelf);
+        Assert.False(close.btn_cancel.activeSelf);
+        Assert.True(close.btn_peiyang.activeSelf);
+        Assert.False(close.text2d_Strength.gameObject.activeSelf);
+        Assert.Equal("", close.Strength_value.text);
+        Assert.True(tip == null);
+    }
+
+    [Fact] // upgrade-14
+    public void SkillDetailPopupShowsTheSkillAndItsLevelledBuffs()
+    {
+        GameObject prefab = new GameObject("SkillXiangQing");
+        SkillPanel p = prefab.AddComponent<SkillPanel>();
+        p.Skill_JieShaoLabel = Label(prefab, "Desc");
+        p.SkillSprite = Child(prefab, "Icon").AddComponent<UISprite>();
+        p.Skill_levelNumber = Label(prefab, "Level");
+        p.Skill_Name = Label(prefab, "Name");
+        p.Skill_Dang_JiNeng_Label = Label(prefab, "Buff1");
+        p.Skill_Dang_FuJia_Label = Label(prefab, "Buff2");
+        p.Skill_Dang_FuJia_Label1 = Label(prefab, "Buff3");
+        GameObject pages = new GameObject("SkillupPageTurnController");
+        GameObject row = Child(pages, "SkillRow");
+        row.AddComponent<SkillUpInfoMgr_bw>().mPlayerSkillData = new PlayerValidSkillData_bw
+        {
+            skill = new SkillPojo_bw { Id = 101 },
+            _skillLevel = 3
+        };
+        GameObject btn = Child(row, "Detail");
+        SkillClickXiangqing click = btn.AddComponent<SkillClickXiangqing>();
+        click.name = "zhudong";
+        click.SkillupPageTurnController = pages;
+        click.SkillXiangQingPrefab = prefab;
+        click.SKU_RT_Icon = Child(row, "Icon").AddComponent<UISprite>();
+        click.SKU_RT_Icon.spriteName = "jineng01";
+
+        btn.SendMessage("OnClick");
+
+        SkillPanel shown = pages.transform.GetChild(1).GetComponent<SkillPanel>();
+        Assert.Equal(new Vector3(0, 0, -20), shown.transform.localPosition);
+        Assert.Equal("挥剑旋转攻击周围敌人", shown.Skill_JieShaoLabel.text);
+        Assert.Equal("jineng01", shown.SkillSprite.spriteName);
+        Assert.Equal("3", shown.Skill_levelNumber.text);
+        Assert.Equal("旋风斩", shown.Skill_Name.text);
+        Assert.Equal("物攻[00ff00] +15", shown.Skill_Dang_JiNeng_Label.text);
+        Assert.Equal("法攻[ffd205] +100", shown.Skill_Dang_FuJia_Label.text);
+        Assert.Equal("生命[00ff00] +175%", shown.Skill_Dang_FuJia_Label1.text);
+    }
+
+    [Fact] // upgrade-15
+    public void SmashScalesInShakesAtTheWaitAndCallsTheHandlersAtTheEnd()
+    {
+        GameObject screen = new GameObject("Screen");
+        UIShake shake = screen.AddComponent<UIShake>();
+        Receiver target = new GameObject("Target").AddComponent<Receiver>();
+        GameObject stamp = Child(screen, "Stamp");
+        stamp.transform.localPosition = new Vector3(30, 40, 0);
+        GameObject end = Child(screen, "EndMark");
+        UISmash smash = stamp.AddComponent<UISmash>();
+        smash.m_Target = target.gameObject;
+        smash.m_EndTarget = end;
+        smash.m_Shake = shake;
+        smash.m_FinishHandler = "OnSmashEnd";
+        smash.m_WaitTime = 0.1f;
+        EngineHost.Step();
+        smash.Begin("OnHit");
+        Assert.False(end.activeSelf);
+
+        EngineHost.Run(5);
+        Assert.InRange(stamp.transform.localScale.x, 5f, 10f);
+        EngineHost.Run(12);
+        Assert.NotEqual(Vector3.zero, screen.transform.localPosition);
+        Assert.Empty(target.Got);
+        EngineHost.Run(10);
+
+        Assert.Equal(new[] { "OnHit", "OnSmashEnd" }, target.Got);
+        Assert.Equal(Vector3.one, stamp.transform.localScale);
+        Assert.Equal(new Vector3(30, 40, 0), stamp.transform.localPosition);
+        Assert.Equal(Vector3.zero, screen.transform.localPosition);
+    }
+}
