@@ -209,6 +209,28 @@ public class UpgradeTests : IDisposable
         Assert.Equal(2, rows[2]._Status);
     }
 
+    [Fact]
+    public void RefineLinesOfAnEquippedRuneTakeTheTiersOfTheRuneInTheHole()
+    {
+        GameObject panel = new GameObject("XiLianPanel");
+        panel.SetActive(false);
+        XiLianAttrInfo_bw[] rows = { AttrRow(panel, 0), AttrRow(panel, 1) };
+        panel.AddComponent<XiLianPanelUI_bw>()._AttrList = rows;
+        panel.SetActive(true);
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = 7001, item_id = 600, count = 1, data = "" });
+        Game.RuneMgr.EquipInit(7001);
+        Game.RuneMgr.InitSlitFlag(7001, 1, Enum_XiLian_Type.Enum_XiLian_Equip);
+
+        StructGlyphsHole h = new StructGlyphsHole { hole = 1, glyphsId = 31002 };
+        h.glyphs_infos.AddRange(new[] { Info(0, 1, 1020, 45), Info(1, 1, 1020, 80) });
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_REFRESH_ATTR, new S2CStructGlyphsHole { equip_id = 7001, glyphs_hole = h });
+
+        Assert.Equal("物攻 +45", rows[0]._DescLabel.text);
+        Assert.Equal(ClientItemInfo._BlueTint, rows[0]._DescLabel.color);
+        Assert.Equal("物攻 +80(已满)", rows[1]._DescLabel.text);
+        Assert.Equal(ClientItemInfo._Lemon, rows[1]._DescLabel.color);
+    }
+
     [Fact] // upgrade-5
     public void ActivateLockAndRerollSendTheirRequests()
     {
@@ -377,8 +399,8 @@ public class UpgradeTests : IDisposable
         Assert.True(tip == null);
     }
 
-    [Fact] // upgrade-14
-    public void SkillDetailPopupShowsTheSkillAndItsLevelledBuffs()
+    /// The skill page: a row showing the learned skill and its detail button, which adds the popup prefab to the pages.
+    static GameObject SkillDetailButton(GameObject pages, int skillId, int level, string side)
     {
         GameObject prefab = new GameObject("SkillXiangQing");
         SkillPanel p = prefab.AddComponent<SkillPanel>();
@@ -389,20 +411,27 @@ public class UpgradeTests : IDisposable
         p.Skill_Dang_JiNeng_Label = Label(prefab, "Buff1");
         p.Skill_Dang_FuJia_Label = Label(prefab, "Buff2");
         p.Skill_Dang_FuJia_Label1 = Label(prefab, "Buff3");
-        GameObject pages = new GameObject("SkillupPageTurnController");
         GameObject row = Child(pages, "SkillRow");
         row.AddComponent<SkillUpInfoMgr_bw>().mPlayerSkillData = new PlayerValidSkillData_bw
         {
-            skill = new SkillPojo_bw { Id = 101 },
-            _skillLevel = 3
+            skill = new SkillPojo_bw { Id = skillId },
+            _skillLevel = level
         };
         GameObject btn = Child(row, "Detail");
         SkillClickXiangqing click = btn.AddComponent<SkillClickXiangqing>();
-        click.name = "zhudong";
+        click.name = side;
         click.SkillupPageTurnController = pages;
         click.SkillXiangQingPrefab = prefab;
         click.SKU_RT_Icon = Child(row, "Icon").AddComponent<UISprite>();
-        click.SKU_RT_Icon.spriteName = "jineng01";
+        click.SKU_RT_Icon.spriteName = "jineng0" + (skillId - 100);
+        return btn;
+    }
+
+    [Fact] // upgrade-14
+    public void SkillDetailPopupShowsTheSkillAndItsLevelledBuffs()
+    {
+        GameObject pages = new GameObject("SkillupPageTurnController");
+        GameObject btn = SkillDetailButton(pages, 101, 3, "zhudong");
 
         btn.SendMessage("OnClick");
 
@@ -415,6 +444,22 @@ public class UpgradeTests : IDisposable
         Assert.Equal("物攻[00ff00] +15", shown.Skill_Dang_JiNeng_Label.text);
         Assert.Equal("法攻[ffd205] +100", shown.Skill_Dang_FuJia_Label.text);
         Assert.Equal("生命[00ff00] +175%", shown.Skill_Dang_FuJia_Label1.text);
+    }
+
+    [Fact]
+    public void PassiveSkillPopupReadsSkPassOnThePassivePageAndBlanksUnusedBuffs()
+    {
+        GameObject pages = new GameObject("SkillupPageTurnController");
+        GameObject btn = SkillDetailButton(pages, 102, 4, "beidong");
+
+        btn.SendMessage("OnClick");
+
+        SkillPanel shown = pages.transform.GetChild(1).GetComponent<SkillPanel>();
+        Assert.Equal(new Vector3(864, 0, -20), shown.transform.localPosition);
+        Assert.Equal("坚韧", shown.Skill_Name.text);
+        Assert.Equal("生命[ffd205] +200", shown.Skill_Dang_JiNeng_Label.text);
+        Assert.Equal("", shown.Skill_Dang_FuJia_Label.text);
+        Assert.Equal("", shown.Skill_Dang_FuJia_Label1.text);
     }
 
     [Fact] // upgrade-15
