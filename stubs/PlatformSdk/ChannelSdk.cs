@@ -1,5 +1,6 @@
 // Stand-in for the channel SDKs (UC, 360, DuoKu, DJ, Gfan, WanDouJia, CK) and the Android package
 // installer that the game's PluginMgr reaches on the phone. Nobody signs in here and nothing is paid.
+using System.Collections.Generic;
 using System.IO;
 
 public static class ChannelSdk
@@ -17,6 +18,7 @@ public static class ChannelSdk
     {
         Channel = channel;
         SignedInUser = null;
+        Payments.Clear();
     }
 
     public static void Logout(int channel)
@@ -45,5 +47,27 @@ public static class ChannelSdk
         }
         InstalledPackage = packagePath;
         return true;
+    }
+
+    /// <summary>A payment asked of the started channel's SDK: the SDK call and what the game passed.</summary>
+    public class PayRequest
+    {
+        public int Channel;
+        public string Call;
+        public string[] Args;
+    }
+
+    /// <summary>The payments asked since the channel was started.</summary>
+    public static readonly List<PayRequest> Payments = new List<PayRequest>();
+
+    /// <summary>Hands a payment to the started channel's SDK (nothing when none is started); never paid here.</summary>
+    public static bool Pay(string call, params string[] args)
+    {
+        if (Channel < 0)
+        {
+            return false;
+        }
+        Payments.Add(new PayRequest { Channel = Channel, Call = call, Args = args });
+        return false;
     }
 }

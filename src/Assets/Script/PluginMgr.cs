@@ -51,4 +51,81 @@ public class PluginMgr : Singleton<PluginMgr>
             Debug.LogError("Client install failed: " + path);
         }
     }
+
+    /// <summary>
+    /// UC 充值 (金额在SDK界面中选)
+    /// </summary>
+    public void UCSDKPay(string roleId, string roleName)
+    {
+        Pay_bw("UCSDKPay", roleId, roleName);
+    }
+
+    /// <summary>
+    /// 360 充值: money 为 0 时在SDK界面中选金额
+    /// </summary>
+    public void QiHoo360SDKPay(string roleId, string roleName, int money)
+    {
+        Pay_bw("QiHoo360SDKPay", roleId, roleName, money.ToString());
+    }
+
+    public void DuoKuSDKPay()
+    {
+        Pay_bw("DuoKuSDKPay");
+    }
+
+    public void DJSDKPay()
+    {
+        Pay_bw("DJSDKPay");
+    }
+
+    public void WDJSDKPay(int money)
+    {
+        Pay_bw("WDJSDKPay", money.ToString());
+    }
+
+    public void AZPay(string money)
+    {
+        Pay_bw("AZPay", money);
+    }
+
+    /// <summary>
+    /// CK: 取计费点列表 (SDK 回调 onPaymentResultSucc)
+    /// </summary>
+    public void CKGetPayList()
+    {
+        Pay_bw("CKGetPayList");
+    }
+
+    /// <summary>
+    /// CK: 先用虚拟货币账户支付 (SDK 回调 gsCommunicateCallback)
+    /// </summary>
+    public void CKgsCommunicate(int money)
+    {
+        Pay_bw("CKgsCommunicate", money.ToString());
+    }
+
+    /// <summary>
+    /// CK: 账户余额不足时按计费点直接支付
+    /// </summary>
+    public void PayNoAccount(string payId, string platform)
+    {
+        Pay_bw("PayNoAccount", payId, platform);
+    }
+
+    /// <summary>
+    /// CK: 充值卡支付
+    /// </summary>
+    public void PayByAccount(string payId, string platform, string cardNum, string cardPassword)
+    {
+        Pay_bw("PayByAccount", payId, platform, cardNum, cardPassword);
+    }
+
+    // 充值只交给渠道SDK, 客户端不记账
+    private void Pay_bw(string call, params string[] args)
+    {
+        if (!ChannelSdk.Pay(call, args))
+        {
+            Debug.Log(call + ": not paid");
+        }
+    }
 }

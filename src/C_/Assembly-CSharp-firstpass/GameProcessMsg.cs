@@ -112,6 +112,9 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_USER_FIRST_CHARGE_REWARD] = OnFirstChargeReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP] = OnMallResult_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_BUY_MALL_ACTIVITY_ITEM] = OnBuyMallActivity_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MALL_LIST_RESP] = OnMallList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LOAD_MALL_ACTIVITY] = OnLoadMallActivity_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_USER_FIRST_CHARGE_INFO] = OnFirstChargeInfo_bw;
         // 花园, 宠物
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_SHOW_RESP] = OnGardenShow_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_RESET_LAND_CD_RESP] = OnGardenResetCD_bw;
@@ -305,11 +308,13 @@ public class GameProcessMsg
 
     private static void OnVip_bw(object body)
     {
+        Game.VipMgr.SetVipLevel_bw(((S2CStructVip)body).vip_level);
         Game.MonitorUpdateVIPLv_bw(((S2CStructVip)body).vip_level);
     }
 
     private static void OnTotalCharge_bw(object body)
     {
+        Game.VipMgr.CurCost = ((StructInt)body).value;
         Game.MonitorVIPTotalCount_bw(((StructInt)body).value);
     }
 
@@ -795,6 +800,25 @@ public class GameProcessMsg
     private static void OnBuyMallActivity_bw(object body)
     {
         Game.BuyActivityMall_bw(((StructInt)body).value);
+    }
+
+    private static void OnMallList_bw(object body)
+    {
+        Game.Instance.Malllist = ((S2CStructMallList)body).mallList;
+    }
+
+    private static void OnLoadMallActivity_bw(object body)
+    {
+        Game.MallActivityMgr.LoadMallActivity((StructMallActivity)body);
+    }
+
+    // 首充活动: 当前类型与奖励状态 (0 未充值, 1 可领取)
+    private static void OnFirstChargeInfo_bw(object body)
+    {
+        S2CUserFirstChargeInfo info = (S2CUserFirstChargeInfo)body;
+        Game.OnlineCurActType = info.type;
+        Game.OnlineCurActReward = info.reward;
+        Game.MonitorUserFirstChargeInfo();
     }
     #endregion
 

@@ -529,4 +529,54 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 商城: 购买商品
+    /// </summary>
+    public static void SendBuyGoods(int mallId)
+    {
+        C2SStructMallBuy data = new C2SStructMallBuy();
+        data.mall_id = mallId;
+        Send_bw(C2S_ActionEnumEnum.C2S_MALL_BUY_REQ, BuildMessage_bw.PbSerialize<C2SStructMallBuy>(data));
+    }
+
+    /// <summary>
+    /// 商城促销: 购买促销物品
+    /// </summary>
+    public static void SendBuyActivityItems(int itemId)
+    {
+        C2SStructMallActivityBuy data = new C2SStructMallActivityBuy();
+        data.itemId = itemId;
+        Send_bw(C2S_ActionEnumEnum.C2S_BUY_MALL_ACTIVITY_ITEM, BuildMessage_bw.PbSerialize<C2SStructMallActivityBuy>(data));
+    }
+
+    /// <summary>
+    /// 首充: 领取奖励 (活动类型)
+    /// </summary>
+    public static void SendGetFirstChargeReward(int type)
+    {
+        C2SStructFirstChargeReward data = new C2SStructFirstChargeReward();
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_GET_USER_FIRST_CHARGE_REWARD, BuildMessage_bw.PbSerialize<C2SStructFirstChargeReward>(data));
+    }
+
+    /// <summary>
+    /// 充值: 向服务器要订单号 (金额为 Game._payMoney)
+    /// </summary>
+    public static void GetPayOrder()
+    {
+        C2SStructPayOrder data = new C2SStructPayOrder();
+        data.money = Game._payMoney;
+        Send_bw(C2S_ActionEnumEnum.C2S_ORDER_ID_REQ, BuildMessage_bw.PbSerialize<C2SStructPayOrder>(data));
+    }
+
+    /// <summary>
+    /// VIP: 领取该等级的礼包
+    /// </summary>
+    public static void VipAwardGet_bw(int level)
+    {
+        C2SStructVipReward data = new C2SStructVipReward();
+        data.vip_level = level;
+        Send_bw(C2S_ActionEnumEnum.C2S_COMMON_REWARD_VIP_REQ, BuildMessage_bw.PbSerialize<C2SStructVipReward>(data));
+    }
 }

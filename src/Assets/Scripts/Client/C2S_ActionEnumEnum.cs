@@ -148,4 +148,19 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_ORDER_ID_REQ = 10120;
+
+
+	public static readonly int C2S_COMMON_REWARD_VIP_REQ = 11005;
+
+
+	public static readonly int C2S_MALL_BUY_REQ = 11502;
+
+
+	public static readonly int C2S_GET_USER_FIRST_CHARGE_REWARD = 12214;
+
+
+	public static readonly int C2S_BUY_MALL_ACTIVITY_ITEM = 12221;
 }

@@ -10,6 +10,20 @@ namespace socket_struct
     {
         public S2CUserFirstChargeInfo() {}
         
+        private int _type;
+        [ProtoMember(1, IsRequired = true, Name=@"type", DataFormat = DataFormat.TwosComplement)]
+        public int type
+        {
+          get { return _type; }
+          set { _type = value; }
+        }
+        private int _reward;
+        [ProtoMember(2, IsRequired = true, Name=@"reward", DataFormat = DataFormat.TwosComplement)]
+        public int reward
+        {
+          get { return _reward; }
+          set { _reward = value; }
+        }
     
     
         private IExtension extensionObject;
