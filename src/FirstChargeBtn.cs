@@ -106,7 +106,7 @@ public class FirstChargeBtn : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward1_1 = rwnum;
@@ -133,7 +133,7 @@ public class FirstChargeBtn : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward2_1 = rwnum;
@@ -161,7 +161,7 @@ public class FirstChargeBtn : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward3_1 = rwnum;
@@ -189,7 +189,7 @@ public class FirstChargeBtn : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward4_1 = rwnum;
@@ -217,7 +217,7 @@ public class FirstChargeBtn : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward5_1 = rwnum;

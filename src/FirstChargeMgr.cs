@@ -61,7 +61,7 @@ public class FirstChargeMgr : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward1_1 = rwnum;
@@ -86,7 +86,7 @@ public class FirstChargeMgr : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward2_1 = rwnum;
@@ -111,7 +111,7 @@ public class FirstChargeMgr : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward3_1 = rwnum;
@@ -136,7 +136,7 @@ public class FirstChargeMgr : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward4_1 = rwnum;
@@ -161,7 +161,7 @@ public class FirstChargeMgr : MonoBehaviour
             int rwnum = 0;
             if (int.TryParse(rwstr, out rwnum))
             {
-                int rw_pro = (int)ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1);
+                int rw_pro = (int)(ExlDataMgr.Item.GetField(rwnum, ExlField_Item.UseRole_1) ?? -1);
                 if ((rw_pro == -1) || (rw_pro == (1 << Game.ClientRoleInfo.profession)))
                 {
                     rw_reward5_1 = rwnum;
