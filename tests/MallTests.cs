@@ -736,4 +736,50 @@ public class MallTests : IDisposable
         Assert.Equal(5, Game.VipMgr.CanCreateTradeUnion);
         Assert.Equal(1200, Game.VipMgr.CurCost);
     }
+
+    [Fact]
+    public void PromotionFromTheServerRunsToTheEndOfItsLastDay()
+    {
+        List<StructMallActivityItem> shown = null;
+        Action<List<StructMallActivityItem>> onLoad = items => shown = items;
+        Game.MallActivityMgr.InitMallActivity += onLoad;
+        DateTime today = DateTime.Now.Date;
+        StructMallActivity activity = new StructMallActivity { beginTime = today.AddDays(-2).ToString("yyyy-MM-dd"), endTime = today.AddDays(1).ToString("yyyy-MM-dd") };
+        activity.items.Add(new StructMallActivityItem { itemId = 30003, sale = 8000, saleCount = 100, roleBuyTimes = -1 });
+        Push(S2C_ActionEnumEnum.S2C_LOAD_MALL_ACTIVITY, activity);
+        Game.MallActivityMgr.InitMallActivity -= onLoad;
+
+        Assert.Equal(30003, Assert.Single(shown).itemId);
+        Assert.True(Game.MallActivityMgr.hasPromotionActy && Game.MallActivityMgr.hasPromotionActivity);
+        int hours = Game.MallActivityMgr.GetMallActivityEndTime(shown[0]);
+        Assert.InRange(hours, 24, 47);
+        Game.NoBoardDisplay();
+        Assert.False(Game.MallActivityMgr.hasPromotionActivity);
+        Assert.True(Game.MallActivityMgr.hasPromotionActy);
+
+        activity.endTime = today.AddDays(-1).ToString("yyyy-MM-dd");
+        Push(S2C_ActionEnumEnum.S2C_LOAD_MALL_ACTIVITY, activity);
+        Assert.True(Game.MallActivityMgr.GetMallActivityEndTime(shown[0]) < 0);
+    }
+
+    [Fact]
+    public void VipPurchaseLimitsCountTheServersDayCountAndThisSession()
+    {
+        VipLevel(2, 100, 0);
+        Game.Instance._DayCountInfoList = new List<StructDayCount>
+        {
+            new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_BuyPvaiCount, count = 1 },
+        };
+        Assert.True(Game.VipMgr.CanBuyPve());
+        Game.VipMgr.AddBuyPveNum();
+        Assert.False(Game.VipMgr.CanBuyPve());
+        Assert.True(Game.VipMgr.CanBuyScene());
+        Game.VipMgr.AddBuySceneNum();
+        Game.VipMgr.AddBuySceneNum();
+        Assert.False(Game.VipMgr.CanBuyScene());
+
+        VipLevel(3, 300, 0);
+        Assert.True(Game.VipMgr.CanBuyPve());
+        Assert.True(Game.VipMgr.CanBuyScene());
+    }
 }
