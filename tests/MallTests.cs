@@ -385,6 +385,15 @@ public class MallTests : IDisposable
         Server.Request request = Assert.Single(Requests(1));
         Assert.Equal(C2S_ActionEnumEnum.C2S_GET_USER_FIRST_CHARGE_REWARD, request.MsgId);
         Assert.Equal(20, Body<C2SStructFirstChargeReward>(request).type);
+
+        Game.OnlineCurActReward = 0;
+        Game.ClientRoleInfo.role_level = 40;
+        FirstChargeMgr linked = FirstChargePanel(ui, pay);
+        EngineHost.Step();
+        linked.SendMessage("ClickGetBtn");
+        EngineHost.Step();
+        Assert.Equal("Town", Game.NextScene);
+        Assert.Equal("Loading", Application.loadedLevelName);
     }
 
     // ---- top-up ----
