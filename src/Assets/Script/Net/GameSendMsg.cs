@@ -529,4 +529,77 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 聊天: 世界频道发言
+    /// </summary>
+    public static void TransmitWorldSpeak_bw(string msg)
+    {
+        TransmitSpeak_bw(S2CStructTalkMessage.TalkMessageEnum.WORLD, msg, string.Empty);
+    }
+
+    /// <summary>
+    /// 聊天: 公会频道发言
+    /// </summary>
+    public static void TransmitTradeUnionSpeak_bw(string msg)
+    {
+        TransmitSpeak_bw(S2CStructTalkMessage.TalkMessageEnum.TRADEUNION, msg, string.Empty);
+    }
+
+    /// <summary>
+    /// 聊天: 私聊, 按角色名发给对方
+    /// </summary>
+    public static void TransmitPrivateSpeak_bw(string msg, string toName)
+    {
+        TransmitSpeak_bw(S2CStructTalkMessage.TalkMessageEnum.PRIVATE, msg, toName);
+    }
+
+    private static void TransmitSpeak_bw(S2CStructTalkMessage.TalkMessageEnum type, string msg, string toName)
+    {
+        C2SStructTalkMessage data = new C2SStructTalkMessage();
+        data.msg_type = (int)type;
+        data.message = msg;
+        data.receive_role_name = toName;
+        Send_bw(C2S_ActionEnumEnum.C2S_TALK_MESSAGE_REQ, BuildMessage_bw.PbSerialize<C2SStructTalkMessage>(data));
+    }
+
+    /// <summary>
+    /// 好友: 按角色Id申请加好友
+    /// </summary>
+    public static void FriendAddition_bw(long roleId)
+    {
+        StructLong data = new StructLong();
+        data.value = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_ADD_REQ, BuildMessage_bw.PbSerialize<StructLong>(data));
+    }
+
+    /// <summary>
+    /// 好友: 按角色名申请加好友
+    /// </summary>
+    public static void FriendAddition_bw(string roleName)
+    {
+        StructString data = new StructString();
+        data.value = roleName;
+        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_ADD_NAME_REQ, BuildMessage_bw.PbSerialize<StructString>(data));
+    }
+
+    /// <summary>
+    /// 查看别的角色的装备
+    /// </summary>
+    public static void FriendEquipInfo_bw(long roleId)
+    {
+        StructLong data = new StructLong();
+        data.value = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_EQUIP_LIST_REQ, BuildMessage_bw.PbSerialize<StructLong>(data));
+    }
+
+    /// <summary>
+    /// GM命令 (调试控制台输入)
+    /// </summary>
+    public static void TransmitGMCommand_bw(string command)
+    {
+        StructString data = new StructString();
+        data.value = command;
+        Send_bw(C2S_ActionEnumEnum.C2S_GM_COMMAND_REQ, BuildMessage_bw.PbSerialize<StructString>(data));
+    }
 }

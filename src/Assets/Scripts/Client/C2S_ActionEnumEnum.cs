@@ -148,4 +148,19 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_GM_COMMAND_REQ = 10000;
+
+
+	public static readonly int C2S_TALK_MESSAGE_REQ = 10114;
+
+
+	public static readonly int C2S_FRIEND_ADD_REQ = 11001;
+
+
+	public static readonly int C2S_FRIEND_ADD_NAME_REQ = 11006;
+
+
+	public static readonly int C2S_FRIEND_EQUIP_LIST_REQ = 11007;
 }

@@ -7,6 +7,13 @@ public class GameCityMgr_bw : MonoBehaviour
 {
     private static GameCityMgr_bw _Instance_Field;
 
+    public delegate void OnCollisionNPC();
+
+    /// <summary>
+    /// 主角走到了NPC身边
+    /// </summary>
+    public event OnCollisionNPC CollisionNPC;
+
     /// <summary>
     /// 主城中自己的角色
     /// </summary>

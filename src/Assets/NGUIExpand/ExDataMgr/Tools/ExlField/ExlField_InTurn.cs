@@ -8,6 +8,10 @@ public class ExlField_InTurn
     public static readonly int WindowName;
     public static readonly int NextPopUp;
     public static readonly int Param;
+    public static readonly int Text;
+    public static readonly int OffsetX;
+    public static readonly int OffsetX_1;
+    public static readonly int OffsetY;
 
     static ExlField_InTurn()
     {
@@ -20,6 +24,10 @@ public class ExlField_InTurn
             exlData.GetFieldByName("WindowName", out WindowName);
             exlData.GetFieldByName("NextPopUp", out NextPopUp);
             exlData.GetFieldByName("Param", out Param);
+            exlData.GetFieldByName("Text", out Text);
+            exlData.GetFieldByName("OffsetX", out OffsetX);
+            exlData.GetFieldByName("OffsetX_1", out OffsetX_1);
+            exlData.GetFieldByName("OffsetY", out OffsetY);
         }
     }
 }

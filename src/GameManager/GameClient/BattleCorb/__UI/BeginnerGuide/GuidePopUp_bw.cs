@@ -8,6 +8,11 @@ public class GuidePopUp_bw
     public string WindowName;
     public int NextPopUp;
     public int Param;
+    // 箭头上的提示文字, 箭头相对目标的偏移
+    public string Text;
+    public int OffsetX;
+    public int OffsetX_1;
+    public int OffsetY;
 
     public GuidePopUp_bw(int rowNum)
     {
@@ -17,5 +22,9 @@ public class GuidePopUp_bw
         WindowName = (string)row.GetRowField(ExlField_InTurn.WindowName);
         NextPopUp = (int)row.GetRowField(ExlField_InTurn.NextPopUp);
         Param = (int)row.GetRowField(ExlField_InTurn.Param);
+        Text = (string)row.GetRowField(ExlField_InTurn.Text);
+        OffsetX = (int)row.GetRowField(ExlField_InTurn.OffsetX);
+        OffsetX_1 = (int)row.GetRowField(ExlField_InTurn.OffsetX_1);
+        OffsetY = (int)row.GetRowField(ExlField_InTurn.OffsetY);
     }
 }
