@@ -144,6 +144,11 @@ namespace UnityEngine
             Time.realtimeSinceStartup = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
+            Input.keysUp.Clear();
+            GUI.s_FocusedControl = "";
+            GUILayout.s_Typed = null;
+            GUILayout.s_Labels.Clear();
+            Event.s_Current = new Event();
         }
 
         static bool Runs(MonoBehaviour mb)

@@ -1,14 +1,15 @@
 // Stand-in for UnityEngine.Event: the IMGUI event being processed; with no window there is no
-// input, so Event.current is an empty event that equals no keyboard event.
+// input, so Event.current is an empty event that equals no keyboard event, unless the host sets
+// s_Current (a key pressed: Event.KeyboardEvent(name)).
 namespace UnityEngine
 {
     public class Event
     {
-        static readonly Event _current = new Event();
+        internal static Event s_Current = new Event();
 
         string _key;
 
-        public static Event current { get { return _current; } }
+        public static Event current { get { return s_Current; } }
 
         /// <summary>The key-down event for a key name such as "return".</summary>
         public static Event KeyboardEvent(string key)

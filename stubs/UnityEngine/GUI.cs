@@ -1,11 +1,13 @@
 // Stand-in for UnityEngine.GUI (immediate-mode GUI): there is no renderer, so drawing shows nothing;
-// the state the scripts read back (colour, matrix, skin, focused control) is kept.
+// the state the scripts read back (colour, matrix, skin, focused control) is kept. The host may give the
+// keyboard focus to a named control (s_FocusedControl).
 namespace UnityEngine
 {
     public static class GUI
     {
         static GUISkin _skin;
-        static string _nextControlName = "";
+        internal static string _nextControlName = "";
+        internal static string s_FocusedControl = "";
 
         public static Color color { get; set; } = Color.white;
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
@@ -20,7 +22,7 @@ namespace UnityEngine
 
         public static void SetNextControlName(string name) { _nextControlName = name ?? ""; }
 
-        /// <summary>No keyboard focus without a window: always "".</summary>
-        public static string GetNameOfFocusedControl() { return ""; }
+        /// <summary>The control the host gave the focus to; "" when none.</summary>
+        public static string GetNameOfFocusedControl() { return s_FocusedControl; }
     }
 }
