@@ -251,4 +251,36 @@ public class ChatTests : IDisposable
         Assert.Equal(C2S_ActionEnumEnum.C2S_GM_COMMAND_REQ, request.MsgId);
         Assert.Equal("additem 5", Body<StructString>(request).value);
     }
+
+    [Fact]
+    public void FaceKeyCutByTheLineWrapMovesWholeOntoTheFirstLine()
+    {
+        UIAtlas atlas = new GameObject("chatFace").AddComponent<UIAtlas>();
+        atlas.spriteList.Add(new UIAtlas.Sprite { name = "smile" });
+        atlas.spriteList.Add(new UIAtlas.Sprite { name = "cry" });
+        ChatConfig_bw config = Singleton<ChatConfig_bw>.Instance;
+        config.InitFaceKeyDictList(atlas);
+        UIFont font = new GameObject("Font").AddComponent<UIFont>();
+
+        string[] lines = config.MakeChatMsgToLines("abcdef/F001xyz", 4, font);
+        Assert.Equal(new[] { "abcdef/F001", "   xyz" }, lines);
+        Assert.Equal("hi     !", config.FormatFaceString("hi/F001!"));
+        FacePosIndex face = (FacePosIndex)Assert.Single(config.FacePosList);
+        Assert.Equal(2, face.index);
+        Assert.Equal("cry", face.spriteName);
+    }
+
+    [Fact]
+    public void BackquoteTypedIntoTheConsoleDoesNotCloseIt()
+    {
+        ChatWindow window = new GameObject("ChatWindow").AddComponent<ChatWindow>();
+        window.m_bShowInput = true;
+        GUI.s_FocusedControl = "inputbox";
+        Input.keysUp.Add("`");
+        EngineHost.Step();
+        Assert.True(window.m_bShowInput);
+        GUI.s_FocusedControl = "";
+        EngineHost.Step();
+        Assert.False(window.m_bShowInput);
+    }
 }

@@ -39,6 +39,16 @@ public class GuideTests : IDisposable
         return go;
     }
 
+    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
+    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
+    {
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        inspector(c);
+        go.SetActive(true);
+        return c;
+    }
+
     static void HintBoxPrefab()
     {
         EngineHost.RegisterPrefab("PrefabN/UI/BeginnerGuideHintBox_bw", () =>
@@ -149,5 +159,26 @@ public class GuideTests : IDisposable
         Assert.Equal("PVPScene", Game.NextScene);
         Assert.Equal(GameClientStatus_bw.E_CS_FeatureSystem, Game.Instance.CurStatus);
         Assert.True(box == null);
+    }
+
+    [Fact]
+    public void HintBoxSkipsTheCrossButtonWhileItsButtonsAreOut()
+    {
+        HintBoxPrefab();
+        GameObject hall = new GameObject("GameHallUI(Clone)");
+        CrossButtonMove_bw cross = Add<CrossButtonMove_bw>(new GameObject("CrossBtn"), c => c._NodeList = new CrossBtnMoveGO[0]);
+        cross.SendMessage("OnClick");
+        Clicked bag = new GameObject("BagBtn").AddComponent<Clicked>();
+        new BeginnerGuideHintBox_bw().Show("背包", "提示", "icon_bag", "CrossBtn,BagBtn", hall);
+        GameObject box = hall.transform.GetChild(0).gameObject;
+
+        box.SendMessage("ClickButton");
+        EngineHost.Run(16);
+        Assert.False(cross.Inside);
+        Assert.Equal(0, bag.Count);
+        EngineHost.Run(15);
+
+        Assert.False(cross.Inside);
+        Assert.Equal(1, bag.Count);
     }
 }
