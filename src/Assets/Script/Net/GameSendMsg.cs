@@ -584,16 +584,6 @@ public static class GameSendMsg
     }
 
     /// <summary>
-    /// 查看别的角色的装备
-    /// </summary>
-    public static void FriendEquipInfo_bw(long roleId)
-    {
-        StructLong data = new StructLong();
-        data.value = roleId;
-        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_EQUIP_LIST_REQ, BuildMessage_bw.PbSerialize<StructLong>(data));
-    }
-
-    /// <summary>
     /// GM命令 (调试控制台输入)
     /// </summary>
     public static void TransmitGMCommand_bw(string command)

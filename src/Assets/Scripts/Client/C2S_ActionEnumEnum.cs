@@ -160,7 +160,4 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_FRIEND_ADD_NAME_REQ = 11006;
-
-
-	public static readonly int C2S_FRIEND_EQUIP_LIST_REQ = 11007;
 }
