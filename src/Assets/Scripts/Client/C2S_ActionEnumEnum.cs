@@ -179,4 +179,14 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_BUY_MALL_ACTIVITY_ITEM = 12221;
+	public static readonly int C2S_GM_COMMAND_REQ = 10000;
+
+
+	public static readonly int C2S_TALK_MESSAGE_REQ = 10114;
+
+
+	public static readonly int C2S_FRIEND_ADD_REQ = 11001;
+
+
+	public static readonly int C2S_FRIEND_ADD_NAME_REQ = 11006;
 }
