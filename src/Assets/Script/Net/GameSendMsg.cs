@@ -529,4 +529,107 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 每日奖励: -1 查询可领取, 0 取列表, 1-4 领取该类奖励
+    /// </summary>
+    public static void DailyAward_bw(int type)
+    {
+        StructInt data = new StructInt();
+        data.value = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_GET_DAILY_REWARD_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 兑换激活码
+    /// </summary>
+    public static void AwardCode_bw(string code)
+    {
+        StructString data = new StructString();
+        data.value = code;
+        Send_bw(C2S_ActionEnumEnum.C2S_SERIAL_NO_REQ, BuildMessage_bw.PbSerialize<StructString>(data));
+    }
+
+    /// <summary>
+    /// 领取每日在线活动奖励
+    /// </summary>
+    public static void DayOnlineActyzxc(int rewardId)
+    {
+        StructInt data = new StructInt();
+        data.value = rewardId;
+        Send_bw(C2S_ActionEnumEnum.C2S_GET_DAY_ONLINE_REWARD_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 领取连续登录奖励
+    /// </summary>
+    public static void CommonRewardLogin(int rewardId)
+    {
+        StructInt data = new StructInt();
+        data.value = rewardId;
+        Send_bw(C2S_ActionEnumEnum.C2S_COMMON_REWARD_LOGIN_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 领取精彩活动奖励
+    /// </summary>
+    public static void ActivityRewardzy(int activityId, int rewardId)
+    {
+        C2SStructGetActivityReward data = new C2SStructGetActivityReward();
+        data.activity_id = activityId;
+        data.reward_id = rewardId;
+        Send_bw(C2S_ActionEnumEnum.C2S_GET_SYS_ACTIVITY_REWARD_REQ, BuildMessage_bw.PbSerialize<C2SStructGetActivityReward>(data));
+    }
+
+    /// <summary>
+    /// 砸金蛋: 要砸的蛋序号
+    /// </summary>
+    public static void SendSmashEgg(List<long> eggIndexList)
+    {
+        StructLongs data = new StructLongs();
+        data.values.AddRange(eggIndexList);
+        Send_bw(C2S_ActionEnumEnum.C2S_KNOCK_EGG_REQ, BuildMessage_bw.PbSerialize<StructLongs>(data));
+    }
+
+    /// <summary>
+    /// 金蛋全部砸完后重置
+    /// </summary>
+    public static void SendResetEgg()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_REFRESH_EGG_REQ, null);
+    }
+
+    /// <summary>
+    /// 神灯: 取全部数据
+    /// </summary>
+    public static void SendLampGetAllData()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_GODLAMP_INFO_REQ, null);
+    }
+
+    /// <summary>
+    /// 神灯: 领取金币
+    /// </summary>
+    public static void SendLampAchieveMoney()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_GODLAMP_GET_MONEY_REQ, null);
+    }
+
+    /// <summary>
+    /// 神灯: 许愿
+    /// </summary>
+    public static void SendLampWish()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_GODLAMP_VOW_REQ, null);
+    }
+
+    /// <summary>
+    /// 神灯: 召唤好友祝福 (0 全部好友)
+    /// </summary>
+    public static void SendLampCallFriendWish(long roleId)
+    {
+        StructLong data = new StructLong();
+        data.value = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_GODLAMP_CALL_FRIENDS_REQ, BuildMessage_bw.PbSerialize<StructLong>(data));
+    }
 }

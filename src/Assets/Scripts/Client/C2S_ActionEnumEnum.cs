@@ -148,4 +148,37 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_GET_DAILY_REWARD_REQ = 10503;
+
+
+	public static readonly int C2S_SERIAL_NO_REQ = 12101;
+
+
+	public static readonly int C2S_GET_DAY_ONLINE_REWARD_REQ = 12212;
+
+
+	public static readonly int C2S_COMMON_REWARD_LOGIN_REQ = 11004;
+
+
+	public static readonly int C2S_GET_SYS_ACTIVITY_REWARD_REQ = 12202;
+
+
+	public static readonly int C2S_KNOCK_EGG_REQ = 12502;
+
+
+	public static readonly int C2S_REFRESH_EGG_REQ = 12504;
+
+
+	public static readonly int C2S_GODLAMP_INFO_REQ = 11807;
+
+
+	public static readonly int C2S_GODLAMP_GET_MONEY_REQ = 11804;
+
+
+	public static readonly int C2S_GODLAMP_VOW_REQ = 11803;
+
+
+	public static readonly int C2S_GODLAMP_CALL_FRIENDS_REQ = 11801;
 }

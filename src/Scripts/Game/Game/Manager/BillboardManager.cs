@@ -4,6 +4,31 @@
 public class BillboardManager
 {
     private bool _ShowNewBillBoard_Field = false;
+    private string _text_Field = string.Empty;
+
+    /// <summary>
+    /// 公告内容变化时通知
+    /// </summary>
+    public event System.Action UpdateBillBoardInfo;
+
+    /// <summary>
+    /// 公告内容; 设置后通知显示
+    /// </summary>
+    public string text
+    {
+        get
+        {
+            return _text_Field;
+        }
+        set
+        {
+            _text_Field = value;
+            if (UpdateBillBoardInfo != null)
+            {
+                UpdateBillBoardInfo();
+            }
+        }
+    }
 
     /// <summary>
     /// 是否有新公告要显示
@@ -26,5 +51,6 @@ public class BillboardManager
     public void Clear()
     {
         _ShowNewBillBoard_Field = false;
+        _text_Field = string.Empty;
     }
 }
