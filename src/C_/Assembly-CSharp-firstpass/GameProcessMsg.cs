@@ -108,6 +108,12 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_DAY_ONLINE_REWARD] = OnDayOnlineReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COMMON_REWARD_LOGIN_RESP] = OnLoginReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_CHECK_VERSION] = OnCheckVersion_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SYN_SYS_ACTIVITY_RESP] = OnActivities_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_SYS_ACTIVITY_REWARD_RESP] = OnActivityReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SERIAL_NO_RESP] = OnSerialNo_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_KNOCK_EGG_RESP] = OnKnockEgg_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_KNOCK_EGG_REFRESH] = OnEggTimes_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_REFRESH_EGG_RESP] = OnEggList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_BUG_SINGLE] = OnNewMail_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_USER_FIRST_CHARGE_REWARD] = OnFirstChargeReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP] = OnMallResult_bw;
@@ -771,6 +777,43 @@ public class GameProcessMsg
     {
         Game.GbullMgr.CheckVersions = (S2CCheckVersion)body;
         Game.CheckVersion_bw();
+    }
+
+    // 精彩活动列表与各奖励的状态
+    private static void OnActivities_bw(object body)
+    {
+        S2CActivitys a = (S2CActivitys)body;
+        Game.GbullMgr.GBActivityInfo(a.activitys);
+        Game.GbullMgr.GBActivityRewards(a.activityRewards);
+    }
+
+    private static void OnActivityReward_bw(object body)
+    {
+        S2CGetActivityReward r = (S2CGetActivityReward)body;
+        Game.AwardSuccessGB(r.activityId, r.rewardId, r.rewardState);
+    }
+
+    // 激活码兑换所得
+    private static void OnSerialNo_bw(object body)
+    {
+        Game.UponCodeSuccess(((S2CUseSerial)body).rewards);
+    }
+
+    // 砸蛋所得与下次倍数
+    private static void OnKnockEgg_bw(object body)
+    {
+        S2CStructKnockEggResp r = (S2CStructKnockEggResp)body;
+        Game.MonitorGetEggReward_bw(r.item_counts, r.multiple);
+    }
+
+    private static void OnEggTimes_bw(object body)
+    {
+        Game.MonitorRefreshEggTimes();
+    }
+
+    private static void OnEggList_bw(object body)
+    {
+        Game.MonitorRefreshEggList();
     }
 
     private static void OnNewMail_bw(object body)

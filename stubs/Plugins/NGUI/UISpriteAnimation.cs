@@ -1,6 +1,7 @@
 // Stand-in for NGUI 2.x UISpriteAnimation (with the game's m_IsPlayEndDestory): steps the sprite on the
 // same object through the atlas sprites whose names start with namePrefix, framesPerSecond a second.
-// A play that does not loop stops on its last frame, and then destroys the object if m_IsPlayEndDestory.
+// A play that does not loop stops on its last frame, and then destroys the object if m_IsPlayEndDestory,
+// else (the game's change) deactivates it, ready to play again from the first frame when shown again.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -44,8 +45,18 @@ public class UISpriteAnimation : MonoBehaviour
             {
                 if (!loop)
                 {
-                    enabled = false;
-                    if (m_IsPlayEndDestory) Destroy(gameObject);
+                    if (m_IsPlayEndDestory)
+                    {
+                        enabled = false;
+                        Destroy(gameObject);
+                    }
+                    else
+                    {
+                        mIndex = 0;
+                        mDelta = 0f;
+                        mSprite.spriteName = mNames[0];
+                        gameObject.SetActive(false);
+                    }
                     return;
                 }
                 mIndex = 0;

@@ -1,0 +1,625 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using GameServer;
+using socket_struct;
+using UnityEngine;
+using Xunit;
+
+// activity: daily awards, the bulletin (notices, activities, gifts, codes), golden egg, god lamp, billboard.
+// Server messages come through MsgProcessMgr_bw; requests are read at the server stand-in.
+public class ActivityTests : IDisposable
+{
+    // the Resources folder the build copies beside the tests
+    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+    Server _Server;
+
+    public ActivityTests()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesRoot = Root;
+        ExlDataMgr.Instance.Init();
+        Game.Instance.ClearLocalData_bw();
+        Game.ClientRoleInfo = new StructRoleInfo();
+    }
+
+    public void Dispose()
+    {
+        List<Exception> errors = new List<Exception>(EngineHost.Errors);
+        EngineHost.Reset();
+        if (_Server != null)
+        {
+            Game.ClientNetWork.SocketClose();
+            _Server.Stop();
+        }
+        Assert.Empty(errors);
+    }
+
+    // the game's connection to a server stand-in that answers nothing
+    void Connect()
+    {
+        _Server = new Server(new Scenario("{}"));
+        int port = _Server.Start(0);
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+    }
+
+    // the requests the server has got, once there are n of them
+    List<Server.Request> Sent(int n)
+    {
+        for (int i = 0; i < 200 && _Server.Received().Count < n; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Thread.Sleep(20);
+        return _Server.Received();
+    }
+
+    static T Body<T>(Server.Request r)
+    {
+        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
+    }
+
+    static void Push<T>(int id, T body)
+    {
+        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
+        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
+        queue.MsgProcess();
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    static UILabel Label(GameObject parent, string name)
+    {
+        return Child(parent, name).AddComponent<UILabel>();
+    }
+
+    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
+    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
+    {
+        bool was = go.activeSelf;
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        inspector(c);
+        go.SetActive(was);
+        return c;
+    }
+
+    static void Button(GameObject btn, GameObject target, string function)
+    {
+        UIButtonMessage msg = btn.AddComponent<UIButtonMessage>();
+        msg.target = target;
+        msg.functionName = function;
+    }
+
+    static void AutoMessageBoxPrefab()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/Common/AutoMessageBox", () =>
+        {
+            GameObject box = new GameObject("AutoMessageBox");
+            box.tag = "AutoMessageBox";
+            box.AddComponent<UIFade>();
+            UIAwardBox award = box.AddComponent<UIAwardBox>();
+            award.m_labelTitle = Label(box, "Title");
+            award.m_labelAwardContent = Label(box, "Content");
+            award.m_labelAutoCloseDesc = Label(box, "CloseDesc");
+            return box;
+        });
+    }
+
+    static void TextTipPrefab()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/TextTip", () =>
+        {
+            GameObject tip = new GameObject("TextTip");
+            tip.AddComponent<UILabel>();
+            tip.AddComponent<TextTip>();
+            return tip;
+        });
+    }
+
+    static UIAwardBox Box(GameObject parent)
+    {
+        return parent.GetComponentInChildren<UIAwardBox>();
+    }
+
+    static StructReward Reward(int type, long arg1)
+    {
+        return new StructReward { type = type, arg1 = arg1 };
+    }
+
+    static S2CStructDrawDailyReward Daily(int type, params int[] canTake)
+    {
+        S2CStructDrawDailyReward r = new S2CStructDrawDailyReward { reward_type = type, daily_reward = new S2CStructDailyReward() };
+        r.daily_reward.reward_type.AddRange(canTake);
+        return r;
+    }
+
+    // a sprite animation that plays once: two frames, then the object is hidden again
+    static GameObject EffectPrefab(string path)
+    {
+        return EngineHost.RegisterPrefab(path, () =>
+        {
+            GameObject fx = new GameObject("Effect");
+            UIAtlas atlas = new GameObject("Atlas").AddComponent<UIAtlas>();
+            atlas.spriteList.Add(new UIAtlas.Sprite { name = "fx1" });
+            atlas.spriteList.Add(new UIAtlas.Sprite { name = "fx2" });
+            fx.AddComponent<UISprite>().atlas = atlas;
+            fx.AddComponent<UISpriteAnimation>().loop = false;
+            return fx;
+        });
+    }
+
+    #region 每日奖励
+    class AwardScene
+    {
+        public GameObject City, Btn, Glow, Kuang, List, Bg;
+        public AwardUI_New Award;
+    }
+
+    static AwardScene Awards()
+    {
+        AwardScene s = new AwardScene();
+        s.City = new GameObject("CityHall");
+        GameObject root = new GameObject("Award");
+        s.Btn = Child(root, "AwardBtn");
+        s.Glow = Child(root, "AwardGlow");
+        s.Kuang = Child(root, "Award_New");
+        s.List = Child(s.Kuang, "List");
+        s.Bg = Child(s.Kuang, "Bg");
+        GameObject unit = EngineHost.RegisterPrefab("test/AwardUnit", () =>
+        {
+            GameObject u = new GameObject("Unit");
+            Award_unit au = u.AddComponent<Award_unit>();
+            au.award_name = Label(u, "Name");
+            au.award_libao = Child(u, "Libao").AddComponent<UISprite>();
+            au.E_ffectParent = Child(u, "FxParent").transform;
+            u.AddComponent<UIButtonMessage>().functionName = "award_Click";
+            return u;
+        });
+        GameObject fx = EffectPrefab("test/AwardFx");
+        Add<CreatAward>(root, c => { c.Award_Btn = s.Btn; c.Effect = s.Glow; c.obj = s.Kuang; });
+        Add<CloseAwardkuang>(s.Kuang, c => { c.hide_object = s.Kuang; c.backgroud = s.Bg; c.moveobj = s.Kuang.transform; });
+        s.Award = Add<AwardUI_New>(s.Kuang, a =>
+        {
+            a.Award_list = s.List; a.Bg_img = s.Bg; a.perfer_unit = unit; a.Award_Btn = s.Btn; a.Effect = s.Glow;
+            a.D_ZhuEffect = fx; a._CityHall = s.City;
+        });
+        Button(s.Btn, root, "creat_award");
+        return s;
+    }
+
+    [Fact] // activity-1
+    public void DailyAwardButtonGlowsWhenSomethingIsClaimableAndOpensTheList()
+    {
+        Connect();
+        AwardScene s = Awards();
+        EngineHost.Step();
+        Assert.False(s.Btn.activeSelf);
+        Assert.False(s.Kuang.activeSelf);
+
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(-1, 1, 4));
+        Assert.True(s.Btn.activeSelf);
+        Assert.True(s.Glow.activeSelf);
+        s.Btn.SendMessage("OnClick");
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0, 1, 4));
+
+        Assert.True(s.Kuang.activeSelf);
+        Assert.Equal(2, s.List.transform.childCount);
+        Award_unit first = s.List.transform.GetChild(0).GetComponent<Award_unit>();
+        Award_unit vip = s.List.transform.GetChild(1).GetComponent<Award_unit>();
+        Assert.Equal(new[] { "等级礼包", "VIP礼包" }, new[] { first.award_name.text, vip.award_name.text });
+        Assert.Equal(4, vip.awardType);
+        Assert.Equal(new Vector3(-102, -100, 0), vip.transform.localPosition);
+        Assert.Equal(new Vector3(0.7f, 0.5f, 1), s.Bg.transform.localScale);
+        List<Server.Request> sent = Sent(2);
+        Assert.Equal(new[] { -1, 0 }, sent.ConvertAll(r => Body<StructInt>(r).value));
+        Assert.All(sent, r => Assert.Equal(C2S_ActionEnumEnum.C2S_GET_DAILY_REWARD_REQ, r.MsgId));
+    }
+
+    [Fact] // activity-2
+    public void ClaimingADailyAwardPlaysTheEffectThenAsksAndShowsTheReward()
+    {
+        Connect();
+        AutoMessageBoxPrefab();
+        AwardScene s = Awards();
+        EngineHost.Step();
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0, 1, 4));
+        GameObject vip = s.List.transform.GetChild(1).gameObject;
+
+        vip.SendMessage("OnClick");
+        Assert.Single(Sent(1));
+        EngineHost.Run(5);
+        List<Server.Request> sent = Sent(2);
+        Assert.Equal(4, Body<StructInt>(sent[1]).value);
+
+        S2CStructDrawDailyReward reply = Daily(4, 1);
+        reply.rewards.Add(Reward(2, 500));
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, reply);
+        Assert.Equal("VIP礼包", Box(s.City).m_labelTitle.text);
+        Assert.Equal("VIP礼包, 获得: 500金币", Box(s.City).m_labelAwardContent.text);
+        EngineHost.Step();
+        Assert.Equal("等级礼包", s.List.GetComponentInChildren<Award_unit>().award_name.text);
+        Assert.Single(s.List.GetComponentsInChildren<Award_unit>());
+    }
+    #endregion
+
+    #region 公告栏
+    class BulletinScene
+    {
+        public GameObject City, Affiche, Acts, ActList, Gifts, GiftList, Entry, DrawBt, Glow;
+        public GameBulletinUI UI;
+    }
+
+    static GameObject RowPrefab(string path, string function)
+    {
+        return EngineHost.RegisterPrefab(path, () =>
+        {
+            GameObject row = new GameObject("Row");
+            GB_GameBulletin b = row.AddComponent<GB_GameBulletin>();
+            b.Label = Label(row, "Label");
+            b.ImgBtnLab = Label(row, "BtnLabel");
+            b.FaGuang = Child(row, "FaGuang").AddComponent<UISprite>();
+            b.Comm_Bt = Child(row, "Btn").AddComponent<UIImageButton>();
+            Button(b.Comm_Bt.gameObject, row, "CSendMsg");
+            row.AddComponent<UIButtonMessage>().functionName = function;
+            row.AddComponent<UIDragObject>();
+            return row;
+        });
+    }
+
+    static BulletinScene Bulletin()
+    {
+        BulletinScene s = new BulletinScene();
+        s.City = new GameObject("CityHall");
+        s.Glow = new GameObject("EffectGb");
+        GameObject root = new GameObject("GameBulletin");
+        s.Affiche = Child(root, "Affiche");
+        s.Acts = Child(root, "Activities");
+        s.ActList = Child(root, "ActivityAwards");
+        s.Gifts = Child(root, "Gifts");
+        s.GiftList = Child(root, "GiftList");
+        s.Entry = Child(root, "Entry");
+        s.DrawBt = Child(root, "DrawBt");
+        GameObject notice = RowPrefab("test/NoticeRow", "ClickGameBulletin");
+        GameObject act = RowPrefab("test/ActivityRow", "");
+        GameObject award = RowPrefab("test/AwardRow", "");
+        GameObject gift = RowPrefab("test/GiftRow", "AwardGift");
+        BattleItemCell[] cells = new BattleItemCell[4];
+        for (int i = 0; i < 4; i++)
+        {
+            cells[i] = Child(s.Gifts, "Cell" + i).AddComponent<BattleItemCell>();
+        }
+        s.UI = Add<GameBulletinUI>(root, u =>
+        {
+            u.Label_Entry = Label(s.Entry, "Input");
+            u.Update_Bulletin = Label(root, "NoticeTitle");
+            u.Update_content = Label(root, "NoticeContent");
+            u.Activity_name = Label(root, "ActName");
+            u.Activity_time = Label(root, "ActTime");
+            u.Activity_rule = Label(root, "ActRule");
+            u.Award_Tex1 = Label(s.Gifts, "Tex1");
+            u.Award_Tex2 = Label(s.Gifts, "Tex2");
+            u.Award_Tex3 = Label(s.Gifts, "Tex3");
+            u.DrawgoAwardBt = s.DrawBt;
+            u.GB_Entry = s.Entry;
+            u.GBAffiche_xiangqing = s.Affiche;
+            u.GB_GameBulletinPrefab = notice;
+            u.GBActivity_xiangqing = s.Acts;
+            u.GB_ExcitingActivitiesPrefab = act;
+            u.GBActivity_List = s.ActList;
+            u.GB_ActivityAwardPrefab = award;
+            u._CityHall = s.City;
+            u.GBAward_xiangqing = s.GiftList;
+            u.GB_AwardPrefab = gift;
+            u.GBBullArray = new GameObject[8];
+            u.Itemplu = cells;
+            u.GbGifts = s.Gifts;
+        });
+        Button(s.DrawBt, root, "DrawgoBt");
+        Button(s.Entry, root, "ReceiveBt");
+        return s;
+    }
+
+    static GB_GameBulletin Row(GameObject list, int i)
+    {
+        return list.transform.GetChild(i).GetComponent<GB_GameBulletin>();
+    }
+
+    static StructActivityInfo Activity(int id, string name, params int[] rewardIds)
+    {
+        StructActivityInfo a = new StructActivityInfo
+        {
+            activityId = id, activityName = name, title = name + "说明", content = name + "规则",
+            beginTime = "2026-12-01 00:00:00", endTime = "2026-12-31 23:59:59", longEndTime = long.MaxValue / 2,
+        };
+        foreach (int r in rewardIds)
+        {
+            StructActivityRewardInfo info = new StructActivityRewardInfo { rewardId = r, desc = "奖励" + r };
+            info.rewards.Add(Reward(2, 100 * r));
+            a.activityRewards.Add(info);
+        }
+        return a;
+    }
+
+    // the server's activity list: activity 7 with rewards 1 (taken), 2 (claimable), 3 (not yet)
+    static void SevenDayActivity()
+    {
+        S2CActivitys acts = new S2CActivitys();
+        acts.activitys.Add(Activity(7, "冲级", 1, 2, 3));
+        StructActivityRewards state = new StructActivityRewards { activityId = 7 };
+        state.rewards.Add(new StructActivityReward { rewardId = 1, rewardState = 2 });
+        state.rewards.Add(new StructActivityReward { rewardId = 2, rewardState = 1 });
+        state.rewards.Add(new StructActivityReward { rewardId = 3, rewardState = 0 });
+        acts.activityRewards.Add(state);
+        Push(S2C_ActionEnumEnum.S2C_SYN_SYS_ACTIVITY_RESP, acts);
+    }
+
+    [Fact] // activity-3
+    public void BulletinOpensWithTheVersionNoticeFirstAndAsksForDailyAwards()
+    {
+        Connect();
+        Push(S2C_ActionEnumEnum.S2C_CHECK_VERSION, new S2CCheckVersion { version = 3, title = "1.0.3版", text1 = "版本说明", text2 = "修复若干问题" });
+        BulletinScene s = Bulletin();
+        EngineHost.Step();
+
+        Assert.Equal(3, s.Affiche.transform.childCount);
+        Assert.Equal(new[] { "1.0.3版", "版本更新", "活动预告" }, new[] { Row(s.Affiche, 0).Label.text, Row(s.Affiche, 1).Label.text, Row(s.Affiche, 2).Label.text });
+        Assert.Equal(-1, Row(s.Affiche, 0).Id);
+        Assert.True(Row(s.Affiche, 0).FaGuang.gameObject.activeSelf);
+        Assert.False(Row(s.Affiche, 2).FaGuang.gameObject.activeSelf);
+        Assert.Equal(new Vector3(0, -120, 0), Row(s.Affiche, 2).transform.localPosition);
+        Assert.Equal("版本说明", s.UI.Update_Bulletin.text);
+        Assert.Equal("修复若干问题", s.UI.Update_content.text);
+        Server.Request r = Assert.Single(Sent(1));
+        Assert.Equal(C2S_ActionEnumEnum.C2S_GET_DAILY_REWARD_REQ, r.MsgId);
+        Assert.Equal(-1, Body<StructInt>(r).value);
+    }
+
+    [Fact] // activity-4
+    public void ClickingANoticeShowsItsTextAndMovesTheHighlight()
+    {
+        BulletinScene s = Bulletin();
+        EngineHost.Step();
+        Assert.Equal(2, s.Affiche.transform.childCount);
+        Assert.Equal("更新内容", s.UI.Update_Bulletin.text);
+        Assert.True(Row(s.Affiche, 0).FaGuang.gameObject.activeSelf);
+
+        s.UI.Update_content.transform.localPosition = new Vector3(0, 90, 0);
+        Row(s.Affiche, 1).gameObject.SendMessage("OnClick");
+
+        Assert.Equal("周末活动", s.UI.Update_Bulletin.text);
+        Assert.Equal("双倍经验", s.UI.Update_content.text);
+        Assert.Equal(Vector3.zero, s.UI.Update_content.transform.localPosition);
+        Assert.True(Row(s.Affiche, 1).FaGuang.gameObject.activeSelf);
+        Assert.False(Row(s.Affiche, 0).FaGuang.gameObject.activeSelf);
+    }
+
+    [Fact] // activity-5
+    public void ActivitiesShowTheFirstOneWithClaimableRewardsSortedFirst()
+    {
+        SevenDayActivity();
+        Push(S2C_ActionEnumEnum.S2C_DAY_ONLINE_ACTIVITY, Activity(-1, "在线有礼", 1));
+        Game.GbNewActivity.GBDayOnLineReward.Add(new StructActivityReward { rewardId = 1, rewardState = 1 });
+        BulletinScene s = Bulletin();
+        EngineHost.Step();
+
+        Assert.Equal(2, s.Acts.transform.childCount);
+        Assert.Equal("冲级", Row(s.Acts, 0).Label.text);
+        Assert.Equal("冲级说明", s.UI.Activity_name.text);
+        Assert.Equal("[00d500]2026年12月01日-2026年12月31日[-]", s.UI.Activity_time.text);
+        Assert.Equal("冲级规则", s.UI.Activity_rule.text);
+        GB_GameBulletin taken = Row(s.ActList, 0), claimable = Row(s.ActList, 1), later = Row(s.ActList, 2);
+        Assert.Equal(new[] { "已领取", "领取", "领取" }, new[] { taken.ImgBtnLab.text, claimable.ImgBtnLab.text, later.ImgBtnLab.text });
+        Assert.Equal(new[] { false, true, false }, new[] { taken.Comm_Bt.enable, claimable.Comm_Bt.enable, later.Comm_Bt.enable });
+        Assert.Equal(new[] { -84f, 0f, -168f }, new[] { taken.transform.localPosition.y, claimable.transform.localPosition.y, later.transform.localPosition.y });
+        Assert.False(Row(s.Acts, 1).FaGuang.gameObject.activeSelf);
+
+        Row(s.Acts, 1).gameObject.SendMessage("OnClick");
+        Assert.Equal("在线有礼说明", s.UI.Activity_name.text);
+        Assert.Equal(new Vector3(200, -25, 0), s.ActList.transform.localPosition);
+        GB_GameBulletin online = Assert.Single(s.ActList.GetComponentsInChildren<GB_GameBulletin>());
+        Assert.Equal(-1, online.Id);
+        Assert.True(online.Comm_Bt.enable);
+        Assert.False(Row(s.Acts, 0).FaGuang.gameObject.activeSelf);
+    }
+
+    [Fact] // activity-6
+    public void RewardButtonsAskForTheRewardOfTheirKindOfActivity()
+    {
+        Connect();
+        GameObject row = RowPrefab("test/Row", "");
+        int[][] rows = { new[] { -1, 5 }, new[] { -2, 3 }, new[] { 7, 2 } };
+        foreach (int[] r in rows)
+        {
+            GB_GameBulletin b = NGUITools.AddChild(new GameObject("List"), row).GetComponent<GB_GameBulletin>();
+            b.Id = r[0];
+            b.AwardId = r[1];
+            b.Comm_Bt.gameObject.SendMessage("OnClick");
+        }
+
+        List<Server.Request> sent = Sent(3);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_GET_DAY_ONLINE_REWARD_REQ, C2S_ActionEnumEnum.C2S_COMMON_REWARD_LOGIN_REQ, C2S_ActionEnumEnum.C2S_GET_SYS_ACTIVITY_REWARD_REQ },
+            sent.ConvertAll(r => r.MsgId));
+        Assert.Equal(5, Body<StructInt>(sent[0]).value);
+        Assert.Equal(3, Body<StructInt>(sent[1]).value);
+        C2SStructGetActivityReward act = Body<C2SStructGetActivityReward>(sent[2]);
+        Assert.Equal(new[] { 7, 2 }, new[] { act.activity_id, act.reward_id });
+    }
+
+    [Fact] // activity-7
+    public void ClaimResultMarksTheRowTakenShowsTheRewardAndResorts()
+    {
+        AutoMessageBoxPrefab();
+        TextTipPrefab();
+        SevenDayActivity();
+        BulletinScene s = Bulletin();
+        EngineHost.Step();
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0));
+        GB_GameBulletin claimable = Row(s.ActList, 1);
+
+        Push(S2C_ActionEnumEnum.S2C_GET_SYS_ACTIVITY_REWARD_RESP, new S2CGetActivityReward { activityId = 7, rewardId = 2, rewardState = 2 });
+
+        Assert.Equal("已领取", claimable.ImgBtnLab.text);
+        Assert.False(claimable.Comm_Bt.enable);
+        Assert.Equal(2, claimable.AwardType);
+        Assert.Equal("领取成功", claimable.Comm_Bt.GetComponentInChildren<TextTip>().GetComponent<UILabel>().text);
+        Assert.Equal("活动奖励", Box(s.City).m_labelTitle.text);
+        Assert.Equal("恭喜获得金币*[cc8c14]200[-]", Box(s.City).m_labelAwardContent.text);
+        Assert.Equal(new[] { 0f, -84f }, new[] { Row(s.ActList, 0).transform.localPosition.y, claimable.transform.localPosition.y });
+        Assert.False(s.Glow.activeSelf);
+        Assert.Equal(2, Game.GbullMgr.GBActAwardListsz[0].rewards[1].rewardState);
+    }
+
+    [Fact] // activity-8
+    public void RewardTooltipListsTheRewardsTwoALine()
+    {
+        S2CActivitys acts = new S2CActivitys();
+        StructActivityInfo a = Activity(7, "冲级", 2);
+        a.activityRewards[0].rewards.Add(Reward(1, 300));
+        a.activityRewards[0].rewards.Add(Reward(4, 20));
+        acts.activitys.Add(a);
+        Push(S2C_ActionEnumEnum.S2C_SYN_SYS_ACTIVITY_RESP, acts);
+        GameObject tips = new GameObject("AwardTips");
+        GameObject line = EngineHost.RegisterPrefab("test/TipLine", () => { GameObject l = new GameObject("Line"); l.AddComponent<UILabel>(); return l; });
+        GameObject tipPrefab = EngineHost.RegisterPrefab("test/Tip", () =>
+        {
+            GameObject t = new GameObject("Tip");
+            GBTipLabel tl = t.AddComponent<GBTipLabel>();
+            tl.bg = Child(t, "Bg").AddComponent<UISprite>();
+            tl.labObj = line;
+            return t;
+        });
+        GameObject row = new GameObject("Row");
+        row.AddComponent<GB_GameBulletin>().Id = 7;
+        row.GetComponent<GB_GameBulletin>().AwardId = 2;
+        GameObject icon = Child(row, "Icon");
+        Add<GBTipAward>(icon, t => t.AwardTipPrefab = tipPrefab);
+        EngineHost.Step();
+
+        icon.SendMessage("OnClick");
+
+        GBTipLabel tip = tips.GetComponentInChildren<GBTipLabel>();
+        UILabel[] lines = tip.GetComponentsInChildren<UILabel>();
+        Assert.Equal(new[] { "金币*[cc8c14]200[-]", "经验*[cc8c14]300[-]", "荣誉*[cc8c14]20[-]" }, Array.ConvertAll(lines, l => l.text));
+        Assert.Equal(new Vector3(10, 60, 0), lines[0].transform.localPosition);
+        Assert.Equal(new Vector3(180, 60, 0), lines[1].transform.localPosition);
+        Assert.Equal(new Vector3(10, 30, 0), lines[2].transform.localPosition);
+        Assert.Equal(new Vector3(340, 90, 0), tip.bg.transform.localScale);
+    }
+
+    [Fact] // activity-9
+    public void DailyGiftsListTheClaimableGiftsAndClaimTheChosenOne()
+    {
+        Connect();
+        AutoMessageBoxPrefab();
+        BulletinScene s = Bulletin();
+        EngineHost.Step();
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(-1, 2, 4));
+
+        Assert.True(s.DrawBt.activeSelf);
+        Assert.Equal(2, s.GiftList.transform.childCount);
+        Assert.Equal("[ff0000][奖励][-]竞技礼包", Row(s.GiftList, 0).Label.text);
+        Assert.Equal("竞技场排名奖励", s.UI.Award_Tex1.text);
+        Assert.Equal(2, s.UI.GiftType);
+        Row(s.GiftList, 1).gameObject.SendMessage("OnClick");
+        Assert.Equal("VIP每日奖励", s.UI.Award_Tex1.text);
+        Assert.False(Row(s.GiftList, 0).FaGuang.gameObject.activeSelf);
+        Assert.False(s.UI.Itemplu[0].gameObject.activeSelf);
+        s.DrawBt.SendMessage("OnClick");
+
+        S2CStructDrawDailyReward reply = Daily(4, 2);
+        reply.rewards.Add(Reward(2, 800));
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, reply);
+        Assert.Equal("VIP礼包, 获得: 金币*[cc8c14]800[-]", Box(s.City).m_labelAwardContent.text);
+        Assert.Equal(1, s.GiftList.transform.childCount);
+        List<Server.Request> sent = Sent(4);
+        Assert.Equal(new[] { -1, 4, 0, -1 }, sent.ConvertAll(r => Body<StructInt>(r).value));
+    }
+
+    [Fact] // activity-10
+    public void RedeemCodeMustHaveEightCharactersAndShowsWhatItGave()
+    {
+        Connect();
+        AutoMessageBoxPrefab();
+        TextTipPrefab();
+        BulletinScene s = Bulletin();
+        EngineHost.Step();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, c) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+
+        s.UI.Label_Entry.text = "";
+        s.Entry.SendMessage("OnClick");
+        s.UI.Label_Entry.text = "ABC";
+        s.Entry.SendMessage("OnClick");
+        s.UI.Label_Entry.text = "ABCD1234";
+        s.Entry.SendMessage("OnClick");
+        S2CUseSerial got = new S2CUseSerial();
+        got.rewards.Add(Reward(2, 1000));
+        Push(S2C_ActionEnumEnum.S2C_SERIAL_NO_RESP, got);
+
+        Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+        Assert.Equal(new[] { "请输入兑换码", "兑换码为8位" }, prompts);
+        List<Server.Request> sent = Sent(2);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_SERIAL_NO_REQ, sent[1].MsgId);
+        Assert.Equal("ABCD1234", Body<StructString>(sent[1]).value);
+        Assert.Equal("激活码", Box(s.City).m_labelTitle.text);
+        Assert.Equal("兑换成功, 获得金币*[cc8c14]1000[-]", Box(s.City).m_labelAwardContent.text);
+        Assert.Equal("领取成功", s.Entry.GetComponentInChildren<TextTip>().GetComponent<UILabel>().text);
+        Assert.Equal(" ", s.UI.Label_Entry.text);
+    }
+
+    [Fact] // activity-11
+    public void TabsShowOnePanelAndMoveTheOthersAside()
+    {
+        GameObject gifts = new GameObject("Gifts"), acts = new GameObject("Acts"), affiche = new GameObject("Affiche");
+        GB_SwitchLabels[] tabs = new GB_SwitchLabels[3];
+        string[] names = { "GBGifts", "GBActivity", "GBAffiche" };
+        for (int i = 0; i < 3; i++)
+        {
+            string n = names[i];
+            tabs[i] = Add<GB_SwitchLabels>(new GameObject(n), t => { t.GBGifts = gifts; t.GBActivity = acts; t.GBAffiche = affiche; t.name = n; });
+        }
+
+        tabs[1].gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { false, true, false }, new[] { gifts.activeSelf, acts.activeSelf, affiche.activeSelf });
+        Assert.Equal(new Vector3(1480, 0, -15), gifts.transform.localPosition);
+        Assert.Equal(new Vector3(0, 0, -15), acts.transform.localPosition);
+        tabs[2].gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { false, false, true }, new[] { gifts.activeSelf, acts.activeSelf, affiche.activeSelf });
+        Assert.Equal(new Vector3(-1480, 0, -15), acts.transform.localPosition);
+        tabs[0].gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { true, false, false }, new[] { gifts.activeSelf, acts.activeSelf, affiche.activeSelf });
+    }
+
+    [Fact] // activity-12
+    public void BulletinGlowIsOnWhileAGiftOrAnActivityRewardIsClaimable()
+    {
+        Connect();
+        GameObject glow = new GameObject("Glow");
+        Add<GBEffect>(new GameObject("BulletinBtn"), e => e.Gbeffect = glow);
+        Assert.False(glow.activeSelf);
+        EngineHost.Step();
+        Assert.Equal(0, Body<StructInt>(Assert.Single(Sent(1))).value);
+
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0, 3));
+        Assert.True(glow.activeSelf);
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0));
+        Assert.False(glow.activeSelf);
+        SevenDayActivity();
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0));
+        Assert.True(glow.activeSelf);
+    }
+    #endregion
+}
