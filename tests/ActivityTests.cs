@@ -622,4 +622,290 @@ public class ActivityTests : IDisposable
         Assert.True(glow.activeSelf);
     }
     #endregion
+
+    #region 砸金蛋
+    class EggScene
+    {
+        public GameObject Root, Explain, Anim, Grid;
+        public EggUIManager UI;
+        public EggButton[] Eggs = new EggButton[3];
+    }
+
+    static GameObject ItemCell(string name)
+    {
+        GameObject cell = new GameObject(name);
+        cell.AddComponent<ItemInfoEx_bw>();
+        Child(cell, "Icon").AddComponent<ItemImageInfoData_bw>();
+        Label(cell, "Count");
+        return cell;
+    }
+
+    static EggScene Eggs()
+    {
+        EggScene s = new EggScene();
+        EngineHost.RegisterPrefab("PrefabN/UI/GoldEgg/eggEncourageItem", () => ItemCell("EggItem"));
+        EngineHost.RegisterPrefab("PrefabN/UI/GoldEgg/eggNextEncourageNum", () =>
+        {
+            GameObject n = new GameObject("Next");
+            Child(n, "item2").AddComponent<UISprite>();
+            return n;
+        });
+        EngineHost.RegisterPrefab("PrefabN/UI/GoldEgg/eggX3Prefab", () =>
+        {
+            GameObject x = new GameObject("Multi");
+            Child(x, "Num").AddComponent<UISprite>();
+            return x;
+        });
+        GameObject cell = EngineHost.RegisterPrefab("test/PrizeItem", () =>
+        {
+            GameObject c = ItemCell("Prize");
+            c.AddComponent<UIDragObject>();
+            return c;
+        });
+        s.Root = new GameObject("GoldEgg");
+        GameObject eggs = Child(s.Root, "Eggs");
+        GameObject fx = Child(s.Root, "Effect");
+        s.Anim = Child(fx, "Anim");
+        s.Anim.AddComponent<UISpriteAnimation>();
+        s.Anim.SetActive(false);
+        s.Explain = Child(s.Root, "Explain");
+        s.Grid = Child(s.Root, "Grid");
+        s.Grid.AddComponent<UIGrid>();
+        Gold[] money = new Gold[3];
+        for (int i = 0; i < 3; i++)
+        {
+            UILabel l = Label(s.Root, "Money" + i);
+            money[i] = Add<Gold>(l.gameObject, g => { g.Lbl_Gold = l; g.m_UpperLimitToCut = 100000; });
+        }
+        s.UI = Add<EggUIManager>(s.Root, m =>
+        {
+            m._allKickTxt = Label(s.Root, "AllKick");
+            m._title = Label(s.Root, "Title");
+            m._explainTitle = Label(s.Explain, "ExplainTitle");
+            m._explainInfo = Label(s.Explain, "ExplainInfo");
+            m._explainCloseTxt = Label(s.Explain, "Close");
+            m._dymond = money[0]; m._ticket = money[1]; m._Gold = money[2];
+            m._EncourageGrid = s.Grid;
+            m._eggEncourageItem = cell;
+            m._ExplainUI = s.Explain;
+            m.m_Effect = fx;
+            m._animation = s.Anim;
+            m._EggArray = s.Eggs;
+        });
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject egg = Child(eggs, "Egg" + (i + 1));
+            egg.transform.localPosition = new Vector3(100 * i, 0, 0);
+            int index = i + 1;
+            s.Eggs[i] = Add<EggButton>(egg, b =>
+            {
+                b._FullImg = Child(egg, "Full"); b._BrokenImg = Child(egg, "Broken"); b._index = index; b._main = s.UI; b.m_Effect = fx;
+            });
+        }
+        return s;
+    }
+
+    [Fact] // activity-19
+    public void EggPanelShowsMoneySmashedEggsPrizesAndTheNextMultiplier()
+    {
+        Game.ClientRoleInfo.crystal = 30;
+        Game.ClientRoleInfo.ticket = 12;
+        Game.ClientRoleInfo.gold = 9000;
+        Game.Instance._DayCountInfoList = new List<StructDayCount> { new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_EggRefreshCount, count = 3 } };
+        Game.Instance.EggMgr.Init();
+        Game.Instance.EggMgr.AddEggSmashList(1);
+        EggScene s = Eggs();
+        EngineHost.Step();
+
+        Assert.Equal(new[] { "30", "12", "9000" }, new[] { s.UI._dymond.Lbl_Gold.text, s.UI._ticket.Lbl_Gold.text, s.UI._Gold.Lbl_Gold.text });
+        Assert.Equal("一键踢出", s.UI._allKickTxt.text);
+        Assert.False(s.Eggs[1]._FullImg.activeSelf);
+        Assert.True(s.Eggs[1]._BrokenImg.activeSelf);
+        Assert.True(s.Eggs[1]._bSmashed);
+        Assert.False(s.Eggs[0]._bSmashed);
+        Assert.Equal(new[] { "item000", "item001" }, new[] { s.Grid.transform.GetChild(0).name, s.Grid.transform.GetChild(1).name });
+        Assert.Equal(30002, s.Grid.transform.GetChild(1).GetComponent<ItemInfoEx_bw>().GetItemProtoInfo_bw().GetExlRowField(ExlField_Item.ItemID));
+        UISprite next = Array.Find(s.Root.GetComponentsInChildren<UISprite>(), x => x.gameObject.name == "item2");
+        Assert.Equal("cheng3", next.spriteName);
+        Assert.False(s.Explain.activeSelf);
+        s.UI.ShowExplainUI();
+        Assert.True(s.Explain.activeSelf);
+        s.UI.CloseExplainUI();
+        Assert.False(s.Explain.activeSelf);
+    }
+
+    [Fact] // activity-20
+    public void SmashingAsksForOneEggOrAllLeftAndResetsWhenAllAreBroken()
+    {
+        Connect();
+        Game.Instance.EggMgr.Init();
+        Game.Instance.EggMgr.AddEggSmashList(0);
+        EggScene s = Eggs();
+        EngineHost.Step();
+
+        s.Eggs[2].gameObject.SendMessage("OnClick");
+        s.Eggs[1].gameObject.SendMessage("OnClick");
+        Assert.True(s.UI._bInWaitDataFromServer);
+        s.UI.SmashAllEggImi();
+        foreach (EggButton egg in s.Eggs)
+        {
+            egg.SetSmashed(true, false);
+        }
+        s.UI.SmashAllEggImi();
+
+        List<Server.Request> sent = Sent(3);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_KNOCK_EGG_REQ, C2S_ActionEnumEnum.C2S_KNOCK_EGG_REQ, C2S_ActionEnumEnum.C2S_REFRESH_EGG_REQ }, sent.ConvertAll(r => r.MsgId));
+        Assert.Equal(new long[] { 3 }, Body<StructLongs>(sent[0]).values);
+        Assert.Equal(new long[] { 2, 3 }, Body<StructLongs>(sent[1]).values);
+    }
+
+    [Fact] // activity-21
+    public void EggResultPutsThePrizeOnTheEggAndRefreshRestoresTheEggs()
+    {
+        AutoMessageBoxPrefab();
+        Game.Instance.EggMgr.Init();
+        EggScene s = Eggs();
+        EngineHost.Step();
+        S2CStructKnockEggResp got = new S2CStructKnockEggResp { multiple = 3 };
+        got.item_counts.Add(new StructEggItemCount { index = 1, item_id = 30001, count = 1, times = 2 });
+
+        Push(S2C_ActionEnumEnum.S2C_KNOCK_EGG_RESP, got);
+        Assert.True(s.Anim.activeSelf);
+        EngineHost.Run(20);
+
+        Assert.True(s.Eggs[0]._bSmashed);
+        Assert.False(s.Eggs[0]._FullImg.activeSelf);
+        Assert.Equal(new List<int> { 0 }, Game.Instance.EggMgr._eggSmashedList);
+        Assert.Equal("砸蛋获得: 金币[ffd205]5000[-]", Box(s.Root).m_labelAwardContent.text);
+        UISprite[] sprites = s.Root.GetComponentsInChildren<UISprite>();
+        Assert.Contains(sprites, x => x.gameObject.name == "Num" && x.spriteName == "cheng2");
+        Assert.Contains(sprites, x => x.gameObject.name == "item2" && x.spriteName == "cheng3");
+        Assert.False(s.UI._bInWaitDataFromServer);
+
+        Push(S2C_ActionEnumEnum.S2C_REFRESH_EGG_RESP, new StructInt());
+        EngineHost.Step();
+        Assert.Empty(Game.Instance.EggMgr._eggSmashedList);
+        Assert.True(s.Eggs[0]._FullImg.activeSelf);
+        Assert.False(s.Eggs[0]._bSmashed);
+        Assert.DoesNotContain(s.Root.GetComponentsInChildren<UISprite>(), x => x.gameObject.name == "Num");
+    }
+    #endregion
+
+    #region 神灯
+    class LampScene
+    {
+        public UILampMain UI;
+        public UILampExp Exp;
+        public GameObject Fx;
+    }
+
+    static GameObject LabelButton(GameObject parent, string name)
+    {
+        GameObject b = Child(parent, name);
+        b.AddComponent<UIImageButton>();
+        Label(b, "Label");
+        return b;
+    }
+
+    static LampScene Lamp()
+    {
+        LampScene s = new LampScene();
+        GameObject root = new GameObject("Lamp");
+        GameObject expGo = Child(root, "Exp");
+        s.Exp = Add<UILampExp>(expGo, e =>
+        {
+            e.m_ExpSlider = Child(expGo, "Slider").AddComponent<UISlider>();
+            e.m_expPoint0 = Label(expGo, "P0"); e.m_expPoint1 = Label(expGo, "P1"); e.m_expPoint2 = Label(expGo, "P2");
+        });
+        s.Fx = Child(root, "Fx");
+        Child(s.Fx, "Anim").AddComponent<UISpriteAnimation>();
+        s.UI = Add<UILampMain>(root, m =>
+        {
+            m.m_AchieveBtn = LabelButton(root, "Achieve"); m.m_VowBtn = LabelButton(root, "Vow"); m.m_callFriend = LabelButton(root, "Call");
+            m.m_gold = Label(root, "Gold"); m.m_getGoldTxt = Label(root, "GetGold"); m.m_infoTxt = Label(root, "Info"); m.m_title = Label(root, "Title");
+            m.m_lampExp = s.Exp; m.m_timeData = Label(root, "Time"); m.m_cdTxt = Label(root, "CD"); m.m_Effect = s.Fx;
+        });
+        return s;
+    }
+
+    [Fact] // activity-22
+    public void LampPanelAsksForItsDataAndShowsItsTexts()
+    {
+        Connect();
+        LampScene s = Lamp();
+        EngineHost.Step();
+
+        Assert.Equal(C2S_ActionEnumEnum.C2S_GODLAMP_INFO_REQ, Assert.Single(Sent(1)).MsgId);
+        Assert.Equal("神灯", s.UI.m_title.text);
+        Assert.Equal("向神灯许愿可获得奖励", s.UI.m_infoTxt.text);
+        Assert.Equal("许愿", s.UI.m_VowBtn.GetComponentInChildren<UILabel>().text);
+        Assert.Equal("召唤好友", s.UI.m_callFriend.GetComponentInChildren<UILabel>().text);
+        Assert.False(s.UI.m_VowBtn.GetComponent<UIImageButton>().enable);
+        Assert.False(s.UI.m_AchieveBtn.GetComponent<UIImageButton>().enable);
+        Assert.Equal("0", s.UI.m_gold.text);
+        Assert.False(s.Fx.activeSelf);
+        Assert.False(s.UI.m_cdTxt.gameObject.activeSelf);
+    }
+
+    [Fact] // activity-23
+    public void LampExpMoneyAndCallCooldownRefreshThePanel()
+    {
+        LampScene s = Lamp();
+        EngineHost.Step();
+
+        Game.Lamp.DoUpdateLampExp("35;10:1,30:0,60:0");
+        Assert.Equal(35f / 60f, s.Exp.m_ExpSlider.sliderValue, 4);
+        Assert.True(s.UI.m_VowBtn.GetComponent<UIImageButton>().enable);
+        Assert.Equal(new[] { "领取", "可领取", "60" }, new[] { s.Exp.m_expPoint0.text, s.Exp.m_expPoint1.text, s.Exp.m_expPoint2.text });
+        Game.Lamp.DoAchieveMoney(1200);
+        Assert.Equal("1200", s.UI.m_gold.text);
+        Assert.True(s.UI.m_AchieveBtn.GetComponent<UIImageButton>().enable);
+
+        Push(S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_CD_RESP, new StructInt { value = 3590 });
+        Assert.False(s.UI.m_callFriend.activeSelf);
+        Assert.True(s.UI.m_cdTxt.gameObject.activeSelf);
+        EngineHost.Step();
+        Assert.Equal("01:00:00", s.UI.m_timeData.text);
+    }
+
+    [Fact] // activity-24
+    public void LampButtonsSendTheirRequests()
+    {
+        Connect();
+        LampScene s = Lamp();
+        EngineHost.Step();
+        Game.Lamp.DoAchieveMoney(500);
+
+        s.UI.sendAchieve();
+        s.UI.sendVow();
+        s.UI.sendCallFriend();
+
+        Assert.Equal("0", s.UI.m_gold.text);
+        Assert.True(s.Fx.activeSelf);
+        List<Server.Request> sent = Sent(4);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_GODLAMP_INFO_REQ, C2S_ActionEnumEnum.C2S_GODLAMP_GET_MONEY_REQ, C2S_ActionEnumEnum.C2S_GODLAMP_VOW_REQ, C2S_ActionEnumEnum.C2S_GODLAMP_CALL_FRIENDS_REQ },
+            sent.ConvertAll(r => r.MsgId));
+        Assert.Equal(0, Body<StructLong>(sent[3]).value);
+    }
+    #endregion
+
+    [Fact] // activity-25
+    public void BillboardButtonAppearsWithTextAndThePanelShowsIt()
+    {
+        GameObject btn = new GameObject("BillBoardBtn");
+        Add<BillboardDisplay>(new GameObject("MainUI"), d => d.BillBoardBtn = btn);
+        Assert.False(btn.activeSelf);
+        Game.Instance.BillboardMgr.ShowNewBillBoard = true;
+
+        Game.Instance.BillboardMgr.text = "周末双倍";
+        Assert.True(btn.activeSelf);
+        GameObject panel = new GameObject("Billboard");
+        UILabel text = Label(panel, "Text");
+        Add<BillboardUI>(panel, u => u._text = text);
+
+        Assert.Equal("周末双倍", text.text);
+        Assert.False(Game.Instance.BillboardMgr.ShowNewBillBoard);
+        Game.Instance.BillboardMgr.text = "";
+        Assert.False(btn.activeSelf);
+    }
 }

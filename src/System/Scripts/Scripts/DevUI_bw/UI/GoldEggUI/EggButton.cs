@@ -94,7 +94,7 @@ public class EggButton : MonoBehaviour
         this._FullImg.SetActive(!broked);
         this._BrokenImg.SetActive(bShowBroken);
         this._bSmashed = broked;
-        if (playEffect)
+        if (playEffect && broked)
         {
             Singleton<Game>.Instance.EggMgr.AddEggSmashList(this._index - 1);
         }
