@@ -114,6 +114,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_KNOCK_EGG_RESP] = OnKnockEgg_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_KNOCK_EGG_REFRESH] = OnEggTimes_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_REFRESH_EGG_RESP] = OnEggList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_RANKING] = OnRanking_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_BUG_SINGLE] = OnNewMail_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_USER_FIRST_CHARGE_REWARD] = OnFirstChargeReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP] = OnMallResult_bw;
@@ -814,6 +815,11 @@ public class GameProcessMsg
     private static void OnEggList_bw(object body)
     {
         Game.MonitorRefreshEggList();
+    }
+
+    private static void OnRanking_bw(object body)
+    {
+        Game.ChartsInfoMgr.UpdateChartsList_bw((S2CRankingList)body);
     }
 
     private static void OnNewMail_bw(object body)

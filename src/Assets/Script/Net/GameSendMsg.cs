@@ -632,4 +632,34 @@ public static class GameSendMsg
         data.value = roleId;
         Send_bw(C2S_ActionEnumEnum.C2S_GODLAMP_CALL_FRIENDS_REQ, BuildMessage_bw.PbSerialize<StructLong>(data));
     }
+
+    /// <summary>
+    /// 排行榜: 请求一类排行榜 (ENumChartsType)
+    /// </summary>
+    public static void RequestChartsList(int type)
+    {
+        StructInt data = new StructInt();
+        data.value = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_RANKING_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 摇钱树: 炼金 count 次 (得铜钱)
+    /// </summary>
+    public static void AppleTreeAlchemyMoney_bw(int count)
+    {
+        StructInt data = new StructInt();
+        data.value = count;
+        Send_bw(C2S_ActionEnumEnum.C2S_GOLD_APPLE_MONEY_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 摇钱树: 功勋术 count 次 (得功勋)
+    /// </summary>
+    public static void AppleTreeAlchemyStone_bw(int count)
+    {
+        StructInt data = new StructInt();
+        data.value = count;
+        Send_bw(C2S_ActionEnumEnum.C2S_GOLD_APPLE_EXPLOIT_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
 }

@@ -181,4 +181,13 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_GODLAMP_CALL_FRIENDS_REQ = 11801;
+
+
+	public static readonly int C2S_RANKING_REQ = 12401;
+
+
+	public static readonly int C2S_GOLD_APPLE_MONEY_REQ = 10501;
+
+
+	public static readonly int C2S_GOLD_APPLE_EXPLOIT_REQ = 10502;
 }

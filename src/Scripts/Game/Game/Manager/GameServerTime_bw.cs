@@ -46,4 +46,12 @@ public class GameServerTime_bw
     {
         return _ServerTime1970_Field;
     }
+
+    /// <summary>
+    /// 服务器时间的北京时间 (UTC+8)
+    /// </summary>
+    public DateTime GetServerChinaTime()
+    {
+        return new DateTime(_Ticks1970_Field + _ServerTime1970_Field, DateTimeKind.Utc).AddHours(8);
+    }
 }
