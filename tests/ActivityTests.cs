@@ -28,6 +28,7 @@ public class ActivityTests : IDisposable
     public void Dispose()
     {
         List<Exception> errors = new List<Exception>(EngineHost.Errors);
+        Input.touches.Clear();
         EngineHost.Reset();
         if (_Server != null)
         {
@@ -163,20 +164,27 @@ public class ActivityTests : IDisposable
     #region 每日奖励
     class AwardScene
     {
-        public GameObject City, Btn, Glow, Kuang, List, Bg;
+        public GameObject City, Btn, Glow, Kuang, Panel, List, Bg;
         public AwardUI_New Award;
     }
 
     static AwardScene Awards()
     {
         AwardScene s = new AwardScene();
+        Screen.SetResolution(960, 640, true);
+        GameObject uiRoot = new GameObject("UI Root (2D)");
+        Camera cam = Child(uiRoot, "Camera").AddComponent<Camera>();
+        cam.orthographic = true;
+        cam.orthographicSize = 320;
+        Add<UIMainMgr_bw>(Child(uiRoot, "MainUIPanel"), m => { m._MainCamera = cam; m._UIRoot = uiRoot; m._UICamera = cam.gameObject.AddComponent<UICamera>(); });
         s.City = new GameObject("CityHall");
         GameObject root = new GameObject("Award");
         s.Btn = Child(root, "AwardBtn");
         s.Glow = Child(root, "AwardGlow");
         s.Kuang = Child(root, "Award_New");
-        s.List = Child(s.Kuang, "List");
-        s.Bg = Child(s.Kuang, "Bg");
+        s.Panel = Child(s.Kuang, "Panel");
+        s.List = Child(s.Panel, "List");
+        s.Bg = Child(s.Panel, "Bg");
         GameObject unit = EngineHost.RegisterPrefab("test/AwardUnit", () =>
         {
             GameObject u = new GameObject("Unit");
@@ -189,7 +197,7 @@ public class ActivityTests : IDisposable
         });
         GameObject fx = EffectPrefab("test/AwardFx");
         Add<CreatAward>(root, c => { c.Award_Btn = s.Btn; c.Effect = s.Glow; c.obj = s.Kuang; });
-        Add<CloseAwardkuang>(s.Kuang, c => { c.hide_object = s.Kuang; c.backgroud = s.Bg; c.moveobj = s.Kuang.transform; });
+        Add<CloseAwardkuang>(s.Kuang, c => { c.hide_object = s.Panel; c.backgroud = s.Bg; c.moveobj = s.Panel.transform; });
         s.Award = Add<AwardUI_New>(s.Kuang, a =>
         {
             a.Award_list = s.List; a.Bg_img = s.Bg; a.perfer_unit = unit; a.Award_Btn = s.Btn; a.Effect = s.Glow;
@@ -225,6 +233,15 @@ public class ActivityTests : IDisposable
         List<Server.Request> sent = Sent(2);
         Assert.Equal(new[] { -1, 0 }, sent.ConvertAll(r => Body<StructInt>(r).value));
         Assert.All(sent, r => Assert.Equal(C2S_ActionEnumEnum.C2S_GET_DAILY_REWARD_REQ, r.MsgId));
+
+        Input.touches.Add(new Touch { position = new Vector2(480, 320) });
+        EngineHost.Step();
+        Assert.True(s.Panel.activeSelf);
+        Input.touches.Clear();
+        EngineHost.Step();
+        Input.touches.Add(new Touch { position = new Vector2(100, 100) });
+        EngineHost.Step();
+        Assert.False(s.Panel.activeSelf);
     }
 
     [Fact] // activity-2
@@ -479,6 +496,44 @@ public class ActivityTests : IDisposable
         Assert.Equal(new[] { 0f, -84f }, new[] { Row(s.ActList, 0).transform.localPosition.y, claimable.transform.localPosition.y });
         Assert.False(s.Glow.activeSelf);
         Assert.Equal(2, Game.GbullMgr.GBActAwardListsz[0].rewards[1].rewardState);
+    }
+
+    [Fact] // activity-5, activity-7: the login activity
+    public void LoginActivityOffersTodaysRewardAndMarksItTakenOnTheReply()
+    {
+        AutoMessageBoxPrefab();
+        TextTipPrefab();
+        Game.Instance._DataCountList = new List<StructCount> { new StructCount { id = 12, count = 2 } };
+        Game.Instance._DayCountInfoList = new List<StructDayCount> { new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_OnlineLoginAward, count = 0 } };
+        GameObject glow = new GameObject("Glow");
+        Add<GBEffect>(new GameObject("BulletinBtn"), e => e.Gbeffect = glow);
+        EngineHost.Step();
+        Assert.False(glow.activeSelf);
+
+        Push(S2C_ActionEnumEnum.S2C_CONTINUE_LOGIN_ACTIVITY, Activity(0, "登录有礼", 1, 2, 3));
+        Assert.True(glow.activeSelf);
+        BulletinScene s = Bulletin();
+        EngineHost.Step();
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(-1));
+
+        GB_GameBulletin day1 = Row(s.ActList, 0), day2 = Row(s.ActList, 1), day3 = Row(s.ActList, 2);
+        Assert.Equal("登录有礼说明", s.UI.Activity_name.text);
+        Assert.Equal(new[] { false, true, false }, new[] { day1.Comm_Bt.enable, day2.Comm_Bt.enable, day3.Comm_Bt.enable });
+        Assert.Equal(new[] { -84f, 0f, -168f }, new[] { day1.transform.localPosition.y, day2.transform.localPosition.y, day3.transform.localPosition.y });
+        Assert.Equal(-2, day2.Id);
+
+        Push(S2C_ActionEnumEnum.S2C_COMMON_REWARD_LOGIN_RESP, new StructInt { value = 2 });
+        Assert.Equal("已领取", day2.ImgBtnLab.text);
+        Assert.False(day2.Comm_Bt.enable);
+        Assert.Equal("恭喜获得金币*[cc8c14]200[-]", Box(s.City).m_labelAwardContent.text);
+        Assert.Equal(2, Game.GbNewActivity.DayLoginRewardId);
+
+        Game.Instance._DayCountInfoList[0].count = 1;
+        BulletinScene again = Bulletin();
+        EngineHost.Step();
+        GB_GameBulletin taken = Array.Find(again.ActList.GetComponentsInChildren<GB_GameBulletin>(), b => b.AwardId == 2);
+        Assert.Equal("已领取", taken.ImgBtnLab.text);
+        Assert.Equal(0f, taken.transform.localPosition.y);
     }
 
     [Fact] // activity-8
