@@ -921,6 +921,14 @@ public class ActivityTests : IDisposable
         Assert.True(s.UI.m_cdTxt.gameObject.activeSelf);
         EngineHost.Step();
         Assert.Equal("01:00:00", s.UI.m_timeData.text);
+        Push(S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_CD_RESP, new StructInt { value = 0 });
+        EngineHost.Step();
+        Assert.True(s.UI.m_callFriend.activeSelf);
+        Assert.False(s.UI.m_cdTxt.gameObject.activeSelf);
+
+        Game.Lamp.DoUpdateLampExp("60;10:1,30:1,60:1");
+        Assert.False(s.UI.m_VowBtn.GetComponent<UIImageButton>().enable);
+        Assert.Equal(1f, s.Exp.m_ExpSlider.sliderValue);
     }
 
     [Fact] // activity-24
