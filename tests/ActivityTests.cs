@@ -427,7 +427,9 @@ public class ActivityTests : IDisposable
     {
         SevenDayActivity();
         Push(S2C_ActionEnumEnum.S2C_DAY_ONLINE_ACTIVITY, Activity(-1, "在线有礼", 1));
-        Game.GbNewActivity.GBDayOnLineReward.Add(new StructActivityReward { rewardId = 1, rewardState = 1 });
+        S2CDayOnlineRewards states = new S2CDayOnlineRewards();
+        states.rewards.Add(new StructActivityReward { rewardId = 1, rewardState = 1 });
+        Push(S2C_ActionEnumEnum.S2C_DAY_ONLINE_REWARD, states);
         BulletinScene s = Bulletin();
         EngineHost.Step();
 

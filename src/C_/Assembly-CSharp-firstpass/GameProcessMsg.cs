@@ -115,6 +115,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_KNOCK_EGG_REFRESH] = OnEggTimes_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_REFRESH_EGG_RESP] = OnEggList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_RANKING] = OnRanking_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_DAY_ONLINE_REWARD] = OnDayOnlineRewards_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_BUG_SINGLE] = OnNewMail_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_USER_FIRST_CHARGE_REWARD] = OnFirstChargeReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP] = OnMallResult_bw;
@@ -815,6 +816,13 @@ public class GameProcessMsg
     private static void OnEggList_bw(object body)
     {
         Game.MonitorRefreshEggList();
+    }
+
+    // 每日在线活动各奖励的状态
+    private static void OnDayOnlineRewards_bw(object body)
+    {
+        Game.GbNewActivity.GBNewActyReward(((S2CDayOnlineRewards)body).rewards);
+        Game.OnlineDayReward_bw();
     }
 
     private static void OnRanking_bw(object body)

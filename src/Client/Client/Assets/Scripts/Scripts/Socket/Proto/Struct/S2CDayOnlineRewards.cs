@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CDayOnlineRewards() {}
         
+        private readonly List<StructActivityReward> _rewards = new List<StructActivityReward>();
+        [ProtoMember(1, Name=@"rewards", DataFormat = DataFormat.Default)]
+        public List<StructActivityReward> rewards
+        {
+          get { return _rewards; }
+        }
     
     
         private IExtension extensionObject;
