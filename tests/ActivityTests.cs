@@ -403,6 +403,36 @@ public class ActivityTests : IDisposable
         Assert.Equal(-1, Body<StructInt>(r).value);
     }
 
+    [Fact] // activity-3 as the main UI opens it on a new version (city-3)
+    public void BulletinOpenedForANewVersionShowsTheVersionNoticeOnce()
+    {
+        Singleton<GameClientConfig_bw>.Instance.Init();
+        GameObject g = new GameObject("Global");
+        g.AddComponent<BundleDownLoadControl>();
+        UISprite fade = Child(g, "Bg").AddComponent<UISprite>();
+        fade.gameObject.AddComponent<TweenColor>().duration = 100000f;
+        Add<Global>(g, x => x._BgSprite = fade);
+        GameObject uiRoot = new GameObject("UI Root (2D)");
+        Camera cam = Child(uiRoot, "Camera").AddComponent<Camera>();
+        UICommonCtrl ctrl = Child(uiRoot, "Anchor").AddComponent<UICommonCtrl>();
+        Add<UIMainMgr_bw>(Child(ctrl.gameObject, "MainUIPanel"), m => { m._MainCamera = cam; m._UIRoot = uiRoot; m._UICamera = cam.gameObject.AddComponent<UICamera>(); });
+        EngineHost.RegisterPrefab("PrefabN/UI/GameBulletin/GameBulletin", () => Bulletin().UI.gameObject);
+        EngineHost.Step();
+        Game.Instance._UserID = 5;
+        PlayerPrefs.SetInt("5CheckVersion", 1);
+
+        Push(S2C_ActionEnumEnum.S2C_CHECK_VERSION, new S2CCheckVersion { version = 2, title = "1.0.2版", text1 = "版本说明", text2 = "新增活动" });
+        EngineHost.Step();
+
+        GameBulletinUI ui = ctrl.GetComponentInChildren<GameBulletinUI>();
+        GameObject affiche = ui.GBAffiche_xiangqing;
+        Assert.Equal(3, affiche.transform.childCount);
+        Assert.Equal("1.0.2版", Row(affiche, 0).Label.text);
+        Assert.Equal(new[] { "版本更新", "活动预告" }, new[] { Row(affiche, 1).Label.text, Row(affiche, 2).Label.text });
+        Assert.Equal("新增活动", ui.Update_content.text);
+        Assert.True(Row(affiche, 0).FaGuang.gameObject.activeSelf);
+    }
+
     [Fact] // activity-4
     public void ClickingANoticeShowsItsTextAndMovesTheHighlight()
     {
