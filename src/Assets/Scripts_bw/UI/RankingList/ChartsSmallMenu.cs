@@ -6,7 +6,6 @@ using UnityEngine;
 public class ChartsSmallMenu : MonoBehaviour
 {
     public GameObject _objMainUI;
-    public UILabel _NameLbl;
 
     private string _PlayerName = string.Empty;
     private long _PlayerId = -1;
@@ -18,9 +17,5 @@ public class ChartsSmallMenu : MonoBehaviour
     {
         _PlayerName = name;
         _PlayerId = id;
-        if (_NameLbl != null)
-        {
-            _NameLbl.text = name;
-        }
     }
 }
