@@ -189,4 +189,44 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_FRIEND_ADD_NAME_REQ = 11006;
+	public static readonly int C2S_GET_DAILY_REWARD_REQ = 10503;
+
+
+	public static readonly int C2S_SERIAL_NO_REQ = 12101;
+
+
+	public static readonly int C2S_GET_DAY_ONLINE_REWARD_REQ = 12212;
+
+
+	public static readonly int C2S_COMMON_REWARD_LOGIN_REQ = 11004;
+
+
+	public static readonly int C2S_GET_SYS_ACTIVITY_REWARD_REQ = 12202;
+
+
+	public static readonly int C2S_KNOCK_EGG_REQ = 12502;
+
+
+	public static readonly int C2S_REFRESH_EGG_REQ = 12504;
+
+
+	public static readonly int C2S_GODLAMP_INFO_REQ = 11807;
+
+
+	public static readonly int C2S_GODLAMP_GET_MONEY_REQ = 11804;
+
+
+	public static readonly int C2S_GODLAMP_VOW_REQ = 11803;
+
+
+	public static readonly int C2S_GODLAMP_CALL_FRIENDS_REQ = 11801;
+
+
+	public static readonly int C2S_RANKING_REQ = 12401;
+
+
+	public static readonly int C2S_GOLD_APPLE_MONEY_REQ = 10501;
+
+
+	public static readonly int C2S_GOLD_APPLE_EXPLOIT_REQ = 10502;
 }
