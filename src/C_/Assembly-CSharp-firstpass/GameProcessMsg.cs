@@ -61,7 +61,9 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
         // 物品与背包
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP] = OnItemCreate_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_SET_RESP] = OnItemSet_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP] = OnItemNumber_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_GIFT_COUNT_RESP] = OnItemGiftCount_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_DESTROY_RESP] = OnItemDestroy_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_MAIN_BAG_SIZE_RESP] = OnMainBagSize_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_GEM_BAG_SIZE_RESP] = OnGemBagSize_bw;
@@ -185,6 +187,10 @@ public class GameProcessMsg
         Game.ClientRoleInfo = enter.role_info;
         Game.Instance._DayCountInfoList = enter.day_counts;
         Game.Instance._DataCountList = enter.data_counts;
+        if (enter.role_info != null)
+        {
+            Game.AttrMgr.SetTraining_bw(enter.role_info.training_value, true);
+        }
         Game.MonitorEnterProcess_bw();
     }
 
@@ -452,13 +458,34 @@ public class GameProcessMsg
         Game.MonitorCreateItem_bw(cItem);
     }
 
+    // 物品放入格子 (新物品或移动): 原来的格子一并通知
+    private static void OnItemSet_bw(object body)
+    {
+        S2CStructBagPlaceItem place = (S2CStructBagPlaceItem)body;
+        ClientItem cItem;
+        if (Game.ItemPublican.LocateItemData_bw(place.id, out cItem))
+        {
+            int srcSlot = Game.StockTake.PlaceItem_bw(cItem, place.slot_id);
+            Game.MonitorSetItemSlot_bw(cItem, srcSlot);
+        }
+    }
+
+    // 获得物品的统计 (礼包等): 弹出获得物品框
+    private static void OnItemGiftCount_bw(object body)
+    {
+        Game.Instance.itemCounts = ((S2CStructItemCount)body).items;
+        Game.MonitorItemCountNum_bw();
+    }
+
     private static void OnItemNumber_bw(object body)
     {
         S2CStructUpdateItemNumber upd = (S2CStructUpdateItemNumber)body;
         ClientItem cItem;
         if (Game.ItemPublican.LocateItemData_bw(upd.id, out cItem))
         {
+            int change = upd.count - cItem._QualityValue;
             cItem._QualityValue = upd.count;
+            Game.MonitorChangeItemQuality_bw(cItem, change);
             Game.MonitorChangeItem_bw(cItem);
         }
     }
@@ -470,6 +497,7 @@ public class GameProcessMsg
         if (Game.ItemPublican.LocateItemData_bw(del.id, out cItem))
         {
             Game.ItemPublican.RemoveItemData_bw(del.id);
+            Game.StockTake.RemoveItem_bw(cItem);
             Game.MonitorDeleteItem_bw(cItem, del.slot_id);
         }
     }
@@ -722,12 +750,14 @@ public class GameProcessMsg
 
     private static void OnTraining_bw(object body)
     {
+        Game.AttrMgr.SetTraining_bw((StructRoleTraining)body, false);
         Game.MonitorUpdateAttrData_bw((StructRoleTraining)body, false);
     }
 
     private static void OnTrainingSave_bw(object body)
     {
         Game.ClientRoleInfo.training_value = (StructRoleTraining)body;
+        Game.AttrMgr.SetTraining_bw((StructRoleTraining)body, true);
         Game.MonitorUpdateAttrData_bw((StructRoleTraining)body, true);
     }
     #endregion

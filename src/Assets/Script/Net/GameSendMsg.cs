@@ -529,4 +529,68 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 副本挂机: 开始 (挂机次数 -1 为不限, sell 为1时自动出售物品, 副本的怪物数量)
+    /// </summary>
+    public static void CopyHangStart_bw(int copyId, int count, int sell, List<StructCount> monsters)
+    {
+        C2SStructCopyAfkBegin data = new C2SStructCopyAfkBegin();
+        data.copy_id = copyId;
+        data.count = count;
+        data.sell = sell;
+        if (monsters != null)
+        {
+            data.monsters.AddRange(monsters);
+        }
+        Send_bw(C2S_ActionEnumEnum.C2S_COPY_AFK_BEGIN_REQ, BuildMessage_bw.PbSerialize<C2SStructCopyAfkBegin>(data));
+    }
+
+    /// <summary>
+    /// 副本挂机: 查询本轮结果
+    /// </summary>
+    public static void CopyHangAction_bw(int copyId)
+    {
+        C2SStructCopyAfk data = new C2SStructCopyAfk();
+        data.copy_id = copyId;
+        Send_bw(C2S_ActionEnumEnum.C2S_COPY_AFK_CALL_RESULT_REQ, BuildMessage_bw.PbSerialize<C2SStructCopyAfk>(data));
+    }
+
+    /// <summary>
+    /// 副本挂机: 加速完成
+    /// </summary>
+    public static void CopyHangSpeed_bw(int copyId)
+    {
+        C2SStructCopyAfk data = new C2SStructCopyAfk();
+        data.copy_id = copyId;
+        Send_bw(C2S_ActionEnumEnum.C2S_COPY_AFK_SPEED_UP_REQ, BuildMessage_bw.PbSerialize<C2SStructCopyAfk>(data));
+    }
+
+    /// <summary>
+    /// 副本挂机: 取消
+    /// </summary>
+    public static void CopyHangCancel_bw(int copyId)
+    {
+        C2SStructCopyAfk data = new C2SStructCopyAfk();
+        data.copy_id = copyId;
+        Send_bw(C2S_ActionEnumEnum.C2S_COPY_AFK_CANCEL_REQ, BuildMessage_bw.PbSerialize<C2SStructCopyAfk>(data));
+    }
+
+    /// <summary>
+    /// 扩展宝石背包格子
+    /// </summary>
+    public static void GemBagExtension_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_ADD_GEM_BAG_SIZE_REQ, null);
+    }
+
+    /// <summary>
+    /// 整理背包 (容器号)
+    /// </summary>
+    public static void BagResort_bw(int bag)
+    {
+        C2SStructBagArrange data = new C2SStructBagArrange();
+        data.bag = bag;
+        Send_bw(C2S_ActionEnumEnum.C2S_ITEM_ARRANGE_REQ, BuildMessage_bw.PbSerialize<C2SStructBagArrange>(data));
+    }
 }

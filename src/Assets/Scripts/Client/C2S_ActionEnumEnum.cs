@@ -148,4 +148,22 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_COPY_AFK_BEGIN_REQ = 10604;
+
+
+	public static readonly int C2S_COPY_AFK_CALL_RESULT_REQ = 10605;
+
+
+	public static readonly int C2S_COPY_AFK_CANCEL_REQ = 10606;
+
+
+	public static readonly int C2S_COPY_AFK_SPEED_UP_REQ = 10607;
+
+
+	public static readonly int C2S_ADD_GEM_BAG_SIZE_REQ = 10802;
+
+
+	public static readonly int C2S_ITEM_ARRANGE_REQ = 10237;
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using EasyMotion2D;
+using static ItemApplication;
 
 
 public class CraftEquipMgr_bw : MonoBehaviour

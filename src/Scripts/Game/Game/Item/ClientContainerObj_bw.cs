@@ -49,4 +49,34 @@ public class ClientContainerObj_bw
         }
         return num;
     }
+
+    /// <summary>
+    /// 全部格子的物品 (空格子为 null)
+    /// </summary>
+    public ClientItem[] ItemDataList
+    {
+        get { return _ItemList_Field; }
+    }
+
+    /// <summary>
+    /// 放入或清空 (item 为 null) 一个格子, 格子号越界时不变
+    /// </summary>
+    public void SetItemBySlotID_bw(int slotID, ClientItem item)
+    {
+        if (slotID >= 0 && slotID < _ItemList_Field.Length)
+        {
+            _ItemList_Field[slotID] = item;
+        }
+    }
+
+    /// <summary>
+    /// 改变格子数 (背包扩展), 保留原有格子的物品
+    /// </summary>
+    public void SetCapacity_bw(int capacity)
+    {
+        if (capacity != _ItemList_Field.Length && capacity >= 0)
+        {
+            System.Array.Resize(ref _ItemList_Field, capacity);
+        }
+    }
 }

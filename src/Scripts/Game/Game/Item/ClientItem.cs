@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using socket_struct;
+using UnityEngine;
 
 /// <summary>
 /// 玩家拥有的物品 (服务器的物品实例)
@@ -9,8 +10,21 @@ public class ClientItem : ClientItemInfo
     // 物品实例 id
     public long _ItemID;
 
-    // 所在格子 (全局格子号, 见 StockTakeRule_bw)
-    public int _SlotID;
+    // 所在格子 (全局格子号, 见 StockTakeRule_bw), 未放入格子时为 INVAILD_SLOT
+    public int _SlotID = ClientContainerObj_bw.INVAILD_SLOT;
+
+    // 商城出售方式 (商城与限时商城中的物品为 1)
+    public int _SellMallType;
+
+    // 神纹的显示方式
+    public RuneVariableAttr_bw MutableRune = new RuneVariableAttr_bw();
+
+    // 各品质的颜色 (ItemLv 1 到 7, 与名字的颜色相同)
+    private static readonly Color[] _QualityColor_Field = new Color[]
+    {
+        new Color(169f / 255f, 169f / 255f, 169f / 255f), Color.white, Color.green,
+        _BlueTint, _PurpleTint, _Lemon, Color.red
+    };
 
     // 神纹孔 (装备上镶嵌的神纹)
     public List<StructGlyphsHole> _RuneSlotList;
@@ -50,6 +64,9 @@ public class ClientItem : ClientItemInfo
         {
             item._RuneSlotList = new List<StructGlyphsHole>(_RuneSlotList);
         }
+        item.MutableRune = new RuneVariableAttr_bw();
+        item.MutableRune.RuneType = MutableRune.RuneType;
+        item.MutableRune.TooltipType = MutableRune.TooltipType;
         return item;
     }
 
@@ -125,5 +142,51 @@ public class ClientItem : ClientItemInfo
     {
         GameClientStatus_bw status = Game.Instance.CurStatus;
         return status != GameClientStatus_bw.GC_PveMulity && status != GameClientStatus_bw.GC_PvplayerAsync;
+    }
+
+    /// <summary>
+    /// 品质的颜色 (与名字的颜色相同), 未知品质为白色
+    /// </summary>
+    public Color GetItemQualityValueColor_bw()
+    {
+        int quality = GetItemQualityValue_bw();
+        if (quality < 1 || quality > _QualityColor_Field.Length)
+        {
+            return Color.white;
+        }
+        return _QualityColor_Field[quality - 1];
+    }
+
+    /// <summary>
+    /// 装备属性的提示文字 (强化等级与属性)
+    /// </summary>
+    public string GetEquipAttrTTStr_bw()
+    {
+        return GetCreateWeaponAttr_bw();
+    }
+
+    /// <summary>
+    /// 物品说明 (Item 表 Desc 列)
+    /// </summary>
+    public string GetItemDescStr_bw()
+    {
+        object desc = GetExlRowField(ExlField_Item.Desc);
+        return desc == null ? string.Empty : desc.ToString();
+    }
+
+    /// <summary>
+    /// 商城价格 (Item 表 Buy_1 列)
+    /// </summary>
+    public int GetItemExpend_bw()
+    {
+        return System.Convert.ToInt32(GetExlRowField(ExlField_Item.Buy_1));
+    }
+
+    /// <summary>
+    /// 购买的货币类型 (Item 表 Spend 列)
+    /// </summary>
+    public int GetCostType()
+    {
+        return System.Convert.ToInt32(GetExlRowField(ExlField_Item.Spend));
     }
 }

@@ -45,4 +45,42 @@ public class EquipVariableAttr_bw
         }
         return sb.ToString();
     }
+
+    /// <summary>
+    /// 强化等级的显示文字 "+等级"
+    /// </summary>
+    public string GetLvStrInt_bw()
+    {
+        return "+" + StrLevel;
+    }
+
+    /// <summary>
+    /// 从可变数据串 (PackDataStr_bw 的格式) 读取强化等级与宝石孔; 空串或格式不对时不变
+    /// </summary>
+    public void UnpackDataStr_bw(string dataStr)
+    {
+        if (string.IsNullOrEmpty(dataStr))
+        {
+            return;
+        }
+        string[] parts = dataStr.Split(';');
+        int level;
+        if (!int.TryParse(parts[0], out level))
+        {
+            return;
+        }
+        SetStrLvInfo_bw(level);
+        System.Collections.Generic.List<EquipJewelSlot_bw> slots = new System.Collections.Generic.List<EquipJewelSlot_bw>();
+        for (int i = 1; i < parts.Length; i++)
+        {
+            string[] values = parts[i].Split(',');
+            EquipJewelSlot_bw slot = new EquipJewelSlot_bw();
+            if (values.Length == 3 && int.TryParse(values[0], out slot._SlotID) && int.TryParse(values[2], out slot._ItemID))
+            {
+                slot._HasBeOpened = values[1] == "1";
+                slots.Add(slot);
+            }
+        }
+        Slots = slots.ToArray();
+    }
 }

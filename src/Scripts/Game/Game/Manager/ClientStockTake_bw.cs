@@ -38,7 +38,130 @@ public class ClientStockTake_bw
             bag = new ClientContainerObj_bw(capacity);
             _BagList_Field[containerID] = bag;
         }
+        else if (containerID == (int)Enum_Container_Style.Container_Style_Bag)
+        {
+            bag.SetCapacity_bw(Game.ClientRoleInfo.main_bag_size);
+        }
+        else if (containerID == (int)Enum_Container_Style.Container_Style_Jewel)
+        {
+            bag.SetCapacity_bw(Game.ClientRoleInfo.gem_bag_size);
+        }
         return bag;
+    }
+
+    /// <summary>
+    /// 容器号对应的容器 (无符号容器号)
+    /// </summary>
+    public ClientContainerObj_bw GetPlayerBag_bw(uint containerID)
+    {
+        return GetPlayerBag_bw((int)containerID);
+    }
+
+    /// <summary>
+    /// 宝石背包
+    /// </summary>
+    public ClientContainerObj_bw GetPlayerJewelBag_bw()
+    {
+        return GetPlayerBag_bw((int)Enum_Container_Style.Container_Style_Jewel);
+    }
+
+    /// <summary>
+    /// 符文背包
+    /// </summary>
+    public ClientContainerObj_bw GetPlayerRuneBag_bw()
+    {
+        return GetPlayerBag_bw((int)Enum_Container_Style.Container_Style_Rune);
+    }
+
+    /// <summary>
+    /// 容器的空格子数
+    /// </summary>
+    public int GetContainerFreeSlotNum_bw(int containerID)
+    {
+        return GetPlayerBag_bw(containerID).GetEmptySlotNum_bw();
+    }
+
+    /// <summary>
+    /// 容器是否需要整理: 有物品排在空格子之后, 或同一种可叠加物品 (非装备) 分在两格
+    /// </summary>
+    public bool CheckPlayerBagNeedArrange_bw(int containerID)
+    {
+        ClientContainerObj_bw bag = GetPlayerBag_bw(containerID);
+        bool empty = false;
+        List<int> stackIDs = new List<int>();
+        for (int i = 0; i < bag.GetCapacity_bw(); i++)
+        {
+            ClientItem item = bag.GetItemBySlotID_bw(i);
+            if (item == null)
+            {
+                empty = true;
+                continue;
+            }
+            if (empty)
+            {
+                return true;
+            }
+            if (item.Mutable == null)
+            {
+                if (stackIDs.Contains(item.GetItemID_bw()))
+                {
+                    return true;
+                }
+                stackIDs.Add(item.GetItemID_bw());
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// 容器中 Item 表某列 (field) 等于 value 的全部物品 (ClientItem)
+    /// </summary>
+    public ArrayList GetItemFromSpecialBag_bw(int containerID, int field, int value)
+    {
+        ArrayList list = new ArrayList();
+        ClientContainerObj_bw bag = GetPlayerBag_bw(containerID);
+        for (int i = 0; i < bag.GetCapacity_bw(); i++)
+        {
+            ClientItem item = bag.GetItemBySlotID_bw(i);
+            if (item != null && System.Convert.ToInt32(item.GetExlRowField(field)) == value)
+            {
+                list.Add(item);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// 物品放入全局格子 slotID (服务器设置物品格子): 从原来的格子移走, 返回原来的格子号
+    /// </summary>
+    public int PlaceItem_bw(ClientItem item, int slotID)
+    {
+        int srcSlotID = item._SlotID;
+        RemoveItem_bw(item);
+        item._SlotID = slotID;
+        if (slotID != ClientContainerObj_bw.INVAILD_SLOT)
+        {
+            GetPlayerBag_bw(StockTakeRule_bw.GetContainerBySlotId_bw(slotID))
+                .SetItemBySlotID_bw(StockTakeRule_bw.GetSlotInContainer_bw(slotID), item);
+        }
+        return srcSlotID;
+    }
+
+    /// <summary>
+    /// 物品从它所在的格子移走 (格子中仍是这个物品时)
+    /// </summary>
+    public void RemoveItem_bw(ClientItem item)
+    {
+        if (item._SlotID == ClientContainerObj_bw.INVAILD_SLOT)
+        {
+            return;
+        }
+        ClientContainerObj_bw bag = GetPlayerBag_bw(StockTakeRule_bw.GetContainerBySlotId_bw(item._SlotID));
+        int slot = StockTakeRule_bw.GetSlotInContainer_bw(item._SlotID);
+        if (bag.GetItemBySlotID_bw(slot) == item)
+        {
+            bag.SetItemBySlotID_bw(slot, null);
+        }
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ public class GemItemPlus_bw : ItemInfoEx_bw
                 () =>
                 {
                     GameSendMsg.GemBagExtension_bw();
-                });
+                }, null);
         }
     }
 

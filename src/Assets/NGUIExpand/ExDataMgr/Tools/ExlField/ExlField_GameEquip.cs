@@ -6,6 +6,9 @@ public class ExlField_GameEquip
     public static readonly int PartType;
     public static readonly int Avatars;
     public static readonly int WeaponBigICon;
+    public static readonly int Power;
+    public static readonly int Mentality;
+    public static readonly int Trick;
 
     static ExlField_GameEquip()
     {
@@ -16,6 +19,9 @@ public class ExlField_GameEquip
             exlData.GetFieldByName("PartType", out PartType);
             exlData.GetFieldByName("Avatars", out Avatars);
             exlData.GetFieldByName("WeaponBigICon", out WeaponBigICon);
+            exlData.GetFieldByName("Power", out Power);
+            exlData.GetFieldByName("Mentality", out Mentality);
+            exlData.GetFieldByName("Trick", out Trick);
         }
     }
 

@@ -15,6 +15,7 @@ public class ExlField_Item
     public static readonly int P_1;
     // 使用等级 (列名推定)
     public static readonly int UseLv;
+    public static readonly int Desc;
 
     static ExlField_Item()
     {
@@ -33,6 +34,7 @@ public class ExlField_Item
             exlData.GetFieldByName("Buy_1", out Buy_1);
             exlData.GetFieldByName("P_1", out P_1);
             exlData.GetFieldByName("UseLv", out UseLv);
+            exlData.GetFieldByName("Desc", out Desc);
         }
     }
 }

@@ -10,6 +10,20 @@ namespace socket_struct
     {
         public S2CStructBagPlaceItem() {}
         
+        private long _id;
+        [ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+        public long id
+        {
+          get { return _id; }
+          set { _id = value; }
+        }
+        private int _slot_id;
+        [ProtoMember(2, IsRequired = true, Name=@"slot_id", DataFormat = DataFormat.TwosComplement)]
+        public int slot_id
+        {
+          get { return _slot_id; }
+          set { _slot_id = value; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructItemCount() {}
         
+        private readonly List<StructItemCount> _items = new List<StructItemCount>();
+        [ProtoMember(1, Name=@"items", DataFormat = DataFormat.Default)]
+        public List<StructItemCount> items
+        {
+          get { return _items; }
+        }
     
     
         private IExtension extensionObject;
