@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using GameServer;
+using socket_struct;
+using UnityEngine;
+using Xunit;
+
+// items: item cells, bag pages, item messages into the bag, item use, strengthen page.
+// Server messages come through MsgProcessMgr_bw; requests are checked at the server stand-in.
+public class ItemsTests : IDisposable
+{
+    // the Resources folder the build copies beside the tests
+    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+    Server _Server;
+
+    public ItemsTests()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesRoot = Root;
+        ExlDataMgr.Instance.Init();
+        Singleton<GameClientConfig_bw>.Instance.Init();
+        Game.Instance.ClearLocalData_bw();
+        Game.ClientRoleInfo = new StructRoleInfo { role_name = "Ann", role_level = 10, main_bag_size = 20, gem_bag_size = 16 };
+        Game.Instance._DataCountList = new List<StructCount>();
+    }
+
+    public void Dispose()
+    {
+        if (_OnPrompt != null)
+        {
+            Game.Instance.DisplayPromptCenterEvt -= _OnPrompt;
+        }
+        if (_Server != null)
+        {
+            Game.ClientNetWork.SocketClose();
+            _Server.Stop();
+        }
+        EngineHost.Reset();
+    }
+
+    static void Push<T>(int id, T body)
+    {
+        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
+        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
+        queue.MsgProcess();
+    }
+
+    static int Slot(Enum_Container_Style bag, int slot)
+    {
+        return ((int)bag << 16) | slot;
+    }
+
+    // the server creates an item and puts it into a slot
+    static ClientItem Give(long id, int itemId, int count, int slot, string data = "")
+    {
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = id, item_id = itemId, count = count, data = data });
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = id, slot_id = slot });
+        ClientItem item;
+        Game.ItemPublican.LocateItemData_bw(id, out item);
+        return item;
+    }
+
+    // connects the game's socket to a server stand-in that answers nothing
+    void Connect()
+    {
+        _Server = new Server(new Scenario("{}"));
+        int port = _Server.Start(0);
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+    }
+
+    // the requests the server has received once there are n of them
+    List<Server.Request> Sent(int n)
+    {
+        for (int i = 0; i < 500 && _Server.Received().Count < n; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Thread.Sleep(50);
+        return _Server.Received();
+    }
+
+    static T Body<T>(Server.Request r)
+    {
+        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null)
+        {
+            go.transform.parent = parent.transform;
+        }
+        return go;
+    }
+
+    /// Adds a script with its inspector fields set before its Awake/OnEnable, as a scene or prefab holds them.
+    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
+    {
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        inspector(c);
+        go.SetActive(true);
+        return c;
+    }
+
+    // an item cell as the bag prefab holds it: the cell, its image and its count label
+    static T Cell<T>(GameObject parent, string name) where T : ItemInfoEx_bw
+    {
+        GameObject cell = Child(parent, name);
+        Child(cell, "Image").AddComponent<ItemImageInfoData_bw>();
+        Child(cell, "Count").AddComponent<UILabel>();
+        return cell.AddComponent<T>();
+    }
+
+    static UITexture Icon(Component cell)
+    {
+        return cell.GetComponentInChildren<UITexture>();
+    }
+
+    // the material the icon cache holds for an icon name (the cell's texture uses it)
+    static Material Mat(string icon)
+    {
+        return Singleton<MaterialRenderMgr_bw>.Instance.ObtainTextureMaterial_bw(icon, null, false);
+    }
+
+    static string Count(Component cell)
+    {
+        return cell.transform.Find("Count").GetComponent<UILabel>().text;
+    }
+
+    readonly List<string> _Prompts = new List<string>();
+    Game.DisplayPromptCenterDelegate _OnPrompt;
+
+    // the centre prompts shown from now on ("id text")
+    List<string> Prompts()
+    {
+        _OnPrompt = (id, text, color) => _Prompts.Add(id + " " + text);
+        Game.Instance.DisplayPromptCenterEvt += _OnPrompt;
+        return _Prompts;
+    }
+
+    static ClientItem Proto(int itemId, int count)
+    {
+        ClientItem item = new ClientItem();
+        item.Init(itemId, count, 0, string.Empty);
+        return item;
+    }
+
+    [Fact] // items-1
+    public void CellShowsIconAndCountAndLocksWhenCleared()
+    {
+        ItemPlus_bw cell = Cell<ItemPlus_bw>(null, "Cell");
+
+        cell.SetItem_bw(Proto(3001, 5));
+        Assert.Same(Mat("icon_potion01"), Icon(cell).material);
+        Assert.Equal(new Vector3(73, 73, 1), Icon(cell).transform.localScale);
+        Assert.Equal("5", Count(cell));
+
+        cell.SetItem_bw(Proto(1001, 1));
+        Assert.Same(Mat("icon_sword01"), Icon(cell).material);
+        Assert.Equal(string.Empty, Count(cell));
+
+        cell.Clear_bw();
+        Assert.Same(Mat("suoa"), Icon(cell).material);
+        Assert.Equal(new Vector3(35, 47, 1), Icon(cell).transform.localScale);
+        Assert.Null(cell.GetItem_bw());
+    }
+
+    [Fact] // items-2
+    public void ClickOnAFilledCellRaisesTheTooltipAtTheCell()
+    {
+        ItemPlus_bw cell = Cell<ItemPlus_bw>(null, "Cell");
+        cell.transform.localPosition = new Vector3(40, 60, 0);
+        List<string> tips = new List<string>();
+        Game.Instance.ItemTipsEvt += (parent, item, pos, offset) =>
+            tips.Add(parent.name + " " + item.GetItemID_bw() + " " + pos + " " + offset);
+
+        cell.gameObject.SendMessage("OnClick");
+        Assert.Empty(tips);
+
+        cell.SetItem_bw(Proto(3001, 2));
+        cell.gameObject.SendMessage("OnClick");
+        Assert.Equal(new[] { "Cell 3001 " + cell.transform.position + " 36.5" }, tips);
+    }
+
+    // a bag page as the package prefab holds it: 16 cells named in order, a page switcher, the counter
+    static PackagePageMgr_bw BagPage(GameObject ui, int pageIndex)
+    {
+        GameObject page = Child(ui, "Page" + pageIndex);
+        for (int i = 0; i < PackagePageMgr_bw._MaxPageNum; i++)
+        {
+            Cell<ItemPlus_bw>(page, "Item" + i.ToString("00"));
+        }
+        return Add<PackagePageMgr_bw>(page, p =>
+        {
+            p._PageIndex = pageIndex;
+            p._PageMgr = ui.GetComponent<UIPageSliderMgr_bw>();
+            p._AutoMsgBoxParent = ui;
+        });
+    }
+
+    [Fact] // items-3
+    public void BagPageFillsFromServerItemsLocksBeyondCapacityAndGrows()
+    {
+        GameObject ui = new GameObject("PackageUI");
+        ui.AddComponent<UIPageSliderMgr_bw>();
+        Child(ui, "Counter").AddComponent<UILabel>().gameObject.AddComponent<PackageCountNum_bw>();
+        ui.AddComponent<PackageUIMgr_bw>();
+        Give(1, 3001, 3, Slot(Enum_Container_Style.Container_Style_Bag, 17));
+        PackagePageMgr_bw page = BagPage(ui, 1);
+        ItemPlus_bw[] cells = page.GetComponentsInChildren<ItemPlus_bw>();
+
+        Assert.Same(Game.StockTake.GetPlayerBag_bw().GetItemBySlotID_bw(17), cells[1].GetItem_bw());
+        Assert.Same(Mat("icon_potion01"), Icon(cells[1]).material);
+        Assert.Equal("3", Count(cells[1]));
+        Assert.Same(Mat(string.Empty), Icon(cells[3]).material);
+        Assert.Same(Mat("suoa"), Icon(cells[4]).material);
+
+        Give(2, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 19));
+        Give(3, 2002, 1, Slot(Enum_Container_Style.Container_Style_Jewel, 3));
+        Assert.Same(Mat("icon_sword01"), Icon(cells[3]).material);
+        Assert.Equal("[FFF8E3]2/20[-]", ui.GetComponentInChildren<PackageCountNum_bw>().GetComponent<UILabel>().text);
+
+        Push(S2C_ActionEnumEnum.S2C_ADD_MAIN_BAG_SIZE_RESP, new StructInt { value = 24 });
+        Assert.Same(Mat(string.Empty), Icon(cells[7]).material);
+        Assert.Same(Mat("suoa"), Icon(cells[8]).material);
+        Assert.Equal("[FFF8E3]2/24[-]", ui.GetComponentInChildren<PackageCountNum_bw>().GetComponent<UILabel>().text);
+
+        Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 1, count = 7 });
+        Assert.Equal("7", Count(cells[1]));
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = Slot(Enum_Container_Style.Container_Style_Bag, 2) });
+        Assert.Null(cells[1].GetItem_bw());
+        Push(S2C_ActionEnumEnum.S2C_ITEM_DESTROY_RESP, new S2CStructBagDeleteItem { id = 2, slot_id = Slot(Enum_Container_Style.Container_Style_Bag, 19) });
+        Assert.Null(cells[3].GetItem_bw());
+        Assert.Null(Game.StockTake.GetPlayerBag_bw().GetItemBySlotID_bw(19));
+        Assert.Equal("[FFF8E3]1/24[-]", ui.GetComponentInChildren<PackageCountNum_bw>().GetComponent<UILabel>().text);
+    }
+
+    [Fact] // items-3, the gem bag
+    public void GemPageShowsTheJewelBagAndUnlocksOnGrowth()
+    {
+        GameObject page = new GameObject("GemPage");
+        for (int i = 0; i < 16; i++)
+        {
+            Cell<GemItemPlus_bw>(page, "Gem" + i.ToString("00"));
+        }
+        Game.ClientRoleInfo.gem_bag_size = 18;
+        Give(1, 2002, 4, Slot(Enum_Container_Style.Container_Style_Jewel, 17));
+        Add<GemBagPageMgr_bw>(page, p => p._PageNum = 1);
+        GemItemPlus_bw[] cells = page.GetComponentsInChildren<GemItemPlus_bw>();
+
+        Assert.Same(Mat("icon_crystal01"), Icon(cells[1]).material);
+        Assert.Equal("4", Count(cells[1]));
+        Assert.Same(Mat("suoa"), Icon(cells[2]).material);
+
+        Push(S2C_ActionEnumEnum.S2C_ADD_GEM_BAG_SIZE_RESP, new StructInt { value = 19 });
+        Assert.Same(Mat(string.Empty), Icon(cells[2]).material);
+        Assert.Same(Mat("suoa"), Icon(cells[3]).material);
+    }
+
+    [Fact] // items-4
+    public void SortSendsBagResortOnlyWhenTheBagHasGaps()
+    {
+        Connect();
+        GameObject btn = new GameObject("Resort");
+        btn.AddComponent<PackageResortBtn_bw>();
+        Give(1, 3001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Give(2, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        btn.SendMessage("OnClick");
+        Give(3, 2001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 5));
+        btn.SendMessage("OnClick");
+
+        List<Server.Request> sent = Sent(1);
+        Assert.Single(sent);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ITEM_ARRANGE_REQ, sent[0].MsgId);
+        Assert.Equal(0, Body<C2SStructBagArrange>(sent[0]).bag);
+    }
+}
