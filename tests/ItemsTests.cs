@@ -283,4 +283,189 @@ public class ItemsTests : IDisposable
         Assert.Equal(C2S_ActionEnumEnum.C2S_ITEM_ARRANGE_REQ, sent[0].MsgId);
         Assert.Equal(0, Body<C2SStructBagArrange>(sent[0]).bag);
     }
+
+    static void MessageBoxPrefab()
+    {
+        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
+        {
+            GameObject box = new GameObject("MessageBox");
+            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
+            c.m_LabelMessage = Child(box, "Message").AddComponent<UILabel>();
+            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
+            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
+            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
+            ok.target = box;
+            ok.functionName = "OnClickOK";
+            return box;
+        });
+    }
+
+    // the Global object of the first scene, for the bundle loader the screens load prefabs through
+    static void StartGlobal()
+    {
+        GameObject global = new GameObject("Global");
+        GameObject bg = Child(global, "BgSprite");
+        bg.AddComponent<TweenColor>().enabled = false;
+        Global g = global.AddComponent<Global>();
+        g._BgSprite = bg.AddComponent<UISprite>();
+        g._JingDu = Child(global, "JingDu").AddComponent<UISlider>();
+        global.AddComponent<BundleDownLoadControl>();
+        EngineHost.Step();
+    }
+
+    [Fact] // items-5
+    public void LockedCellsOfferTheSlotPurchaseAndSendTheExtension()
+    {
+        Connect();
+        MessageBoxPrefab();
+        GameObject ui = new GameObject("PackageUI");
+        Game.Instance._DataCountList.Add(new StructCount { id = (int)GCPlayerCount_bw.GC_Open_Bag_Size, count = 2 });
+        ItemPlus_bw cell = Cell<ItemPlus_bw>(ui, "Item00");
+        GemItemPlus_bw gem = Cell<GemItemPlus_bw>(ui, "Gem00");
+        cell.Clear_bw();
+        gem.Clear_bw();
+
+        cell.gameObject.SendMessage("OnClick", ui);
+        GameObject box = ui.transform.Find("MessageBox(Clone)").gameObject;
+        EngineHost.Step();
+        Assert.Equal("升级需要30金币，是否升级？", box.GetComponent<UIMessageBoxController>().m_LabelMessage.text);
+        box.transform.Find("OkBtn").gameObject.SendMessage("OnClick");
+        EngineHost.Step();
+        gem.gameObject.SendMessage("OnClick", ui);
+        ui.transform.Find("MessageBox(Clone)").Find("OkBtn").gameObject.SendMessage("OnClick");
+
+        List<Server.Request> sent = Sent(2);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_ADD_MAIN_BAG_SIZE_REQ, C2S_ActionEnumEnum.C2S_ADD_GEM_BAG_SIZE_REQ },
+            sent.ConvertAll(r => r.MsgId));
+    }
+
+    [Fact] // items-6
+    public void GiftCountShowsTheReceivedItemsBox()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/Common/AutoMessageBox", () =>
+        {
+            GameObject box = new GameObject("AutoMessageBox");
+            box.AddComponent<UIFade>();
+            UIAwardBox award = box.AddComponent<UIAwardBox>();
+            award.m_labelTitle = Child(box, "Title").AddComponent<UILabel>();
+            award.m_labelAwardContent = Child(box, "Content").AddComponent<UILabel>();
+            award.m_labelAutoCloseDesc = Child(box, "CloseDesc").AddComponent<UILabel>();
+            return box;
+        });
+        GameObject ui = new GameObject("PackageUI");
+        BagPage(ui, 0);
+
+        S2CStructItemCount gift = new S2CStructItemCount();
+        gift.items.Add(new StructItemCount { item_id = 1001 });
+        gift.items.Add(new StructItemCount { item_id = 2002 });
+        Push(S2C_ActionEnumEnum.S2C_ITEM_GIFT_COUNT_RESP, gift);
+        EngineHost.Step();
+
+        UIAwardBox shown = ui.GetComponentInChildren<UIAwardBox>();
+        Assert.Equal("首充奖励", shown.m_labelTitle.text);
+        Assert.StartsWith("获得物品", shown.m_labelAwardContent.text);
+        Assert.EndsWith("铁剑,水晶", shown.m_labelAwardContent.text);
+    }
+
+    [Fact] // items-7
+    public void DiscardSellAndTakeOffSendTheirRequestsButUndeletableItemsStay()
+    {
+        Connect();
+        List<string> prompts = Prompts();
+        ClientItem letter = Give(1, 3002, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        ClientItem potion = Give(2, 3001, 4, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        ClientItem sword = Give(3, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
+
+        Assert.False(ItemApplication.CheckFitItemOperateCode_bw(letter, (int)Enum_Item_OperateCode.Operate_Code_Desert));
+        Assert.False(ItemApplication.DeleteItem_bw(letter));
+        Assert.True(ItemApplication.DeleteItem_bw(potion));
+        ItemApplication.OnUseItem_bw(potion, (int)Enum_Item_OperateCode.Operate_Code_Sale);
+        ItemApplication.OnUseItem_bw(sword, (int)Enum_Item_OperateCode.Operate_Code_UnEquip);
+
+        List<Server.Request> sent = Sent(3);
+        Assert.Equal(new[] { "105 该物品不能销毁" }, prompts);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_ITEM_DESTROY_REQ, C2S_ActionEnumEnum.C2S_ITEM_SELL_REQ, C2S_ActionEnumEnum.C2S_ITEM_SET_REQ },
+            sent.ConvertAll(r => r.MsgId));
+        Assert.Equal(2, Body<C2SStructItemDestroy>(sent[0]).item_id);
+        Assert.Equal(Slot(Enum_Container_Style.Container_Style_Bag, 1), Body<C2SStructItemSell>(sent[1]).slot);
+        Assert.Equal(3, Body<C2SStructItemSet>(sent[2]).item_id);
+        Assert.Equal(ClientContainerObj_bw.INVAILD_SLOT, Body<C2SStructItemSet>(sent[2]).slot);
+    }
+
+    [Fact] // items-8
+    public void UseChecksLevelThenSendsUseItemAndOpenAllSendsAll()
+    {
+        Connect();
+        List<string> prompts = Prompts();
+        ClientItem gift = Give(1, 3003, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        ClientItem potion = Give(2, 3001, 4, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+
+        Assert.False(ItemApplication.OnUseItem_bw(gift, (int)Enum_Item_OperateCode.Operate_Code_Open));
+        Assert.True(ItemApplication.OnUseItem_bw(potion, (int)Enum_Item_OperateCode.Operate_Code_Use));
+        Assert.True(ItemApplication.OnUseItem_bw(potion, (int)Enum_Item_OperateCode.Operate_Code_AllOpen));
+
+        List<Server.Request> sent = Sent(2);
+        Assert.Equal(new[] { "1100 等级不足，无法使用" }, prompts);
+        Assert.Equal(2, sent.Count);
+        C2SStructItemUse use = Body<C2SStructItemUse>(sent[0]);
+        Assert.Equal(new long[] { 2, -1, 0 }, new long[] { use.item_id, use.pet_id, use.all });
+        Assert.Equal(1, Body<C2SStructItemUse>(sent[1]).all);
+    }
+
+    [Fact] // items-8, a blueprint
+    public void UsingABlueprintOpensTheCraftPanelWithIt()
+    {
+        StartGlobal();
+        EngineHost.RegisterPrefab("PrefabN/UI/MainPanel", () => new GameObject("MainPanel"));
+        EngineHost.RegisterPrefab("PrefabN/UI/StrongUI/EquipMake_bw", () => new GameObject("EquipMake_bw"));
+        UICommonCtrl ctrl = Add<UICommonCtrl>(new GameObject("MainUIPanel"), c => c.mMainUIPanel = "PrefabN/UI/MainPanel");
+        ClientItem blueprint = Give(1, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        List<OpenEquipCraftData> opened = new List<OpenEquipCraftData>();
+        Game.OpenEquipCraftUIDelegate onOpen = data => opened.Add((OpenEquipCraftData)data);
+        Game.Instance.OpenEquipCraftUIEvt += onOpen;
+
+        bool used = ItemApplication.OnUseItem_bw(blueprint, (int)Enum_Item_OperateCode.Operate_Code_Use);
+        Game.Instance.OpenEquipCraftUIEvt -= onOpen;
+
+        Assert.True(used);
+        Assert.Equal(1, ctrl.PanelCount);
+        Assert.Equal("EquipMake_bw(Clone)", ctrl.transform.GetChild(1).name);
+        Assert.Same(blueprint, opened[0].craftItem);
+        Assert.Equal(0, opened[0].choose_equip_bag);
+    }
+
+    [Fact] // items-9
+    public void PowerGemAndRuneCodesSendTheirRequests()
+    {
+        Connect();
+        List<string> xilian = new List<string>();
+        Game.XiLianRuneDelegate onXiLian = (item, type) => xilian.Add(item._ItemID + " " + type);
+        Game.Instance.XiLianRuneEvt += onXiLian;
+        ClientItem power = Give(1, 2002, 1, Slot(Enum_Container_Style.Container_Style_GodPower, 4));
+        ClientItem rune = Give(2, 2001, 1, Slot(Enum_Container_Style.Container_Style_Rune, 0));
+
+        ItemApplication.OnUseItem_bw(power, (int)Enum_Item_OperateCode.Operate_Code_PowerSell);
+        ItemApplication.OnUseItem_bw(rune, (int)Enum_Item_OperateCode.Operate_Code_RuneLayIn);
+        ItemApplication.OnUseItem_bw(rune, (int)Enum_Item_OperateCode.Operate_Code_RuneXilianPackage);
+        Game.Instance.XiLianRuneEvt -= onXiLian;
+
+        List<Server.Request> sent = Sent(2);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_LIFESTONE_SELL_REQ, C2S_ActionEnumEnum.C2S_GLYPHS_FILL_REQ }, sent.ConvertAll(r => r.MsgId));
+        Assert.Equal(Slot(Enum_Container_Style.Container_Style_GodPower, 4), Body<C2SStructLifeStoneSell>(sent[0]).slot);
+        Assert.Equal(2, Body<C2SStructGlyphsFill>(sent[1]).item_id);
+        Assert.Equal(-1, Body<C2SStructGlyphsFill>(sent[1]).hole);
+        Assert.Equal(new[] { "2 " + Enum_XiLian_Type.Enum_XiLian_Bag }, xilian);
+    }
+
+    [Fact] // items-10
+    public void GuideGetsTheFirstUsableBlueprintForAnEquipment()
+    {
+        Assert.Null(ItemApplication.BlueprintOperate_bw.GetEquipBlueprint_bw(1001));
+        Give(1, 3001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        ClientItem blueprint = Give(2, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 3));
+        Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 5));
+
+        Assert.Same(blueprint, ItemApplication.BlueprintOperate_bw.GetEquipBlueprint_bw(1001));
+        Assert.Null(ItemApplication.BlueprintOperate_bw.GetEquipBlueprint_bw(1002));
+    }
 }

@@ -165,5 +165,5 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_ADD_GEM_BAG_SIZE_REQ = 10802;
 
 
-	public static readonly int C2S_ITEM_ARRANGE_REQ = 10237;
+	public static readonly int C2S_ITEM_ARRANGE_REQ = 10239;
 }
