@@ -468,4 +468,180 @@ public class ItemsTests : IDisposable
         Assert.Same(blueprint, ItemApplication.BlueprintOperate_bw.GetEquipBlueprint_bw(1001));
         Assert.Null(ItemApplication.BlueprintOperate_bw.GetEquipBlueprint_bw(1002));
     }
+
+    // the role page's equipment part as the role screen holds it: cells named in slot order and craft cells
+    class RolePage : MonoBehaviour, IEquipDataOwner_bw
+    {
+        public List<string> Avatar = new List<string>();
+        public ItemPlus_bw[] Cells;
+        public EquipDeCraftCellMgr_bw[] Crafts;
+
+        public void ClearEquipData_bw(int slotID) { Avatar.Add("clear " + slotID); }
+        public void SetEquipData_bw(ClientItem equip) { Avatar.Add(equip.Const.GetEquipAvatar_bw()); }
+        public EquipDeCraftCellMgr_bw[] GetCraftDatas_bw() { return Crafts; }
+        public ItemPlus_bw[] GetItemCellData_bw() { return Cells; }
+    }
+
+    [Fact] // items-14, the craft cells filled by EquipPartMgr_bw
+    public void CraftCellShowsForAnEquipmentWithABlueprintAndOpensItsStrengthenTab()
+    {
+        StartGlobal();
+        EngineHost.RegisterPrefab("PrefabN/UI/MainPanel", () => new GameObject("MainPanel"));
+        EngineHost.RegisterPrefab("PrefabN/UI/StrongUI/StrongUIPanel_bw", () =>
+        {
+            GameObject panel = new GameObject("StrongUIPanel_bw");
+            Child(panel, "weapon1001").AddComponent<UIButtonMessage>();
+            return panel;
+        });
+        UICommonCtrl ctrl = Add<UICommonCtrl>(new GameObject("MainUIPanel"), c => c.mMainUIPanel = "PrefabN/UI/MainPanel");
+        ctrl.OpenNewPanelPrefab_bw("PrefabN/UI/MainPanel");
+        RolePage role = new GameObject("RoleEquip").AddComponent<RolePage>();
+        role.Cells = new[] { Cell<ItemPlus_bw>(role.gameObject, "Equip0"), Cell<ItemPlus_bw>(role.gameObject, "Equip1") };
+        role.Crafts = new[] { Child(role.gameObject, "Craft0").AddComponent<EquipDeCraftCellMgr_bw>(), Child(role.gameObject, "Craft1").AddComponent<EquipDeCraftCellMgr_bw>() };
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
+        Give(2, 1101, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY));
+        Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+
+        EquipPartMgr_bw part = new EquipPartMgr_bw(role, (int)Enum_Container_Style.Container_Style_Equipment);
+        part.Enable();
+        Assert.Equal(new[] { "sword01", "cloth01" }, role.Avatar);
+        Assert.Same(Mat("icon_sword01"), Icon(role.Cells[0]).material);
+        Assert.True(role.Crafts[0].gameObject.activeSelf);
+        Assert.False(role.Crafts[1].gameObject.activeSelf);
+
+        role.Crafts[0].gameObject.SendMessage("OnClick");
+        EngineHost.Step();
+        Assert.Equal(1, ctrl.PanelCount);
+        Assert.Equal("StrongUIPanel_bw(Clone)", ctrl.transform.GetChild(ctrl.transform.childCount - 1).name);
+
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = Slot(Enum_Container_Style.Container_Style_Bag, 1) });
+        part.Disable();
+        Assert.Equal("clear 0", role.Avatar[2]);
+        Assert.Null(role.Cells[0].GetItem_bw());
+        Assert.False(role.Crafts[0].gameObject.activeSelf);
+    }
+
+    // a weapon button as the strengthen page's prefab holds it
+    static GameObject WeaponPrefab()
+    {
+        GameObject weapon = new GameObject("Weapon");
+        Weapon w = weapon.AddComponent<Weapon>();
+        w._Tex = Child(weapon, "Tex").AddComponent<UITexture>();
+        w._Name = Child(weapon, "Name").AddComponent<UILabel>();
+        w._Level = Child(weapon, "Level").AddComponent<UILabel>();
+        Child(weapon, "Radio").AddComponent<UIRadioButton>();
+        weapon.AddComponent<UIDragObject>();
+        weapon.AddComponent<UIButtonMessage>();
+        weapon.AddComponent<WeaponAttrInfo_bw>();
+        return weapon;
+    }
+
+    [Fact] // items-16
+    public void StrengthenPageListsTheWornWeaponsAndShowsTheClickedOnesAttributes()
+    {
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON), "3");
+        Give(2, 1101, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY));
+        GameObject page = new GameObject("StrongPanel");
+        GameObject grid = Child(page, "Grid");
+        grid.AddComponent<UIGrid>();
+        GameObject stuff = Child(page, "Stuff");
+        GameObject attr = Child(page, "Attr");
+        StrongMgr_bw strong = page.AddComponent<StrongMgr_bw>();
+        strong._ParentTrans = grid.transform;
+        strong._WeaponPrefab = WeaponPrefab();
+        strong._StuffPanel = stuff.transform;
+        strong._AttrTrans = attr.transform;
+        strong._AttrLabel = Child(attr, "Text").AddComponent<UILabel>();
+        strong._Tex = Child(attr, "Icon").AddComponent<UITexture>();
+        CreateWeapon_bw create = page.AddComponent<CreateWeapon_bw>();
+
+        create.Init();
+        create.Init();
+        Assert.Equal(2, grid.transform.childCount);
+        Weapon sword = grid.transform.Find("weapon1001").GetComponent<Weapon>();
+        Assert.Equal("铁剑", sword._Name.text);
+        Assert.Equal("+3", sword._Level.text);
+        Assert.Equal(ClientItemInfo._BlueTint, sword._Name.color);
+        Assert.False(stuff.activeSelf);
+
+        sword.gameObject.SendMessage("OnClick");
+        Assert.Equal("+3\n力量 +12\n特技 +3", strong._AttrLabel.text);
+        Assert.True(attr.activeSelf);
+        Assert.True(stuff.activeSelf);
+        Assert.Same(sword.GetItem_bw(), create.GetSelectWeapon_bw());
+    }
+
+    [Fact] // items-17
+    public void MaterialStripMovesByACellAndTheTipShowsNameAndDescription()
+    {
+        GameObject strip = new GameObject("Strip");
+        GameObject grid = Child(strip, "Grid");
+        grid.AddComponent<UIGrid>().cellWidth = 89;
+        UIImageButton left = Child(strip, "Left").AddComponent<UIImageButton>();
+        UIImageButton right = Child(strip, "Right").AddComponent<UIImageButton>();
+        StuffBtnMgr_bw leftBtn = left.gameObject.AddComponent<StuffBtnMgr_bw>();
+        leftBtn._ShowName = "left";
+        leftBtn._Grid = grid.transform;
+        leftBtn._LeftBtn = left;
+        leftBtn._RightBtn = right;
+        EngineHost.Step();
+        grid.transform.localPosition = new Vector3(-178, 0, 0);
+        left.gameObject.SendMessage("OnClick");
+        Assert.Equal(-89f, grid.transform.localPosition.x);
+        Assert.True(right.enable);
+
+        GameObject tipPrefab = new GameObject("StuffTips");
+        Child(tipPrefab, "Bg").AddComponent<UISlicedSprite>();
+        CloseStuffTips_bw tip = tipPrefab.AddComponent<CloseStuffTips_bw>();
+        tip._NameLbl = Child(tipPrefab, "Name").AddComponent<UILabel>();
+        tip._AttrLbl = Child(tipPrefab, "Attr").AddComponent<UILabel>();
+        UIFont font = new GameObject("Font").AddComponent<UIFont>();
+        tip._NameLbl.font = font;
+        tip._AttrLbl.font = font;
+        CreateTipsInfoMgr_bw tips = new GameObject("Tips").AddComponent<CreateTipsInfoMgr_bw>();
+        tips._TipsPrefab = tipPrefab;
+        StuffAttr_bw ore = Child(grid, "Ore").AddComponent<StuffAttr_bw>();
+        ore._TipsMgr = tips;
+        ore.InitItem_bw(2001);
+
+        ore.gameObject.SendMessage("OnClick");
+        CloseStuffTips_bw shown = ore.GetComponentInChildren<CloseStuffTips_bw>();
+        Assert.Equal("[ffffff]铁矿石[-]", shown._NameLbl.text);
+        Assert.Equal("打造用的矿石", shown._AttrLbl.text);
+        Assert.Equal(52f, shown.GetComponentInChildren<UISlicedSprite>().transform.localScale.y);
+    }
+
+    [Fact] // items-19
+    public void AssistantRowShowsProgressAndSendsItsIdOnClick()
+    {
+        GameObject row = new GameObject("Helper");
+        HelperItemInfo info = row.AddComponent<HelperItemInfo>();
+        info.m_ActiveName = Child(row, "Name").AddComponent<UILabel>();
+        info.m_Progress = Child(row, "Progress").AddComponent<UILabel>();
+        info.m_AddNum = Child(row, "Add").AddComponent<UILabel>();
+        info.m_FinishBtn = Child(row, "Btn");
+        info.m_FinishBtn.AddComponent<UIImageButton>();
+        Child(info.m_FinishBtn, "Bg").AddComponent<UISprite>();
+        info.m_BtnText = info.m_FinishBtn.AddComponent<UIButtonText>();
+        Child(info.m_FinishBtn, "Caption").AddComponent<UILabel>();
+        List<int> picked = new List<int>();
+        Receiver target = new GameObject("Assistant").AddComponent<Receiver>();
+
+        info.InitData(7, "副本", 2, 5, "+10", string.Empty, 1, target.gameObject);
+        Assert.Equal("任务进度 2/5", info.m_Progress.text);
+        Assert.Equal("前往", info.m_FinishBtn.GetComponentInChildren<UILabel>().text);
+        Assert.Equal(new Vector3(120, 50, 1), info.m_FinishBtn.GetComponentInChildren<UISprite>().transform.localScale);
+        info.InitData(8, "收集", 5, 5, "+20", "领取", 0, target.gameObject);
+        Assert.Equal("收集进度 5/5", info.m_Progress.text);
+        Assert.Equal("领取", info.m_FinishBtn.GetComponentInChildren<UILabel>().text);
+
+        row.SendMessage("OnButtonClick");
+        Assert.Equal(new[] { 8 }, target.Got);
+    }
+
+    class Receiver : MonoBehaviour
+    {
+        public List<int> Got = new List<int>();
+        void OnSelectAssistant(int id) { Got.Add(id); }
+    }
 }
