@@ -56,6 +56,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_OFFLINE_RESULT_RESP] = OnHangOffline_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_LAST_CHECK_RESP] = OnHangLastCheck_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_BEGIN_RESP] = OnOnlineHangBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_END_RESP] = OnOnlineHangEnd_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_EXP_RESP] = OnOnlineHangExp_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
@@ -434,6 +435,12 @@ public class GameProcessMsg
     private static void OnOnlineHangBegin_bw(object body)
     {
         Game.MonitorOnlineHangBegin_bw(((StructLong)body).value);
+    }
+
+    // 在线挂机结束
+    private static void OnOnlineHangEnd_bw(object body)
+    {
+        Game.MonitorCancelOnlineHang_bw();
     }
 
     private static void OnOnlineHangExp_bw(object body)
