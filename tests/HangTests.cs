@@ -312,4 +312,54 @@ public class HangTests : IDisposable
         Assert.False(aura.GetComponent<SpriteAnimation>().isPlaying);
         Assert.Equal(0f, Game.Instance._OnlineHangLastTime);
     }
+
+    [Fact] // hang-6
+    public void InfoShowsTheVipHoursAndTheNextTierAndTheCheckboxHidesItNextTime()
+    {
+        GameObject ui = new GameObject("OnlineHangInfo");
+        ui.SetActive(false);
+        OnlineHangInfoUI info = ui.AddComponent<OnlineHangInfoUI>();
+        foreach (string name in new[] { "cur", "curInfo", "VIP", "VIPInfo", "extend", "extendInfo", "top", "center", "bottom" })
+        {
+            Label(ui, name);
+        }
+        info.curLabel = ui.transform.Find("cur").GetComponent<UILabel>();
+        info.curInfoLabel = ui.transform.Find("curInfo").GetComponent<UILabel>();
+        info.VIPLabel = ui.transform.Find("VIP").GetComponent<UILabel>();
+        info.VIPInfoLabel = ui.transform.Find("VIPInfo").GetComponent<UILabel>();
+        info.extendLabel = ui.transform.Find("extend").GetComponent<UILabel>();
+        info.extendInfoLabel = ui.transform.Find("extendInfo").GetComponent<UILabel>();
+        info.topTipsLabel = ui.transform.Find("top").GetComponent<UILabel>();
+        info.centerTipsLabel = ui.transform.Find("center").GetComponent<UILabel>();
+        info.bottomTipsLabel = ui.transform.Find("bottom").GetComponent<UILabel>();
+        info.cbox = Child(ui, "Check").AddComponent<UICheckbox>();
+        info.cbox.checkSprite = Child(info.cbox.gameObject, "Mark").AddComponent<UISprite>();
+        info.ProcessLine1 = new GameObject[4];
+        info.ProcessLine2 = new GameObject[4];
+        info.ProcessLine3 = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            info.ProcessLine1[i] = Child(ui, "Line1_" + i);
+            info.ProcessLine2[i] = Child(ui, "Line2_" + i);
+            info.ProcessLine3[i] = Child(ui, "Line3_" + i);
+        }
+        Game.ShowOnlineHangInfo = true;
+        ui.SetActive(true);
+        EngineHost.Step();
+
+        Assert.Equal("当前挂机", info.curLabel.text);
+        Assert.Equal("可挂机4小时", info.curInfoLabel.text);
+        Assert.Equal(new[] { true, true, false, false }, Array.ConvertAll(info.ProcessLine1, go => go.activeSelf));
+        Assert.Equal("VIP3", info.VIPLabel.text);
+        Assert.Equal("可挂机8小时", info.VIPInfoLabel.text);
+        Assert.Equal("成为VIP3", info.topTipsLabel.text);
+        Assert.Equal(new[] { true, true, true, true }, Array.ConvertAll(info.ProcessLine2, go => go.activeSelf));
+        Assert.False(info.extendLabel.gameObject.activeSelf);
+        Assert.False(info.cbox.checkSprite.gameObject.activeSelf);
+
+        ui.SendMessage("OnActivate", true);
+        Assert.False(Game.ShowOnlineHangInfo);
+        Assert.True(info.cbox.checkSprite.gameObject.activeSelf);
+        Game.ShowOnlineHangInfo = true;
+    }
 }
