@@ -569,6 +569,14 @@ public class ItemsTests : IDisposable
         Assert.True(attr.activeSelf);
         Assert.True(stuff.activeSelf);
         Assert.Same(sword.GetItem_bw(), create.GetSelectWeapon_bw());
+
+        strong._WeaponPrefab.SetActive(false);
+        Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_DATA_RESP, new S2CStructUpdateItemInfo { id = 1, data = "5" });
+        Assert.Equal("+5", sword._Level.text);
+        create.Visible = false;
+        Assert.False(grid.activeSelf);
+        Assert.False(attr.activeSelf);
+        Assert.False(stuff.activeSelf);
     }
 
     [Fact] // items-17
@@ -643,5 +651,41 @@ public class ItemsTests : IDisposable
     {
         public List<int> Got = new List<int>();
         void OnSelectAssistant(int id) { Got.Add(id); }
+    }
+
+    [Fact]
+    public void SwapThroughTwoSetsKeepsBothItemsInTheBagAndOnThePage()
+    {
+        PackagePageMgr_bw page = BagPage(new GameObject("PackageUI"), 0);
+        ItemPlus_bw[] cells = page.GetComponentsInChildren<ItemPlus_bw>();
+        ClientItem potion = Give(1, 3001, 2, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        ClientItem sword = Give(2, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = Slot(Enum_Container_Style.Container_Style_Bag, 1) });
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 2, slot_id = Slot(Enum_Container_Style.Container_Style_Bag, 0) });
+
+        ClientContainerObj_bw bag = Game.StockTake.GetPlayerBag_bw();
+        Assert.Same(sword, bag.GetItemBySlotID_bw(0));
+        Assert.Same(potion, bag.GetItemBySlotID_bw(1));
+        Assert.Same(sword, cells[0].GetItem_bw());
+        Assert.Same(potion, cells[1].GetItem_bw());
+    }
+
+    [Fact]
+    public void SplitStacksNeedSortingButTwoOfTheSameEquipmentDoNot()
+    {
+        Connect();
+        GameObject btn = new GameObject("Resort");
+        btn.AddComponent<PackageResortBtn_bw>();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Give(2, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        btn.SendMessage("OnClick");
+        Give(3, 3001, 5, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+        Give(4, 3001, 2, Slot(Enum_Container_Style.Container_Style_Bag, 3));
+        btn.SendMessage("OnClick");
+
+        List<Server.Request> sent = Sent(1);
+        Assert.Single(sent);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ITEM_ARRANGE_REQ, sent[0].MsgId);
     }
 }

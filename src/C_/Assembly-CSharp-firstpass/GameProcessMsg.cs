@@ -65,6 +65,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_SET_RESP] = OnItemSet_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP] = OnItemNumber_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_GIFT_COUNT_RESP] = OnItemGiftCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_UPDATE_DATA_RESP] = OnItemData_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_DESTROY_RESP] = OnItemDestroy_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_MAIN_BAG_SIZE_RESP] = OnMainBagSize_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_GEM_BAG_SIZE_RESP] = OnGemBagSize_bw;
@@ -474,6 +475,18 @@ public class GameProcessMsg
         {
             int srcSlot = Game.StockTake.PlaceItem_bw(cItem, place.slot_id);
             Game.MonitorSetItemSlot_bw(cItem, srcSlot);
+        }
+    }
+
+    // 装备的可变数据 (强化等级, 宝石孔) 改变
+    private static void OnItemData_bw(object body)
+    {
+        S2CStructUpdateItemInfo upd = (S2CStructUpdateItemInfo)body;
+        ClientItem cItem;
+        if (Game.ItemPublican.LocateItemData_bw(upd.id, out cItem) && cItem.Mutable != null)
+        {
+            cItem.Mutable.UnpackDataStr_bw(upd.data);
+            Game.MonitorChangeItemData_bw(cItem);
         }
     }
 

@@ -14,13 +14,32 @@ public class CreateWeapon_bw : MonoBehaviour
     // 选中的武器按钮
     private GameObject _SelectWeapon_Field;
 
+    // 强化页是否显示
+    private bool _Visible_Field = true;
+
     /// <summary>
-    /// 强化页是否显示
+    /// 强化页是否显示: 显示或隐藏武器列表与属性框 (同一物体上的 StrongMgr_bw), 隐藏时也关闭材料面板
     /// </summary>
     public bool Visible
     {
-        get { return gameObject.active; }
-        set { gameObject.SetActiveRecursively(value); }
+        get { return _Visible_Field; }
+        set
+        {
+            _Visible_Field = value;
+            StrongMgr_bw strongMgr = GetComponent<StrongMgr_bw>();
+            if (strongMgr != null && strongMgr._ParentTrans != null)
+            {
+                strongMgr._ParentTrans.gameObject.SetActiveRecursively(value);
+            }
+            if (strongMgr != null && strongMgr._AttrTrans != null)
+            {
+                strongMgr._AttrTrans.gameObject.SetActiveRecursively(value);
+            }
+            if (!value && _StuffPanel != null)
+            {
+                _StuffPanel.gameObject.SetActiveRecursively(false);
+            }
+        }
     }
 
     /// <summary>

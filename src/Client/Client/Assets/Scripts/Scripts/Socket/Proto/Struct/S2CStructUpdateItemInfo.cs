@@ -10,6 +10,21 @@ namespace socket_struct
     {
         public S2CStructUpdateItemInfo() {}
         
+        private long _id;
+        [ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+        public long id
+        {
+          get { return _id; }
+          set { _id = value; }
+        }
+        private string _data;
+        [ProtoMember(2, IsRequired = true, Name=@"data", DataFormat = DataFormat.Default)]
+        public string data
+        {
+          get { return _data; }
+          set { _data = value; }
+        }
+        
     
     
         private IExtension extensionObject;
