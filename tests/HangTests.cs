@@ -268,11 +268,14 @@ public class HangTests : IDisposable
 
         Push(S2C_ActionEnumEnum.S2C_COPY_AFK_LAST_CHECK_RESP, Afk(5, 0));
         Assert.Equal(0, map.transform.childCount);
-        Push(S2C_ActionEnumEnum.S2C_COPY_AFK_LAST_CHECK_RESP, Afk(5, 125));
+        S2CStructCopyAfk check = Afk(5, 125);
+        check.rewards.Add(new StructAfkReward { afk_call_index = 3 });
+        Push(S2C_ActionEnumEnum.S2C_COPY_AFK_LAST_CHECK_RESP, check);
 
         AutoFightMgr_bw resumed = map.GetComponentInChildren<AutoFightMgr_bw>();
         Assert.Equal(-50f, resumed.transform.localPosition.z);
         Assert.Equal("挂机中", resumed._beginLab.text);
+        Assert.Equal("第3次挂机", resumed._fightResultPanel.GetComponentInChildren<AutoFightItem_bw>()._orderLab.text);
         EngineHost.Run(31);
         Assert.Equal("00:02:04", resumed._leftTime.text);
     }

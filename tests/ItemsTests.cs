@@ -363,8 +363,7 @@ public class ItemsTests : IDisposable
 
         UIAwardBox shown = ui.GetComponentInChildren<UIAwardBox>();
         Assert.Equal("首充奖励", shown.m_labelTitle.text);
-        Assert.StartsWith("获得物品", shown.m_labelAwardContent.text);
-        Assert.EndsWith("铁剑,水晶", shown.m_labelAwardContent.text);
+        Assert.Equal("获得物品铁剑,水晶", shown.m_labelAwardContent.text);
     }
 
     [Fact] // items-7

@@ -376,12 +376,12 @@ public class AutoFightMgr_bw : MonoBehaviour
 		this._currentHangReqestCheckTime = (float)checkTime;
 		this._totalHangTime = (float)lefttime;
 		this._hangTotalCount = tcount;
+		this.EmpthFightCells_bw();
 		foreach (StructAfkReward current in awardList)
 		{
 			this.AddFighItem_bw(current);
 		}
 		this._beginLab.text = ExlDataMgr.GetText(6016);
 		this._hangBegin = ((lefttime != 0) ? true : false);
-		this.EmpthFightCells_bw();
 	}
 }

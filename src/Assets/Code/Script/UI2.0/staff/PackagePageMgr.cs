@@ -152,7 +152,7 @@ public class PackagePageMgr_bw : MonoBehaviour
         }
 
         AutoMessageBox InfoBox = new AutoMessageBox();
-        InfoBox.Show(string.Format(ExlDataMgr.GetText(9141), _ItemNameStr),ExlDataMgr.GetText(9142),_AutoMsgBoxParent,this.gameObject);
+        InfoBox.Show(string.Format(ExlDataMgr.GetText(9141), _ItemNameStr.TrimStart(',')),ExlDataMgr.GetText(9142),_AutoMsgBoxParent,this.gameObject);
     }
 
     void OnDisable()
