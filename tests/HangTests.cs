@@ -253,7 +253,8 @@ public class HangTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_COPY_AFK_CANCEL_RESP, Afk(5, 0));
         EngineHost.Run(155);
         Assert.Equal("00:00:00", mgr._leftTime.text);
-        Assert.Single(Sent(2));
+        Thread.Sleep(200);
+        Assert.Single(_Server.Received());
     }
 
     [Fact] // hang-4
