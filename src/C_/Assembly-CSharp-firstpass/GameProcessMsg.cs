@@ -56,12 +56,16 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_OFFLINE_RESULT_RESP] = OnHangOffline_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_LAST_CHECK_RESP] = OnHangLastCheck_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_BEGIN_RESP] = OnOnlineHangBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_END_RESP] = OnOnlineHangEnd_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_EXP_RESP] = OnOnlineHangExp_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
         // 物品与背包
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP] = OnItemCreate_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_SET_RESP] = OnItemSet_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP] = OnItemNumber_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_GIFT_COUNT_RESP] = OnItemGiftCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_UPDATE_DATA_RESP] = OnItemData_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_DESTROY_RESP] = OnItemDestroy_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_MAIN_BAG_SIZE_RESP] = OnMainBagSize_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ADD_GEM_BAG_SIZE_RESP] = OnGemBagSize_bw;
@@ -197,6 +201,10 @@ public class GameProcessMsg
         Game.ClientRoleInfo = enter.role_info;
         Game.Instance._DayCountInfoList = enter.day_counts;
         Game.Instance._DataCountList = enter.data_counts;
+        if (enter.role_info != null)
+        {
+            Game.AttrMgr.SetTraining_bw(enter.role_info.training_value, true);
+        }
         Game.MonitorEnterProcess_bw();
     }
 
@@ -444,6 +452,12 @@ public class GameProcessMsg
         Game.MonitorOnlineHangBegin_bw(((StructLong)body).value);
     }
 
+    // 在线挂机结束
+    private static void OnOnlineHangEnd_bw(object body)
+    {
+        Game.MonitorCancelOnlineHang_bw();
+    }
+
     private static void OnOnlineHangExp_bw(object body)
     {
         Game.MonitorOnlineHangGetExp_bw(((StructLong)body).value);
@@ -466,13 +480,46 @@ public class GameProcessMsg
         Game.MonitorCreateItem_bw(cItem);
     }
 
+    // 物品放入格子 (新物品或移动): 原来的格子一并通知
+    private static void OnItemSet_bw(object body)
+    {
+        S2CStructBagPlaceItem place = (S2CStructBagPlaceItem)body;
+        ClientItem cItem;
+        if (Game.ItemPublican.LocateItemData_bw(place.id, out cItem))
+        {
+            int srcSlot = Game.StockTake.PlaceItem_bw(cItem, place.slot_id);
+            Game.MonitorSetItemSlot_bw(cItem, srcSlot);
+        }
+    }
+
+    // 装备的可变数据 (强化等级, 宝石孔) 改变
+    private static void OnItemData_bw(object body)
+    {
+        S2CStructUpdateItemInfo upd = (S2CStructUpdateItemInfo)body;
+        ClientItem cItem;
+        if (Game.ItemPublican.LocateItemData_bw(upd.id, out cItem) && cItem.Mutable != null)
+        {
+            cItem.Mutable.UnpackDataStr_bw(upd.data);
+            Game.MonitorChangeItemData_bw(cItem);
+        }
+    }
+
+    // 获得物品的统计 (礼包等): 弹出获得物品框
+    private static void OnItemGiftCount_bw(object body)
+    {
+        Game.Instance.itemCounts = ((S2CStructItemCount)body).items;
+        Game.MonitorItemCountNum_bw();
+    }
+
     private static void OnItemNumber_bw(object body)
     {
         S2CStructUpdateItemNumber upd = (S2CStructUpdateItemNumber)body;
         ClientItem cItem;
         if (Game.ItemPublican.LocateItemData_bw(upd.id, out cItem))
         {
+            int change = upd.count - cItem._QualityValue;
             cItem._QualityValue = upd.count;
+            Game.MonitorChangeItemQuality_bw(cItem, change);
             Game.MonitorChangeItem_bw(cItem);
         }
     }
@@ -484,6 +531,7 @@ public class GameProcessMsg
         if (Game.ItemPublican.LocateItemData_bw(del.id, out cItem))
         {
             Game.ItemPublican.RemoveItemData_bw(del.id);
+            Game.StockTake.RemoveItem_bw(cItem);
             Game.MonitorDeleteItem_bw(cItem, del.slot_id);
         }
     }
@@ -736,12 +784,14 @@ public class GameProcessMsg
 
     private static void OnTraining_bw(object body)
     {
+        Game.AttrMgr.SetTraining_bw((StructRoleTraining)body, false);
         Game.MonitorUpdateAttrData_bw((StructRoleTraining)body, false);
     }
 
     private static void OnTrainingSave_bw(object body)
     {
         Game.ClientRoleInfo.training_value = (StructRoleTraining)body;
+        Game.AttrMgr.SetTraining_bw((StructRoleTraining)body, true);
         Game.MonitorUpdateAttrData_bw((StructRoleTraining)body, true);
     }
 

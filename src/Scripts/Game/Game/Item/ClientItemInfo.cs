@@ -12,6 +12,9 @@ public class ClientItemInfo : ClientItemSeed
     // 不可用 (未激活, 未选中) 的灰色
     public static readonly Color _DisableTint = new Color(0.5f, 0.5f, 0.5f);
 
+    // 装备属性的名字 (GameEquip 表 Power, Mentality, Trick 列)
+    private static readonly string[] _AttrName_Field = new string[] { "力量", "智力", "特技" };
+
     // 数量
     public int _QualityValue;
 
@@ -34,7 +37,31 @@ public class ClientItemInfo : ClientItemSeed
         if (ExlDataMgr.GameEquip != null && ExlDataMgr.GameEquip.GetRowByIndex(itemID) != null)
         {
             Mutable = new EquipVariableAttr_bw();
+            Mutable.UnpackDataStr_bw(dataStr);
         }
         return true;
+    }
+
+    /// <summary>
+    /// 装备的属性文字: 强化等级一行, 再每个非 0 属性一行 "名字 +值"; 不是装备时为空
+    /// </summary>
+    public string GetCreateWeaponAttr_bw()
+    {
+        if (Mutable == null)
+        {
+            return string.Empty;
+        }
+        ExlRow_bw row = ExlDataMgr.GameEquip.GetRowByIndex(GetItemID_bw());
+        int[] fields = new int[] { ExlField_GameEquip.Power, ExlField_GameEquip.Mentality, ExlField_GameEquip.Trick };
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(Mutable.GetLvStrInt_bw());
+        for (int i = 0; i < fields.Length; i++)
+        {
+            int value = System.Convert.ToInt32(row.GetRowField(fields[i]));
+            if (value != 0)
+            {
+                sb.Append('\n').Append(_AttrName_Field[i]).Append(" +").Append(value);
+            }
+        }
+        return sb.ToString();
     }
 }
