@@ -46,4 +46,13 @@ public static class ChannelSdk
         InstalledPackage = packagePath;
         return true;
     }
+
+    /// <summary>The last call handed to a channel's SDK ("1:Login", "7:UsernameLogin name": channel, call, argument); its answer
+    /// would come back to the game as a UnitySendMessage callback, and here nobody answers.</summary>
+    public static string LastRequest = null;
+
+    public static void Request(int channel, string call, string arg = null)
+    {
+        LastRequest = channel + ":" + call + (arg == null ? "" : " " + arg);
+    }
 }

@@ -56,4 +56,12 @@ public class GamePlayerConfig_bw : Singleton<GamePlayerConfig_bw>
     {
         get { return Singleton<GamePlayerConfig_bw>.Instance.GetInteger("EquipMakeDownStr"); }
     }
+
+    /// <summary>
+    /// 登录时发给服务器的渠道号 (取自客户端设置, 没有为0)
+    /// </summary>
+    public static int ChannelType
+    {
+        get { return Singleton<GamePlayerConfig_bw>.Instance.GetInteger("ChannelType"); }
+    }
 }

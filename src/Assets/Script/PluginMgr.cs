@@ -51,4 +51,96 @@ public class PluginMgr : Singleton<PluginMgr>
             Debug.LogError("Client install failed: " + path);
         }
     }
+
+    /// <summary>
+    /// CK用户中心: 切换账号后回到登录页时显示手机绑定页
+    /// </summary>
+    public bool isCKChangeAccout = false;
+
+    // 各渠道SDK的登录界面, 结果由SDK回调登录页
+    public void UCSDKLogin()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_UC, "Login");
+    }
+
+    public void QiHoo360SDKLogin()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_360, "Login");
+    }
+
+    public void DuoKuSDKLogin()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_DK, "Login");
+    }
+
+    public void DJSDKLogin()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_DJ, "Login");
+    }
+
+    public void GfanSDKLogin()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_GFAN, "Login");
+    }
+
+    public void WDJSDKLogin()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_WDJ, "Login");
+    }
+
+    /// <summary>
+    /// UC用户中心
+    /// </summary>
+    public void UCSDKUserCenter()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_UC, "UserCenter");
+    }
+
+    /// <summary>
+    /// 多酷用户中心
+    /// </summary>
+    public void DKSDKUserCenter()
+    {
+        ChannelSdk.Request((int)GPLATTYPE_bw_bw.PLAT_DK, "UserCenter");
+    }
+
+    /// <summary>
+    /// CK用户中心: 用记住的账号自动登录
+    /// </summary>
+    public void CKAutoLogin()
+    {
+        ChannelSdk.Request(ChannelSdk.Channel, "AutoLogin");
+    }
+
+    /// <summary>
+    /// CK用户中心: 用户名登录
+    /// </summary>
+    public void CKUsernameLogin(string userName, string password)
+    {
+        ChannelSdk.Request(ChannelSdk.Channel, "UsernameLogin", userName);
+    }
+
+    /// <summary>
+    /// CK用户中心: 用户名注册
+    /// </summary>
+    public void CKUsernameRegister(string userName, string password)
+    {
+        ChannelSdk.Request(ChannelSdk.Channel, "UsernameRegister", userName);
+    }
+
+    /// <summary>
+    /// CK用户中心: 手机号加验证码登录 (切换账号)
+    /// </summary>
+    public void CKLoginphonenumber(string phone, string code, bool changeAccount)
+    {
+        ChannelSdk.Request(ChannelSdk.Channel, "Loginphonenumber", phone);
+    }
+
+    /// <summary>
+    /// CK用户中心: 给手机发验证码
+    /// </summary>
+    public void CKlogingetVerifyCode(string phone)
+    {
+        ChannelSdk.Request(ChannelSdk.Channel, "GetVerifyCode", phone);
+    }
 }

@@ -78,6 +78,8 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_REMOVE_RESP] = OnFriendRemove_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_DELETE_SUCCESS_RESP] = OnFriendRemove_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_ONLINE_STATE_RESP] = OnFriendOnline_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_EQUIP_LIST_RESP] = OnFriendEquip_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_ATTACKER] = OnPvaiAttacker_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_TALK_MESSAGE_RESP] = OnTalkMessage_bw;
         // 主城
         _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_ENTER_RESP] = OnCityEnter_bw;
@@ -532,7 +534,7 @@ public class GameProcessMsg
     {
         foreach (StructFriend f in ((S2CStructFriendApplyList)body).friends)
         {
-            Game.MonitorAddFriendApply_bw(f);
+            Game.Instance._FriendMgr.AddFriendApply_bw(f);
         }
     }
 
@@ -541,6 +543,20 @@ public class GameProcessMsg
         long roleId = ((StructLong)body).value;
         Game.FriendInfoList.friends.RemoveAll(delegate(StructFriend f) { return f.roleId == roleId; });
         Game.DoRemoveFriend();
+    }
+
+    // 其他玩家的装备
+    private static void OnFriendEquip_bw(object body)
+    {
+        Game.Instance._FriendMgr.SetFriendEquipInfo_bw((S2CStructFriendEquipInfo)body);
+        Game.MonitorOtherRoleEquip_bw();
+    }
+
+    // 竞技场被挑战: 记下复仇对象
+    private static void OnPvaiAttacker_bw(object body)
+    {
+        S2CStructPvaiAttacker attacker = (S2CStructPvaiAttacker)body;
+        Game.PVAIRevengeMgr.DoGetRevengeTarget(attacker.role_name, attacker.role_id);
     }
 
     private static void OnFriendOnline_bw(object body)

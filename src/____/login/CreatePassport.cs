@@ -21,4 +21,19 @@ public class CreatePassport : Singleton<CreatePassport>
         config.UserName = config.SaveAccount == 1 ? PlayerPrefs.GetString(UserNameKey, string.Empty) : string.Empty;
         config.PassWord = config.SavePassword == 1 ? PlayerPrefs.GetString(PassWordKey, string.Empty) : string.Empty;
     }
+
+    /// <summary>
+    /// 登录时记下通行证: 结果为0时按勾选保存账号、密码 (未勾选的清掉)
+    /// </summary>
+    public void OnCreateResp(string userName, string passWord, int result, int saveAccount, int savePassword)
+    {
+        if (result != 0)
+        {
+            return;
+        }
+        PlayerPrefs.SetInt(SaveAccountKey, saveAccount);
+        PlayerPrefs.SetInt(SavePasswordKey, savePassword);
+        PlayerPrefs.SetString(UserNameKey, saveAccount == 1 ? userName : string.Empty);
+        PlayerPrefs.SetString(PassWordKey, savePassword == 1 ? passWord : string.Empty);
+    }
 }

@@ -529,4 +529,110 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 登录: 账号、密码、渠道, 平台登录时为令牌、昵称(或手机号)与平台用户Id
+    /// </summary>
+    public static void TransmitLogin_bw(string userName, string password, int channel, string sid, string nickName, string uid)
+    {
+        C2SStructLogin data = new C2SStructLogin();
+        data.user_name = userName;
+        data.password = password;
+        data.channel = channel;
+        data.sid = sid;
+        data.nick_name = nickName;
+        data.uid = uid;
+        Send_bw(C2S_ActionEnumEnum.C2S_LOGIN_REQ, BuildMessage_bw.PbSerialize<C2SStructLogin>(data));
+    }
+
+    /// <summary>
+    /// 创建角色: 职业与名字
+    /// </summary>
+    public static void TransmitCreateRole_bw(int profession, string roleName)
+    {
+        C2SStructRoleCreate data = new C2SStructRoleCreate();
+        data.profession = profession;
+        data.role_name = roleName;
+        Send_bw(C2S_ActionEnumEnum.C2S_ROLE_CREATE_REQ, BuildMessage_bw.PbSerialize<C2SStructRoleCreate>(data));
+    }
+
+    /// <summary>
+    /// 删除角色
+    /// </summary>
+    public static void TransmitDeleteRole_bw(long roleId)
+    {
+        C2SStructRoleId data = new C2SStructRoleId();
+        data.role_id = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_ROLE_DELETE_REQ, BuildMessage_bw.PbSerialize<C2SStructRoleId>(data));
+    }
+
+    /// <summary>
+    /// 用选中的角色进入游戏
+    /// </summary>
+    public static void TransmitEnterGame_bw(long roleId)
+    {
+        C2SStructRoleId data = new C2SStructRoleId();
+        data.role_id = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_ENTER_GAME_REQ, BuildMessage_bw.PbSerialize<C2SStructRoleId>(data));
+    }
+
+    /// <summary>
+    /// 绑定通行证: 账号与密码
+    /// </summary>
+    public static void TransmitBindPassport_bw(string userName, string password)
+    {
+        C2SStructRegister data = new C2SStructRegister();
+        data.user_name = userName;
+        data.password = password;
+        Send_bw(C2S_ActionEnumEnum.C2S_REGISTER_REQ, BuildMessage_bw.PbSerialize<C2SStructRegister>(data));
+    }
+
+    /// <summary>
+    /// 请求好友列表
+    /// </summary>
+    public static void FrientListInfo_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_LIST_REQ, null);
+    }
+
+    /// <summary>
+    /// 回复好友申请: agree 1 同意, 0 拒绝
+    /// </summary>
+    public static void FriendAgree_bw(string roleName, byte agree)
+    {
+        C2SStructFriendAgree data = new C2SStructFriendAgree();
+        data.role_name = roleName;
+        data.agree = agree;
+        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_APPLY_FRIEND_REQ, BuildMessage_bw.PbSerialize<C2SStructFriendAgree>(data));
+    }
+
+    /// <summary>
+    /// 删除好友
+    /// </summary>
+    public static void FriendDelete_bw(long roleId)
+    {
+        C2SStructRoleId data = new C2SStructRoleId();
+        data.role_id = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_REMOVE_REQ, BuildMessage_bw.PbSerialize<C2SStructRoleId>(data));
+    }
+
+    /// <summary>
+    /// 查看其他玩家的装备
+    /// </summary>
+    public static void FriendEquipInfo_bw(long roleId)
+    {
+        C2SStructRoleId data = new C2SStructRoleId();
+        data.role_id = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_FRIEND_EQUIP_LIST_REQ, BuildMessage_bw.PbSerialize<C2SStructRoleId>(data));
+    }
+
+    /// <summary>
+    /// 神灯: 邀请好友来祝福
+    /// </summary>
+    public static void SendLampCallFriendWish(long roleId)
+    {
+        C2SStructRoleId data = new C2SStructRoleId();
+        data.role_id = roleId;
+        Send_bw(C2S_ActionEnumEnum.C2S_GODLAMP_CALL_FRIENDS_REQ, BuildMessage_bw.PbSerialize<C2SStructRoleId>(data));
+    }
 }

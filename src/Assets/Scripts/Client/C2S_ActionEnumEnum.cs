@@ -148,4 +148,34 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_REGISTER_REQ = 10101;
+
+
+	public static readonly int C2S_LOGIN_REQ = 10102;
+
+
+	public static readonly int C2S_ROLE_CREATE_REQ = 10107;
+
+
+	public static readonly int C2S_ROLE_DELETE_REQ = 10108;
+
+
+	public static readonly int C2S_ENTER_GAME_REQ = 10110;
+
+
+	public static readonly int C2S_FRIEND_REMOVE_REQ = 11002;
+
+
+	public static readonly int C2S_FRIEND_LIST_REQ = 11003;
+
+
+	public static readonly int C2S_FRIEND_EQUIP_LIST_REQ = 11007;
+
+
+	public static readonly int C2S_FRIEND_APPLY_FRIEND_REQ = 11009;
+
+
+	public static readonly int C2S_GODLAMP_CALL_FRIENDS_REQ = 11801;
 }

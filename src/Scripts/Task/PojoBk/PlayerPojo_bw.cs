@@ -74,6 +74,41 @@ public class PlayerPojo_bw : BasePojo_bw
     public int VIPLevel { get; set; }
 
     /// <summary>
+    /// 创建角色页: 职业名图片
+    /// </summary>
+    public string Create_NameTex { get; set; }
+
+    /// <summary>
+    /// 创建角色页: 职业立绘
+    /// </summary>
+    public string Create_Tex { get; set; }
+
+    /// <summary>
+    /// 创建角色页: 职业介绍
+    /// </summary>
+    public string Create_Text { get; set; }
+
+    /// <summary>
+    /// 创建角色页: 伤害星级
+    /// </summary>
+    public int Create_Hurt_Level { get; set; }
+
+    /// <summary>
+    /// 创建角色页: 防御星级
+    /// </summary>
+    public int Create_Defense_Level { get; set; }
+
+    /// <summary>
+    /// 创建角色页: 射程星级
+    /// </summary>
+    public int Create_Range_Level { get; set; }
+
+    /// <summary>
+    /// 创建角色页: 速度星级
+    /// </summary>
+    public int Create_Speed_Level { get; set; }
+
+    /// <summary>
     /// 职业对应的角色配置Id(Role 表以职业为Id)
     /// </summary>
     public static int GetPlayerByOccupation(int profession)

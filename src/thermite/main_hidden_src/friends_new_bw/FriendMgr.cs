@@ -145,7 +145,7 @@ public class FriendUIMgr_bw : MonoBehaviour {
 	
 	private void FriendListSort_bw()
 	{
-		FriendMgr friendMgr = Game.Instance._FriendMgr;
+		FriendManager_bw friendMgr = Game.Instance._FriendMgr;
 		
 		friendMgr.GetSortFriendList();
 	}

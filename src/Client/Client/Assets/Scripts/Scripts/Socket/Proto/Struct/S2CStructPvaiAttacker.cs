@@ -10,6 +10,20 @@ namespace socket_struct
     {
         public S2CStructPvaiAttacker() {}
         
+        private long _role_id;
+        [ProtoMember(1, IsRequired = true, Name=@"role_id", DataFormat = DataFormat.TwosComplement)]
+        public long role_id
+        {
+          get { return _role_id; }
+          set { _role_id = value; }
+        }
+        private string _role_name;
+        [ProtoMember(2, IsRequired = true, Name=@"role_name", DataFormat = DataFormat.Default)]
+        public string role_name
+        {
+          get { return _role_name; }
+          set { _role_name = value; }
+        }
     
     
         private IExtension extensionObject;

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+using System;
+using ProtoBuf;
+
+namespace socket_struct
+{
+    [Serializable, ProtoContract(Name=@"C2SStructRoleId")]
+    public class C2SStructRoleId : IExtensible
+    {
+        public C2SStructRoleId() {}
+        
+        private long _role_id;
+        [ProtoMember(1, IsRequired = true, Name=@"role_id", DataFormat = DataFormat.TwosComplement)]
+        public long role_id
+        {
+          get { return _role_id; }
+          set { _role_id = value; }
+        }
+    
+    
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+          { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}
