@@ -19,6 +19,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_CREATE_RESP] = OnRoleCreate_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_DELETE_RESP] = OnRoleDelete_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ENTER_GAME_RESP] = OnEnterGame_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ROLE_LOGOUT_RESP] = OnLogout_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ERR_CODE] = OnErrCode_bw;
         // 公告
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MARQUEE_RESP] = OnMarquee_bw;
@@ -188,6 +189,12 @@ public class GameProcessMsg
         Game.Instance._DayCountInfoList = enter.day_counts;
         Game.Instance._DataCountList = enter.data_counts;
         Game.MonitorEnterProcess_bw();
+    }
+
+    // 退出登录的确认
+    private static void OnLogout_bw(object body)
+    {
+        Game.MonitorLogoutGame_bw();
     }
 
     private static void OnErrCode_bw(object body)

@@ -108,11 +108,11 @@ public class RoleItemUI_bw : MonoBehaviour
 			}
 			if(_LabelLevel!=null)
 			{
-				  _LabelLevel.text=ExlDataMgr.GetText(4027)+":[#fffff]"+data.role_level.ToString();  
+				  _LabelLevel.text=ExlDataMgr.GetText(4027)+":[ffffff]"+data.role_level.ToString();  
 			}
 			if(_LabelZhiYe!=null)
 			{
-			   _LabelZhiYe.text=ExlDataMgr.GetText(50)+":[#fffff]"+GetOccupationLabel_bw(data.profession);
+			   _LabelZhiYe.text=ExlDataMgr.GetText(50)+":[ffffff]"+GetOccupationLabel_bw(data.profession);
 			}
 			Visible=true;
 			if(_ButtonCreate!=null)
