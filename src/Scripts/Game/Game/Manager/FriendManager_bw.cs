@@ -78,7 +78,7 @@ public class FriendManager_bw
     }
 
     /// <summary>
-    /// 收到其他玩家的装备信息
+    /// 收到其他玩家的装备信息 (背包结构 S2CStructBag 还没有物品字段, 装备列表为空)
     /// </summary>
     public void SetFriendEquipInfo_bw(S2CStructFriendEquipInfo info)
     {
