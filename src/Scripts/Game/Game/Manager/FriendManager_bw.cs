@@ -64,17 +64,8 @@ public class FriendManager_bw
             return null;
         }
         List<StructFriend> list = new List<StructFriend>(Game.FriendInfoList.friends);
-        list.Sort(CompareFriedsInfo);
+        list.Sort(new CompareFriedsInfo().Compare);
         return list;
-    }
-
-    private static int CompareFriedsInfo(StructFriend a, StructFriend b)
-    {
-        if (a.is_online != b.is_online)
-        {
-            return b.is_online.CompareTo(a.is_online);
-        }
-        return b.level.CompareTo(a.level);
     }
 
     /// <summary>
