@@ -20,7 +20,7 @@ public class LoginTests : IDisposable
     Server _Server;
     int _Port;
     string _Tmp;
-    GameObject _Spinner;
+    GameObject _OldSpinner = LittleLoading.prefab;
 
     public LoginTests()
     {
@@ -41,19 +41,21 @@ public class LoginTests : IDisposable
         Singleton<PluginMgr>.Instance.isCKChangeAccout = false;
         ChannelSdk.LastRequest = null;
         MessageBoxPrefab();
-        _Spinner = EngineHost.RegisterPrefab("PrefabN/UI/LittleLoading/LittleLoading", () =>
+        LittleLoading.prefab = EngineHost.RegisterPrefab("PrefabN/UI/LittleLoading/LittleLoading", () =>
         {
             GameObject go = new GameObject("LittleLoading");
             Child(go, "duqutiao");
             go.AddComponent<LittleLoading>();
             return go;
         });
-        LittleLoading.prefab = _Spinner;
     }
 
     public void Dispose()
     {
         Game.ClientNetWork.SocketClose();
+        LittleLoading.prefab = _OldSpinner;
+        Game.Instance._IsChangeRole = false;
+        Singleton<PluginMgr>.Instance.isCKChangeAccout = false;
         if (_Server != null)
         {
             _Server.Stop();
@@ -64,6 +66,7 @@ public class LoginTests : IDisposable
             EngineHost.ResourcesRoot = Root;
             ExlDataMgr.Instance.Init();
             Singleton<GameClientConfig_bw>.Instance.Init();
+            Singleton<PluginMgr>.Instance.Init();
             Directory.Delete(_Tmp, true);
         }
     }
