@@ -714,7 +714,14 @@ public class LoginTests : IDisposable
     [Fact] // login-11
     public void RoleSlotsShowTheRolesAndAnEmptySlotAndRememberTheChoice()
     {
+        WithResources("Data/GameEquip.txt", "ID\tPartType\tAvatars\tWeaponBigICon\nint\tint\tstring\tstring\n" +
+            "501\t1\tarmor_501\ti\n601\t0\tsword_601\ti\n602\t0\tfan_602\ti\n701\t1\tdress_701\ti\n",
+            "Data/Fashion.txt", "ID\tWeapon\nint\tint\n701\t0\n");
         TwoRoles();
+        Game.RoleDataList[0].body = 501;
+        Game.RoleDataList[0].weapon = 601;
+        Game.RoleDataList[1].fashion = 701;
+        Game.RoleDataList[1].weapon = 602;
         PlayerPrefs.SetInt("lastRoleId", 2);
         SelectRoleUI_bw ui = RoleScreen(new GameObject("Main"));
 
@@ -725,6 +732,10 @@ public class LoginTests : IDisposable
         Assert.Equal("职业:[ffffff]战士", slots[0]._LabelZhiYe.text);
         Assert.Equal(Color.blue, slots[1]._SpiteBack.color);
         Assert.Equal(2, slots[1]._RoleAvatar.Profession);
+        Assert.Equal("armor_501", slots[0]._RoleAvatar.BodyModel);
+        Assert.Equal("sword_601", slots[0]._RoleAvatar.WeaponModel);
+        Assert.Equal("dress_701", slots[1]._RoleAvatar.BodyModel);
+        Assert.Equal("fan_602", slots[1]._RoleAvatar.WeaponModel);
         Assert.True(slots[1].Selected);
         Assert.False(slots[0].Selected);
         Assert.True(slots[2]._ButtonCreate.gameObject.active);
