@@ -55,6 +55,7 @@ public class LoginTests : IDisposable
         Game.ClientNetWork.SocketClose();
         LittleLoading.prefab = _OldSpinner;
         Game.Instance._IsChangeRole = false;
+        Game.GainLoginServerIP = false;
         Singleton<PluginMgr>.Instance.isCKChangeAccout = false;
         if (_Server != null)
         {
