@@ -529,4 +529,164 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 公会: 请求公会列表
+    /// </summary>
+    public static void SendRequireTradeUnionList()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_INIT_REQ, null);
+    }
+
+    /// <summary>
+    /// 公会: 请求自己公会的信息
+    /// </summary>
+    public static void SendRequireTradeUnionInfo()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_INFO_REQ, null);
+    }
+
+    /// <summary>
+    /// 公会: 请求入会申请列表
+    /// </summary>
+    public static void SendRequireTradeUnionApplyList()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_APPLY_LIST_REQ, null);
+    }
+
+    /// <summary>
+    /// 公会: 创建公会
+    /// </summary>
+    public static void SendCreateTradeUnion(string name)
+    {
+        StructString data = new StructString();
+        data.value = name;
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_CREATE_REQ, BuildMessage_bw.PbSerialize<StructString>(data));
+    }
+
+    /// <summary>
+    /// 公会: 申请加入 (flag 1) 或取消申请 (flag 0)
+    /// </summary>
+    public static void SendApplyTradeUnion(long tradeId, int flag)
+    {
+        C2SStructTradeUnionApply data = new C2SStructTradeUnionApply();
+        data.trade_id = tradeId;
+        data.flag = flag;
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_APPLY_REQ, BuildMessage_bw.PbSerialize<C2SStructTradeUnionApply>(data));
+    }
+
+    /// <summary>
+    /// 公会: 退出公会
+    /// </summary>
+    public static void SendQuitTradeUnion()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_QUIT_REQ, null);
+    }
+
+    /// <summary>
+    /// 公会: 会长解散公会
+    /// </summary>
+    public static void SendDismissTradeUnion(long tradeId)
+    {
+        StructLong data = new StructLong();
+        data.value = tradeId;
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_DISMISS_REQ, BuildMessage_bw.PbSerialize<StructLong>(data));
+    }
+
+    /// <summary>
+    /// 公会操作: type 1 邀请, 2 踢出, 4 修改公告, 5 审批申请 (roleId 0: 全部; flag "1" 同意, "0" 拒绝)
+    /// </summary>
+    public static void SendTradeUnionOperate(int type, long roleId, string roleName, string content, string flag)
+    {
+        C2SStructTradeUnionOperate data = new C2SStructTradeUnionOperate();
+        data.type = type;
+        data.role_id = roleId;
+        data.role_name = roleName;
+        data.content = content;
+        data.flag = flag;
+        Send_bw(C2S_ActionEnumEnum.C2S_TRADEUNION_OPERATE_REQ, BuildMessage_bw.PbSerialize<C2SStructTradeUnionOperate>(data));
+    }
+
+    /// <summary>
+    /// 花园: 请求土地与种子信息
+    /// </summary>
+    public static void SendGardenTudiType()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_GARDEN_SHOW_REQ, null);
+    }
+
+    /// <summary>
+    /// 花园: 升级 (开垦) 土地
+    /// </summary>
+    public static void SendGardenUpTuDi(int landId)
+    {
+        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_UP_LAND_REQ, landId);
+    }
+
+    /// <summary>
+    /// 花园: 购买种子
+    /// </summary>
+    public static void SendGardenBuySeed()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_GARDEN_BUY_SEED_REQ, null);
+    }
+
+    /// <summary>
+    /// 花园: 刷新种子品质
+    /// </summary>
+    public static void SendGardenRefresh(int seedId)
+    {
+        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_SEED_REQ, seedId);
+    }
+
+    /// <summary>
+    /// 花园: 种子品质直接升到满级
+    /// </summary>
+    public static void SendGardenFullLv(int seedId)
+    {
+        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_FULL_REQ, seedId);
+    }
+
+    /// <summary>
+    /// 花园: 在土地上种下种子
+    /// </summary>
+    public static void SendGardenPlant(int seedId, int landId)
+    {
+        C2SStructGardenGrow data = new C2SStructGardenGrow();
+        data.seed_id = seedId;
+        data.land_id = landId;
+        Send_bw(C2S_ActionEnumEnum.C2S_GARDEN_GROW_REQ, BuildMessage_bw.PbSerialize<C2SStructGardenGrow>(data));
+    }
+
+    /// <summary>
+    /// 花园: 收获土地上的作物
+    /// </summary>
+    public static void SendGardenHarvest(int landId)
+    {
+        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_HARVEST_REQ, landId);
+    }
+
+    /// <summary>
+    /// 花园: 花钻石清除土地冷却
+    /// </summary>
+    public static void SendGardenReset_LandCD(int landId)
+    {
+        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_RESET_LAND_CD_REQ, landId);
+    }
+
+    // 花园请求: 只带一个整数 (土地或种子)
+    private static void GardenLand_bw(int msgId, int value)
+    {
+        StructInt data = new StructInt();
+        data.value = value;
+        Send_bw(msgId, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 宠物: 自动进化 (一直进化直到成功)
+    /// </summary>
+    public static void SendPetEvolutionAll()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PET_EVOLUTION_AUTO_REQ, null);
+    }
 }

@@ -148,4 +148,55 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_TRADEUNION_CREATE_REQ = 11401;
+
+
+	public static readonly int C2S_TRADEUNION_INIT_REQ = 11402;
+
+
+	public static readonly int C2S_TRADEUNION_INFO_REQ = 11403;
+
+
+	public static readonly int C2S_TRADEUNION_DISMISS_REQ = 11404;
+
+
+	public static readonly int C2S_TRADEUNION_APPLY_REQ = 11405;
+
+
+	public static readonly int C2S_TRADEUNION_QUIT_REQ = 11406;
+
+
+	public static readonly int C2S_TRADEUNION_OPERATE_REQ = 11407;
+
+
+	public static readonly int C2S_TRADEUNION_APPLY_LIST_REQ = 11412;
+
+
+	public static readonly int C2S_GARDEN_SHOW_REQ = 11901;
+
+
+	public static readonly int C2S_GARDEN_UP_LAND_REQ = 11902;
+
+
+	public static readonly int C2S_GARDEN_BUY_SEED_REQ = 11903;
+
+
+	public static readonly int C2S_GARDEN_REFRESH_SEED_REQ = 11904;
+
+
+	public static readonly int C2S_GARDEN_REFRESH_FULL_REQ = 11905;
+
+
+	public static readonly int C2S_GARDEN_GROW_REQ = 11906;
+
+
+	public static readonly int C2S_GARDEN_HARVEST_REQ = 11907;
+
+
+	public static readonly int C2S_GARDEN_RESET_LAND_CD_REQ = 11908;
+
+
+	public static readonly int C2S_PET_EVOLUTION_AUTO_REQ = 12703;
 }

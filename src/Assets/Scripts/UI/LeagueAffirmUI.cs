@@ -36,12 +36,12 @@ public class LeagueAffirmUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		m_MemName.text		= ExlDataMgr.GetText(GCGameText.GC_Text_3215);
-		m_MemLevel.text		= ExlDataMgr.GetText(GCGameText.GC_Text_4027);
-		m_MemRank.text 		= ExlDataMgr.GetText(GCGameText.GC_Text_3226);
-		m_MemApplyTime.text	= ExlDataMgr.GetText(GCGameText.GC_Text_3227);
+		m_MemName.text		= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3215);
+		m_MemLevel.text		= ExlDataMgr.GetText(GCGameText_bw.GC_Text_4027);
+		m_MemRank.text 		= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3226);
+		m_MemApplyTime.text	= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3227);
 		
-		m_ClearBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3228));
+		m_ClearBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3228));
 	}
 	
 	// Update is called once per frame
@@ -60,7 +60,7 @@ public class LeagueAffirmUI : MonoBehaviour {
 			GameObject child = NGUITools.AddChild(m_ApplicationList, m_ApplicationItemInfoPrefab);
 			child.GetComponent<UIDragObject>().target = m_ApplicationList.transform;
 			LeagueApplicationItemInfo itemInfo = child.GetComponent<LeagueApplicationItemInfo>();
-			string applyTimeStr = GetApplyTime(Game.GainServerTimeInMills()/1000 - mem.applyTime);
+			string applyTimeStr = GetApplyTime(Game.GainServerTimeInMills_bw()/1000 - mem.applyTime);
 			itemInfo.InitData(mem.roleId, mem.roleName, mem.level.ToString(), mem.order.ToString(), applyTimeStr, gameObject);
 		}
 		
@@ -72,28 +72,28 @@ public class LeagueAffirmUI : MonoBehaviour {
 		long week = applyTime / (7 * 24 * 3600);
 		if (week > 0)
 		{
-			return ExlDataMgr.GetText(GCGameText.GC_Text_3249);
+			return ExlDataMgr.GetText(GCGameText_bw.GC_Text_3249);
 		}
 
 		long day = applyTime / (24 * 3600);
 		if (day > 0)
 		{
-			return string.Format(ExlDataMgr.GetText(GCGameText.GC_Text_3252), day);
+			return string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3252), day);
 		}
 
 		long hour = applyTime / (3600);
 		if (hour > 0)
 		{
-			return string.Format(ExlDataMgr.GetText(GCGameText.GC_Text_3251), hour);
+			return string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3251), hour);
 		}
 
 		long min = applyTime / 60;
 		if (min > 0)
 		{
-			return string.Format(ExlDataMgr.GetText(GCGameText.GC_Text_3250), min);
+			return string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3250), min);
 		}
 
-		return string.Format(ExlDataMgr.GetText(GCGameText.GC_Text_3250), 1);
+		return string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3250), 1);
 	}
 	
 	void OnClickAffirm(long roleId)
@@ -111,9 +111,9 @@ public class LeagueAffirmUI : MonoBehaviour {
 		if(0 < Game.TradeUnionMgr.Id)
 		{
 			MessageBox window = new MessageBox();
-			window.Show(ExlDataMgr.GetText(GCGameText.GC_Text_3231), gameObject, () => {
+			window.Show(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3231), gameObject, () => {
 				GameSendMsg.SendTradeUnionOperate(5, 0, string.Empty, string.Empty, "0");
-			});
+			}, null);
 		}
 	}
 }

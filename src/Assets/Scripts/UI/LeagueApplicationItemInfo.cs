@@ -19,8 +19,8 @@ public class LeagueApplicationItemInfo : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		m_AgreeBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3229));
-		m_RefuseBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3230));
+		m_AgreeBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3229));
+		m_RefuseBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3230));
 	}
 	
 	// Update is called once per frame

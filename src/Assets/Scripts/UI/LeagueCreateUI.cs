@@ -17,15 +17,15 @@ public class LeagueCreateUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		m_Title.text	= ExlDataMgr.GetText(GCGameText.GC_Text_3214);
+		m_Title.text	= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3214);
 
-		m_Tishi.text	= ExlDataMgr.GetText(GCGameText.GC_Text_3241);
+		m_Tishi.text	= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3241);
 
-		m_NeedMoney.text	= ExlDataMgr.GetText(GCGameText.GC_Text_3243);
+		m_NeedMoney.text	= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3243);
 		
-		m_CreateBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_4));
+		m_CreateBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_4));
 		
-		m_CancelBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_5));
+		m_CancelBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_5));
 	}
 	
 	// Update is called once per frame
@@ -38,7 +38,7 @@ public class LeagueCreateUI : MonoBehaviour {
 		Regex expression = new Regex("^[一-龥A-Za-z0-9]{1,100}$");
 		if(!expression.IsMatch(m_NameInput.text)){
 			string hintTxt = ExlDataMgr.GetText(7010);
-			Game.MonitorPromptCenter(PromptID.PromptID_NormalHint, hintTxt);
+			Game.MonitorPromptCenter_bw(0, hintTxt, 2);
 			return;
 		}
 		 

@@ -57,19 +57,19 @@ public class LeagueInfoUI : MonoBehaviour {
 			
 		if(Game.TradeUnionMgr.Id > 0)
 		{
-			ExlRow row = ExlDataMgr.TradeUnionBase.GetRowByIndex(Game.TradeUnionMgr.level);
+			ExlRow_bw row = ExlDataMgr.TradeUnionBase.GetRowByIndex(Game.TradeUnionMgr.level);
 			if (row == null)
 			{
 				return;
 			}
 
-			m_LeagueName.text		= string.Format("{0}:[ffffff]{1}[-]", ExlDataMgr.GetText(GCGameText.GC_Text_3215), Game.TradeUnionMgr.name);
-			m_LeagueLevel.text		= string.Format("{0}:[ffffff]{1}[-]", ExlDataMgr.GetText(GCGameText.GC_Text_4027), Game.TradeUnionMgr.level);
-			m_LeagueLeader.text		= string.Format(ExlDataMgr.GetText(GCGameText.GC_Text_3206),Game.TradeUnionMgr.leaderName);
-			m_LeagueExp.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText.GC_Text_3003),
+			m_LeagueName.text		= string.Format("{0}:[ffffff]{1}[-]", ExlDataMgr.GetText(GCGameText_bw.GC_Text_3215), Game.TradeUnionMgr.name);
+			m_LeagueLevel.text		= string.Format("{0}:[ffffff]{1}[-]", ExlDataMgr.GetText(GCGameText_bw.GC_Text_4027), Game.TradeUnionMgr.level);
+			m_LeagueLeader.text		= string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3206),Game.TradeUnionMgr.leaderName);
+			m_LeagueExp.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText_bw.GC_Text_3003),
 			                                              Game.TradeUnionMgr.exp, row.GetRowField(ExlField_TradeUnionBase.experience));
-			m_LeagueRank.text		= string.Format("{0}:[ffffff]{1}[-]", ExlDataMgr.GetText(GCGameText.GC_Text_4030), Game.TradeUnionMgr.level);
-			m_LeagueMem.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText.GC_Text_3245),
+			m_LeagueRank.text		= string.Format("{0}:[ffffff]{1}[-]", ExlDataMgr.GetText(GCGameText_bw.GC_Text_4030), Game.TradeUnionMgr.level);
+			m_LeagueMem.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText_bw.GC_Text_3245),
 			                                              Game.TradeUnionMgr.memNum, row.GetRowField(ExlField_TradeUnionBase.memberSnum));
 			m_LeagueNotice.text		= Game.TradeUnionMgr.notice;
 
@@ -89,31 +89,31 @@ public class LeagueInfoUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () 	
 	{
-		m_TitleLabel.text 		= ExlDataMgr.GetText(GCGameText.GC_Text_3200);
+		m_TitleLabel.text 		= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3200);
 
-		m_InfoBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3201));
+		m_InfoBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3201));
 
-		m_MemBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3202));
+		m_MemBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3202));
 		
-		m_ActBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3203));
+		m_ActBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3203));
 		
-		m_CheckBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3204));
+		m_CheckBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3204));
 		
-		m_LogBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3205));
+		m_LogBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3205));
 		
-		m_NoticeInfo.text		= string.Format("{0} :", ExlDataMgr.GetText(GCGameText.GC_Text_3207));
+		m_NoticeInfo.text		= string.Format("{0} :", ExlDataMgr.GetText(GCGameText_bw.GC_Text_3207));
 
-		m_DonateBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3209));
+		m_DonateBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3209));
 		
-		m_DutyBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3208));
+		m_DutyBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3208));
 		
-		m_EnterBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3213));
+		m_EnterBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3213));
 		
-		m_ExitBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3210));
+		m_ExitBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3210));
 		
-		m_LeagueListBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3212));
+		m_LeagueListBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3212));
 		
-		m_NoticeBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_3211));
+		m_NoticeBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3211));
 	}
 	
 	// Update is called once per frame
@@ -148,7 +148,7 @@ public class LeagueInfoUI : MonoBehaviour {
 			nDuty = ExlField_TradeUnionDuty.MemberRight;
 		}
 		
-		ExlRow row = ExlDataMgr.TradeUnionDuty.GetRowByIndex(4);
+		ExlRow_bw row = ExlDataMgr.TradeUnionDuty.GetRowByIndex(4);
 		int value = int.Parse(row.GetRowField(nDuty).ToString());
 		if(value > 0)
 		{
@@ -165,7 +165,7 @@ public class LeagueInfoUI : MonoBehaviour {
 	
 	void UpdateTradeUnionMemNum()
 	{
-		m_LeagueMem.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText.GC_Text_3245),
+		m_LeagueMem.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText_bw.GC_Text_3245),
 		                                              Game.TradeUnionMgr.memNum, 
 		                                              (int)ExlDataMgr.TradeUnionBase.GetFieldByRowAndNum(Game.TradeUnionMgr.level, ExlField_TradeUnionBase.memberSnum));
 	}
@@ -174,7 +174,7 @@ public class LeagueInfoUI : MonoBehaviour {
 	{
 		if (roleId != Game.ClientRoleInfo.role_id)
 		{
-			m_LeagueMem.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText.GC_Text_3245),
+			m_LeagueMem.text		= string.Format("{0}:[00ff00]{1:d}[-] / [ffffff]{2:d}[-]", ExlDataMgr.GetText(GCGameText_bw.GC_Text_3245),
 			                                              Game.TradeUnionMgr.memNum, 
 			                                              (int)ExlDataMgr.TradeUnionBase.GetFieldByRowAndNum(Game.TradeUnionMgr.level, ExlField_TradeUnionBase.memberSnum));
 		}
@@ -222,9 +222,9 @@ public class LeagueInfoUI : MonoBehaviour {
 		if(0 < Game.TradeUnionMgr.Id)
 		{
 			MessageBox window = new MessageBox();
-			window.Show(ExlDataMgr.GetText(GCGameText.GC_Text_3232), gameObject, () => {
+			window.Show(ExlDataMgr.GetText(GCGameText_bw.GC_Text_3232), gameObject, () => {
 				GameSendMsg.SendQuitTradeUnion();
-			});
+			}, null);
 		}
 	}
 }

@@ -14,13 +14,13 @@ public class LeagueInviteUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		m_TitleLabel.text		= ExlDataMgr.GetText(GCGameText.GC_Text_3220);
+		m_TitleLabel.text		= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3220);
 		
-		m_TipsLabel.text		= ExlDataMgr.GetText(GCGameText.GC_Text_3241);
+		m_TipsLabel.text		= ExlDataMgr.GetText(GCGameText_bw.GC_Text_3241);
 		
-		m_ConfirmBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_4));
+		m_ConfirmBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_4));
 		
-		m_CancelBtn.SetText(ExlDataMgr.GetText(GCGameText.GC_Text_5));
+		m_CancelBtn.SetText(ExlDataMgr.GetText(GCGameText_bw.GC_Text_5));
 	}
 	
 	// Update is called once per frame

@@ -6,6 +6,8 @@ using UnityEngine;
 public class UIPageSliderMgr_bw : MonoBehaviour
 {
     public GameObject[] pages;          //各页
+    public GameObject[] pageBtns;       //各页的标签按钮
+    public GameObject pageCell0;        //翻页时一并通知的物体
 
     /// <summary>
     /// 模拟点击翻到第 page 页: 隐藏其他页, 重新打开这一页让它刷新
