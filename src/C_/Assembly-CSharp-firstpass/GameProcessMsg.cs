@@ -58,6 +58,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_BEGIN_RESP] = OnOnlineHangBegin_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_EXP_RESP] = OnOnlineHangExp_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_ONLINE_AFK_END_RESP] = OnOnlineHangEnd_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_OFFLINE_EXP_RESP] = OnOfflineExp_bw;
         // 物品与背包
         _Handlers_Field[S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP] = OnItemCreate_bw;
@@ -115,9 +116,30 @@ public class GameProcessMsg
         // 花园, 宠物
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_SHOW_RESP] = OnGardenShow_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_RESET_LAND_CD_RESP] = OnGardenResetCD_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_UP_LAND_RESP] = OnGardenUpLand_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_BUY_SEED_RESP] = OnGardenBuySeed_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_REFRESH_SEED_RESP] = OnGardenRefreshSeed_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_REFRESH_FULL_RESP] = OnGardenRefreshFull_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_GROW_RESP] = OnGardenGrow_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GARDEN_HARVEST_RESP] = OnGardenHarvest_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_EVOLUTION_START_RESP] = OnPetEvolution_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_EVOLUTION_AUTO_RESP] = OnPetAuto_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_EVOLUTION_MATERIAL_RESP] = OnPetMaterial_bw;
+        // 公会
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_CREATE_RESP] = OnTradeUnionCreate_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_INIT_RESP] = OnTradeUnionList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_INFO_RESP] = OnTradeUnionInfo_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_DISMISS_SUCCESS_RESP] = OnTradeUnionDismiss_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_APPLY_SUCCESS_RESP] = OnTradeUnionApply_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_QUIT_SUCCESS_RESP] = OnTradeUnionQuit_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_INVITE_RESP] = OnTradeUnionInvite_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_INVITE_ACCEPT_SUCCESS_RESP] = OnTradeUnionInviteSuccess_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_KICK_SUCCESS_RESP] = OnTradeUnionKick_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_UPDATE_NOTICE_SUCCESS_RESP] = OnTradeUnionNotice_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_EXAMINE_APPLY_SUCCESS_RESP] = OnTradeUnionExamine_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_APPLY_LIST] = OnTradeUnionApplyList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_APPLY_REFUSE_RESP] = OnTradeUnionApplyRefuse_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TRADEUNION_BUFF_LIMIT_RESP] = OnTradeUnionBuffLimit_bw;
         // 神灯
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_RESP] = OnLampBlessReq_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_CD_RESP] = OnLampLeftTime_bw;
@@ -438,6 +460,12 @@ public class GameProcessMsg
     private static void OnOfflineExp_bw(object body)
     {
         Game.MonitorOfflineExp_bw(((StructLong)body).value);
+    }
+
+    // 在线挂机结束 (无消息体)
+    private static void OnOnlineHangEnd_bw(object body)
+    {
+        Game.MonitorCancelOnlineHang_bw();
     }
     #endregion
 
@@ -802,7 +830,43 @@ public class GameProcessMsg
     private static void OnGardenShow_bw(object body)
     {
         Game.GardenMgr.FlowerSeedNumber((StructGarden)body);
+        Game.Instance.GardenTypelist = ((StructGarden)body).lands;
         Game.MonitorGardenCreate_bw();
+    }
+
+    private static void OnGardenUpLand_bw(object body)
+    {
+        Game.MonitorGardenUpGod_bw(((StructInt)body).value);
+    }
+
+    // 购买种子成功 (无消息体)
+    private static void OnGardenBuySeed_bw(object body)
+    {
+        Game.MonitorGardenBuySeed_bw();
+    }
+
+    // 刷新后的种子品质
+    private static void OnGardenRefreshSeed_bw(object body)
+    {
+        Game.MonitorGardenLv_bw(((StructSeed)body).level);
+    }
+
+    // 种子品质升满 (无消息体)
+    private static void OnGardenRefreshFull_bw(object body)
+    {
+        Game.MonitorGardenMaxLv_bw();
+    }
+
+    private static void OnGardenGrow_bw(object body)
+    {
+        S2CGardenGrow grow = (S2CGardenGrow)body;
+        Game.MonitorGardenPlantType_bw(grow.type, grow.land_id);
+    }
+
+    private static void OnGardenHarvest_bw(object body)
+    {
+        S2CGardenHarvest harvest = (S2CGardenHarvest)body;
+        Game.MonitorGardenHarvest_bw(harvest.type, harvest.award, harvest.land_id);
     }
 
     private static void OnGardenResetCD_bw(object body)
@@ -823,6 +887,83 @@ public class GameProcessMsg
     private static void OnPetMaterial_bw(object body)
     {
         Game.PetanimalMaterial_bw(((StructInt)body).value);
+    }
+    #endregion
+
+    #region 公会
+    private static void OnTradeUnionCreate_bw(object body)
+    {
+        Game.TradeUnionMgr.DoCreateTradeUnion(((S2CStructCreateTradeUnionResp)body).tradeUnion);
+    }
+
+    private static void OnTradeUnionList_bw(object body)
+    {
+        Game.TradeUnionMgr.DoUpdateTradeUnionList(((S2CStructTradeUnionList)body).tradeUnions);
+    }
+
+    private static void OnTradeUnionInfo_bw(object body)
+    {
+        Game.TradeUnionMgr.DoInitTradeUnion((StructTradeUnion)body);
+    }
+
+    // 公会已解散 (无消息体): 与自己退出公会一样清空
+    private static void OnTradeUnionDismiss_bw(object body)
+    {
+        Game.TradeUnionMgr.DoTradeUnionQuitSuccess(Game.ClientRoleInfo.role_id);
+    }
+
+    private static void OnTradeUnionApply_bw(object body)
+    {
+        S2CStructTradeUnionApplySuccess apply = (S2CStructTradeUnionApplySuccess)body;
+        Game.TradeUnionMgr.DoApplyTradeUnionSuccess(apply.tradeId, apply.flag);
+    }
+
+    private static void OnTradeUnionQuit_bw(object body)
+    {
+        Game.TradeUnionMgr.DoTradeUnionQuitSuccess(((S2CStructQuitTradeUnion)body).roleId);
+    }
+
+    private static void OnTradeUnionInvite_bw(object body)
+    {
+        S2CStructInviteTradeUnion invite = (S2CStructInviteTradeUnion)body;
+        Game.TradeUnionMgr.DoTradeUnionInvite(invite.roleName, invite.tradeId, invite.tradeName);
+    }
+
+    private static void OnTradeUnionInviteSuccess_bw(object body)
+    {
+        Game.TradeUnionMgr.DoTradeUnionInviteSuccess(((S2CStructTradeUnionExamineResp)body).member);
+    }
+
+    private static void OnTradeUnionKick_bw(object body)
+    {
+        S2CStructTradeUnionKickRole kick = (S2CStructTradeUnionKickRole)body;
+        Game.TradeUnionMgr.DoTradeUnionKickSuccess(kick.roleId, kick.kickedRoleId);
+    }
+
+    private static void OnTradeUnionNotice_bw(object body)
+    {
+        S2CStructTradeUnionUpdateNotice notice = (S2CStructTradeUnionUpdateNotice)body;
+        Game.TradeUnionMgr.DoTradeUnionUpdateNotice(notice.notice, notice.roleName);
+    }
+
+    private static void OnTradeUnionExamine_bw(object body)
+    {
+        Game.TradeUnionMgr.DoTradeUnionAffirmApply(((S2CStructTradeUnionExamineResp)body).member);
+    }
+
+    private static void OnTradeUnionApplyList_bw(object body)
+    {
+        Game.TradeUnionMgr.DoTradeUnionApplyList(((S2CStructTradeUnionApplyList)body).applies);
+    }
+
+    private static void OnTradeUnionApplyRefuse_bw(object body)
+    {
+        Game.TradeUnionMgr.DoTradeUnionRefuseApply(((S2CStructTradeUnionDelApplyResp)body).roleId);
+    }
+
+    private static void OnTradeUnionBuffLimit_bw(object body)
+    {
+        Game.TradeUnionMgr.DoTradeUnionBuffLimit(((StructInt)body).value);
     }
     #endregion
 

@@ -17,6 +17,12 @@ namespace socket_struct
           get { return _flower_seeds; }
           set { _flower_seeds = value; }
         }
+        private readonly List<StructLand> _lands = new List<StructLand>();
+        [ProtoMember(2, Name=@"lands", DataFormat = DataFormat.Default)]
+        public List<StructLand> lands
+        {
+          get { return _lands; }
+        }
     
     
         private IExtension extensionObject;

@@ -17,6 +17,13 @@ namespace socket_struct
           get { return _type; }
           set { _type = value; }
         }
+        private int _level;
+        [ProtoMember(2, IsRequired = true, Name=@"level", DataFormat = DataFormat.TwosComplement)]
+        public int level
+        {
+          get { return _level; }
+          set { _level = value; }
+        }
     
     
         private IExtension extensionObject;
