@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using GameServer;
 using socket_struct;
@@ -363,7 +364,68 @@ public class LeagueTests : IDisposable
         Assert.Equal("sadfef", last.m_NameLabel.text);
         Assert.Equal("15", last.m_LevelLabel.text);
         Assert.True(last.m_AgreeBtn.gameObject.active);
+
+        EngineHost.RegisterPrefab("PrefabN/UI/League/LeagueLogItem", () =>
+        {
+            GameObject row = new GameObject("LogRow");
+            row.AddComponent<UIDragObject>();
+            row.AddComponent<LeagueLogItem>().m_LogInfo = Label(row, "Log");
+            return row;
+        });
+        EngineHost.RegisterPrefab("PrefabN/UI/League/LeagueModifyDuty", () =>
+        {
+            GameObject box = new GameObject("ModifyDuty");
+            LeagueModifyDuty duty = box.AddComponent<LeagueModifyDuty>();
+            duty.m_MessageInfo = Label(box, "Name");
+            duty.m_DutyBtn1 = Child(box, "Duty1");
+            duty.m_DutyBtn2 = Child(box, "Duty2");
+            duty.m_DutyBtn3 = Child(box, "Duty3");
+            foreach (GameObject b in new[] { duty.m_DutyBtn1, duty.m_DutyBtn2, duty.m_DutyBtn3 })
+            {
+                Child(b, "Bg").AddComponent<UISprite>();
+            }
+            return box;
+        });
+        LeagueMemUI members = MemberPage(3, Member(Me, "Ann", 3, 20, 1, 0));
+        GameObject log = new GameObject("Log");
+        GameObject logGrid = Child(log, "Grid");
+        logGrid.AddComponent<UIGrid>();
+        Add<LeagueLogUI>(log, c => c.m_LeagueLogList = logGrid);
+        members.SendMessage("OnModifyDuty");
+        EngineHost.Step();
+
+        Assert.Equal(16, logGrid.transform.childCount);
+        Assert.Equal("12345678901234567890", logGrid.transform.GetChild(3).GetComponent<LeagueLogItem>().m_LogInfo.text);
+        LeagueModifyDuty modify = members.GetComponentInChildren<LeagueModifyDuty>();
+        Assert.Equal("abcde", modify.m_MessageInfo.text);
+        Assert.Equal(new[] { "lanseanniua", "anniua", "lanseanniua" }, new[] { modify.m_DutyBtn1, modify.m_DutyBtn2, modify.m_DutyBtn3 }.Select(b => b.GetComponentInChildren<UISprite>().spriteName));
         Assert.Empty(Sent(0));
+    }
+
+    [Fact] // league-2: closing the guild list
+    public void ClosingTheListRemovesThePanelInAGuildElseLeavesTheScene()
+    {
+        GameObject panel = new GameObject("LeagueListUI");
+        GameObject close = Child(panel, "Close");
+        Add<LeagueListClose>(close, c =>
+        {
+            c.mainPanel = panel;
+            c.levelName = "GameCity";
+            c.state = GameClientStatus_bw.GC_GameCity;
+        });
+
+        close.SendMessage("OnClick");
+        EngineHost.Step();
+        Assert.Equal("Loading", Application.loadedLevelName);
+        Assert.Equal("GameCity", Game.NextScene);
+
+        Game.TradeUnionMgr.Id = 501;
+        panel = new GameObject("LeagueListUI");
+        close = Child(panel, "Close");
+        Add<LeagueListClose>(close, c => c.mainPanel = panel);
+        close.SendMessage("OnClick");
+        EngineHost.Step();
+        Assert.True(panel == null);
     }
 
     [Fact] // league-14
