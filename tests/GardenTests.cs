@@ -257,11 +257,11 @@ public class GardenTests : IDisposable
 
     // plots: sunflower land, grass land, sunflower growing, grass growing, a best land an hour from its CD end,
     // the land to unlock next, three locked
-    static void Show(int seeds)
+    static void Show(int seeds, long cdLeft = Hour)
     {
         StructGarden garden = new StructGarden { flower_seeds = seeds };
         long now = Game.GainServerTimeInMills_bw();
-        garden.lands.AddRange(new[] { Land(1, 1), Land(1, 2), Land(2, 1, 0, 1), Land(2, 2, 0, 2), Land(3, 3, now - 7 * Hour),
+        garden.lands.AddRange(new[] { Land(1, 1), Land(1, 2), Land(2, 1, 0, 1), Land(2, 2, 0, 2), Land(3, 3, now - 8 * Hour + cdLeft),
             Land(1, 0), Land(1, 0), Land(1, 0), Land(1, 0) });
         Push(S2C_ActionEnumEnum.S2C_GARDEN_SHOW_RESP, garden);
     }
@@ -369,6 +369,18 @@ public class GardenTests : IDisposable
         Assert.Equal("00001", lit());
         Assert.False(panel.ShuaXinBt.gameObject.active);
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_SEED_REQ + " 1", C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_FULL_REQ + " 1" }, Requests(2));
+    }
+
+    [Fact] // garden-2: the CD price is 5 diamonds a started quarter hour, also on a whole quarter
+    public void CDPriceOnAWholeQuarterHourIsNotCutToTheQuarterCount()
+    {
+        GardenUI garden = Garden();
+        Show(3, Hour + 1000);
+        EngineHost.Step();
+        Assert.Equal("1:0:0", garden.grand_tudi[4].CD_Label.text);
+
+        garden.SendMessage("DianJiTuDi", garden.grand_tudi[4].gameObject);
+        Assert.Equal("花费20钻石清除冷却时间？", Confirm(garden.gameObject));
     }
 
     static void Frames(int n)

@@ -113,10 +113,10 @@ public class GardenUI : MonoBehaviour
                 script0.CD_Bg.gameObject.SetActiveRecursively(true);
                 script0.uiSli.gameObject.SetActive(false);
                 script0.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), i / 3600, (i % 3600) / 60, (i % 3600) % 60);
-                CDMoney0 = i / 900;
+                CDMoney0 = i / 900 * 5;
                 if (i % 900 > 0)
                 {
-                    CDMoney0 = (CDMoney0 + 1) * 5;
+                    CDMoney0 = CDMoney0 + 5;
                 }
             }
         }
@@ -140,10 +140,10 @@ public class GardenUI : MonoBehaviour
                 script1.CD_Bg.gameObject.SetActiveRecursively(true);
                 script1.uiSli.gameObject.SetActive(false);
                 script1.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), j / 3600, (j % 3600) / 60, (j % 3600) % 60);
-                CDMoney1 = j / 900;
+                CDMoney1 = j / 900 * 5;
                 if (j % 900 > 0)
                 {
-                    CDMoney1 = (CDMoney1 + 1) * 5;
+                    CDMoney1 = CDMoney1 + 5;
                 }
             }
         }
@@ -167,10 +167,10 @@ public class GardenUI : MonoBehaviour
                 script2.CD_Bg.gameObject.SetActiveRecursively(true);
                 script2.uiSli.gameObject.SetActive(false);
                 script2.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), k / 3600, (k % 3600) / 60, (k % 3600) % 60);
-                CDMoney2 = k / 900;
+                CDMoney2 = k / 900 * 5;
                 if (k % 900 > 0)
                 {
-                    CDMoney2 = (CDMoney2 + 1) * 5;
+                    CDMoney2 = CDMoney2 + 5;
                 }
             }
         }
@@ -194,10 +194,10 @@ public class GardenUI : MonoBehaviour
                 script3.CD_Bg.gameObject.SetActiveRecursively(true);
                 script3.uiSli.gameObject.SetActive(false);
                 script3.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), f / 3600, (f % 3600) / 60, (f % 3600) % 60);
-                CDMoney3 = f / 900;
+                CDMoney3 = f / 900 * 5;
                 if (f % 900 > 0)
                 {
-                    CDMoney3 = (CDMoney3 + 1) * 5;
+                    CDMoney3 = CDMoney3 + 5;
                 }
             }
         }
@@ -221,10 +221,10 @@ public class GardenUI : MonoBehaviour
                 script4.CD_Bg.gameObject.SetActiveRecursively(true);
                 script4.uiSli.gameObject.SetActive(false);
                 script4.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), l / 3600, (l % 3600) / 60, (l % 3600) % 60);
-                CDMoney4 = l / 900;
+                CDMoney4 = l / 900 * 5;
                 if (l % 900 > 0)
                 {
-                    CDMoney4 = (CDMoney4 + 1) * 5;
+                    CDMoney4 = CDMoney4 + 5;
                 }
             }
         }
@@ -248,10 +248,10 @@ public class GardenUI : MonoBehaviour
                 script5.CD_Bg.gameObject.SetActiveRecursively(true);
                 script5.uiSli.gameObject.SetActive(false);
                 script5.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), g / 3600, (g % 3600) / 60, (g % 3600) % 60);
-                CDMoney5 = g / 900;
+                CDMoney5 = g / 900 * 5;
                 if (g % 900 > 0)
                 {
-                    CDMoney5 = (CDMoney5 + 1) * 5;
+                    CDMoney5 = CDMoney5 + 5;
                 }
             }
         }
@@ -275,10 +275,10 @@ public class GardenUI : MonoBehaviour
                 script6.CD_Bg.gameObject.SetActiveRecursively(true);
                 script6.uiSli.gameObject.SetActive(false);
                 script6.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), m / 3600, (m % 3600) / 60, (m % 3600) % 60);
-                CDMoney6 = m / 900;
+                CDMoney6 = m / 900 * 5;
                 if (m % 900 > 0)
                 {
-                    CDMoney6 = (CDMoney6 + 1) * 5;
+                    CDMoney6 = CDMoney6 + 5;
                 }
             }
         }
@@ -302,10 +302,10 @@ public class GardenUI : MonoBehaviour
                 script7.CD_Bg.gameObject.SetActiveRecursively(true);
                 script7.uiSli.gameObject.SetActive(false);
                 script7.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), n / 3600, (n % 3600) / 60, (n % 3600) % 60);
-                CDMoney7 = n / 900;
+                CDMoney7 = n / 900 * 5;
                 if (n % 900 > 0)
                 {
-                    CDMoney7 = (CDMoney7 + 1) * 5;
+                    CDMoney7 = CDMoney7 + 5;
                 }
             }
         }
@@ -329,10 +329,10 @@ public class GardenUI : MonoBehaviour
                 script8.CD_Bg.gameObject.SetActiveRecursively(true);
                 script8.uiSli.gameObject.SetActive(false);
                 script8.CD_Label.text = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9180), o / 3600, (o % 3600) / 60, (o % 3600) % 60);
-                CDMoney8 = o / 900;
+                CDMoney8 = o / 900 * 5;
                 if (o % 900 > 0)
                 {
-                    CDMoney8 = (CDMoney8 + 1) * 5;
+                    CDMoney8 = CDMoney8 + 5;
                 }
             }
         }
