@@ -706,6 +706,7 @@ public class LeagueTests : IDisposable
         afk.OnlineHangInfoPrefab = "PrefabN/UI/OnlineHangInfo";
         Assert.False(afk._InfoPanel.gameObject.active);
         Assert.Equal("挂机经验", afk._ExpLabel.text);
+        Assert.Equal("00:00:00", afk._TimeInfo.text);
 
         Push(S2C_ActionEnumEnum.S2C_ONLINE_AFK_BEGIN_RESP, new StructLong { value = 3661 });
         // the cross buttons are out: the panel waits until they are folded in

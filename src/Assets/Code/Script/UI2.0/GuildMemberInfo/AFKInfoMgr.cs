@@ -21,7 +21,7 @@ public class AFKInfoMgr_bw : MonoBehaviour
         _TimeLabel.text = ExlDataMgr.GetText(GCGameText_bw.GC_Text_3301);
         _AddLabel.text = ExlDataMgr.GetText(GCGameText_bw.GC_Text_3302);
         _ExpInfo.text = "0";
-        _TimeInfo.text = "00:00:00:";
+        _TimeInfo.text = "00:00:00";
         _AddInfo.text = "100%";
 
         _InfoPanel.gameObject.SetActiveRecursively(false); //初始时，界面都是隐藏的
