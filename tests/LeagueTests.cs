@@ -34,6 +34,8 @@ public class LeagueTests : IDisposable
             Game.ClientNetWork.SocketClose();
             _Server.Stop();
         }
+        Game.Instance._OnlineHangLastTime = 0;
+        Game.Instance._OnlineHangGetExp = 0;
         EngineHost.Reset();
     }
 
@@ -159,9 +161,12 @@ public class LeagueTests : IDisposable
     public void GuildInfoSortsMembersSetsMyDutyAndKickOrQuitUpdatesIt()
     {
         List<string> seen = new List<string>();
-        Game.TradeUnionMgr.InitTradeUnion += () => seen.Add("init");
-        Game.TradeUnionMgr.TradeUnionKickSuccess += id => seen.Add("kick " + id);
-        Game.TradeUnionMgr.TradeUnionQuitSuccess += id => seen.Add("quit " + id);
+        TradeUnion_bw.OnInitTradeUnion onInit = () => seen.Add("init");
+        TradeUnion_bw.OnTradeUnionKickSuccess onKick = id => seen.Add("kick " + id);
+        TradeUnion_bw.OnTradeUnionQuitSuccess onQuit = id => seen.Add("quit " + id);
+        Game.TradeUnionMgr.InitTradeUnion += onInit;
+        Game.TradeUnionMgr.TradeUnionKickSuccess += onKick;
+        Game.TradeUnionMgr.TradeUnionQuitSuccess += onQuit;
 
         Push(S2C_ActionEnumEnum.S2C_TRADEUNION_INFO_RESP, Guild(
             Member(9, "Cy", 0, 30, 0, 0), Member(8, "Bo", 0, 40, 1, 0), Member(Me, "Ann", 2, 20, 1, 0),
@@ -179,6 +184,9 @@ public class LeagueTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_TRADEUNION_UPDATE_NOTICE_SUCCESS_RESP, new S2CStructTradeUnionUpdateNotice { notice = "war at 8", roleName = "Ed" });
         Assert.Equal("war at 8", Game.TradeUnionMgr.notice);
         Push<StructInt>(S2C_ActionEnumEnum.S2C_TRADEUNION_DISMISS_SUCCESS_RESP, null);
+        Game.TradeUnionMgr.InitTradeUnion -= onInit;
+        Game.TradeUnionMgr.TradeUnionKickSuccess -= onKick;
+        Game.TradeUnionMgr.TradeUnionQuitSuccess -= onQuit;
 
         Assert.Equal(0, Game.TradeUnionMgr.Id);
         Assert.Empty(Game.TradeUnionMgr.memberList);
@@ -192,9 +200,11 @@ public class LeagueTests : IDisposable
         Connect();
         GameObject main = new GameObject("MainUIPanel");
         string invited = null;
-        Game.TradeUnionMgr.TradeUnionInvite += (name, id, guild) => invited = name + " " + id + " " + guild;
+        TradeUnion_bw.OnTradeUnionInvite onInvite = (name, id, guild) => invited = name + " " + id + " " + guild;
+        Game.TradeUnionMgr.TradeUnionInvite += onInvite;
 
         Push(S2C_ActionEnumEnum.S2C_TRADEUNION_INVITE_RESP, new S2CStructInviteTradeUnion { roleName = "Bo", tradeId = 77, tradeName = "Wings" });
+        Game.TradeUnionMgr.TradeUnionInvite -= onInvite;
         UIMessageBoxController box = Box(main);
         Assert.Equal("Bo邀请你加入公会Wings", box.m_LabelMessage.text);
         Assert.Equal("Bo 77 Wings", invited);
