@@ -689,4 +689,28 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PET_EVOLUTION_AUTO_REQ, null);
     }
+
+    /// <summary>
+    /// 竞技场: 打开竞技场, 请求对手列表
+    /// </summary>
+    public static void PvAIOpen_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVAI_INIT_REQ, null);
+    }
+
+    /// <summary>
+    /// 竞技场: 请求挑战记录
+    /// </summary>
+    public static void PvAIRecordGet_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVAI_LOG_REQ, null);
+    }
+
+    /// <summary>
+    /// 竞技场: 购买每日挑战次数
+    /// </summary>
+    public static void PvAICountAddition_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PVAI_BUY_DAILY_COUNT_REQ, null);
+    }
 }

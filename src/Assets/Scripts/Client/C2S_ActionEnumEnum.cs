@@ -199,4 +199,13 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PET_EVOLUTION_AUTO_REQ = 12703;
+
+
+	public static readonly int C2S_PVAI_INIT_REQ = 11201;
+
+
+	public static readonly int C2S_PVAI_LOG_REQ = 11202;
+
+
+	public static readonly int C2S_PVAI_BUY_DAILY_COUNT_REQ = 11205;
 }

@@ -285,7 +285,7 @@ public class PVAI_bw : MonoBehaviour
             mesbox.Show(string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_6004), cost), base.gameObject, () =>
             {
                 GameSendMsg.PvAICountAddition_bw();
-            });
+            }, null);
         }
         else
         {
