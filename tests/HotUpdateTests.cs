@@ -17,6 +17,7 @@ public class HotUpdateTests : IDisposable
     {
         _server = Path.Combine(_root, "server");
         EngineHost.Reset();
+        Game.GainLoginServerIP = false;
         EngineHost.ResourcesRoot = Path.Combine(_root, "Resources");
         Write(EngineHost.ResourcesRoot, "ClientConfig.txt", "ResLoaderFlag=0\nDataLoaderFlag=0\nPlatform=0\nClientVersion=1.0.0.0\n" +
             "ServerVersionUrl=file://" + _server + "/version\n");

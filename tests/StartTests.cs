@@ -22,6 +22,7 @@ public class StartTests : IDisposable
     public void Dispose()
     {
         Game.ClientNetWork.SocketClose();
+        Game.GainLoginServerIP = false;
         EngineHost.Reset();
     }
 
