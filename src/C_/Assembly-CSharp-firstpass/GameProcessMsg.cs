@@ -70,6 +70,10 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_GET_RESP] = OnQuestAccept_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DELIVER_RESP] = OnQuestFinish_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DELIVER_DAILY_RESP] = OnDailyQuestFinish_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_INIT_DAILY_RESP] = OnDailyQuests_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_STATE] = OnQuestStates_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DAILY_GIVE_UP] = OnDailyQuestGiveUp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DAILY_UP_STAR] = OnDailyQuestUpStar_bw;
         // 好友与聊天
         _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_LIST_RESP] = OnFriendList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_ADD_RESP] = OnFriendAdd_bw;
@@ -506,6 +510,32 @@ public class GameProcessMsg
     private static void OnDailyQuestFinish_bw(object body)
     {
         Game.MonitorFinishDailyQuest_bw(((StructInt)body).value);
+    }
+
+    // 今日日常任务
+    private static void OnDailyQuests_bw(object body)
+    {
+        Game.QuestMgr.SetDailyQuests_bw(((S2CStructDailyMission)body).mission);
+        Game.MonitorGetDailyQuest_bw();
+    }
+
+    // 任务状态: 可接, 已接, 可交, 已完成
+    private static void OnQuestStates_bw(object body)
+    {
+        Game.QuestMgr.SetQuestStates_bw(((S2CStructMissions)body).missions);
+    }
+
+    private static void OnDailyQuestGiveUp_bw(object body)
+    {
+        Game.QuestMgr.SetDailyQuestResult_bw((S2cstructmissionUpStar)body, true);
+        Game.MissionDailyGiveUp_bw();
+    }
+
+    private static void OnDailyQuestUpStar_bw(object body)
+    {
+        S2cstructmissionUpStar result = (S2cstructmissionUpStar)body;
+        Game.QuestMgr.SetDailyQuestResult_bw(result, false);
+        Game.MissionDailyUp_bw(result.mission_id, result.level, result.result);
     }
     #endregion
 

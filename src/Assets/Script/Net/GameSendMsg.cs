@@ -529,4 +529,45 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 任务: 请求今日日常任务
+    /// </summary>
+    public static void MissionDailyInit_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_INIT_DAILY_REQ, null);
+    }
+
+    /// <summary>
+    /// 任务: 放弃日常任务
+    /// </summary>
+    public static void MissionDailyGiveUp_bw(int missionId, int type)
+    {
+        C2SStructMissionDaily data = new C2SStructMissionDaily();
+        data.mission_id = missionId;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_DAILY_GIVE_UP_REQ, BuildMessage_bw.PbSerialize<C2SStructMissionDaily>(data));
+    }
+
+    /// <summary>
+    /// 任务: 交日常任务 (type 0 完成, 1 花钻石立即完成)
+    /// </summary>
+    public static void MissionDailyDeliver_bw(int missionId, int type)
+    {
+        C2SStructMissionDaily data = new C2SStructMissionDaily();
+        data.mission_id = missionId;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_DELIVER_DAILY_REQ, BuildMessage_bw.PbSerialize<C2SStructMissionDaily>(data));
+    }
+
+    /// <summary>
+    /// 任务: 日常任务升星 (type 2 刷新星级, 3 刷满星级)
+    /// </summary>
+    public static void MissionDailyUpStar_bw(int missionId, int type)
+    {
+        C2SStructMissionDaily data = new C2SStructMissionDaily();
+        data.mission_id = missionId;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_DAILY_UP_STAR_REQ, BuildMessage_bw.PbSerialize<C2SStructMissionDaily>(data));
+    }
 }

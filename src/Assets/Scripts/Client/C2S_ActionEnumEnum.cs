@@ -148,4 +148,16 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_PVP_BUY_DAILY_COUNT_REQ = 11117;
+
+
+	public static readonly int C2S_MISSION_DELIVER_DAILY_REQ = 10703;
+
+
+	public static readonly int C2S_MISSION_INIT_DAILY_REQ = 10704;
+
+
+	public static readonly int C2S_MISSION_DAILY_GIVE_UP_REQ = 10707;
+
+
+	public static readonly int C2S_MISSION_DAILY_UP_STAR_REQ = 10708;
 }

@@ -44,6 +44,11 @@ public class PlayerPojo_bw : BasePojo_bw
     public int B_Type { get; set; }
 
     /// <summary>
+    /// 体型 (0-3, 掉钱数字显示的高度)
+    /// </summary>
+    public int B_Att { get; set; }
+
+    /// <summary>
     /// 角色 Id
     /// </summary>
     public int Id { get; set; }

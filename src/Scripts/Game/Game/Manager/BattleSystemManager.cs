@@ -11,6 +11,16 @@ public class BattleSystemManager
     // 已通关的副本 id
     private HashSet<int> _PassedCopyList_Field = new HashSet<int>();
 
+    // 引导要去的副本 (-1 没有) 与引导类型
+    public int GuideCopy = -1;
+    public CopyGuideType GuideType = CopyGuideType.None;
+
+    // 刚刚通关需要闪亮星级的副本 (-1 没有)
+    public int UpdateSceneStar = -1;
+
+    // 章节 id -> 可领取的章节星级奖励数
+    public Dictionary<int, int> BattleCopyAwardList = new Dictionary<int, int>();
+
     /// <summary>
     /// 副本数据: GameCopy 表没有这个副本时为 null
     /// </summary>
@@ -74,5 +84,202 @@ public class BattleSystemManager
             cur = pre;
         }
         return -1;
+    }
+
+    /// <summary>
+    /// 副本是否已通关
+    /// </summary>
+    public bool IfCopyPassed_bw(int copyId)
+    {
+        return _PassedCopyList_Field.Contains(copyId);
+    }
+
+    /// <summary>
+    /// 副本是否在任一章节中通关 (通关记录不分章节)
+    /// </summary>
+    public bool IfCopyPassedInAllBattle_bw(int copyId)
+    {
+        return IfCopyPassed_bw(copyId);
+    }
+
+    /// <summary>
+    /// 这个简单副本的普通难度副本 (普通副本的 Father 为简单副本), 没有时为 -1
+    /// </summary>
+    public int FindNormalCopy_bw(int copyId)
+    {
+        return FindConnCopy_bw(copyId, GameCopy_bw.CopyDifficulty.Normal);
+    }
+
+    /// <summary>
+    /// 这个普通副本的困难难度副本, 没有时为 -1
+    /// </summary>
+    public int FindDiffCopy_bw(int copyId)
+    {
+        return FindConnCopy_bw(copyId, GameCopy_bw.CopyDifficulty.Different);
+    }
+
+    // 挂在 copyId 上的指定难度副本
+    private int FindConnCopy_bw(int copyId, GameCopy_bw.CopyDifficulty difficulty)
+    {
+        if (copyId == -1)
+        {
+            return -1;
+        }
+        foreach (GameCopy_bw copy in AllCopys_bw())
+        {
+            if (copy.Difficulty == difficulty && copy.ConnCopy == copyId)
+            {
+                return copy.ID;
+            }
+        }
+        return -1;
+    }
+
+    // GameCopy 表的全部副本
+    private List<GameCopy_bw> AllCopys_bw()
+    {
+        List<GameCopy_bw> list = new List<GameCopy_bw>();
+        for (int i = 0; i < ExlDataMgr.GameCopy.GetRowCount(); i++)
+        {
+            list.Add(GetCopy_bw((int)ExlDataMgr.GameCopy.GetFieldByRowAndNum(i, ExlField_GameCopy.CopyID)));
+        }
+        return list;
+    }
+
+    // 未通关且可以进入: 简单副本看前置副本, 其他难度看所挂的副本; 英雄副本还要前一个英雄副本通关
+    private bool IfCopyOpened_bw(GameCopy_bw copy)
+    {
+        if (IfCopyPassed_bw(copy.ID))
+        {
+            return false;
+        }
+        if (copy.Difficulty == GameCopy_bw.CopyDifficulty.Easy)
+        {
+            return copy.PreCopy <= 0 || IfCopyPassed_bw(copy.PreCopy);
+        }
+        if (!IfCopyPassed_bw(copy.ConnCopy))
+        {
+            return false;
+        }
+        if (copy.Difficulty == GameCopy_bw.CopyDifficulty.Hero)
+        {
+            return copy.PreCopy <= 0 || IfCopyPassed_bw(copy.PreCopy);
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// 章节中已通关的副本
+    /// </summary>
+    public List<int> GetBattlePassCopyList_bw(int battleId)
+    {
+        List<int> list = new List<int>();
+        foreach (GameCopy_bw copy in AllCopys_bw())
+        {
+            if (copy.BattleId == battleId && IfCopyPassed_bw(copy.ID))
+            {
+                list.Add(copy.ID);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// 章节中已开启 (可进入, 未通关) 的副本
+    /// </summary>
+    public List<int> GetBattleOpenCopyList_bw(int battleId)
+    {
+        List<int> list = new List<int>();
+        foreach (GameCopy_bw copy in AllCopys_bw())
+        {
+            if (copy.BattleId == battleId && IfCopyOpened_bw(copy))
+            {
+                list.Add(copy.ID);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// 只显示、还不能进入的英雄副本: 所挂副本已通关, 前一个英雄副本未通关
+    /// </summary>
+    public List<int> GetBattleShowHeroCopyList()
+    {
+        List<int> list = new List<int>();
+        foreach (GameCopy_bw copy in AllCopys_bw())
+        {
+            if (copy.Difficulty == GameCopy_bw.CopyDifficulty.Hero && IfCopyPassed_bw(copy.ConnCopy)
+                && !IfCopyPassed_bw(copy.ID) && !IfCopyOpened_bw(copy))
+            {
+                list.Add(copy.ID);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// 已开启的章节 (有通关或可进入的副本), 由小到大; 普通章节小于 100, 精英章节 100 起
+    /// </summary>
+    public List<int> OpenedBattleList
+    {
+        get
+        {
+            List<int> list = new List<int>();
+            foreach (GameCopy_bw copy in AllCopys_bw())
+            {
+                if (!list.Contains(copy.BattleId) && (IfCopyPassed_bw(copy.ID) || IfCopyOpened_bw(copy)))
+                {
+                    list.Add(copy.BattleId);
+                }
+            }
+            list.Sort();
+            return list;
+        }
+    }
+
+    /// <summary>
+    /// 章节是否已开启
+    /// </summary>
+    public bool IfBattleOpened_bw(int battleId)
+    {
+        return OpenedBattleList.Contains(battleId);
+    }
+
+    /// <summary>
+    /// 最新开启的普通章节 (没有时为第一章)
+    /// </summary>
+    public int LastBattleId
+    {
+        get
+        {
+            int last = 1;
+            foreach (int id in OpenedBattleList)
+            {
+                if (id < 100)
+                {
+                    last = id;
+                }
+            }
+            return last;
+        }
+    }
+
+    /// <summary>
+    /// 最新开启的精英章节 (没有时为第一个精英章节 100)
+    /// </summary>
+    public int LastEliteBattleId
+    {
+        get
+        {
+            int last = 100;
+            foreach (int id in OpenedBattleList)
+            {
+                if (id >= 100)
+                {
+                    last = id;
+                }
+            }
+            return last;
+        }
     }
 }

@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructMissions() {}
         
+        private readonly List<StructMissionState> _missions = new List<StructMissionState>();
+        [ProtoMember(1, Name=@"missions", DataFormat = DataFormat.Default)]
+        public List<StructMissionState> missions
+        {
+          get { return _missions; }
+        }
     
     
         private IExtension extensionObject;
