@@ -28,7 +28,7 @@ public class QuestDay_bw : MonoBehaviour {
 	int moneyRest;
 	int expRest;
 
-	void Start () {
+	void OnEnable () {
 		Singleton<Game>.Instance.MissionDailyFangQi+=new Game.MissionDailyGiveUpzxc(QuestDailyNum);
 		Singleton<Game>.Instance.MissionDailyRefer+=new Game.MissionDailyUpzxc(QuestDailyRefer);
 	}

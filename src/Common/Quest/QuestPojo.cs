@@ -124,7 +124,7 @@ public class QuestPojo_bw: QuestBasePojo_bw
             QuestFactor_bw quest = _finishFactorArrs[index - 1];
             if (Status.GetHashCode() == QuestStatus_bw.Acceptable.GetHashCode())
             {
-                if (quest._factorType == QuestFactorType_bw.ScenePass)
+                if (quest._factorType == QuestFactorType_bw.ScenePass || quest._factorType == QuestFactorType_bw.MonsterKillNum)
                 {
                     string show = string.Format("({0}/{1})", 0, quest.QuestFactorParem2);
                     temp = temp.Replace(s, show);

@@ -105,6 +105,7 @@ public class Quest_zhu_item : MonoBehaviour
         if (id > 0)
         {
             GameObject objitem = GetQuestButton(m_index);
+            objitem.SetActiveRecursively(true);
             Quest_Ri_button quest_ric = objitem.GetComponent<Quest_Ri_button>();
 
             quest_ric.ri_id = id;
