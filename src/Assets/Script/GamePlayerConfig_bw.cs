@@ -27,6 +27,11 @@ public class GamePlayerConfig_bw : Singleton<GamePlayerConfig_bw>
     public const long RoleMaxCoin = 999999999;
 
     /// <summary>
+    /// 角色体力上限 (体力满时不能购买)
+    /// </summary>
+    public const int RoleMaxStrength = 200;
+
+    /// <summary>
     /// 新角色的初始任务 (取自客户端设置, 没有为0)
     /// </summary>
     public static int RoleDefQuest

@@ -570,4 +570,42 @@ public static class GameSendMsg
         data.type = type;
         Send_bw(C2S_ActionEnumEnum.C2S_MISSION_DAILY_UP_STAR_REQ, BuildMessage_bw.PbSerialize<C2SStructMissionDaily>(data));
     }
+
+    /// <summary>
+    /// 副本: 购买体力
+    /// </summary>
+    public static void StaminaBuy_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_ENERGY_BUY_REQ, null);
+    }
+
+    /// <summary>
+    /// 副本: 进入副本
+    /// </summary>
+    public static void GameCopyEnter_bw(int copyId)
+    {
+        StructInt data = new StructInt();
+        data.value = copyId;
+        Send_bw(C2S_ActionEnumEnum.C2S_COPY_ENTER_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 副本: 购买英雄副本的每日挑战次数
+    /// </summary>
+    public static void SendSceneAddDayCount(int copyId)
+    {
+        StructInt data = new StructInt();
+        data.value = copyId;
+        Send_bw(C2S_ActionEnumEnum.C2S_BUY_COPY_DAILY_COUNT_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 副本: 领取章节星级奖励
+    /// </summary>
+    public static void SendGetBattleAward(int chapterId)
+    {
+        StructInt data = new StructInt();
+        data.value = chapterId;
+        Send_bw(C2S_ActionEnumEnum.C2S_CHAPTER_REWARD_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
 }

@@ -160,4 +160,16 @@ public class C2S_ActionEnumEnum
 
 
 	public static readonly int C2S_MISSION_DAILY_UP_STAR_REQ = 10708;
+
+
+	public static readonly int C2S_ENERGY_BUY_REQ = 10205;
+
+
+	public static readonly int C2S_CHAPTER_REWARD_REQ = 10223;
+
+
+	public static readonly int C2S_COPY_ENTER_REQ = 10601;
+
+
+	public static readonly int C2S_BUY_COPY_DAILY_COUNT_REQ = 10611;
 }

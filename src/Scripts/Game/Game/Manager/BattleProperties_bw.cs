@@ -6,6 +6,7 @@ public class BattleProperties_bw
     private int _ID_Field;
     private int _BattleType_Field;
     private int _RoomId_Field;
+    private int _BattleLevel_Field;
     private bool _IfPveDuorenServer_Field;
 
     /// <summary>
@@ -35,6 +36,21 @@ public class BattleProperties_bw
         set
         {
             _BattleType_Field = value;
+        }
+    }
+
+    /// <summary>
+    /// 副本难度 (1 简单, 2 普通, 3 困难, 4 英雄)
+    /// </summary>
+    public int BattleLevel
+    {
+        get
+        {
+            return _BattleLevel_Field;
+        }
+        set
+        {
+            _BattleLevel_Field = value;
         }
     }
 

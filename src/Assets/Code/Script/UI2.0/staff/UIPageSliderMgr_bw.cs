@@ -29,4 +29,29 @@ public class UIPageSliderMgr_bw : MonoBehaviour
             pages[page].SetActiveRecursively(true);
         }
     }
+
+    /// <summary>
+    /// 立即翻到第 page 页, 翻页停止通知 OnTurnStop(page)
+    /// </summary>
+    public void SimulatorOnClickTurnPageImmediately(int page)
+    {
+        SimulatorOnClickTurnPage(page);
+        gameObject.SendMessage("OnTurnStop", page, SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>
+    /// 不经翻页按钮翻到第 page 页 (没有翻页动画时同 SimulatorOnClickTurnPageImmediately)
+    /// </summary>
+    public void SimulatorOnClickTurnPageWithoutButton(int page)
+    {
+        SimulatorOnClickTurnPageImmediately(page);
+    }
+
+    /// <summary>
+    /// 清空页面 (页面物体由调用者销毁)
+    /// </summary>
+    public void OnReset()
+    {
+        pages = new GameObject[0];
+    }
 }
