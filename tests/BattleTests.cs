@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using EasyMotion2D;
+using socket_struct;
 using UnityEngine;
 using Xunit;
 
-// battle: the battle HUD's money drop (the campaign map and copy window files wait for other areas' members).
+// battle: campaign progress from copy results (the map and copy window files wait for other areas' members), the money drop.
 public class BattleTests : IDisposable
 {
     static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -14,6 +16,15 @@ public class BattleTests : IDisposable
         EngineHost.Reset();
         EngineHost.ResourcesRoot = Root;
         ExlDataMgr.Instance.Init();
+        Game.Instance.ClearLocalData_bw();
+        Game.ClientRoleInfo = new StructRoleInfo { role_level = 1 };
+    }
+
+    static void Push<T>(int id, T body)
+    {
+        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
+        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
+        queue.MsgProcess();
     }
 
     public void Dispose()
@@ -35,6 +46,52 @@ public class BattleTests : IDisposable
             data._imgRender = img.AddComponent<BitmapFontTextRenderer>();
             return go;
         });
+    }
+
+    // GameCopy rows: chapter 1 easy 1101 -> 1102 (-> chapter 2 easy 2101), normal 1201 on 1101;
+    // elite chapter 100: hero 10101 on 1101 -> hero 10102 on 1102
+    [Fact] // battle-1, battle-6: the campaign progress BattleSysMgr gives the map
+    public void PassedCopiesOpenTheNextCopiesChaptersAndHeroCopies()
+    {
+        BattleSystemManager sys = Game.BattleSysMgr;
+        Assert.Equal(new List<int> { 1 }, sys.OpenedBattleList);
+        Assert.Equal(new List<int> { 1101 }, sys.GetBattleOpenCopyList_bw(1));
+        Assert.Equal(1201, sys.FindNormalCopy_bw(1101));
+        Assert.Equal(-1, sys.FindDiffCopy_bw(1201));
+
+        Push(S2C_ActionEnumEnum.S2C_COPY_OUT_RESP, new S2CStructCopyPassed { copy_id = 1101, star = 3 });
+        Assert.True(sys.IfCopyPassed_bw(1101));
+        Assert.Equal(3, sys.GetCopy_bw(1101).CopyStar);
+        Assert.Equal(1101, sys.UpdateSceneStar);
+        Assert.Equal(new List<int> { 1101 }, sys.GetBattlePassCopyList_bw(1));
+        Assert.Equal(new List<int> { 1102, 1201 }, sys.GetBattleOpenCopyList_bw(1));
+        Assert.Equal(new List<int> { 1, 100 }, sys.OpenedBattleList);
+        Assert.Empty(sys.GetBattleShowHeroCopyList());
+
+        Push(S2C_ActionEnumEnum.S2C_COPY_OUT_RESP, new S2CStructCopyPassed { copy_id = 1102, star = 2 });
+        Assert.Equal(new List<int> { 1, 2, 100 }, sys.OpenedBattleList);
+        Assert.Equal(2, sys.LastBattleId);
+        Assert.Equal(100, sys.LastEliteBattleId);
+        Assert.Equal(new List<int> { 10102 }, sys.GetBattleShowHeroCopyList());
+        Assert.True(Game.QuestMgr.GetQuest(1002).TestQuestCanFinish_bw());
+    }
+
+    [Fact] // battle-4: the chapter chest glow BattleUI reads
+    public void ChapterRewardNoticeAndTakingItSetTheChestState()
+    {
+        List<StructChapterReward> given = null;
+        Game.GetCopyAwardDelegate onAward = r => given = r;
+        Game.Instance.GetCopyAwardEvt += onAward;
+
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_NOTIFY_RESP, new StructInt { value = 1 });
+        Assert.Equal(1, Game.BattleSysMgr.BattleCopyAwardList[1]);
+        S2CStructChapterReward taken = new S2CStructChapterReward { chapterId = 1, hasReward = 0 };
+        taken.chapterReward.Add(new StructChapterReward());
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_RESP, taken);
+
+        Game.Instance.GetCopyAwardEvt -= onAward;
+        Assert.Equal(0, Game.BattleSysMgr.BattleCopyAwardList[1]);
+        Assert.Single(given);
     }
 
     [Fact] // battle-19: money drop

@@ -47,6 +47,8 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GOLD_APPLE_EXPLOIT_RESP] = OnAppleExploit_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP] = OnDailyReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_RESP] = OnChapterReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_NOTIFY_RESP] = OnChapterRewardNotify_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_OUT_RESP] = OnCopyPassed_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWER_BUY_DAILY_COUNT] = OnTowerBuyCount_bw;
         // 挂机
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_BEGIN_RESP] = OnHangBegin_bw;
@@ -383,7 +385,22 @@ public class GameProcessMsg
 
     private static void OnChapterReward_bw(object body)
     {
-        Game.MonitorGetCopyAward_bw(((S2CStructChapterReward)body).chapterReward);
+        S2CStructChapterReward reward = (S2CStructChapterReward)body;
+        Game.BattleSysMgr.BattleCopyAwardList[reward.chapterId] = reward.hasReward;
+        Game.MonitorGetCopyAward_bw(reward.chapterReward);
+    }
+
+    // 章节有可领取的星级奖励
+    private static void OnChapterRewardNotify_bw(object body)
+    {
+        Game.BattleSysMgr.BattleCopyAwardList[((StructInt)body).value] = 1;
+    }
+
+    // 副本通关
+    private static void OnCopyPassed_bw(object body)
+    {
+        S2CStructCopyPassed passed = (S2CStructCopyPassed)body;
+        Game.BattleSysMgr.CopyPassed_bw(passed.copy_id, passed.star);
     }
 
     private static void OnTowerBuyCount_bw(object body)

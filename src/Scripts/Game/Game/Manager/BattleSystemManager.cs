@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -146,26 +147,53 @@ public class BattleSystemManager
         return list;
     }
 
-    // 未通关且可以进入: 简单副本看前置副本, 其他难度看所挂的副本; 英雄副本还要前一个英雄副本通关
+    // 未通关且可以进入: 简单与英雄副本要没有副本开启它或开启它的副本已通关, 英雄副本还要所挂副本已通关;
+    // 普通与困难副本要所挂副本已通关
     private bool IfCopyOpened_bw(GameCopy_bw copy)
     {
         if (IfCopyPassed_bw(copy.ID))
         {
             return false;
         }
-        if (copy.Difficulty == GameCopy_bw.CopyDifficulty.Easy)
-        {
-            return copy.PreCopy <= 0 || IfCopyPassed_bw(copy.PreCopy);
-        }
-        if (!IfCopyPassed_bw(copy.ConnCopy))
+        if (copy.Difficulty != GameCopy_bw.CopyDifficulty.Easy && !IfCopyPassed_bw(copy.ConnCopy))
         {
             return false;
         }
-        if (copy.Difficulty == GameCopy_bw.CopyDifficulty.Hero)
+        if (copy.Difficulty == GameCopy_bw.CopyDifficulty.Normal || copy.Difficulty == GameCopy_bw.CopyDifficulty.Different)
         {
-            return copy.PreCopy <= 0 || IfCopyPassed_bw(copy.PreCopy);
+            return true;
         }
-        return true;
+        bool unlockedByOther = false;
+        foreach (GameCopy_bw other in AllCopys_bw())
+        {
+            if (other.OpenCopys != null && Array.IndexOf(other.OpenCopys, copy.ID) >= 0)
+            {
+                if (IfCopyPassed_bw(other.ID))
+                {
+                    return true;
+                }
+                unlockedByOther = true;
+            }
+        }
+        return !unlockedByOther;
+    }
+
+    /// <summary>
+    /// 通关副本 (服务器): 记下通关与星级, 地图上闪亮这个副本的星级
+    /// </summary>
+    public void CopyPassed_bw(int copyId, int star)
+    {
+        GameCopy_bw copy = GetCopy_bw(copyId);
+        if (copy == null)
+        {
+            return;
+        }
+        _PassedCopyList_Field.Add(copyId);
+        if (star > copy.CopyStar)
+        {
+            copy.CopyStar = star;
+        }
+        UpdateSceneStar = copyId;
     }
 
     /// <summary>
@@ -201,7 +229,7 @@ public class BattleSystemManager
     }
 
     /// <summary>
-    /// 只显示、还不能进入的英雄副本: 所挂副本已通关, 前一个英雄副本未通关
+    /// 只显示、还不能进入的英雄副本: 所挂副本已通关, 开启它的副本未通关
     /// </summary>
     public List<int> GetBattleShowHeroCopyList()
     {

@@ -10,6 +10,20 @@ namespace socket_struct
     {
         public S2CStructCopyPassed() {}
         
+        private int _copy_id;
+        [ProtoMember(1, IsRequired = true, Name=@"copy_id", DataFormat = DataFormat.TwosComplement)]
+        public int copy_id
+        {
+          get { return _copy_id; }
+          set { _copy_id = value; }
+        }
+        private int _star;
+        [ProtoMember(2, IsRequired = true, Name=@"star", DataFormat = DataFormat.TwosComplement)]
+        public int star
+        {
+          get { return _star; }
+          set { _star = value; }
+        }
     
     
         private IExtension extensionObject;
