@@ -50,7 +50,7 @@ public class BattleTests : IDisposable
 
     // GameCopy rows: chapter 1 easy 1101 -> 1102 (-> chapter 2 easy 2101), normal 1201 on 1101;
     // elite chapter 100: hero 10101 on 1101 -> hero 10102 on 1102
-    [Fact] // battle-1, battle-6: the campaign progress BattleSysMgr gives the map
+    [Fact] // battle: campaign progress BattleSysMgr keeps for the map (battle-1..8 files still out)
     public void PassedCopiesOpenTheNextCopiesChaptersAndHeroCopies()
     {
         BattleSystemManager sys = Game.BattleSysMgr;
@@ -76,7 +76,7 @@ public class BattleTests : IDisposable
         Assert.True(Game.QuestMgr.GetQuest(1002).TestQuestCanFinish_bw());
     }
 
-    [Fact] // battle-4: the chapter chest glow BattleUI reads
+    [Fact] // battle: chapter chest state BattleUI reads (battle-4 file still out)
     public void ChapterRewardNoticeAndTakingItSetTheChestState()
     {
         List<StructChapterReward> given = null;
