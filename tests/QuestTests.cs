@@ -61,6 +61,11 @@ public class QuestTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_MISSION_INIT_DAILY_RESP, daily);
     }
 
+    static void Progress(QuestFactorType_bw type, int param, int count)
+    {
+        Push(S2C_ActionEnumEnum.S2C_MISSION_REQUIRE, new S2CStructMissionData { type = (int)type, param = param, count = count });
+    }
+
     Server Connect()
     {
         _server = new Server(new Scenario("{}"));
@@ -396,6 +401,20 @@ public class QuestTests : IDisposable
         Assert.Equal(2, Names(p.ZhuGrid).Length);
     }
 
+    [Fact] // quest-14: story target follows the kill count the server reports
+    public void StoryTargetShowsTheReportedKills()
+    {
+        LoginQuests();
+        Progress(QuestFactorType_bw.MonsterKillNum, 101, 3);
+        Panel p = OpenPanel();
+
+        Assert.Equal("击败史莱姆(3/5)", p.Details._QuestTarget.text);
+        Progress(QuestFactorType_bw.MonsterKillNum, 101, 9);
+        Assert.True(Game.QuestMgr.GetQuest(1001).TestQuestCanFinish_bw());
+        Game.QuestMgr.GetQuest(1001).RefreshQuestTarget_bw();
+        Assert.Equal("击败史莱姆(5/5)", Game.QuestMgr.GetQuest(1001).Target);
+    }
+
     [Fact] // quest-5
     public void ClickingAStoryQuestShowsItsDetails()
     {
@@ -603,15 +622,15 @@ public class QuestTests : IDisposable
     {
         QuestPojo_bw q = Game.QuestMgr.GetQuest(1003);
         Game.ClientRoleInfo.role_level = 9;
-        Game.QuestMgr.BattleVsPlayerCount = 2;
+        Progress(QuestFactorType_bw.Pvp, 0, 2);
         Assert.False(q.TestQuestAcceptable_bw());
         Assert.Equal(10, q.GetNextAcceptableQuestLevel_bw());
 
         Game.ClientRoleInfo.role_level = 10;
-        Game.QuestMgr.BattleVsPlayerCount = 1;
+        Progress(QuestFactorType_bw.Pvp, 0, 1);
         Assert.False(q.TestQuestAcceptable_bw());
         Assert.Equal(0, q.GetNextAcceptableQuestLevel_bw());
-        Game.QuestMgr.BattleVsPlayerCount = 2;
+        Progress(QuestFactorType_bw.Pvp, 0, 2);
         Assert.True(q.TestQuestAcceptable_bw());
     }
 
@@ -629,6 +648,9 @@ public class QuestTests : IDisposable
         Assert.Equal(3, dialog);
         Assert.False(talk.HaveDialog_bw(8, out dialog));
         Assert.Equal(-1, dialog);
+        Assert.False(talk.TestQuestCanFinish_bw());
+        Progress(QuestFactorType_bw.Dialog, 7, 3);
+        Assert.True(talk.TestQuestCanFinish_bw());
     }
 
     [Fact] // quest-14
@@ -636,7 +658,7 @@ public class QuestTests : IDisposable
     {
         QuestPojo_bw q = Game.QuestMgr.GetQuest(2003);
         q.QuestAccepted_bw();
-        Game.QuestMgr.AlchemyCount = 5;
+        Progress(QuestFactorType_bw.Alchemy, 0, 5);
 
         q.RefreshDailyQuestTarget_bw();
 

@@ -74,6 +74,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DELIVER_DAILY_RESP] = OnDailyQuestFinish_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_INIT_DAILY_RESP] = OnDailyQuests_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_STATE] = OnQuestStates_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_REQUIRE] = OnQuestFactorCount_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DAILY_GIVE_UP] = OnDailyQuestGiveUp_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DAILY_UP_STAR] = OnDailyQuestUpStar_bw;
         // 好友与聊天
@@ -540,6 +541,12 @@ public class GameProcessMsg
     private static void OnQuestStates_bw(object body)
     {
         Game.QuestMgr.SetQuestStates_bw(((S2CStructMissions)body).missions);
+    }
+
+    // 任务条件的进度
+    private static void OnQuestFactorCount_bw(object body)
+    {
+        Game.QuestMgr.SetQuestFactorCount_bw((S2CStructMissionData)body);
     }
 
     private static void OnDailyQuestGiveUp_bw(object body)

@@ -143,6 +143,70 @@ public class GameQuestManager_bw
     }
 
     /// <summary>
+    /// 任务条件的进度 (服务器): 条件类型, 参数 (怪物, 副本, NPC), 次数 (对话为对话 id)
+    /// </summary>
+    public void SetQuestFactorCount_bw(S2CStructMissionData data)
+    {
+        switch ((QuestFactorType_bw)data.type)
+        {
+            case QuestFactorType_bw.MonsterKillNum:
+                _KilledMonster_Field[data.param] = data.count;
+                break;
+            case QuestFactorType_bw.ScenePass:
+                _PassedScene_Field[data.param] = data.count;
+                break;
+            case QuestFactorType_bw.Dialog:
+                _NpcDialog_Field.Add((long)data.param * 100000 + data.count);
+                break;
+            case QuestFactorType_bw.ScenePassCount:
+                ScenePassedCount = data.count;
+                break;
+            case QuestFactorType_bw.Strengthen:
+                StrengthenCount = data.count;
+                break;
+            case QuestFactorType_bw.Alchemy:
+                AlchemyCount = data.count;
+                break;
+            case QuestFactorType_bw.SkillUp:
+                SkillUpCount = data.count;
+                break;
+            case QuestFactorType_bw.SkillUpPassive:
+                SkillUpPassiveCount = data.count;
+                break;
+            case QuestFactorType_bw.Equipment:
+                EquipCount = data.count;
+                break;
+            case QuestFactorType_bw.Pvp:
+                BattleVsPlayerCount = data.count;
+                break;
+            case QuestFactorType_bw.Arena:
+                ArenaCount = data.count;
+                break;
+            case QuestFactorType_bw.ArenaOrPvp:
+                BattleVSPlayerOrAICount = data.count;
+                break;
+            case QuestFactorType_bw.DragonPearl:
+                DragonParelCount = data.count;
+                break;
+            case QuestFactorType_bw.Attribute:
+                AttributeCount = data.count;
+                break;
+            case QuestFactorType_bw.PetBeast:
+                PetBeastCount = data.count;
+                break;
+            case QuestFactorType_bw.Egg:
+                EggCount = data.count;
+                break;
+            case QuestFactorType_bw.Power:
+                PowerCount = data.count;
+                break;
+            case QuestFactorType_bw.CostDiamond:
+                CostDiamondCount = data.count;
+                break;
+        }
+    }
+
+    /// <summary>
     /// 任务状态 (服务器): 按状态分入各列表
     /// </summary>
     public void SetQuestStates_bw(List<StructMissionState> missions)
