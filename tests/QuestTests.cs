@@ -443,6 +443,32 @@ public class QuestTests : IDisposable
         Assert.Equal("[a335ee]日常:清剿[-]" + T(GCGameText_bw.GC_Text_3019), p.Day._QuestName.text);
     }
 
+    class Receiver : MonoBehaviour
+    {
+        public List<int> Chosen = new List<int>();
+        void OnClickQuest(GameObject btn) { Chosen.Add(btn.GetComponent<Quest_Ri_button>().ri_id); }
+    }
+
+    [Fact] // quest-6: Quest_CreatItem
+    public void CreatItemListsTheTakenDailyQuestThenTheAcceptableOnesAndChoosesTheFirst()
+    {
+        LoginQuests();
+        GameObject panel = new GameObject("Quest");
+        Receiver quest = panel.AddComponent<Receiver>();
+        GameObject list = new GameObject("List");
+        Transform grid = Child(list, "Grid").transform;
+        Quest_CreatItem creat = list.AddComponent<Quest_CreatItem>();
+        creat.m_RicItemPrefab = ButtonPrefab("Test/QuestDailyButton", "OnClickQuest");
+        creat.m_ParentTran = grid;
+        creat.m_quest = panel;
+
+        EngineHost.Step();
+
+        string daily = "[6fff20]" + T(GCGameText_bw.GC_Text_3015) + "[-]";
+        Assert.Equal(new[] { daily + "日常:清剿", daily + "日常:竞技" }, Names(grid));
+        Assert.Equal(new List<int> { 2001 }, quest.Chosen);
+    }
+
     [Fact] // quest-7
     public void AcceptedDailyQuestShowsStarsDoubledAwardAndItsGiveUpButton()
     {
