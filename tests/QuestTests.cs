@@ -316,6 +316,19 @@ public class QuestTests : IDisposable
         Assert.Equal(string.Format(T(GCGameText_bw.GC_Text_9538), 0, 10), qh._DilyQuestLab.text);
     }
 
+    [Fact] // quest-2: the daily tab asks again when the list is empty
+    public void DailyTabWithNoDailyQuestsAsksForThemAgain()
+    {
+        Connect();
+        Panel p = OpenPanel();
+        Request(1);
+
+        p.Root.SendMessage("OnDailyActive");
+
+        Assert.Equal(C2S_ActionEnumEnum.C2S_MISSION_INIT_DAILY_REQ, Request(2).MsgId);
+        Assert.Empty(Names(p.DailyGrid));
+    }
+
     [Fact] // quest-3
     public void WithNoStoryQuestShownTheNextOneNotYetAcceptableIsListed()
     {
