@@ -48,6 +48,8 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GOLD_APPLE_EXPLOIT_RESP] = OnAppleExploit_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP] = OnDailyReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_RESP] = OnChapterReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_NOTIFY_RESP] = OnChapterRewardNotify_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_OUT_RESP] = OnCopyPassed_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWER_BUY_DAILY_COUNT] = OnTowerBuyCount_bw;
         // 挂机
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_AFK_BEGIN_RESP] = OnHangBegin_bw;
@@ -75,6 +77,11 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_GET_RESP] = OnQuestAccept_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DELIVER_RESP] = OnQuestFinish_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DELIVER_DAILY_RESP] = OnDailyQuestFinish_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_INIT_DAILY_RESP] = OnDailyQuests_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_STATE] = OnQuestStates_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_REQUIRE] = OnQuestFactorCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DAILY_GIVE_UP] = OnDailyQuestGiveUp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_MISSION_DAILY_UP_STAR] = OnDailyQuestUpStar_bw;
         // 好友与聊天
         _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_LIST_RESP] = OnFriendList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_FRIEND_ADD_RESP] = OnFriendAdd_bw;
@@ -431,7 +438,22 @@ public class GameProcessMsg
 
     private static void OnChapterReward_bw(object body)
     {
-        Game.MonitorGetCopyAward_bw(((S2CStructChapterReward)body).chapterReward);
+        S2CStructChapterReward reward = (S2CStructChapterReward)body;
+        Game.BattleSysMgr.BattleCopyAwardList[reward.chapterId] = reward.hasReward;
+        Game.MonitorGetCopyAward_bw(reward.chapterReward);
+    }
+
+    // 章节有可领取的星级奖励
+    private static void OnChapterRewardNotify_bw(object body)
+    {
+        Game.BattleSysMgr.BattleCopyAwardList[((StructInt)body).value] = 1;
+    }
+
+    // 副本通关
+    private static void OnCopyPassed_bw(object body)
+    {
+        S2CStructCopyPassed passed = (S2CStructCopyPassed)body;
+        Game.BattleSysMgr.CopyPassed_bw(passed.copy_id, passed.star);
     }
 
     private static void OnTowerBuyCount_bw(object body)
@@ -598,6 +620,38 @@ public class GameProcessMsg
     private static void OnDailyQuestFinish_bw(object body)
     {
         Game.MonitorFinishDailyQuest_bw(((StructInt)body).value);
+    }
+
+    // 今日日常任务
+    private static void OnDailyQuests_bw(object body)
+    {
+        Game.QuestMgr.SetDailyQuests_bw(((S2CStructDailyMission)body).mission);
+        Game.MonitorGetDailyQuest_bw();
+    }
+
+    // 任务状态: 可接, 已接, 可交, 已完成
+    private static void OnQuestStates_bw(object body)
+    {
+        Game.QuestMgr.SetQuestStates_bw(((S2CStructMissions)body).missions);
+    }
+
+    // 任务条件的进度
+    private static void OnQuestFactorCount_bw(object body)
+    {
+        Game.QuestMgr.SetQuestFactorCount_bw((S2CStructMissionData)body);
+    }
+
+    private static void OnDailyQuestGiveUp_bw(object body)
+    {
+        Game.QuestMgr.SetDailyQuestResult_bw((S2cstructmissionUpStar)body, true);
+        Game.MissionDailyGiveUp_bw();
+    }
+
+    private static void OnDailyQuestUpStar_bw(object body)
+    {
+        S2cstructmissionUpStar result = (S2cstructmissionUpStar)body;
+        Game.QuestMgr.SetDailyQuestResult_bw(result, false);
+        Game.MissionDailyUp_bw(result.mission_id, result.level, result.result);
     }
     #endregion
 

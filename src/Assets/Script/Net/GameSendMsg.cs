@@ -1187,4 +1187,83 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVAI_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 任务: 请求今日日常任务
+    /// </summary>
+    public static void MissionDailyInit_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_INIT_DAILY_REQ, null);
+    }
+
+    /// <summary>
+    /// 任务: 放弃日常任务
+    /// </summary>
+    public static void MissionDailyGiveUp_bw(int missionId, int type)
+    {
+        C2SStructMissionDaily data = new C2SStructMissionDaily();
+        data.mission_id = missionId;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_DAILY_GIVE_UP_REQ, BuildMessage_bw.PbSerialize<C2SStructMissionDaily>(data));
+    }
+
+    /// <summary>
+    /// 任务: 交日常任务 (type 0 完成, 1 花钻石立即完成)
+    /// </summary>
+    public static void MissionDailyDeliver_bw(int missionId, int type)
+    {
+        C2SStructMissionDaily data = new C2SStructMissionDaily();
+        data.mission_id = missionId;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_DELIVER_DAILY_REQ, BuildMessage_bw.PbSerialize<C2SStructMissionDaily>(data));
+    }
+
+    /// <summary>
+    /// 任务: 日常任务升星 (type 2 刷新星级, 3 刷满星级)
+    /// </summary>
+    public static void MissionDailyUpStar_bw(int missionId, int type)
+    {
+        C2SStructMissionDaily data = new C2SStructMissionDaily();
+        data.mission_id = missionId;
+        data.type = type;
+        Send_bw(C2S_ActionEnumEnum.C2S_MISSION_DAILY_UP_STAR_REQ, BuildMessage_bw.PbSerialize<C2SStructMissionDaily>(data));
+    }
+
+    /// <summary>
+    /// 副本: 购买体力
+    /// </summary>
+    public static void StaminaBuy_bw()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_ENERGY_BUY_REQ, null);
+    }
+
+    /// <summary>
+    /// 副本: 进入副本
+    /// </summary>
+    public static void GameCopyEnter_bw(int copyId)
+    {
+        StructInt data = new StructInt();
+        data.value = copyId;
+        Send_bw(C2S_ActionEnumEnum.C2S_COPY_ENTER_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 副本: 购买英雄副本的每日挑战次数
+    /// </summary>
+    public static void SendSceneAddDayCount(int copyId)
+    {
+        StructInt data = new StructInt();
+        data.value = copyId;
+        Send_bw(C2S_ActionEnumEnum.C2S_BUY_COPY_DAILY_COUNT_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
+
+    /// <summary>
+    /// 副本: 领取章节星级奖励
+    /// </summary>
+    public static void SendGetBattleAward(int chapterId)
+    {
+        StructInt data = new StructInt();
+        data.value = chapterId;
+        Send_bw(C2S_ActionEnumEnum.C2S_CHAPTER_REWARD_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
+    }
 }

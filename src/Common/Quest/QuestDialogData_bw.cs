@@ -1,9 +1,8 @@
 /// <summary>
-/// 一句剧情对话: Mark 说话人 (0 自己, -1 不变, 其他为NPC Id), DialogStr 台词
+/// 任务对话的一句: 说话人 (0 主角, -1 旁白, 其他为 NPC id) 与文本
 /// </summary>
 public class QuestDialogData_bw
 {
     public int Mark;
-
     public string DialogStr;
 }
