@@ -6,6 +6,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // activity: daily awards, the bulletin (notices, activities, gifts, codes), golden egg, god lamp, billboard.
 // Server messages come through MsgProcessMgr_bw; requests are read at the server stand-in.
@@ -41,81 +42,13 @@ public class ActivityTests : IDisposable
     // the game's connection to a server stand-in that answers nothing
     void Connect()
     {
-        _Server = new Server(new Scenario("{}"));
-        int port = _Server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _Server = ConnectServer();
     }
 
     // the requests the server has got, once there are n of them
     List<Server.Request> Sent(int n)
     {
-        for (int i = 0; i < 200 && _Server.Received().Count < n; i++)
-        {
-            Thread.Sleep(10);
-        }
-        Thread.Sleep(20);
-        return _Server.Received();
-    }
-
-    static T Body<T>(Server.Request r)
-    {
-        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
-    }
-
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        bool was = go.activeSelf;
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(was);
-        return c;
-    }
-
-    static void Button(GameObject btn, GameObject target, string function)
-    {
-        UIButtonMessage msg = btn.AddComponent<UIButtonMessage>();
-        msg.target = target;
-        msg.functionName = function;
-    }
-
-    static void AutoMessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab("PrefabN/UI/Common/AutoMessageBox", () =>
-        {
-            GameObject box = new GameObject("AutoMessageBox");
-            box.tag = "AutoMessageBox";
-            box.AddComponent<UIFade>();
-            UIAwardBox award = box.AddComponent<UIAwardBox>();
-            award.m_labelTitle = Label(box, "Title");
-            award.m_labelAwardContent = Label(box, "Content");
-            award.m_labelAutoCloseDesc = Label(box, "CloseDesc");
-            return box;
-        });
+        return WaitRequests(_Server, n);
     }
 
     static void TextTipPrefab()

@@ -5,6 +5,7 @@ using EasyMotion2D;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // battle: campaign progress from copy results (the map and copy window files wait for other areas' members), the money drop.
 public class BattleTests : IDisposable
@@ -18,13 +19,6 @@ public class BattleTests : IDisposable
         ExlDataMgr.Instance.Init();
         Game.Instance.ClearLocalData_bw();
         Game.ClientRoleInfo = new StructRoleInfo { role_level = 1 };
-    }
-
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
     }
 
     public void Dispose()

@@ -6,6 +6,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // chat: the chat pieces in the build (small/full toggle, cross-button follow, channel bar, faces, private box,
 // debug console); server messages through MsgProcessMgr_bw, requests checked at the server stand-in.
@@ -42,33 +43,10 @@ public class ChatTests : IDisposable
         void OnSetFaceCode(object key) { Got.Add((string)key); }
     }
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
-    }
-
     /// Connects Game's socket to a server stand-in that answers nothing.
     void Connect()
     {
-        _server = new Server(new Scenario("{}"));
-        int port = _server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _server = ConnectServer();
     }
 
     /// The first request the server stand-in received.
@@ -79,11 +57,6 @@ public class ChatTests : IDisposable
             Thread.Sleep(10);
         }
         return _server.Received()[0];
-    }
-
-    static T Body<T>(Server.Request request)
-    {
-        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(request.Body));
     }
 
     static ChatShowControl ChatSystem(out GameObject simple, out GameObject main)

@@ -7,6 +7,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // city: the main UI's tips, tooltips, bulletin, panels, disconnect and payment boxes; name plate, level-up
 // effect, experience bar, cross and button bars, generic buttons, city UI and battle HUD visibility.
@@ -30,36 +31,6 @@ public class CityTests : IDisposable
         List<Exception> errors = new List<Exception>(EngineHost.Errors);
         EngineHost.Reset();
         Assert.Empty(errors);
-    }
-
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        bool was = go.activeSelf;
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(was);
-        return c;
     }
 
     /// The first scene's Global, whose bundle manager loads the prefabs (its fade never ends here).

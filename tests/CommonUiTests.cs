@@ -5,6 +5,7 @@ using System.Threading;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // commonui: message boxes, notice boxes, tweens, money labels, screen fit, drag cursor and list.
 // The host builds only the objects each job's code reads; clicks and presses come as NGUI sends them.
@@ -35,35 +36,6 @@ public class CommonUiTests : IDisposable
         void OnMessageBoxClickCancel() { Got.Add("Cancel"); }
         void TweenColorEnd() { Got.Add("TweenColorEnd"); }
         void OnClick() { Got.Add("OnClick"); }
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
-    }
-
-    static void Button(GameObject btn, GameObject target, string function)
-    {
-        UIButtonMessage msg = btn.AddComponent<UIButtonMessage>();
-        msg.target = target;
-        msg.functionName = function;
     }
 
     static void MessageBoxPrefab()

@@ -5,6 +5,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // friend: friend requests answered one box at a time, the revenge prompt and its answer.
 // The friend panel, small menu and gear view wait for the items area (EquipDeCraftCellMgr_bw) and have no test here.
@@ -52,13 +53,6 @@ public class FriendTests : IDisposable
         GameObject go = new GameObject(name);
         go.transform.parent = parent.transform;
         return go.AddComponent<T>();
-    }
-
-    static void Button(GameObject btn, GameObject target, string function)
-    {
-        UIButtonMessage msg = btn.AddComponent<UIButtonMessage>();
-        msg.target = target;
-        msg.functionName = function;
     }
 
     static void WaitUntil(Func<bool> done)

@@ -4,6 +4,7 @@ using System.IO;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // gamehub: server messages through MsgProcessMgr_bw and GameProcessMsg into Game's caches and Monitor* events.
 public class GameHubTests
@@ -18,14 +19,6 @@ public class GameHubTests
         ExlDataMgr.Instance.Init();
         Game.Instance.ClearLocalData_bw();
         Game.ClientRoleInfo = new StructRoleInfo();
-    }
-
-    // a server frame: parsed on "the receive thread", processed on the main thread
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
     }
 
     [Fact] // gamehub-7

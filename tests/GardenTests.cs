@@ -6,6 +6,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // garden: GardenUI's nine plots, the seed chooser and quality panel, planting, harvest, CD, upgrade and seeds.
 // Requests are checked at the server stand-in; the garden messages come through MsgProcessMgr_bw.
@@ -42,32 +43,14 @@ public class GardenTests : IDisposable
         EngineHost.Reset();
     }
 
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, body == null ? null : BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
     void Connect()
     {
-        _Server = new Server(new Scenario("{}"));
-        int port = _Server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _Server = ConnectServer();
     }
 
     List<Server.Request> Sent(int n)
     {
-        for (int i = 0; i < 300 && _Server.Received().Count < n; i++)
-        {
-            Thread.Sleep(10);
-        }
-        Thread.Sleep(30);
-        return _Server.Received();
+        return WaitRequests(_Server, n);
     }
 
     // "id value" of each request after the first (the first is the garden request of GardenUI.Start)
@@ -93,30 +76,9 @@ public class GardenTests : IDisposable
         return all;
     }
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
     static T Sprite<T>(GameObject parent, string name) where T : Component
     {
         return Child(parent, name).AddComponent<T>();
-    }
-
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
     }
 
     static void Prefabs()

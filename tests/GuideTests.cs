@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // guide: beginner-guide pop-ups (InTurn, GuideInto rows) through Game.GuideMgr to the arrow and the hint box.
 public class GuideTests : IDisposable
@@ -30,23 +31,6 @@ public class GuideTests : IDisposable
     {
         public int Count;
         void OnClick() { Count++; }
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
     }
 
     static void HintBoxPrefab()

@@ -7,6 +7,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // hang: the auto-fight panel of a copy (start, speed up, cancel, progress, offline resume) and the idle-hang aura.
 // Server messages come through MsgProcessMgr_bw; requests are checked at the server stand-in.
@@ -38,50 +39,15 @@ public class HangTests : IDisposable
         EngineHost.Reset();
     }
 
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, body == null ? null : BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
     void Connect()
     {
-        _Server = new Server(new Scenario("{}"));
-        int port = _Server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _Server = ConnectServer();
     }
 
     // the requests the server has received once there are n of them
     List<Server.Request> Sent(int n)
     {
-        for (int i = 0; i < 500 && _Server.Received().Count < n; i++)
-        {
-            Thread.Sleep(10);
-        }
-        Thread.Sleep(50);
-        return _Server.Received();
-    }
-
-    static T Body<T>(Server.Request r)
-    {
-        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
+        return WaitRequests(_Server, n);
     }
 
     // the Global object of the first scene, for the bundle loader the panels load prefabs through

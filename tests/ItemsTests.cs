@@ -6,6 +6,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // items: item cells, bag pages, item messages into the bag, item use, strengthen page.
 // Server messages come through MsgProcessMgr_bw; requests are checked at the server stand-in.
@@ -41,13 +42,6 @@ public class ItemsTests : IDisposable
         EngineHost.Reset();
     }
 
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
     static int Slot(Enum_Container_Style bag, int slot)
     {
         return ((int)bag << 16) | slot;
@@ -66,29 +60,13 @@ public class ItemsTests : IDisposable
     // connects the game's socket to a server stand-in that answers nothing
     void Connect()
     {
-        _Server = new Server(new Scenario("{}"));
-        int port = _Server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _Server = ConnectServer();
     }
 
     // the requests the server has received once there are n of them
     List<Server.Request> Sent(int n)
     {
-        for (int i = 0; i < 500 && _Server.Received().Count < n; i++)
-        {
-            Thread.Sleep(10);
-        }
-        Thread.Sleep(50);
-        return _Server.Received();
-    }
-
-    static T Body<T>(Server.Request r)
-    {
-        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
+        return WaitRequests(_Server, n);
     }
 
     static GameObject Child(GameObject parent, string name)
@@ -99,16 +77,6 @@ public class ItemsTests : IDisposable
             go.transform.parent = parent.transform;
         }
         return go;
-    }
-
-    /// Adds a script with its inspector fields set before its Awake/OnEnable, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
     }
 
     // an item cell as the bag prefab holds it: the cell, its image and its count label
@@ -282,22 +250,6 @@ public class ItemsTests : IDisposable
         Assert.Single(sent);
         Assert.Equal(C2S_ActionEnumEnum.C2S_ITEM_ARRANGE_REQ, sent[0].MsgId);
         Assert.Equal(0, Body<C2SStructBagArrange>(sent[0]).bag);
-    }
-
-    static void MessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Child(box, "Message").AddComponent<UILabel>();
-            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
-            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
-            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
-            ok.target = box;
-            ok.functionName = "OnClickOK";
-            return box;
-        });
     }
 
     // the Global object of the first scene, for the bundle loader the screens load prefabs through

@@ -7,6 +7,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // league: the trade union relays (TradeUnion_bw), the league screens and the online AFK panel.
 // Requests are checked at the server stand-in; server messages come through MsgProcessMgr_bw.
@@ -39,60 +40,16 @@ public class LeagueTests : IDisposable
         EngineHost.Reset();
     }
 
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, body == null ? null : BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
     void Connect()
     {
-        _Server = new Server(new Scenario("{}"));
-        int port = _Server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _Server = ConnectServer();
         Assert.True(Game.ClientNetWork.IsConnected());
     }
 
     // the requests the server has got, once there are n of them
     List<Server.Request> Sent(int n)
     {
-        for (int i = 0; i < 300 && _Server.Received().Count < n; i++)
-        {
-            Thread.Sleep(10);
-        }
-        Thread.Sleep(30);
-        return _Server.Received();
-    }
-
-    static T Body<T>(Server.Request r)
-    {
-        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
+        return WaitRequests(_Server, n);
     }
 
     // a caption button: UIButtonText with its UIImageButton and label
@@ -102,30 +59,6 @@ public class LeagueTests : IDisposable
         Child(btn, "Image").AddComponent<UIImageButton>();
         Label(btn, "Caption");
         return btn.AddComponent<UIButtonText>();
-    }
-
-    static void MessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Label(box, "Message");
-            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
-            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
-            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
-            ok.target = box;
-            ok.functionName = "OnClickOK";
-            UIButtonMessage cancel = c.m_CancelBtn.gameObject.AddComponent<UIButtonMessage>();
-            cancel.target = box;
-            cancel.functionName = "OnClickCancel";
-            return box;
-        });
-    }
-
-    static UIMessageBoxController Box(GameObject parent)
-    {
-        return parent.GetComponentInChildren<UIMessageBoxController>();
     }
 
     static void Global()

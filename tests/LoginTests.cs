@@ -9,6 +9,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // login: login scene, account/SDK/CK login, phone bind, server list, panels, roles, create role, spinner, passport,
 // change account/role, reconnect. Server replies come in as frames; requests are checked at the server stand-in.
@@ -74,53 +75,9 @@ public class LoginTests : IDisposable
 
     // ---------------------------------------------------------------- host helpers
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
     static T Widget<T>(GameObject parent, string name) where T : Component
     {
         return Child(parent, name).AddComponent<T>();
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
-    }
-
-    static void Button(GameObject btn, GameObject target, string function)
-    {
-        UIButtonMessage msg = btn.AddComponent<UIButtonMessage>();
-        msg.target = target;
-        msg.functionName = function;
-    }
-
-    static void MessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Widget<UILabel>(box, "Message");
-            c.m_OkBtn = Widget<UIImageButton>(box, "OkBtn");
-            c.m_CancelBtn = Widget<UIImageButton>(box, "CancelBtn");
-            Button(c.m_OkBtn.gameObject, box, "OnClickOK");
-            Button(c.m_CancelBtn.gameObject, box, "OnClickCancel");
-            return box;
-        });
-    }
-
-    static UIMessageBoxController Box(GameObject parent)
-    {
-        return parent.GetComponentInChildren<UIMessageBoxController>();
     }
 
     static void Ok(UIMessageBoxController box)

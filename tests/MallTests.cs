@@ -7,6 +7,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // mall: goods purchase, first charge, top-up through the channel SDK stand-in (never paid), VIP panel and privileges.
 // The host builds only the objects each job's code reads; requests are checked at the game-server stand-in.
@@ -51,63 +52,9 @@ public class MallTests : IDisposable
 
     // ---- host side ----
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
     static T Widget<T>(GameObject parent, string name) where T : Component
     {
         return Child(parent, name).AddComponent<T>();
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
-    }
-
-    static void Button(GameObject btn, GameObject target, string function)
-    {
-        UIButtonMessage msg = btn.AddComponent<UIButtonMessage>();
-        msg.target = target;
-        msg.functionName = function;
-    }
-
-    static void MessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Widget<UILabel>(box, "Message");
-            c.m_OkBtn = Widget<UIImageButton>(box, "OkBtn");
-            c.m_CancelBtn = Widget<UIImageButton>(box, "CancelBtn");
-            Button(c.m_OkBtn.gameObject, box, "OnClickOK");
-            Button(c.m_CancelBtn.gameObject, box, "OnClickCancel");
-            return box;
-        });
-    }
-
-    static void AutoMessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab("PrefabN/UI/Common/AutoMessageBox", () =>
-        {
-            GameObject box = new GameObject("AutoMessageBox");
-            box.tag = "AutoMessageBox";
-            box.AddComponent<UIFade>();
-            UIAwardBox award = box.AddComponent<UIAwardBox>();
-            award.m_labelTitle = Widget<UILabel>(box, "Title");
-            award.m_labelAwardContent = Widget<UILabel>(box, "Content");
-            award.m_labelAutoCloseDesc = Widget<UILabel>(box, "CloseDesc");
-            return box;
-        });
     }
 
     // the spinner LittleLoading shows under the UI camera
@@ -164,38 +111,15 @@ public class MallTests : IDisposable
         Singleton<PluginMgr>.Instance.Init();
     }
 
-    // a server frame: parsed on "the receive thread", processed on the main thread
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
     void Connect()
     {
-        _Server = new Server(new Scenario("{}"));
-        int port = _Server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _Server = ConnectServer();
     }
 
     // the requests the server has got once there are n of them (requests keep their order on the socket)
     List<Server.Request> Requests(int n)
     {
-        for (int i = 0; i < 200 && _Server.Received().Count < n; i++)
-        {
-            Thread.Sleep(10);
-        }
-        return _Server.Received();
-    }
-
-    static T Body<T>(Server.Request r)
-    {
-        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
+        return WaitRequests(_Server, n);
     }
 
     static string[] Paid()
@@ -500,7 +424,6 @@ public class MallTests : IDisposable
         list._PayMoneyParent.transform.GetChild(1).gameObject.SendMessage("OnClick");
         Assert.Equal(new[] { "CKgsCommunicate(30)" }, Paid());
         Assert.Equal("ali30", PayMoneyUIII.ckPayItemid);
-
 
         pay.SendMessage("onPaymentResultSucc", CkPriceList);
         list._PayMoneyParent.transform.GetChild(1).gameObject.SendMessage("OnClick");

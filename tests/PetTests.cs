@@ -6,6 +6,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // pet: the pet panel's pieces in the build: auto-evolve prompt, material hints, skill tooltip, leaving the panel.
 public class PetTests : IDisposable
@@ -26,27 +27,6 @@ public class PetTests : IDisposable
     public void Dispose()
     {
         EngineHost.Reset();
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
     }
 
     [Fact] // pet-3

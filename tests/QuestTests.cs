@@ -6,6 +6,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // quest: quest state from MISSION_* messages, the quest panel (story and daily lists, details, daily actions), effects, conditions.
 public class QuestTests : IDisposable
@@ -31,13 +32,6 @@ public class QuestTests : IDisposable
             _server.Stop();
         }
         EngineHost.Reset();
-    }
-
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
     }
 
     static StructMissionState Mission(int id, QuestStatus_bw state, int level)
@@ -93,18 +87,6 @@ public class QuestTests : IDisposable
         return BuildMessage_bw.PbDeSerialize<C2SStructMissionDaily>(new MemoryStream(r.Body));
     }
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
     static UISprite Sprite(GameObject parent, string name)
     {
         return Child(parent, name).AddComponent<UISprite>();
@@ -115,15 +97,6 @@ public class QuestTests : IDisposable
         GameObject go = Child(parent, name);
         go.AddComponent<UIImageButton>();
         return go;
-    }
-
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(true);
-        return c;
     }
 
     // the list button prefab: its label, the message it sends to the quest panel, drag

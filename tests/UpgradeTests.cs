@@ -6,6 +6,7 @@ using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 // upgrade: rune refine (XiLian) and heritage buttons, role detail, training option and train, skill detail popup,
 // smash-in effect. The host builds only the objects each job's code reads; requests are checked at the server stand-in.
@@ -51,46 +52,10 @@ public class UpgradeTests : IDisposable
         void OnSmashEnd() { Got.Add("OnSmashEnd"); }
     }
 
-    static void Push<T>(int id, T body)
-    {
-        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
-        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
-        queue.MsgProcess();
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    static UILabel Label(GameObject parent, string name)
-    {
-        return Child(parent, name).AddComponent<UILabel>();
-    }
-
-    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
-    {
-        bool was = go.activeSelf;
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        inspector(c);
-        go.SetActive(was);
-        return c;
-    }
-
     /// Connects Game's socket to a fresh server stand-in.
     void Connect()
     {
-        _server = new Server(new Scenario("{}"));
-        int port = _server.Start(0);
-        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
-        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
-        {
-            Thread.Sleep(10);
-        }
+        _server = ConnectServer();
     }
 
     List<Server.Request> Received(int n)
@@ -101,11 +66,6 @@ public class UpgradeTests : IDisposable
         }
         Thread.Sleep(30);
         return _server.Received();
-    }
-
-    static T Body<T>(Server.Request r)
-    {
-        return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
     }
 
     static void MessageBoxPrefab()
