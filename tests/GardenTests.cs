@@ -83,18 +83,7 @@ public class GardenTests : IDisposable
 
     static void Prefabs()
     {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Label(box, "Message");
-            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
-            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
-            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
-            ok.target = box;
-            ok.functionName = "OnClickOK";
-            return box;
-        });
+        MessageBoxPrefab();
         EngineHost.RegisterPrefab("PrefabN/UI/TextTip", () =>
         {
             GameObject tip = new GameObject("TextTip");

@@ -217,22 +217,6 @@ public class QuestTests : IDisposable
         return p;
     }
 
-    static void MessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Label(box, "Message");
-            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
-            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
-            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
-            ok.target = box;
-            ok.functionName = "OnClickOK";
-            return box;
-        });
-    }
-
     [Fact] // quest-1
     public void OpeningThePanelAsksForDailyQuestsAndBuildsBothLists()
     {

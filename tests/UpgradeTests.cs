@@ -68,22 +68,6 @@ public class UpgradeTests : IDisposable
         return _server.Received();
     }
 
-    static void MessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Label(box, "Message");
-            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
-            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
-            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
-            ok.target = box;
-            ok.functionName = "OnClickOK";
-            return box;
-        });
-    }
-
     static StructGlyphsInfo Info(int infoId, int locked, int effect, int value)
     {
         return new StructGlyphsInfo { infoId = infoId, is_locked = locked, effect = effect, value = value };
