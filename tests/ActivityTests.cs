@@ -19,11 +19,7 @@ public class ActivityTests : IDisposable
 
     public ActivityTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
-        Game.ClientRoleInfo = new StructRoleInfo();
+        NewGame();
     }
 
     public void Dispose()

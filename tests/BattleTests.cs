@@ -10,14 +10,9 @@ using static TestScene;
 // battle: campaign progress from copy results (the map and copy window files wait for other areas' members), the money drop.
 public class BattleTests : IDisposable
 {
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
-
     public BattleTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
+        NewGame();
         Game.ClientRoleInfo = new StructRoleInfo { role_level = 1 };
     }
 

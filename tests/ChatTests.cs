@@ -12,17 +12,11 @@ using static TestScene;
 // debug console); server messages through MsgProcessMgr_bw, requests checked at the server stand-in.
 public class ChatTests : IDisposable
 {
-    // the Resources folder the build copies beside the tests
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
-
     Server _server;
 
     public ChatTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
+        NewGame();
     }
 
     public void Dispose()

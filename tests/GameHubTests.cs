@@ -9,16 +9,9 @@ using static TestScene;
 // gamehub: server messages through MsgProcessMgr_bw and GameProcessMsg into Game's caches and Monitor* events.
 public class GameHubTests
 {
-    // the Resources folder the build copies beside the tests
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
-
     public GameHubTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
-        Game.ClientRoleInfo = new StructRoleInfo();
+        NewGame();
     }
 
     [Fact] // gamehub-7

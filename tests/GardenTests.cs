@@ -12,7 +12,6 @@ using static TestScene;
 // Requests are checked at the server stand-in; the garden messages come through MsgProcessMgr_bw.
 public class GardenTests : IDisposable
 {
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
     const long Hour = 3600000;
 
     Server _Server;
@@ -21,10 +20,7 @@ public class GardenTests : IDisposable
 
     public GardenTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
+        NewGame();
         Game.ClientRoleInfo = new StructRoleInfo { role_id = 7, role_name = "Ann", role_level = 20 };
         Game.Instance._DayCountInfoList = new List<StructDayCount> {
             new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_BuyGardenSeed }, new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_GardenRefresh } };

@@ -8,15 +8,9 @@ using static TestScene;
 // guide: beginner-guide pop-ups (InTurn, GuideInto rows) through Game.GuideMgr to the arrow and the hint box.
 public class GuideTests : IDisposable
 {
-    // the Resources folder the build copies beside the tests
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
-
     public GuideTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
+        NewGame();
         Game.GuideMgr.InitData_bw();
     }
 

@@ -20,10 +20,7 @@ public class LeagueTests : IDisposable
 
     public LeagueTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
+        NewGame();
         Game.ClientRoleInfo = new StructRoleInfo { role_id = Me, role_name = "Ann" };
         Game.Instance._OnlineHangLastTime = 0;
     }

@@ -11,14 +11,9 @@ using static TestScene;
 // pet: the pet panel's pieces in the build: auto-evolve prompt, material hints, skill tooltip, leaving the panel.
 public class PetTests : IDisposable
 {
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
-
     public PetTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
+        NewGame();
         Game.ClientRoleInfo = new StructRoleInfo { role_id = 7, role_level = 20 };
         Game.PetanimalMgr.petJie = 1;
         Game.PetanimalMgr.petBlessing = 0;

@@ -17,10 +17,7 @@ public class QuestTests : IDisposable
 
     public QuestTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
+        NewGame();
         Game.ClientRoleInfo = new StructRoleInfo { role_level = 1 };
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using GameServer;
+using socket_struct;
 using UnityEngine;
 
 // What the area tests share: scene objects as a scene or prefab holds them, server frames in, requests read back.
@@ -111,5 +112,15 @@ static class TestScene
         }
         Thread.Sleep(50);
         return server.Received();
+    }
+
+    /// A fresh engine and game: the tables of the Resources folder the build copies beside the tests, no role data.
+    public static void NewGame()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+        ExlDataMgr.Instance.Init();
+        Game.Instance.ClearLocalData_bw();
+        Game.ClientRoleInfo = new StructRoleInfo();
     }
 }

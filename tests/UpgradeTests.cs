@@ -12,20 +12,13 @@ using static TestScene;
 // smash-in effect. The host builds only the objects each job's code reads; requests are checked at the server stand-in.
 public class UpgradeTests : IDisposable
 {
-    // the Resources folder the build copies beside the tests
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
-
     Server _server;
     readonly List<string> _centre = new List<string>();
     readonly Game.DisplayPromptCenterDelegate _onCentre;
 
     public UpgradeTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
-        Game.ClientRoleInfo = new StructRoleInfo();
+        NewGame();
         _onCentre = (id, txt, color) => _centre.Add(txt);
         Game.Instance.DisplayPromptCenterEvt += _onCentre;
     }
