@@ -1187,4 +1187,12 @@ public static class GameSendMsg
     {
         Send_bw(C2S_ActionEnumEnum.C2S_PVAI_BUY_DAILY_COUNT_REQ, null);
     }
+
+    /// <summary>
+    /// 宠物: 进化一次
+    /// </summary>
+    public static void SendPetEvolution()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PET_EVOLUTION_START_REQ, null);
+    }
 }

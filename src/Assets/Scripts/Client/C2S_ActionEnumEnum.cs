@@ -318,6 +318,9 @@ public class C2S_ActionEnumEnum
 	public static readonly int C2S_GARDEN_RESET_LAND_CD_REQ = 11908;
 
 
+	public static readonly int C2S_PET_EVOLUTION_START_REQ = 12702;
+
+
 	public static readonly int C2S_PET_EVOLUTION_AUTO_REQ = 12703;
 
 

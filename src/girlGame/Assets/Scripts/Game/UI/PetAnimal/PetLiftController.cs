@@ -32,22 +32,22 @@ public class PetLiftController : MonoBehaviour
 
     public void RefreshAvatar()
     {
-        foreach (byte part in socket_struct._equip_partition_mgr_.GetActivePartitions(Game.ClientRoleInfo.profession))
+        foreach (byte part in new byte[] { 0, 1, 2 })
         {
-            ClientEquip clientEquip = Game.MyInfoMgr.GetEquipMgr().GetEquipByPartId(part);
-            if (clientEquip != null && clientEquip.IsClientVisible())
+            ClientItem clientEquip = Game.StockTake.GetPlayerEquipmentBag_bw().GetItemBySlotID_bw(part);
+            if (clientEquip != null && clientEquip.Const != null)
             {
                 string strEquipPart = part.ToString();
 
-                if (clientEquip.GetPartModel() != string.Empty)
+                if (clientEquip.Const.GetEquipAvatar_bw() != string.Empty)
                 {
-                    if (strEquipPart == "6")
+                    if (strEquipPart == "0")
                     {
-                        Avatar.SetWeaponEquip_bw(clientEquip.GetPartModel());
+                        Avatar.SetWeaponEquip_bw(clientEquip.Const.GetEquipAvatar_bw());
                     }
                     else
                     {                        
-                        Avatar.SetCommonAvatar(clientEquip.GetPartModel());
+                        Avatar.SetCommonAvatar(clientEquip.Const.GetEquipAvatar_bw());
                     }
                 }
             }
