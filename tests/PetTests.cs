@@ -7,7 +7,7 @@ using socket_struct;
 using UnityEngine;
 using Xunit;
 
-// pet: the pet panel's pieces in the build: auto-evolve prompt, material hints, skill tooltip, leaving the panel.
+// pet: the pet panel (stats, evolve, blessing oil, battle state, models) and its pieces: auto-evolve prompt, material hints, skill tooltip, leaving the panel.
 public class PetTests : IDisposable
 {
     static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -216,5 +216,272 @@ public class PetTests : IDisposable
         EngineHost.Step();
         Assert.Equal("GameCity", Game.NextScene);
         Assert.Equal("Loading", Application.loadedLevelName);
+    }
+
+    static void Push<T>(int id, T body)
+    {
+        MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
+        queue.PushMsg(id, BuildMessage_bw.PbSerialize(body));
+        queue.MsgProcess();
+    }
+
+    // the server creates an item and puts it into a slot (container << 16 | slot)
+    static void Give(long id, int itemId, int count, Enum_Container_Style bag, int slot)
+    {
+        Game.ClientRoleInfo.main_bag_size = 20;
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = id, item_id = itemId, count = count, data = "" });
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = id, slot_id = ((int)bag << 16) | slot });
+    }
+
+    static RoleAvatar_bw Avatar(string name)
+    {
+        return new GameObject(name).AddComponent<RoleAvatar_bw>();
+    }
+
+    static Server Connect()
+    {
+        Server server = new Server(new Scenario("{}"));
+        int port = server.Start(0);
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+        return server;
+    }
+
+    static List<Server.Request> Sent(Server server, int count)
+    {
+        for (int i = 0; i < 300 && server.Received().Count < count; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Thread.Sleep(30);
+        return server.Received();
+    }
+
+    // the pet panel with the scene objects PetanimalUI reads; the avatars are found by name
+    static PetanimalUI Panel(out GameObject[] buttons)
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/TextTip", () =>
+        {
+            GameObject tip = new GameObject("TextTip");
+            tip.AddComponent<UILabel>();
+            tip.AddComponent<TextTip>();
+            return tip;
+        });
+        Avatar("RoleAvatarL");
+        Avatar("RoleAvatarR");
+        GameObject ui = new GameObject("PetanimalUI");
+        GameObject[] skills = new GameObject[2];
+        for (int i = 0; i < skills.Length; i++)
+        {
+            skills[i] = Child(ui, "Skill" + i);
+            skills[i].AddComponent<BoxCollider>();
+            PetStart st = skills[i].AddComponent<PetStart>();
+            st._petSkillIcon = Child(skills[i], "Icon").AddComponent<UISprite>();
+            st._petSkillHeise = Child(skills[i], "Black").AddComponent<UISprite>();
+            st._petSkillSuo = Child(skills[i], "Lock").AddComponent<UISprite>();
+        }
+        buttons = new GameObject[3];
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            buttons[i] = Child(ui, "Btn" + i);
+            buttons[i].AddComponent<PetStart>().SelectStart = i;
+            UIButtonMessage msg = buttons[i].AddComponent<UIButtonMessage>();
+            msg.target = ui;
+            msg.functionName = "PetEvolutions";
+        }
+        return Add<PetanimalUI>(ui, c =>
+        {
+            foreach (System.Reflection.FieldInfo f in typeof(PetanimalUI).GetFields())
+            {
+                if (f.FieldType == typeof(UILabel))
+                {
+                    f.SetValue(c, Label(ui, f.Name));
+                }
+                else if (f.FieldType == typeof(UISlider) || f.FieldType == typeof(UITexture) || f.FieldType == typeof(UIImageButton))
+                {
+                    f.SetValue(c, Child(ui, f.Name).AddComponent(f.FieldType));
+                }
+            }
+            c.TextTips = Child(ui, "Tips");
+            c.TextTipOil = Child(ui, "TipOil");
+            c.PetGrowNumber = new[] { Child(ui, "G0").AddComponent<UISprite>(), Child(ui, "G1").AddComponent<UISprite>() };
+            c.PetSkillArray = skills;
+            c.PetItem = new GameObject[0];
+            c.MonSter_Left = Child(ui, "Left").AddComponent<PetLiftController>();
+            c.MonSter_Right = Child(ui, "Right").AddComponent<PetRightController>();
+        });
+    }
+
+    static string Tip(GameObject parent)
+    {
+        TextTip tip = parent.GetComponentInChildren<TextTip>();
+        return tip == null ? null : tip.GetComponent<UILabel>().text;
+    }
+
+    [Fact] // pet-1
+    public void PanelShowsThePetItsNextPhaseCostsSkillsAndModels()
+    {
+        Give(1, 600, 3, Enum_Container_Style.Container_Style_Bag, 0);
+        Give(2, 601, 2, Enum_Container_Style.Container_Style_Bag, 1);
+        Game.PetanimalMgr.petBlessing = 40;
+        GameObject[] buttons;
+        PetanimalUI ui = Panel(out buttons);
+        EngineHost.Step();
+
+        Assert.Equal("幼狼", ui._petName.text);
+        Assert.Equal("10", ui._petLev.text);
+        Assert.Equal(1f, ui._petLevelSlider.sliderValue);
+        Assert.Equal("消耗1个进阶丹，金币1000", ui._petEvolutionConsumption.text);
+        Assert.Equal(" x2", ui.PetBlessingOilNum.text);
+        Assert.Equal(" x3", ui.PetDanYaoNum.text);
+        Assert.Equal(new[] { "1", "2" }, new[] { ui.PetGrowNumber[0].spriteName, ui.PetGrowNumber[1].spriteName });
+        Assert.Equal("+20", ui._petTiliNum.text);
+        Assert.Equal("+7", ui._petMingNum.text);
+        Assert.Equal("{0:d}/220", CityRoleInfo_bw.STAMINA_FOTMAT);
+        Assert.Equal("出战", ui._petState.text);
+        Assert.Equal("祝福值", ui._petZhufuLab.text);
+        Assert.Equal(0.4f, ui._petEvolutionSlider.sliderValue, 3);
+        Assert.Equal("成狼", ui._petEvolution.text);
+        Assert.Equal("2", ui._petEvolutionNum.text);
+        PetStart owned = ui.PetSkillArray[0].GetComponent<PetStart>();
+        PetStart next = ui.PetSkillArray[1].GetComponent<PetStart>();
+        Assert.Equal("skill_3001", owned._petSkillIcon.spriteName);
+        Assert.Equal(0, owned.SelectStart);
+        Assert.Equal("skill_3002", next._petSkillIcon.spriteName);
+        Assert.Equal(1, next.SelectStart);
+        Assert.Equal(0.7f, next._petSkillHeise.color.a, 3);
+        Assert.Equal("pet_wolf01", ui.MonSter_Left.Avatar.BodyModel);
+        Assert.Equal("pet_wolf02", ui.MonSter_Right.Avatar.BodyModel);
+
+        // the oil count changes in the bag: the panel counts again
+        Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 2, count = 5 });
+        Assert.Equal(" x5", ui.PetBlessingOilNum.text);
+    }
+
+    [Fact] // pet-1: the last phase has no next one and its buttons go off
+    public void LastPhaseShowsItselfAsNextAndTurnsTheButtonsOff()
+    {
+        Game.PetanimalMgr.petJie = 2;
+        Game.PetanimalMgr.petBlessing = 250;
+        GameObject[] buttons;
+        PetanimalUI ui = Panel(out buttons);
+        EngineHost.Step();
+
+        Assert.Equal("成狼", ui._petEvolution.text);
+        Assert.Equal("2", ui._petEvolutionNum.text);
+        Assert.False(ui.Btn1.enable);
+        Assert.Equal("祝福值已满", ui._petZhufuLab.text);
+        Assert.Equal(1f, ui._petEvolutionSlider.sliderValue);
+        Assert.Equal("20", ui._petLev.text);
+        Assert.Equal("pet_wolf02", ui.MonSter_Right.Avatar.BodyModel);
+    }
+
+    [Fact] // pet-2
+    public void EvolveSendsTheRequestAFailureRaisesBlessingASuccessShowsTheNextPet()
+    {
+        Server server = Connect();
+        try
+        {
+            Game.PetanimalMgr.petBlessing = 40;
+            GameObject[] buttons;
+            PetanimalUI ui = Panel(out buttons);
+            EngineHost.Step();
+
+            buttons[0].SendMessage("OnClick");
+            Assert.Equal(C2S_ActionEnumEnum.C2S_PET_EVOLUTION_START_REQ, Assert.Single(Sent(server, 1)).MsgId);
+
+            Push(S2C_ActionEnumEnum.S2C_PET_EVOLUTION_START_RESP, new StructInt { value = 0 });
+            Assert.Equal(41, Game.PetanimalMgr.petBlessing);
+            Assert.Equal("41", ui._petZhufuNum.text);
+            Assert.Equal("进阶失败，祝福值+1", Tip(ui.TextTips));
+
+            Game.PetanimalMgr.petJie = 2; // the pet's new phase (PET_INFORMATION has no handler yet)
+            Push(S2C_ActionEnumEnum.S2C_PET_EVOLUTION_START_RESP, new StructInt { value = 1 });
+            Assert.Equal("成狼", ui._petName.text);
+            Assert.Equal("pet_wolf02", ui.MonSter_Left.Avatar.BodyModel);
+        }
+        finally
+        {
+            Game.ClientNetWork.SocketClose();
+            server.Stop();
+        }
+    }
+
+    [Fact] // pet-4
+    public void BlessingOilUsesTheFirstOilOrSaysThereIsNone()
+    {
+        Server server = Connect();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, c) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        try
+        {
+            Give(5, 601, 2, Enum_Container_Style.Container_Style_Bag, 3);
+            Give(6, 601, 1, Enum_Container_Style.Container_Style_Bag, 4);
+            GameObject[] buttons;
+            PetanimalUI ui = Panel(out buttons);
+            EngineHost.Step();
+            buttons[2].SendMessage("OnClick");
+            Server.Request use = Assert.Single(Sent(server, 1));
+            Assert.Equal(C2S_ActionEnumEnum.C2S_ITEM_USE_REQ, use.MsgId);
+            C2SStructItemUse body = BuildMessage_bw.PbDeSerialize<C2SStructItemUse>(new MemoryStream(use.Body));
+            Assert.Equal(5L, body.item_id);
+            Assert.Equal(-1L, body.pet_id);
+
+            Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 5, count = 1 });
+            Game.PetUseBlessingOil_bw(7, 1, 1);
+            Assert.Equal("使用成功", Tip(ui.TextTipOil));
+            Assert.Equal(" x2", ui.PetBlessingOilNum.text);
+
+            Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 5, count = 0 });
+            Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 6, count = 0 });
+            buttons[2].SendMessage("OnClick");
+            Assert.Equal(new[] { "没有祝福油" }, prompts);
+            Assert.Single(Sent(server, 2));
+        }
+        finally
+        {
+            Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+            Game.ClientNetWork.SocketClose();
+            server.Stop();
+        }
+    }
+
+    [Fact] // pet-7
+    public void BattleStateFlipsOnTheClient()
+    {
+        GameObject[] buttons;
+        PetanimalUI ui = Panel(out buttons);
+        EngineHost.Step();
+
+        ui.SendMessage("PetStates");
+        Assert.Equal(1, Game.PetanimalMgr.petState);
+        Assert.Equal("休息", ui._petState.text);
+        ui.SendMessage("PetStates");
+        Assert.Equal(0, Game.PetanimalMgr.petState);
+        Assert.Equal("出战", ui._petState.text);
+    }
+
+    [Fact] // pet-9
+    public void PetModelsStartFromTheWornEquipmentAndTakeTheirModel()
+    {
+        Give(1, 1001, 1, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON);
+        Give(2, 1101, 1, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY);
+        RoleAvatar_bw left = Avatar("RoleAvatarL");
+        RoleAvatar_bw right = Avatar("RoleAvatarR");
+
+        PetLiftController l = new GameObject("Left").AddComponent<PetLiftController>();
+        PetRightController r = new GameObject("Right").AddComponent<PetRightController>();
+
+        Assert.Same(right, r.Avatar);
+        Assert.Equal("sword01", right.WeaponModel);
+        Assert.Equal("cloth01", right.BodyModel);
+        l.SetBodyEquip("pet_wolf01");
+        r.SetBodyEquip("pet_wolf02");
+        Assert.Equal("pet_wolf01", left.BodyModel);
+        Assert.Equal("pet_wolf02", right.BodyModel);
     }
 }
