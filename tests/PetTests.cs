@@ -25,6 +25,7 @@ public class PetTests : IDisposable
 
     public void Dispose()
     {
+        CityRoleInfo_bw.STAMINA_FOTMAT = "{0:d}/200"; // the pet panel raised the stamina cap
         EngineHost.Reset();
     }
 
@@ -410,6 +411,36 @@ public class PetTests : IDisposable
         }
     }
 
+    [Fact] // pet-3: the panel's side of auto-evolve
+    public void AutoEvolveFailureRaisesBlessingAndAsksAgainSuccessShowsTheNextPet()
+    {
+        Server server = Connect();
+        try
+        {
+            Game.PetanimalMgr.petBlessing = 10;
+            GameObject[] buttons;
+            PetanimalUI ui = Panel(out buttons);
+            EngineHost.Step();
+
+            Push(S2C_ActionEnumEnum.S2C_PET_EVOLUTION_AUTO_RESP, new StructInt { value = 0 });
+            Assert.Equal(11, Game.PetanimalMgr.petBlessing);
+            Assert.Equal("11", ui._petZhufuNum.text);
+            Assert.Equal("进阶失败，祝福值+1", Tip(ui.TextTips));
+            Assert.Equal(C2S_ActionEnumEnum.C2S_PET_EVOLUTION_AUTO_REQ, Assert.Single(Sent(server, 1)).MsgId);
+
+            Game.PetanimalMgr.petJie = 2;
+            Push(S2C_ActionEnumEnum.S2C_PET_EVOLUTION_AUTO_RESP, new StructInt { value = 1 });
+            Assert.Equal("成狼", ui._petName.text);
+            Assert.Equal("pet_wolf02", ui.MonSter_Left.Avatar.BodyModel);
+            Assert.Single(Sent(server, 1));
+        }
+        finally
+        {
+            Game.ClientNetWork.SocketClose();
+            server.Stop();
+        }
+    }
+
     [Fact] // pet-4
     public void BlessingOilUsesTheFirstOilOrSaysThereIsNone()
     {
@@ -440,7 +471,7 @@ public class PetTests : IDisposable
             Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 6, count = 0 });
             buttons[2].SendMessage("OnClick");
             Assert.Equal(new[] { "没有祝福油" }, prompts);
-            Assert.Single(Sent(server, 2));
+            Assert.Single(Sent(server, 1));
         }
         finally
         {
