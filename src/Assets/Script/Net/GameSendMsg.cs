@@ -1266,4 +1266,12 @@ public static class GameSendMsg
         data.value = chapterId;
         Send_bw(C2S_ActionEnumEnum.C2S_CHAPTER_REWARD_REQ, BuildMessage_bw.PbSerialize<StructInt>(data));
     }
+
+    /// <summary>
+    /// 宠物: 进化一次
+    /// </summary>
+    public static void SendPetEvolution()
+    {
+        Send_bw(C2S_ActionEnumEnum.C2S_PET_EVOLUTION_START_REQ, null);
+    }
 }
