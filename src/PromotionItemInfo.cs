@@ -52,7 +52,7 @@ public class PromotionItemInfo : MonoBehaviour {
 		itemId = itemInfo.itemId;
 		roleBuyCount = itemInfo.roleBuyTimes;
 		totalCount = itemInfo.saleCount;
-		salePromotion = itemInfo.sale * 1.0f / 10000;
+		salePromotion = itemInfo.sale * 1.0 / 10000;
 		saleHours = Game.MallActivityMgr.GetMallActivityEndTime(itemInfo);
 
 		ClientItem itemClient = new ClientItem ();

@@ -223,6 +223,158 @@ public class MallTests : IDisposable
         return gouMai;
     }
 
+    /// Adds a script whose GameObject and widget fields are children named after the fields, as the prefab wires them.
+    static T Wired<T>(GameObject go, Action<T> more) where T : Component
+    {
+        return Add<T>(go, c =>
+        {
+            foreach (System.Reflection.FieldInfo f in typeof(T).GetFields())
+            {
+                if (f.FieldType == typeof(GameObject))
+                    f.SetValue(c, Child(go, f.Name));
+                else if (typeof(UIWidget).IsAssignableFrom(f.FieldType) || f.FieldType == typeof(UIImageButton))
+                    f.SetValue(c, Child(go, f.Name).AddComponent(f.FieldType));
+            }
+            more(c);
+        });
+    }
+
+    static void MallGoods(params StructMall[] goods)
+    {
+        S2CStructMallList list = new S2CStructMallList();
+        list.mallList.AddRange(goods);
+        Push(S2C_ActionEnumEnum.S2C_MALL_LIST_RESP, list);
+    }
+
+    static StructMall Goods(int id, int itemId, int type, int count)
+    {
+        return new StructMall { id = id, item_id = itemId, mall_type = type, count = count, mall_tex = -1, start_time = -1 };
+    }
+
+    // the mall screen: four tab panels, the goods cell prefab, the currency header
+    static MallUI MallScreen()
+    {
+        GameObject cell = EngineHost.RegisterPrefab("test/MallTex", () =>
+        {
+            GameObject c = new GameObject("MallTex");
+            Wired<MallTex>(c, t => t.comm_Bt2.gameObject.AddComponent<UIButtonMessage>());
+            Cell<ItemPlus_bw>(c, "ItemPlus");
+            return c;
+        });
+        return Wired<MallUI>(new GameObject("MallUI"), m =>
+        {
+            m.CommodityPrefab = cell;
+            m.CommodityParent_hot = m.Commodity_hot.transform;
+            m.CommodityParent_fashion = m.Commodity_fashion.transform;
+            m.CommodityParent_gem = m.Commodity_gem.transform;
+            m.CommodityParent_equip = m.Commodity_equip.transform;
+        });
+    }
+
+    static MallTex[] Cells(Transform tab)
+    {
+        return tab.gameObject.GetComponentsInChildren<MallTex>(true);
+    }
+
+    [Fact] // mall-1
+    public void MallFillsEachTabWithItsGoods()
+    {
+        MallGoods(new StructMall { id = 1, item_id = 30002, count = 5, mall_type = 1, mall_tex = 3, discount = 8, end_time = 2 * 86400000L + 3 * 3600000L },
+            Goods(2, 30003, 2, 0));
+        MallUI mall = MallScreen();
+        EngineHost.Step();
+
+        MallTex fashion = Assert.Single(Cells(mall.CommodityParent_hot));
+        MallTex potion = Assert.Single(Cells(mall.CommodityParent_fashion));
+        Assert.Empty(Cells(mall.CommodityParent_gem));
+        Assert.Equal(new[] { "[0070dd]刺客时装[-]", "100", "[a335ee]8[-]", "5", "剩余2天3小时" },
+            new[] { fashion.mallName.text, fashion.mallMoney.text, fashion.mallZhekou.text, fashion.shengyu_number.text, fashion.shengyu_time.text });
+        Assert.True(fashion.Zhekou.activeSelf && fashion.shichuan.gameObject.activeSelf && !fashion.XinPin.activeSelf);
+        Assert.Equal(30002, fashion.GetComponentInChildren<ItemPlus_bw>().GetItem_bw().GetItemID_bw());
+        Assert.Equal("[00ff00]生命药水[-]/50", potion.mallName.text + "/" + potion.mallMoney.text);
+        Assert.False(mall.Commodity_fashion.activeSelf);
+        Assert.Equal(1000f, mall.TimeLimtMall.transform.localPosition.x);
+    }
+
+    [Fact] // mall-2
+    public void MallTabShowsItsPanelAndRefillsItsGoods()
+    {
+        MallGoods(Goods(1, 30002, 1, 5), Goods(2, 30003, 2, 0));
+        MallUI mall = MallScreen();
+        EngineHost.Step();
+        Add<Mall_switching>(new GameObject("FashionTab"), t =>
+        {
+            t.name = "fashion";
+            t.Mallui = mall.gameObject;
+            t.Commodity_hot = mall.Commodity_hot;
+            t.Commodity_fashion = mall.Commodity_fashion;
+            t.Commodity_gem = mall.Commodity_gem;
+            t.Commodity_equip = mall.Commodity_equip;
+        });
+
+        Game.Instance.Malllist[1].count = 4;
+        mall.SelectTabBtnInMall("FashionTab");
+        EngineHost.Step();
+        Assert.True(mall.Commodity_fashion.activeSelf);
+        Assert.False(mall.Commodity_hot.activeSelf || mall.Commodity_gem.activeSelf || mall.Commodity_equip.activeSelf);
+        MallTex potion = Assert.Single(Cells(mall.CommodityParent_fashion));
+        Assert.Equal("4", potion.shengyu_number.text);
+        Assert.False(potion.shichuan.gameObject.activeSelf);
+    }
+
+    static void TextTipPrefab()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/TextTip", () =>
+        {
+            GameObject tip = new GameObject("TextTip");
+            tip.AddComponent<UILabel>();
+            tip.AddComponent<TextTip>();
+            return tip;
+        });
+    }
+
+    static string TipText()
+    {
+        TextTip tip = (TextTip)UnityEngine.Object.FindObjectOfType(typeof(TextTip));
+        return tip == null ? null : tip.GetComponent<UILabel>().text;
+    }
+
+    [Fact] // mall-4
+    public void PurchaseResultCountsDownThenTakesSoldOutGoodsAway()
+    {
+        TextTipPrefab();
+        MallGoods(Goods(2, 30003, 1, 0), Goods(1, 30002, 2, 5));
+        MallUI mall = MallScreen();
+        EngineHost.Step();
+
+        Game.ClientRoleInfo.gold = 40;
+        Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 1, mall_count = 4 });
+        Assert.Equal("4", Cells(mall.CommodityParent_fashion)[0].shengyu_number.text);
+        Assert.Equal(" 40", mall.money.text);
+        Assert.Equal("种植成功", TipText());
+
+        Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 1, mall_count = 0 });
+        Assert.Equal(2, Assert.Single(Game.Instance.Malllist).id);
+        Assert.Empty(Cells(mall.CommodityParent_fashion));
+        Assert.Single(Cells(mall.CommodityParent_hot));
+    }
+
+    [Fact] // mall-6
+    public void MallHeaderShortensBigSumsAndShowsTheVipBadge()
+    {
+        Game.ClientRoleInfo.crystal = 123456;
+        Game.ClientRoleInfo.ticket = 50;
+        Game.ClientRoleInfo.gold = 99999;
+        MallUI mall = MallScreen();
+        EngineHost.Step();
+        Assert.Equal(new[] { " 12万", " 50", " 9万" }, new[] { mall.coin.text, mall.DaijinQuan.text, mall.money.text });
+        Assert.False(mall.vip.activeSelf);
+
+        VipLevel(3, 350, 0);
+        mall.Personvip();
+        Assert.True(mall.vip.activeSelf);
+    }
+
     [Fact] // mall-3
     public void BuyingGoodsChecksProfessionAndGoldThenAsksTheServer()
     {
@@ -250,6 +402,159 @@ public class MallTests : IDisposable
         Server.Request request = Assert.Single(Requests(1));
         Assert.Equal(C2S_ActionEnumEnum.C2S_MALL_BUY_REQ, request.MsgId);
         Assert.Equal(2, Body<C2SStructMallBuy>(request).mall_id);
+    }
+
+    static void Equip(long id, int itemId, int slot)
+    {
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = id, item_id = itemId, count = 1 });
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = id, slot_id = ((int)Enum_Container_Style.Container_Style_Equipment << 16) | slot });
+    }
+
+    [Fact] // mall-5
+    public void TryingOnFashionDressesTheAvatarAndRestoreTakesTheEquipmentBack()
+    {
+        Game.ClientRoleInfo.profession = 0;
+        Equip(1, 1001, ExlField_GameEquipSlot.WEAPON);
+        Equip(2, 1101, ExlField_GameEquipSlot.BODY);
+        GameObject mall = new GameObject("MallUI");
+        RoleAvatar_bw avatar = Widget<RoleAvatar_bw>(mall, "RoleAvatar");
+        Widget<MallController>(mall, "MallController");
+        MallShiChuan tryOn = Widget<MallShiChuan>(mall, "ShiChuan");
+        tryOn.Commodity = Widget<MallTex>(mall, "Cell");
+        tryOn.Commodity.gameObject.AddComponent<UIButtonMessage>();
+        tryOn.Commodity.mallUI = mall;
+        tryOn.Commodity.mallM_id = Widget<UILabel>(mall, "Id");
+        Widget<MallHuanyuan>(mall, "HuanYuan").MallCon = mall;
+        EngineHost.Step();
+        Assert.Equal("cloth01/sword01", avatar.BodyModel + "/" + avatar.WeaponModel);
+
+        tryOn.Commodity.mallM_id.text = "30002";
+        tryOn.SendMessage("OnClick");
+        Assert.Equal(new[] { "职业不符，无法购买" }, _Prompts);
+        tryOn.Commodity.mallM_id.text = "30001";
+        tryOn.SendMessage("OnClick");
+        Assert.Equal("fashion01/sword01", avatar.BodyModel + "/" + avatar.WeaponModel);
+
+        Equip(3, 30001, ExlField_GameEquipSlot.FASHION);
+        mall.transform.Find("HuanYuan").SendMessage("OnClick");
+        Assert.Equal("fashion01/sword02", avatar.BodyModel + "/" + avatar.WeaponModel);
+    }
+
+    // ---- promotion ----
+
+    static void Promotion(params StructMallActivityItem[] items)
+    {
+        DateTime today = DateTime.Now.Date;
+        StructMallActivity activity = new StructMallActivity { beginTime = "2026-03-05", endTime = today.AddDays(1).ToString("yyyy-MM-dd") };
+        activity.items.AddRange(items);
+        Push(S2C_ActionEnumEnum.S2C_LOAD_MALL_ACTIVITY, activity);
+    }
+
+    static StructMallActivityItem Sale(int itemId, int sale, int saleCount, int roleBuyTimes)
+    {
+        return new StructMallActivityItem { itemId = itemId, sale = sale, saleCount = saleCount, roleBuyTimes = roleBuyTimes };
+    }
+
+    // the time-limited list beside the mall's goods
+    static TimeLimtMallList[] TimeLimitedList(MallUI mall)
+    {
+        GameObject row = EngineHost.RegisterPrefab("test/TimeLimtMallList", () =>
+        {
+            GameObject r = new GameObject("TimeLimtMallList");
+            Wired<TimeLimtMallList>(r, l => { });
+            Cell<ItemPlus_bw>(r, "ItemPlus");
+            return r;
+        });
+        TimeLimtMallUI list = Add<TimeLimtMallUI>(mall.TimeLimtMall, t =>
+        {
+            t.TimeLimtMallListParent = Child(t.gameObject, "List");
+            t.TimeLimtMallList = row;
+            t.Mall_center = mall.gameObject;
+            t._mallui = mall;
+        });
+        EngineHost.Step();
+        return Array.ConvertAll(list.TimeLimtMall, r => r.GetComponent<TimeLimtMallList>());
+    }
+
+    static string Row(TimeLimtMallList r)
+    {
+        return string.Join("/", r._MallName.text, r._MallOldMoneyNum.text, r._MallNewMoneyNum.text, r._MallTimeLab.text, r.Comm_Bt2.enable, r._ShuXian.enabled);
+    }
+
+    [Fact] // mall-7
+    public void TimeLimitedListShowsPricesAndWhatIsLeft()
+    {
+        Promotion(Sale(30003, 8000, 100, -1), Sale(30002, 10000, -1, 2), Sale(30004, 5000, 0, -1));
+        MallUI mall = MallScreen();
+        TimeLimtMallList[] rows = TimeLimitedList(mall);
+
+        Assert.Equal(0f, mall.TimeLimtMall.transform.localPosition.x);
+        Assert.Equal(new[] { "[00ff00]生命药水[-]/50/40/剩余100件/True/True", "[0070dd]刺客时装[-]/100/100/限购2件/True/False", "[0070dd]法师时装[-]/100/50/活动已结束/False/True" },
+            Array.ConvertAll(rows, Row));
+        Assert.Equal("ui_texture_71", rows[1]._MallType.spriteName);
+        Assert.Equal(30002, rows[1].GetComponentInChildren<ItemPlus_bw>().GetItem_bw().GetItemID_bw());
+    }
+
+    [Fact] // mall-8
+    public void BuyingATimeLimitedItemAsksTheServerAndCountsDown()
+    {
+        Connect();
+        MessageBoxPrefab();
+        TextTipPrefab();
+        Promotion(Sale(30002, 8000, -1, 2));
+        MallUI mall = MallScreen();
+        TimeLimtMallList row = TimeLimitedList(mall)[0];
+
+        row.SendMessage("MallGouMai");
+        Assert.Equal("花费80钻石购买？", BoxText(mall.gameObject));
+        ClickOk(mall.gameObject);
+        GameObject hall = new GameObject("GameHallUI(Clone)");
+        PromotionItemInfo slot = PromotionPanel(hall)[0];
+        slot.SendMessage("ClickBuyItem");
+        ClickOk(hall);
+        List<Server.Request> sent = Requests(2);
+        Assert.All(sent, r => Assert.Equal(C2S_ActionEnumEnum.C2S_BUY_MALL_ACTIVITY_ITEM, r.MsgId));
+        Assert.Equal(new[] { 30002, 30002 }, sent.ConvertAll(r => Body<C2SStructMallActivityBuy>(r).itemId));
+
+        Game.ClientRoleInfo.gold = 7;
+        Push(S2C_ActionEnumEnum.S2C_BUY_MALL_ACTIVITY_ITEM, new StructInt { value = 30002 });
+        Assert.Equal("限购1件", row._MallTimeLab.text);
+        Assert.Equal(" 7", mall.money.text);
+        Assert.Equal("种植成功", TipText());
+    }
+
+    // the promotion panel with three item slots
+    static PromotionItemInfo[] PromotionPanel(GameObject parent)
+    {
+        PromotionUI panel = Add<PromotionUI>(Child(parent, "Promotion"), p =>
+        {
+            p.activityLastLabel = Widget<UILabel>(p.gameObject, "Period");
+            p.itemInfoList = new GameObject[3];
+            for (int i = 0; i < 3; i++)
+            {
+                p.itemInfoList[i] = Child(p.gameObject, "Item" + i);
+                Wired<PromotionItemInfo>(p.itemInfoList[i], s => s.itemPlus = Cell<ItemPlus_bw>(s.gameObject, "ItemPlus"));
+            }
+        });
+        return Array.ConvertAll(panel.itemInfoList, g => g.GetComponent<PromotionItemInfo>());
+    }
+
+    [Fact] // mall-9
+    public void PromotionPanelShowsThePeriodAndOneSlotAnItem()
+    {
+        Promotion(Sale(30003, 8000, 100, -1), Sale(30002, 10000, -1, -1));
+        PromotionItemInfo[] slots = PromotionPanel(new GameObject("UI"));
+        string end = DateTime.Now.Date.AddDays(1).ToString("MM月dd日");
+        Assert.Equal("活动时间：03月05日-" + end, slots[0].transform.parent.GetComponentInChildren<UILabel>().text);
+        Assert.Equal(new[] { true, true, false }, Array.ConvertAll(slots, s => s.gameObject.activeSelf));
+        Assert.Equal("50/40/剩余100件", slots[0].oldPrice.text + "/" + slots[0].newPrice.text + "/" + slots[0].sellInfoLbl.text);
+        Assert.Equal("----/zuanshia", slots[1].newPrice.text + "/" + slots[1].newSellType.spriteName);
+        Assert.StartsWith("剩余1天", slots[1].sellInfoLbl.text);
+        Assert.False(Game.MallActivityMgr.hasPromotionActivity);
+
+        Promotion(Sale(30004, 5000, 0, -1));
+        Assert.Equal(new[] { true, false, false }, Array.ConvertAll(slots, s => s.gameObject.activeSelf));
+        Assert.Equal("活动已结束/False", slots[0].sellInfoLbl.text + "/" + slots[0].buyBtn.enable);
     }
 
     // ---- first charge ----
