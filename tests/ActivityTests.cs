@@ -984,6 +984,288 @@ public class ActivityTests : IDisposable
     }
     #endregion
 
+    #region 排行榜
+    static ChartsUIMgr_bw Charts()
+    {
+        GameObject root = new GameObject("Charts");
+        GameObject row = EngineHost.RegisterPrefab("test/ChartsInfo", () =>
+        {
+            GameObject r = new GameObject("ChartsInfo");
+            r.AddComponent<UIDragObject>();
+            ChartsInfo_bw c = r.AddComponent<ChartsInfo_bw>();
+            c._RankIcon = Child(r, "Icon").AddComponent<UISprite>();
+            c._RankLbl = Label(r, "Rank");
+            c._NameLbl = Label(r, "Name");
+            c._LevelLbl = Label(r, "Level");
+            c._CareerLbl = Label(r, "Career");
+            c._Selected = Child(r, "Selected").AddComponent<UISprite>();
+            return r;
+        });
+        GameObject tabs = Child(root, "Tabs");
+        GameObject infos = Child(root, "Infos");
+        return Add<ChartsUIMgr_bw>(root, m =>
+        {
+            m._TabBtn1 = Child(tabs, "Tab1").AddComponent<UIRadioButton>();
+            m._TabBtn2 = Child(tabs, "Tab2").AddComponent<UIRadioButton>();
+            m._TabBtn3 = Child(tabs, "Tab3").AddComponent<UIRadioButton>();
+            m._InfoBtnList = new UIRadioButton[3];
+            m._BtnTextList = new UIButtonText[3];
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject b = Child(infos, "Info" + i);
+                m._InfoBtnList[i] = b.AddComponent<UIRadioButton>();
+                m._BtnTextList[i] = b.AddComponent<UIButtonText>();
+                Label(b, "Text");
+            }
+            m._LabelTextList = new[] { Label(root, "Col0"), Label(root, "Col1"), Label(root, "Col2") };
+            m._RoleRankInfo = Label(root, "MyRank");
+            m._GridObj = Child(root, "Grid");
+            m._GridObj.AddComponent<UIGrid>();
+            m._InfoPrefab = row;
+            m._objSelectMenu = Child(root, "Menu");
+            m._objSelectMenu.AddComponent<ChartsSmallMenu>();
+            m._objMsgContainer = Child(root, "Msg");
+        });
+    }
+
+    static StructRankingInfo Rank(int ranking, long roleId, string name, int profession, int data)
+    {
+        return new StructRankingInfo { ranking = ranking, roleId = roleId, roleName = name, profession = profession, rankData = data };
+    }
+
+    // a ranking type from the server: its tabs with columns and infos (the first info is the player's own rank)
+    static void Rankings(int type, string date, params StructRankingTab[] tabs)
+    {
+        S2CRankingList list = new S2CRankingList { type = type, date = date };
+        list.tabs.AddRange(tabs);
+        Push(S2C_ActionEnumEnum.S2C_RANKING, list);
+    }
+
+    static StructRankingTab Tab(string name, params StructRankingInfo[] infos)
+    {
+        StructRankingTab tab = new StructRankingTab { name = name };
+        tab.columns.AddRange(new[] { "排名", "名字" });
+        tab.infos.AddRange(infos);
+        return tab;
+    }
+
+    static string Today()
+    {
+        return Game.Instance.CInfo.ServerTime.GetServerChinaTime().ToString("yyyy-MM-dd");
+    }
+
+    [Fact] // activity-13
+    public void RankingTabAsksForItsListUntilTodaysListCameThenShowsItsPages()
+    {
+        Connect();
+        ChartsUIMgr_bw charts = Charts();
+        EngineHost.Step();
+        Assert.False(charts._TabBtn2.gameObject.activeSelf || charts._TabBtn3.gameObject.activeSelf);
+
+        charts._TabBtn1.SendMessage("OnClick");
+        Rankings(1, "2000-01-01", Tab("等级榜"));
+        Assert.Equal(new[] { 1, 1 }, Sent(2).ConvertAll(r => Body<StructInt>(r).value));
+        Assert.All(_Server.Received(), r => Assert.Equal(C2S_ActionEnumEnum.C2S_RANKING_REQ, r.MsgId));
+
+        Rankings(1, Today(), Tab("等级榜"), Tab("战力榜"));
+        Assert.Equal(new[] { "等级榜", "战力榜", "" }, Array.ConvertAll(charts._BtnTextList, b => b.GetComponentsInChildren<UILabel>(true)[0].text));
+        Assert.Equal(new[] { true, true, false }, Array.ConvertAll(charts._InfoBtnList, b => b.gameObject.activeSelf));
+        Assert.True(charts._InfoBtnList[0].check);
+        Assert.Equal(2, _Server.Received().Count);
+    }
+
+    [Fact] // activity-14
+    public void RankingPageShowsColumnsOwnRankAndTwentyRows()
+    {
+        Charts();
+        EngineHost.Step();
+        Rankings(1, Today(), Tab("等级榜", Rank(7, 5, "Me", 1, 30), Rank(1, 11, "Bo", 0, 50), Rank(6, 12, "Cy", 2, 40)), Tab("战力榜", Rank(0, 5, "Me", 1, 30)));
+        ChartsUIMgr_bw charts = (ChartsUIMgr_bw)UnityEngine.Object.FindObjectOfType(typeof(ChartsUIMgr_bw));
+
+        Assert.Equal(new[] { "排名", "名字", "" }, Array.ConvertAll(charts._LabelTextList, l => l.text));
+        Assert.Equal("[b48215]排名[-] 7", charts._RoleRankInfo.text);
+        ChartsInfo_bw[] rows = charts._GridObj.GetComponentsInChildren<ChartsInfo_bw>(true);
+        Assert.Equal(20, rows.Length);
+        Assert.Equal("huangguan_2/1/Bo/50/战士", rows[0]._RankIcon.spriteName + "/" + rows[0]._RankLbl.text + "/" + rows[0]._NameLbl.text + "/" + rows[0]._LevelLbl.text + "/" + rows[0]._CareerLbl.text);
+        Assert.Equal(new Color(1f, 103f / 255, 12f / 255), rows[0]._NameLbl.color);
+        Assert.Equal("huangguan_5/刺客", rows[1]._RankIcon.spriteName + "/" + rows[1]._CareerLbl.text);
+        Assert.False(rows[2]._RankIcon.gameObject.activeSelf);
+        Assert.Equal("", rows[2]._NameLbl.text + rows[2]._RankLbl.text);
+
+        charts._InfoBtnList[1].SendMessage("OnClick");
+        Assert.Equal("排名不变", charts._RoleRankInfo.text);
+        Assert.Equal(20, charts._GridObj.transform.childCount);
+    }
+
+    [Fact] // activity-15
+    public void RankingRowSelectsItselfOpensTheMenuAndTheServersEquipmentOpensThePanel()
+    {
+        ChartsUIMgr_bw charts = Charts();
+        GameObject equip = Child(charts.gameObject, "OtherRoleEquip");
+        FriendEquipMgr_bw panel = Add<FriendEquipMgr_bw>(equip, f =>
+        {
+            f._ItemList = new ItemInfoEx_bw[0];
+            f._RoleAvatar = Child(equip, "Avatar").AddComponent<RoleAvatar_bw>();
+            f._LevelLabel = Label(equip, "Level");
+            f._NameLabel = Label(equip, "Name");
+            f._NameLabel.font = new GameObject("Font").AddComponent<UIFont>();
+            f._LifeLabel = Label(equip, "Life");
+            f._StrLabel = Label(equip, "Str");
+            f._IntLabel = Label(equip, "Int");
+            f._StuntLabel = Label(equip, "Stunt");
+        });
+        charts._objOtherRoleEquip = equip;
+        EngineHost.Step();
+        Assert.False(equip.activeSelf || charts._objSelectMenu.activeSelf);
+        Rankings(1, Today(), Tab("等级榜", Rank(7, 5, "Me", 1, 30), Rank(1, 11, "Bo", 0, 50), Rank(2, 12, "Cy", 2, 40)));
+        ChartsInfo_bw[] rows = charts._GridObj.GetComponentsInChildren<ChartsInfo_bw>(true);
+
+        rows[0].SendMessage("OnClick");
+        rows[1].SendMessage("OnClick");
+        rows[5].SendMessage("OnClick");
+        Assert.Equal(new[] { false, true }, new[] { rows[0]._Selected.enabled, rows[1]._Selected.enabled });
+        Assert.True(charts._objSelectMenu.activeSelf);
+        Assert.Equal(rows[1].transform.localPosition.y + 75, charts._objSelectMenu.transform.localPosition.y);
+
+        Push(S2C_ActionEnumEnum.S2C_FRIEND_EQUIP_LIST_RESP, new S2CStructFriendEquipInfo { roleId = 12, roleName = "Cy", profession = 2, level = 40 });
+        Assert.True(equip.activeSelf);
+        Assert.Equal("Cy", panel._NameLabel.text);
+        Assert.Equal(2, panel._RoleAvatar.Profession);
+    }
+    #endregion
+
+    #region 摇钱树
+    static GoldenAppleTree AppleTree()
+    {
+        GameObject root = new GameObject("GoldenAppleTree");
+        Gold[] gold = new Gold[4];
+        for (int i = 0; i < 4; i++)
+        {
+            UILabel l = Label(root, "Gold" + i);
+            gold[i] = Add<Gold>(l.gameObject, g => g.Lbl_Gold = l);
+        }
+        GameObject cb = Child(root, "CheckBox");
+        return Add<GoldenAppleTree>(root, t =>
+        {
+            t.m_DymondToMoney = gold[0]; t.m_Money = gold[1]; t.m_MoneyToStone = gold[2]; t.m_Stone = gold[3];
+            t.m_D2MNum = Label(root, "D2MNum");
+            t.m_M2SNum = Label(root, "M2SNum");
+            t.m_CB = Add<UICheckbox>(cb, c => { c.checkSprite = Child(cb, "Check").AddComponent<UISprite>(); c.startsChecked = false; c.eventReceiver = root; });
+            t.m_Title = Label(root, "Title");
+            t.m_WantShake = Label(root, "WantShake");
+            t.m_Info = Child(root, "Info");
+            t.m_VIPTishi = Label(root, "VipTip");
+            t.m_EarnTiShi = Child(root, "Earn");
+            t.m_Baoji = Child(root, "Baoji");
+            t.m_Effect = Child(root, "Effect");
+            t.m_Effect.AddComponent<UISprite>();
+            t.m_Effect.AddComponent<UISpriteAnimation>();
+            t.m_GetMoney = Child(root, "GetMoney").AddComponent<UIButtonText>();
+            t.m_GetStone = Child(root, "GetStone").AddComponent<UIButtonText>();
+            Label(t.m_GetMoney.gameObject, "Text");
+            Label(t.m_GetStone.gameObject, "Text");
+            t.m_LeftNeed = Label(root, "LeftNeed"); t.m_LeftGet = Label(root, "LeftGet");
+            t.m_RightNeed = Label(root, "RightNeed"); t.m_RightGet = Label(root, "RightGet");
+        });
+    }
+
+    // level 10 (Apple row: 500 gold, 30 feats a use), VIP 5 (ten at once), 20 uses a day: 2 gold and 5 feat uses made
+    static void AppleDay()
+    {
+        Game.ClientRoleInfo.role_level = 10;
+        Push(S2C_ActionEnumEnum.S2C_VIP_RESP, new S2CStructVip { vip_level = 5 });
+        Game.Instance._DayCountInfoList = new List<StructDayCount> { new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_LianJin, count = 2 } };
+        Game.Instance.MaxAppleTreeDayCount = 20;
+        Game.Instance.CurAppleTreeExploitDayCount = 5;
+    }
+
+    static string Costs(GoldenAppleTree t)
+    {
+        return string.Join("/", t.m_D2MNum.text, t.m_DymondToMoney.Lbl_Gold.text, t.m_Money.Lbl_Gold.text, t.m_M2SNum.text, t.m_MoneyToStone.Lbl_Gold.text, t.m_Stone.Lbl_Gold.text);
+    }
+
+    [Fact] // activity-16
+    public void AlchemyPanelShowsUsesLeftCostsAndYieldsOnceOrTenTimes()
+    {
+        AppleDay();
+        GoldenAppleTree tree = AppleTree();
+        EngineHost.Step();
+        Assert.Equal("摇钱树/我要摇钱/摇金币/需要钻石", tree.m_Title.text + "/" + tree.m_WantShake.text + "/" + tree.m_GetMoney.GetComponentInChildren<UILabel>().text + "/" + tree.m_LeftNeed.text);
+        Assert.True(tree.m_CB.gameObject.activeSelf && tree.m_Info.activeSelf);
+        Assert.False(tree.m_VIPTishi.gameObject.activeSelf);
+        Assert.Equal("18/6/500/15/10/30", Costs(tree));
+
+        tree.m_CB.SendMessage("OnClick");
+        Assert.Equal("18/94/5000/15/100/300", Costs(tree));
+
+        Game.Instance._DayCountInfoList[0].count = 20;
+        Game.Instance.CurAppleTreeExploitDayCount = 20;
+        tree.m_CB.SendMessage("OnClick");
+        Assert.Equal("VIP可增加摇树次数", tree.m_VIPTishi.text);
+        Assert.True(tree.m_VIPTishi.gameObject.activeSelf);
+        Assert.False(tree.m_Info.activeSelf);
+    }
+
+    static void MessageBoxPrefab()
+    {
+        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
+        {
+            GameObject box = new GameObject("MessageBox");
+            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
+            c.m_LabelMessage = Label(box, "Message");
+            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
+            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
+            Button(c.m_OkBtn.gameObject, box, "OnClickOK");
+            return box;
+        });
+    }
+
+    [Fact] // activity-17
+    public void AlchemyAsksTheServerOnceOrAfterTheTenTimesBox()
+    {
+        Connect();
+        MessageBoxPrefab();
+        AppleDay();
+        GoldenAppleTree tree = AppleTree();
+        EngineHost.Step();
+
+        tree.SendMessage("OnClickD2M");
+        tree.SendMessage("OnClickM2S");
+        tree.m_CB.SendMessage("OnClick");
+        tree.SendMessage("OnClickD2M");
+        UIMessageBoxController box = tree.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("摇了94次，获得金币5000", box.m_LabelMessage.text);
+        box.m_OkBtn.SendMessage("OnClick");
+
+        List<Server.Request> sent = Sent(3);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_GOLD_APPLE_MONEY_REQ, C2S_ActionEnumEnum.C2S_GOLD_APPLE_EXPLOIT_REQ, C2S_ActionEnumEnum.C2S_GOLD_APPLE_MONEY_REQ },
+            sent.ConvertAll(r => r.MsgId));
+        Assert.Equal(new[] { 1, 1, 10 }, sent.ConvertAll(r => Body<StructInt>(r).value));
+    }
+
+    [Fact] // activity-18
+    public void AlchemyResultRefreshesTipsTheYieldAndRepeatsTheCrit()
+    {
+        TextTipPrefab();
+        AppleDay();
+        GoldenAppleTree tree = AppleTree();
+        EngineHost.Step();
+
+        Push(S2C_ActionEnumEnum.S2C_GOLD_APPLE_MONEY_RESP, new S2CStructGoldenApple { max_count = 30, money_use_count = 3, exploit_use_count = 5, money = 500, crit_count = 2 });
+        Assert.Equal("28", tree.m_D2MNum.text);
+        Assert.Equal("[ffff00]金币[-]  [00ff00]+500[-]", tree.m_EarnTiShi.GetComponentInChildren<UILabel>().text);
+        Assert.True(tree.m_Baoji.activeSelf && tree.m_Effect.activeSelf);
+        EngineHost.Run(14);
+        Assert.True(tree.m_Baoji.transform.localScale.x > 1f);
+        EngineHost.Run(16);
+        Assert.False(tree.m_Baoji.activeSelf);
+
+        Push(S2C_ActionEnumEnum.S2C_GOLD_APPLE_EXPLOIT_RESP, new S2CStructGoldenApple { max_count = 30, money_use_count = 3, exploit_use_count = 6, exploit = 30 });
+        Assert.Equal("[ffff00]功勋[-]  [00ff00]+30[-]", tree.m_EarnTiShi.GetComponentsInChildren<UILabel>()[1].text);
+        Assert.False(tree.m_Baoji.activeSelf);
+    }
+    #endregion
+
     [Fact] // activity-25
     public void BillboardButtonAppearsWithTextAndThePanelShowsIt()
     {
