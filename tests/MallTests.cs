@@ -351,7 +351,7 @@ public class MallTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 1, mall_count = 4 });
         Assert.Equal("4", Cells(mall.CommodityParent_fashion)[0].shengyu_number.text);
         Assert.Equal(" 40", mall.money.text);
-        Assert.Equal("种植成功", TipText());
+        Assert.Equal(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9132), TipText());
 
         Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 1, mall_count = 0 });
         Assert.Equal(2, Assert.Single(Game.Instance.Malllist).id);
@@ -520,7 +520,7 @@ public class MallTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_BUY_MALL_ACTIVITY_ITEM, new StructInt { value = 30002 });
         Assert.Equal("限购1件", row._MallTimeLab.text);
         Assert.Equal(" 7", mall.money.text);
-        Assert.Equal("种植成功", TipText());
+        Assert.Equal(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9132), TipText());
     }
 
     // the promotion panel with three item slots
