@@ -1135,20 +1135,6 @@ public class ActivityTests : IDisposable
         Assert.False(tree.m_Info.activeSelf);
     }
 
-    static void MessageBoxPrefab()
-    {
-        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
-        {
-            GameObject box = new GameObject("MessageBox");
-            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
-            c.m_LabelMessage = Label(box, "Message");
-            c.m_OkBtn = Child(box, "OkBtn").AddComponent<UIImageButton>();
-            c.m_CancelBtn = Child(box, "CancelBtn").AddComponent<UIImageButton>();
-            Button(c.m_OkBtn.gameObject, box, "OnClickOK");
-            return box;
-        });
-    }
-
     [Fact] // activity-17
     public void AlchemyAsksTheServerOnceOrAfterTheTenTimesBox()
     {
