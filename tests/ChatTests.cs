@@ -7,8 +7,8 @@ using socket_struct;
 using UnityEngine;
 using Xunit;
 
-// chat: the chat pieces in the build (small/full toggle, cross-button follow, channel bar, faces, private box,
-// debug console); server messages through MsgProcessMgr_bw, requests checked at the server stand-in.
+// chat: the chat system as the HUD loads it (ticker, full window, channel bar, input bar, faces, player menu,
+// private box, debug console); server messages through MsgProcessMgr_bw, requests checked at the server stand-in.
 public class ChatTests : IDisposable
 {
     // the Resources folder the build copies beside the tests
@@ -214,7 +214,7 @@ public class ChatTests : IDisposable
         return lines.ToArray();
     }
 
-    [Fact] // chat-2 (the click; ChatUI_bw and ChatManager wait for FriendEquipMgr_bw)
+    [Fact] // chat-2 (the click)
     public void ChatButtonSwapsTheSmallAndTheFullWindow()
     {
         GameObject simple, main;
@@ -252,7 +252,7 @@ public class ChatTests : IDisposable
         Assert.Equal(new Vector3(-156, -250, 0), simple.transform.localPosition);
     }
 
-    [Fact] // chat-6 (the channel bar; ChooseBtnMessage and ChatUI_bw wait for FriendEquipMgr_bw)
+    [Fact] // chat-6 (the channel bar)
     public void ChannelBarOpensItsChoicesAndShowsTheChannelCutToFit()
     {
         GameObject bar = new GameObject("ChannelBtn");
@@ -278,7 +278,7 @@ public class ChatTests : IDisposable
         Assert.False(select._bOpen);
     }
 
-    [Fact] // chat-9 (the face list and its buttons; ChatInputControl waits for FriendEquipMgr_bw)
+    [Fact] // chat-9 (the face list and its buttons)
     public void FaceListBuildsOneButtonAKeyAndAClickSendsTheKey()
     {
         GameObject atlasGo = new GameObject("chatFace");
