@@ -6,8 +6,7 @@ using socket_struct;
 using UnityEngine;
 using Xunit;
 
-// friend: friend requests answered one box at a time, the revenge prompt and its answer.
-// The friend panel, small menu and gear view wait for the items area (EquipDeCraftCellMgr_bw) and have no test here.
+// friend: the friend panel (rows, small menu, lamp, whisper, delete, gear view), friend requests answered one box at a time, the revenge prompt and its answer.
 public class FriendTests : IDisposable
 {
     // the Resources folder the build copies beside the tests
@@ -47,11 +46,16 @@ public class FriendTests : IDisposable
         EngineHost.Reset();
     }
 
-    static T Widget<T>(GameObject parent, string name) where T : Component
+    static GameObject Child(GameObject parent, string name)
     {
         GameObject go = new GameObject(name);
         go.transform.parent = parent.transform;
-        return go.AddComponent<T>();
+        return go;
+    }
+
+    static T Widget<T>(GameObject parent, string name) where T : Component
+    {
+        return Child(parent, name).AddComponent<T>();
     }
 
     static void Button(GameObject btn, GameObject target, string function)
@@ -94,6 +98,178 @@ public class FriendTests : IDisposable
     static UIMessageBoxController[] Boxes(GameObject parent)
     {
         return parent.GetComponentsInChildren<UIMessageBoxController>();
+    }
+
+    // the friend panel as its prefab holds it: row prefab, grid, small menu, lamp and gear sub-panels
+    static FriendUIMgr_bw Panel()
+    {
+        Game.ClientRoleInfo = new StructRoleInfo { role_id = 1, role_name = "Amy", role_level = 12, profession = 1 };
+        GameObject row = EngineHost.RegisterPrefab("test/FriendRow", () =>
+        {
+            GameObject go = new GameObject("Row");
+            Widget<UIDragObject>(go, "Drag");
+            FriendInfoMgr_bw info = go.AddComponent<FriendInfoMgr_bw>();
+            info._NameLabel = Widget<UILabel>(go, "Name");
+            info._CareerLabel = Widget<UILabel>(go, "Career");
+            info._LevelLabel = Widget<UILabel>(go, "Level");
+            info._LampBtn = Widget<UIImageButton>(go, "Lamp");
+            info._ChooseSprite = Widget<UISprite>(go, "Choose");
+            return go;
+        });
+        GameObject panel = new GameObject("FriendUI");
+        FriendUIMgr_bw ui = panel.AddComponent<FriendUIMgr_bw>();
+        ui._Level = Widget<UILabel>(panel, "Level");
+        ui._Name = Widget<UILabel>(panel, "Name");
+        ui._Career = Widget<UILabel>(panel, "Career");
+        ui._HeadImage = Widget<UISprite>(panel, "Head");
+        ui._NameTitle = ui._LevelTitle = ui._CareerTitle = ui._LampTitle = Widget<UILabel>(panel, "Titles");
+        ui._MainTitle = Widget<UILabel>(panel, "Title");
+        UIGrid grid = Widget<UIGrid>(panel, "Grid");
+        grid.arrangement = UIGrid.Arrangement.Vertical;
+        grid.cellHeight = 40;
+        ui.GridParent_bw = grid.gameObject;
+        ui._InfoPrefab = row;
+        ui._SmallMenuWnd = Child(panel, "SmallWnd");
+        Widget<SmallMenuMgr_bw>(ui._SmallMenuWnd, "Menu");
+        ui._InputBox = Child(panel, "Input");
+        ui._LampUI = Child(panel, "Lamp");
+        ui._EquipUI = Widget<FriendEquipMgr_bw>(panel, "Equip").gameObject;
+        EngineHost.Step();
+        return ui;
+    }
+
+    static void Friends(params StructFriend[] friends)
+    {
+        S2CStructFriendList list = new S2CStructFriendList();
+        list.friends.AddRange(friends);
+        Push(S2C_ActionEnumEnum.S2C_FRIEND_LIST_RESP, list);
+    }
+
+    static FriendInfoMgr_bw Row(FriendUIMgr_bw ui, int i)
+    {
+        return ui.GridParent_bw.transform.GetChild(i).GetComponent<FriendInfoMgr_bw>();
+    }
+
+    static SmallMenuMgr_bw Menu(FriendUIMgr_bw ui)
+    {
+        return ui._SmallMenuWnd.transform.GetChild(0).GetComponent<SmallMenuMgr_bw>();
+    }
+
+    static readonly StructFriend Bo = new StructFriend { roleId = 2, role_name = "Bo", level = 10, is_online = 1, can_bless = 1 };
+
+    [Fact] // friend-1
+    public void FriendPanelAsksForTheListShowsTheRoleAndHidesItsSubPanels()
+    {
+        FriendUIMgr_bw ui = Panel();
+
+        Sent<StructLong>(C2S_ActionEnumEnum.C2S_FRIEND_LIST_REQ);
+        Assert.Equal(new[] { "LV:12", "Amy", "法师", "role1", "角色信息" },
+            new[] { ui._Level.text, ui._Name.text, ui._Career.text, ui._HeadImage.spriteName, ui._MainTitle.text });
+        Assert.False(ui._EquipUI.activeSelf || ui._LampUI.activeSelf || ui._SmallMenuWnd.activeSelf || ui._InputBox.activeSelf);
+    }
+
+    [Fact] // friend-2
+    public void FriendRowsPutOnlineAndHigherFirstGreyTheOfflineAndFollowRemovals()
+    {
+        FriendUIMgr_bw ui = Panel();
+        Friends(new StructFriend { roleId = 3, role_name = "Cy", level = 30, is_online = 0, can_bless = 1 }, Bo,
+            new StructFriend { roleId = 4, role_name = "Di", level = 20, is_online = 1, can_bless = 0 });
+
+        Assert.Equal(new[] { "Di", "Bo", "[666666]Cy" }, new[] { Row(ui, 0)._NameLabel.text, Row(ui, 1)._NameLabel.text, Row(ui, 2)._NameLabel.text });
+        Assert.Equal("[666666]30", Row(ui, 2)._LevelLabel.text);
+        Assert.Equal(new[] { false, true, false }, new[] { Row(ui, 0)._LampBtn.gameObject.activeSelf, Row(ui, 1)._LampBtn.gameObject.activeSelf, Row(ui, 2)._LampBtn.gameObject.activeSelf });
+        Assert.Equal(-40f, Row(ui, 1).transform.localPosition.y);
+
+        Push(S2C_ActionEnumEnum.S2C_FRIEND_REMOVE_RESP, new StructLong { value = 4 });
+        Assert.Equal(2, ui.GridParent_bw.transform.childCount);
+        Assert.Equal("Bo", Row(ui, 0)._NameLabel.text);
+    }
+
+    [Fact] // friend-3
+    public void SelectedFriendIsMarkedAndTheSmallMenuSlidesBesideIt()
+    {
+        FriendUIMgr_bw ui = Panel();
+        Friends(new StructFriend { roleId = 4, role_name = "Di", level = 20, is_online = 1 }, Bo);
+        Row(ui, 0).SendMessage("OnClick");
+        Row(ui, 1).SendMessage("OnClick");
+
+        Row(ui, 1).SendMessage("OnClickFriendName_bw");
+        EngineHost.Run(10);
+
+        Assert.Equal(new[] { false, true }, new[] { Row(ui, 0)._ChooseSprite.gameObject.activeSelf, Row(ui, 1)._ChooseSprite.gameObject.activeSelf });
+        Assert.True(ui._SmallMenuWnd.activeSelf);
+        Assert.Equal(new Vector3(5, -115, 0), ui._SmallMenuWnd.transform.localPosition);
+        Assert.Same(ui.gameObject, Menu(ui)._MainUIPanel);
+    }
+
+    [Fact] // friend-4
+    public void LampButtonsBlessAFriendOrCallForBlessingAndOpenTheLamp()
+    {
+        FriendUIMgr_bw ui = Panel();
+        Friends(Bo);
+        Row(ui, 0).SendMessage("OnClickLamp");
+        Assert.Equal("Bo", Sent<C2SStructGodLampBless>(C2S_ActionEnumEnum.C2S_GODLAMP_BLESS_REQ).role_name);
+
+        Row(ui, 0).SendMessage("OnClickFriendName_bw");
+        Menu(ui).SendMessage("OnInviteFriendBless_bw");
+        Assert.Equal(2, Sent<StructLong>(C2S_ActionEnumEnum.C2S_GODLAMP_CALL_FRIENDS_REQ).value);
+        Assert.False(Menu(ui).gameObject.activeSelf);
+        ui.OnShowLamp_Bw();
+        Assert.True(ui._LampUI.activeSelf);
+    }
+
+    [Fact] // friend-5
+    public void WhisperOpensThePrivateChatWithTheFriendAndClosesThePanel()
+    {
+        FriendUIMgr_bw ui = Panel();
+        Friends(Bo);
+        S2CStructTalkPrivatePlayer whisper = null;
+        Game.ChatPrivateContentDelegate onWhisper = c => whisper = c;
+        Game.Instance.ChatPrivateContentEvt += onWhisper;
+        Row(ui, 0).SendMessage("OnClickFriendName_bw");
+        Menu(ui).SendMessage("OnFriendChat_bw");
+        Game.Instance.ChatPrivateContentEvt -= onWhisper;
+        EngineHost.Step();
+
+        Assert.Equal(2, whisper.role_id);
+        Assert.Equal("Bo", whisper.role_name);
+        Assert.True(ui == null);
+    }
+
+    [Fact] // friend-6
+    public void DeleteAsksToRemoveTheChosenFriend()
+    {
+        FriendUIMgr_bw ui = Panel();
+        Friends(Bo);
+        Row(ui, 0).SendMessage("OnClickFriendName_bw");
+        Menu(ui).SendMessage("OnDeleteFriend_bw");
+
+        Assert.Equal(2, Sent<C2SStructRoleId>(C2S_ActionEnumEnum.C2S_FRIEND_REMOVE_REQ).role_id);
+        Assert.False(Menu(ui).gameObject.activeSelf);
+    }
+
+    [Fact] // friend-7
+    public void GearViewAsksForTheFriendsGearAndShowsNameStatsAndAvatar()
+    {
+        FriendUIMgr_bw ui = Panel();
+        FriendEquipMgr_bw gear = ui._EquipUI.GetComponent<FriendEquipMgr_bw>();
+        gear._NameLabel = Widget<UILabel>(ui._EquipUI, "Name");
+        gear._NameLabel.font = Widget<UIFont>(ui._EquipUI, "Font");
+        gear._LevelLabel = gear._LifeLabel = gear._StrLabel = gear._IntLabel = Widget<UILabel>(ui._EquipUI, "Stats");
+        gear._StuntLabel = Widget<UILabel>(ui._EquipUI, "Stunt");
+        gear._ItemList = new ItemInfoEx_bw[0];
+        gear._RoleAvatar = Widget<RoleAvatar_bw>(ui._EquipUI, "RoleAvatar");
+        Friends(Bo);
+        Row(ui, 0).SendMessage("OnClickFriendName_bw");
+        Menu(ui).SendMessage("ShowFriendEquipInfo_bw", Menu(ui).gameObject);
+        Assert.Equal(2, Sent<C2SStructRoleId>(C2S_ActionEnumEnum.C2S_FRIEND_EQUIP_LIST_REQ).role_id);
+
+        Push(S2C_ActionEnumEnum.S2C_FRIEND_EQUIP_LIST_RESP, new S2CStructFriendEquipInfo { roleId = 2, roleName = "Bo", profession = 2, level = 9, trick = 33 });
+
+        Assert.True(ui._EquipUI.activeSelf);
+        Assert.Equal("Bo", gear._NameLabel.text);
+        Assert.EndsWith(":  [-]33", gear._StuntLabel.text);
+        Assert.Equal(2, gear._RoleAvatar.Profession);
     }
 
     [Fact] // friend-8
