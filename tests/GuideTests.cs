@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// guide: beginner-guide pop-ups (InTurn, GuideInto rows) through Game.GuideMgr to the arrow and the hint box.
+// guide: beginner-guide pop-ups (InTurn, UnLock, Plot, GuideInto rows) through Game.GuideMgr and the MainUIPanel driver to the buttons, click cover, arrow, NPC dialog and hint box.
 public class GuideTests : IDisposable
 {
     // the Resources folder the build copies beside the tests
@@ -67,7 +67,122 @@ public class GuideTests : IDisposable
         });
     }
 
-    [Fact] // guide-5 (GuideIcon_bw; GuideClick_bw, which passes the pop-up on, is not in the build)
+    /// Receives the NPC id the discuss button is sent.
+    class Discuss : MonoBehaviour
+    {
+        public int Npc;
+        void OnClickWithData(int npcId) { Npc = npcId; }
+    }
+
+    /// MainUIPanel with the guide driver, its click cover (arrow beside it) and NPC dialog, both hidden, as the main UI holds them.
+    static GuideGlobalMgr_bw Driver()
+    {
+        GameObject ui = new GameObject("MainUIPanel");
+        GuideIcon_bw icon = Child(ui, "GuideIcon").AddComponent<GuideIcon_bw>();
+        icon._transform = Child(icon.gameObject, "Arrow").transform;
+        icon._left = Child(icon.gameObject, "Left");
+        icon._down = Child(icon.gameObject, "Down");
+        icon._right = Child(icon.gameObject, "Right");
+        icon._labRight = icon._right.AddComponent<UILabel>();
+        GameObject cover = Child(ui, "GuideClick");
+        cover.AddComponent<BoxCollider>();
+        cover.SetActive(false);
+        GuideClick_bw click = cover.AddComponent<GuideClick_bw>();
+        click._GuideIcon = icon;
+        click.SkipBtn = Child(ui, "Skip");
+        GameObject npc = Child(ui, "GuideNpc");
+        npc.SetActive(false);
+        GuideNpcDialog_bw dialog = npc.AddComponent<GuideNpcDialog_bw>();
+        dialog._GuideLbl = Child(npc, "Text").AddComponent<UILabel>();
+        dialog._NameLbl = Child(npc, "Name").AddComponent<UILabel>();
+        dialog._NpcHeadTex = Child(npc, "Head").AddComponent<UITexture>();
+        dialog._NpcHeadTex.material = new Material();
+        return Add<GuideGlobalMgr_bw>(ui, g => { g._GuideBtnClick = click; g._GuideNpcDialog = dialog; });
+    }
+
+    [Fact] // guide-1
+    public void DriverOpensTheButtonsOfAcceptedQuestsAndRetriesThePendingPopUpEachFrame()
+    {
+        Game.QuestMgr.HasAcceptQuestList.Add(1001);
+        GuideGlobalMgr_bw driver = Driver();
+        GameObject hide = Child(driver.gameObject, "HideArea");
+        hide.transform.localPosition = new Vector3(1000, -1000, 0);
+        GameObject bar = Child(driver.gameObject, "BottomH");
+        GameObject bag = Child(bar, "BagBtn");
+        MainCrossBtnMgr_bw cross = Add<MainCrossBtnMgr_bw>(bar, m => { m._BtnList = new[] { new CrossBtnGO_bw { _Btn = bag } }; m._HideArea = hide.transform; });
+        Add<CityHallMgr_bw>(Child(driver.gameObject, "Hall"), h => h._BottomH = cross);
+        Game.GuideMgr.PopUp(102);
+
+        EngineHost.Step();
+        Assert.True(bag.activeSelf);
+        Assert.True(Game.GuideMgr.CheckBtnActived_bw("BagBtn"));
+        Assert.False(driver._GuideBtnClick.gameObject.activeSelf);
+        new GameObject("SkillBtn");
+        EngineHost.Step();
+
+        Assert.True(driver._GuideBtnClick.gameObject.activeSelf);
+        Assert.Equal("点这里", driver._GuideBtnClick._GuideIcon._labRight.text);
+    }
+
+    [Fact] // guide-2
+    public void OpenButtonPopUpOpensItsButtonInTheHallBarTheUnlockRowNames()
+    {
+        GuideGlobalMgr_bw driver = Driver();
+        EngineHost.Step();
+        GameObject bar = Child(driver.gameObject, "RightTopH");
+        GameObject task = Child(bar, "TaskBtn");
+        task.SetActive(false);
+        SimpleBtnMgr_bw simple = Add<SimpleBtnMgr_bw>(bar, m => m._BtnList = new[] { new SimpleBtnGO_bw { _Btn = task, _Size = 60 } });
+        Add<CityHallMgr_bw>(Child(driver.gameObject, "Hall"), h => h._RightTopH = simple);
+
+        Game.GuideMgr.PopUp(104);
+
+        Assert.True(task.activeSelf);
+        Assert.Equal(-60f, task.transform.localPosition.x);
+        Assert.True(Game.GuideMgr.CheckBtnActived_bw("TaskBtn"));
+        Assert.Equal(-1, Game.GuideMgr._CurPopUpInfo);
+    }
+
+    [Fact] // guide-3
+    public void GuidedCopyMarksTheMissionCopyAndClicksTheHiddenOutButton()
+    {
+        GuideGlobalMgr_bw driver = new GameObject("MainUIPanel").AddComponent<GuideGlobalMgr_bw>();
+        driver._GHOut = new GameObject("GHOut");
+        Clicked outBtn = driver._GHOut.AddComponent<Clicked>();
+        driver._GHOut.active = false;
+
+        driver.EnterBattle_bw(5);
+
+        Assert.Equal(5, Game.BattleSysMgr.GuideCopy);
+        Assert.Equal(CopyGuideType.Mission, Game.BattleSysMgr.GuideType);
+        Assert.Equal(1, outBtn.Count);
+        Assert.False(driver._GHOut.active);
+    }
+
+    [Fact] // guide-4
+    public void NpcTalkShowsTheOpenDialogOrSendsTheNpcToTheDiscussButton()
+    {
+        GuideGlobalMgr_bw driver = new GameObject("MainUIPanel").AddComponent<GuideGlobalMgr_bw>();
+        driver._DiscussCenter = new GameObject("DiscussCenter");
+        driver._GHDiscuss = new GameObject("GHDiscuss");
+        Discuss discuss = driver._GHDiscuss.AddComponent<Discuss>();
+        driver._GHDiscuss.active = false;
+        driver._NPCDialog = new GameObject("NPCDialog").AddComponent<NPCDialogMgr_bw>();
+        driver._NPCDialog._NameLbl = Child(driver._NPCDialog.gameObject, "Name").AddComponent<UILabel>();
+        driver._NPCDialog._NpcHeadTex = Child(driver._NPCDialog.gameObject, "Head").AddComponent<UITexture>();
+        driver._NPCDialog._NpcHeadTex.material = new Material();
+
+        driver.OpenDiscussCenter(1);
+        Assert.Equal("村长", driver._NPCDialog._NameLbl.text);
+        Assert.Equal(0, discuss.Npc);
+        driver._DiscussCenter.active = false;
+        driver.OpenDiscussCenter(1);
+
+        Assert.Equal(1, discuss.Npc);
+        Assert.False(driver._GHDiscuss.active);
+    }
+
+    [Fact] // guide-5 (GuideIcon_bw)
     public void TexturePopUpPutsTheArrowWithItsTextBesideTheTarget()
     {
         GameObject target = new GameObject("SkillBtn");
@@ -94,6 +209,52 @@ public class GuideTests : IDisposable
         Assert.Equal(new Vector3(115, 30, 0), icon._transform.localPosition);
         icon.HideArrow_bw();
         Assert.False(icon._right.active);
+    }
+
+    [Fact] // guide-5 (GuideClick_bw)
+    public void ClickCoverSitsOverTheTargetPassesTheClickOnAndEndsTheStep()
+    {
+        GuideGlobalMgr_bw driver = Driver();
+        GuideClick_bw click = driver._GuideBtnClick;
+        GameObject target = new GameObject("SkillBtn");
+        target.transform.localPosition = new Vector3(100, 50, 0);
+        target.transform.localScale = new Vector3(2, 1, 1);
+        target.AddComponent<BoxCollider>().size = new Vector3(80, 40, 0);
+        Clicked skill = target.AddComponent<Clicked>();
+        Game.GuideMgr.SkipPopUp = 1;
+
+        Game.GuideMgr.PopUp(102);
+        EngineHost.Step();
+        Assert.Equal(new Vector3(160, 40, 0), click.GetComponent<BoxCollider>().size);
+        Assert.Equal(new Vector3(100, 50, 0), click.transform.localPosition);
+        Assert.True(click.SkipBtn.activeSelf);
+        Assert.True(click._GuideIcon._right.activeSelf);
+        click.SendMessage("OnClick");
+
+        Assert.Equal(1, skill.Count);
+        Assert.False(click._GuideIcon._right.activeSelf);
+        Assert.False(click.gameObject.activeSelf || click.SkipBtn.activeSelf);
+    }
+
+    [Fact] // guide-6
+    public void NpcDialogSpeaksItsPlotLinesThroughTheCoverThenGoesToTheNextPopUp()
+    {
+        Game.ClientRoleInfo = new socket_struct.StructRoleInfo { role_name = "Amy" };
+        Texture2D head = new Texture2D();
+        EngineHost.RegisterAsset("Tex/npc1", head);
+        GuideGlobalMgr_bw driver = Driver();
+        GuideNpcDialog_bw dialog = driver._GuideNpcDialog;
+        new GameObject("SkillBtn");
+
+        Game.GuideMgr.PopUp(103);
+        Assert.Equal(new[] { "村长", "跟我来" }, new[] { dialog._NameLbl.text, dialog._GuideLbl.text });
+        Assert.Same(head, dialog._NpcHeadTex.material.mainTexture);
+        driver._GuideBtnClick.SendMessage("OnClick");
+        Assert.Equal(new[] { "Amy", "好的" }, new[] { dialog._NameLbl.text, dialog._GuideLbl.text });
+        driver._GuideBtnClick.SendMessage("OnClick");
+
+        Assert.False(dialog.gameObject.activeSelf);
+        Assert.Equal("点这里", driver._GuideBtnClick._GuideIcon._labRight.text);
     }
 
     [Fact] // guide-7
