@@ -74,6 +74,13 @@ public class GuideTests : IDisposable
         void OnClickWithData(int npcId) { Npc = npcId; }
     }
 
+    /// The PvP main panel: counts the async page openings.
+    class PvpMain : MonoBehaviour
+    {
+        public int Async;
+        void OpenPvpAsync() { Async++; }
+    }
+
     /// MainUIPanel with the guide driver, its click cover (arrow beside it) and NPC dialog, both hidden, as the main UI holds them.
     static GuideGlobalMgr_bw Driver()
     {
@@ -234,6 +241,23 @@ public class GuideTests : IDisposable
         Assert.Equal(1, skill.Count);
         Assert.False(click._GuideIcon._right.activeSelf);
         Assert.False(click.gameObject.activeSelf || click.SkipBtn.activeSelf);
+    }
+
+    [Fact] // guide-5 (GuideClick_bw, PvP page)
+    public void PvpPopUpCoversTheAsyncPageCornerAndOpensThatPage()
+    {
+        GuideClick_bw click = Driver()._GuideBtnClick;
+        PvpMain pvp = new GameObject("PVPMain").AddComponent<PvpMain>();
+
+        Game.GuideMgr.PopUp(105);
+        EngineHost.Step();
+        Assert.Equal(new Vector3(400, 300, 0), click.GetComponent<BoxCollider>().size);
+        Assert.Equal(new Vector3(-240, 160, 0), click.transform.localPosition);
+        Assert.Equal("挑战", click._GuideIcon._labRight.text);
+        click.SendMessage("OnClick");
+
+        Assert.Equal(1, pvp.Async);
+        Assert.False(click.gameObject.activeSelf);
     }
 
     [Fact] // guide-6
