@@ -97,6 +97,7 @@ public class GuideTests : IDisposable
         GuideClick_bw click = cover.AddComponent<GuideClick_bw>();
         click._GuideIcon = icon;
         click.SkipBtn = Child(ui, "Skip");
+        click.SkipBtn.SetActive(false);
         GameObject npc = Child(ui, "GuideNpc");
         npc.SetActive(false);
         GuideNpcDialog_bw dialog = npc.AddComponent<GuideNpcDialog_bw>();
