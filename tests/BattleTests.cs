@@ -1,15 +1,21 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Threading;
 using EasyMotion2D;
+using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
 
-// battle: campaign progress from copy results (the map and copy window files wait for other areas' members), the money drop.
+// battle: campaign progress, the chapter map, copy flags and copy window, the money drop.
 public class BattleTests : IDisposable
 {
     static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+    Server _Server;
+    readonly List<string> _Prompts = new List<string>();
+    readonly Game.DisplayPromptCenterDelegate _OnPrompt;
 
     public BattleTests()
     {
@@ -18,6 +24,9 @@ public class BattleTests : IDisposable
         ExlDataMgr.Instance.Init();
         Game.Instance.ClearLocalData_bw();
         Game.ClientRoleInfo = new StructRoleInfo { role_level = 1 };
+        BattleUIMain_bw.NormalBattle = true;
+        _OnPrompt = (id, txt, color) => _Prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += _OnPrompt;
     }
 
     static void Push<T>(int id, T body)
@@ -29,7 +38,172 @@ public class BattleTests : IDisposable
 
     public void Dispose()
     {
+        Game.Instance.DisplayPromptCenterEvt -= _OnPrompt;
+        List<Exception> errors = new List<Exception>(EngineHost.Errors);
         EngineHost.Reset();
+        if (_Server != null)
+        {
+            Game.ClientNetWork.SocketClose();
+            _Server.Stop();
+        }
+        Assert.Empty(errors);
+    }
+
+    // the game's connection to a server stand-in that answers nothing
+    void Connect()
+    {
+        _Server = new Server(new Scenario("{}"));
+        int port = _Server.Start(0);
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+    }
+
+    // the last request the server got, with its message id
+    int Sent(out StructInt body)
+    {
+        for (int i = 0; i < 200 && _Server.Received().Count == 0; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Server.Request r = _Server.Received()[_Server.Received().Count - 1];
+        body = r.Body.Length > 0 ? BuildMessage_bw.PbDeSerialize<StructInt>(new MemoryStream(r.Body)) : null;
+        return r.MsgId;
+    }
+
+    static T W<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
+    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
+    {
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        inspector(c);
+        go.SetActive(true);
+        return c;
+    }
+
+    static void Passed(int copy, int star)
+    {
+        Push(S2C_ActionEnumEnum.S2C_COPY_OUT_RESP, new S2CStructCopyPassed { copy_id = copy, star = star });
+    }
+
+    // MessageBox's prefab: the text and the OK button
+    static void MessageBoxPrefab()
+    {
+        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
+        {
+            GameObject box = new GameObject("MessageBox");
+            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
+            c.m_LabelMessage = W<UILabel>(box, "Message");
+            c.m_OkBtn = W<UIImageButton>(box, "OkBtn");
+            c.m_CancelBtn = W<UIImageButton>(box, "CancelBtn");
+            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
+            ok.target = box;
+            ok.functionName = "OnClickOK";
+            return box;
+        });
+    }
+
+    // the first scene's Global, whose bundle manager loads the UI prefabs (its fade never ends here)
+    static void GlobalObject()
+    {
+        GameObject g = new GameObject("Global");
+        g.AddComponent<BundleDownLoadControl>();
+        UISprite bg = W<UISprite>(g, "Bg");
+        bg.gameObject.AddComponent<TweenColor>().duration = 100000f;
+        Add<Global>(g, x => x._BgSprite = bg);
+        EngineHost.Step();
+    }
+
+    // the copy window: difficulty buttons (Sprite and Background inside), count label, auto-fight button
+    static void WindowPrefab()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/BattleMap/BattleMapWindow", () =>
+        {
+            GameObject go = new GameObject("BattleMapWindow");
+            BattleMapFlagWindow w = go.AddComponent<BattleMapFlagWindow>();
+            w.mBattleName = W<UILabel>(go, "Name");
+            GameObject[] btns = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                btns[i] = W<BoxCollider>(go, "Btn" + i).gameObject;
+                W<UISprite>(btns[i], "Sprite");
+                W<UISlicedSprite>(btns[i], "Background");
+            }
+            w.mEasyBtn = btns[0];
+            w.mNormalBtn = btns[1];
+            w.mDiffcultBtn = btns[2];
+            w.AutoFightBtn = btns[3];
+            w.m_Count = W<UILabel>(go, "Count");
+            w.mAutoFight = W<UILabel>(go, "AutoFight");
+            return go;
+        });
+    }
+
+    static BattleMapFlagWindow Window()
+    {
+        WindowPrefab();
+        return NGUITools.AddChild(new GameObject("UI"), (GameObject)Resources.Load("PrefabN/UI/BattleMap/BattleMapWindow")).GetComponent<BattleMapFlagWindow>();
+    }
+
+    static string Sprite(GameObject btn, string child = "Sprite")
+    {
+        return btn.transform.Find(child).GetComponent<UISprite>().spriteName;
+    }
+
+    // the chapter map: pages of BattleUI under the page slider, copy flags and their pages from prefabs
+    static BattleUIMain_bw Map(BattleCrossUI_bw cross)
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/BattleMap/BattleMapItem", () =>
+        {
+            GameObject item = new GameObject("BattleMapItem");
+            item.AddComponent<BattleMapItemCtrl>();
+            item.AddComponent<UIDragObject>();
+            return item;
+        });
+        EngineHost.RegisterPrefab("PrefabN/UI/BattleMap/BattleCopy", () =>
+        {
+            GameObject go = new GameObject("BattleCopy");
+            SceneFlag f = go.AddComponent<SceneFlag>();
+            f.mWaikuangSprite = W<UISprite>(go, "Frame");
+            f.mYuanqiuSprite = W<UISprite>(go, "Ball");
+            f.mChibangSprite = W<UISprite>(go, "Wings");
+            f.mNumSprites = new[] { W<UISprite>(go, "Num0"), W<UISprite>(go, "Num1") };
+            f.m_Stars = new[] { W<UISprite>(go, "Star0").gameObject, W<UISprite>(go, "Star1").gameObject, W<UISprite>(go, "Star2").gameObject };
+            f.mBossTx = W<UITexture>(go, "Boss");
+            f.mSceneNameLabel = W<UILabel>(go, "Name");
+            return go;
+        });
+        GameObject page = EngineHost.RegisterPrefab("Test/BattleUI", () =>
+        {
+            GameObject p = new GameObject("BattleUI");
+            BattleUI ui = p.AddComponent<BattleUI>();
+            ui.m_BattleMap = W<UITexture>(p, "Map");
+            ui.mStars = W<UILabel>(p, "Stars");
+            ui.mStarSprite = W<UISprite>(p, "StarSprite");
+            ui.m_boxEffect = W<UISprite>(p, "BoxEffect").gameObject;
+            ui.m_btnBox = W<UIImageButton>(p, "Box");
+            ui.mUIGrid = W<UIGrid>(p, "Grid").gameObject;
+            return p;
+        });
+        GameObject root = new GameObject("BattleMap");
+        return Add<BattleUIMain_bw>(root, m =>
+        {
+            m._battleUIPrefab = page;
+            m._pageSliderMgr = root.AddComponent<UIPageSliderMgr_bw>();
+            m._battleUIParent = root.AddComponent<UIPanel>();
+            m._battleBtnBefore = W<UIImageButton>(root, "Before").gameObject;
+            m._battleBtnNext = W<UIImageButton>(root, "Next").gameObject;
+            m._battleCrossUI = cross;
+        });
     }
 
     static GameObject MoneyDropPrefab()
@@ -50,7 +224,7 @@ public class BattleTests : IDisposable
 
     // GameCopy rows: chapter 1 easy 1101 -> 1102 (-> chapter 2 easy 2101), normal 1201 on 1101;
     // elite chapter 100: hero 10101 on 1101 -> hero 10102 on 1102
-    [Fact] // battle: campaign progress BattleSysMgr keeps for the map (battle-1..8 files still out)
+    [Fact] // battle: campaign progress BattleSysMgr keeps for the map
     public void PassedCopiesOpenTheNextCopiesChaptersAndHeroCopies()
     {
         BattleSystemManager sys = Game.BattleSysMgr;
@@ -76,7 +250,7 @@ public class BattleTests : IDisposable
         Assert.True(Game.QuestMgr.GetQuest(1002).TestQuestCanFinish_bw());
     }
 
-    [Fact] // battle: chapter chest state BattleUI reads (battle-4 file still out)
+    [Fact] // battle: chapter chest state BattleUI reads
     public void ChapterRewardNoticeAndTakingItSetTheChestState()
     {
         List<StructChapterReward> given = null;
@@ -118,5 +292,234 @@ public class BattleTests : IDisposable
         drop.MoneyDropPlay_bw(7, actor, Color.yellow, Color.red);
         Assert.True(shown.gameObject.activeSelf);
         Assert.Equal("7", shown._numRender.text);
+    }
+
+    [Fact] // battle-1
+    public void ChapterMapShowsEachPassedCopyWithItsStarsWingsAndTheChestGlow()
+    {
+        Passed(1101, 3);
+        Passed(1201, 2);
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_NOTIFY_RESP, new StructInt { value = 1 });
+
+        BattleUI page = Map(null).GetComponentInChildren<BattleUI>();
+        SceneFlag flag = page.GetComponentInChildren<SceneFlag>();
+        Assert.Equal(1, page.mBattleID);
+        Assert.Equal("平原", flag.mSceneNameLabel.text);
+        Assert.Equal("erjikuang", flag.mWaikuangSprite.spriteName);
+        Assert.Equal("chibang", flag.mChibangSprite.spriteName);
+        Assert.Equal("yi", flag.mNumSprites[0].spriteName);
+        Assert.Equal("xingxing", flag.m_Stars[0].GetComponent<UISprite>().spriteName);
+        Assert.Equal("xingxing2", flag.m_Stars[1].GetComponent<UISprite>().spriteName);
+        Assert.False(flag.m_Stars[2].activeSelf);
+        Assert.Equal("1/9", page.mStars.text);
+        Assert.True(page.m_boxEffect.activeSelf);
+    }
+
+    [Fact] // battle-2
+    public void TurningPagesAndSwitchingToEliteRebuildTheMap()
+    {
+        Passed(1101, 3);
+        Passed(1102, 1);
+        GameObject ui = new GameObject("CrossUI");
+        BattleCrossUI_bw cross = Add<BattleCrossUI_bw>(ui, c =>
+        {
+            c.mBattleName = W<UILabel>(ui, "Name");
+            c.mTili = W<UILabel>(ui, "Tili");
+            c.EliteLab = W<UILabel>(ui, "Elite");
+        });
+        BattleUIMain_bw main = Map(cross);
+        cross._battleUIMain = main;
+        EngineHost.Step();
+        BattleUI[] pages = main.GetComponentsInChildren<BattleUI>(true);
+        Assert.Equal("第二章", cross.mBattleName.text);
+        Assert.True(main._battleBtnBefore.GetComponent<UIImageButton>().enable);
+        Assert.False(main._battleBtnNext.GetComponent<UIImageButton>().enable);
+        Assert.Empty(pages[1].GetComponentsInChildren<SceneFlag>());
+
+        main.MapBefore();
+        Assert.Equal("第一章", cross.mBattleName.text);
+        Assert.False(pages[1].gameObject.activeSelf);
+        SceneFlag[] flags = pages[0].GetComponentsInChildren<SceneFlag>();
+        Assert.Equal(new[] { 1101, 1102 }, Array.ConvertAll(flags, f => f.mSceneID));
+        Assert.False(flags[1].mYuanqiuSprite.gameObject.activeSelf);
+
+        cross.SendMessage("NormalAndEliteChange");
+        EngineHost.Step();
+        Assert.Equal("普通", cross.EliteLab.text);
+        BattleUI elite = main.GetComponentInChildren<BattleUI>();
+        Assert.Equal(100, elite.mBattleID);
+        flags = elite.GetComponentsInChildren<SceneFlag>();
+        Assert.Equal(new[] { 10101, 10102 }, Array.ConvertAll(flags, f => f.mSceneID));
+        Assert.Equal("sanjikuang", flags[0].mWaikuangSprite.spriteName);
+    }
+
+    [Fact] // battle-3
+    public void StaminaFollowsTheServerAndBuyingAsksForTheDiamondCost()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Game.ClientRoleInfo.energy = 30;
+        Game.Instance._DayCountInfoList = new List<StructDayCount>();
+        Game.VipMgr.SetVipLevel_bw(1);
+        GameObject ui = new GameObject("CrossUI");
+        BattleCrossUI_bw cross = Add<BattleCrossUI_bw>(ui, c =>
+        {
+            c.mTili = W<UILabel>(ui, "Tili");
+            c.EliteLab = W<UILabel>(ui, "Elite");
+            c.BuyTiliBtn = W<BoxCollider>(ui, "Buy").gameObject;
+            W<UISprite>(c.BuyTiliBtn, "Bg");
+        });
+        EngineHost.Step();
+        Assert.Equal("30/" + GamePlayerConfig_bw.RoleMaxStrength, cross.mTili.text);
+        Assert.Equal("anniua", Sprite(cross.BuyTiliBtn, "Bg"));
+        Push(S2C_ActionEnumEnum.S2C_ENERGY_RESP, new StructLong { value = 45 });
+        Assert.Equal("45/" + GamePlayerConfig_bw.RoleMaxStrength, cross.mTili.text);
+
+        cross.SendMessage("BuyTiliHandler_bw");
+        UIMessageBoxController box = ui.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("花费20钻石购买体力？", box.m_LabelMessage.text);
+        box.m_OkBtn.SendMessage("OnClick");
+        StructInt none;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ENERGY_BUY_REQ, Sent(out none));
+    }
+
+    [Fact] // battle-4
+    public void ClickingTheGlowingChestAsksForTheRewardThenShowsIt()
+    {
+        Connect();
+        EngineHost.RegisterPrefab("PrefabN/UI/Common/AutoMessageBox", () =>
+        {
+            GameObject box = new GameObject("AutoMessageBox");
+            box.AddComponent<UIFade>();
+            UIAwardBox award = box.AddComponent<UIAwardBox>();
+            award.m_labelTitle = W<UILabel>(box, "Title");
+            award.m_labelAwardContent = W<UILabel>(box, "Content");
+            award.m_labelAutoCloseDesc = W<UILabel>(box, "CloseDesc");
+            return box;
+        });
+        Passed(1101, 3);
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_NOTIFY_RESP, new StructInt { value = 1 });
+        BattleUI page = Map(null).GetComponentInChildren<BattleUI>();
+
+        page.SendMessage("OnClickBox");
+        StructInt chapter;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_CHAPTER_REWARD_REQ, Sent(out chapter));
+        Assert.Equal(1, chapter.value);
+        S2CStructChapterReward taken = new S2CStructChapterReward { chapterId = 1 };
+        taken.chapterReward.Add(new StructChapterReward());
+        taken.chapterReward[0].rewards.Add(new StructReward { type = 1, arg1 = 500 });
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_RESP, taken);
+        Assert.False(page.m_boxEffect.activeSelf);
+        Assert.Equal("获得奖励： [aaaa00]经验[-]x500\n", page.GetComponentInChildren<UIAwardBox>().m_labelAwardContent.text);
+    }
+
+    [Fact] // battle-5
+    public void ClickingACopyFlagWarnsOfAFullBagAndOpensTheCopyWindow()
+    {
+        GlobalObject();
+        WindowPrefab();
+        Passed(1101, 3);
+        BattleUI page = Map(null).GetComponentInChildren<BattleUI>();
+
+        page.GetComponentInChildren<SceneFlag>().SendMessage("OnClick");
+        Assert.Equal(new[] { "背包已满" }, _Prompts);
+        Assert.Equal(1101, Game.CurSceneAttrInfo.ID);
+        BattleMapFlagWindow window = page.GetComponentInChildren<BattleMapFlagWindow>();
+        Assert.Equal("平原", window.mBattleName.text);
+        Assert.Equal(-60f, window.transform.localPosition.z);
+    }
+
+    [Fact] // battle-6
+    public void DifficultyButtonsOpenWithThePassedCopiesAndChooseTheCopy()
+    {
+        Passed(1101, 3);
+        BattleMapFlagWindow w = Window();
+        w.Init(1101, "平原");
+        Assert.Equal("kunnan_6", Sprite(w.mEasyBtn));
+        Assert.Equal("kunnan_9", Sprite(w.mNormalBtn));
+        Assert.False(w.mDiffcultBtn.GetComponent<BoxCollider>().enabled);
+        Assert.Equal("kunnan_10", Sprite(w.mDiffcultBtn, "Background"));
+        Assert.Equal("anniua", Sprite(w.AutoFightBtn, "Background"));
+
+        w.SendMessage("GogoBattleNormal");
+        Assert.Equal("kunnan_8", Sprite(w.mEasyBtn));
+        Assert.Equal("kunnan_6", Sprite(w.mNormalBtn));
+        Assert.Equal("huise", Sprite(w.AutoFightBtn, "Background"));
+        Assert.False(w.AutoFightBtn.GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact] // battle-7
+    public void EnteringACopyNeedsItsLevelThenAsksTheServerWithASpinner()
+    {
+        Connect();
+        GameObject camera = new GameObject("Camera");
+        LittleLoading.prefab = EngineHost.RegisterPrefab("PrefabN/UI/LittleLoading/LittleLoading", () => new GameObject("LittleLoading"));
+        Passed(1101, 3);
+        BattleMapFlagWindow w = Window();
+        w.Init(1101, "平原");
+        w.SendMessage("GogoBattleNormal");
+        Game.ClientRoleInfo.role_level = 0;
+        w.SendMessage("EnterScene");
+        Assert.Equal(new[] { "恭喜升到1级" }, _Prompts);
+        Assert.Equal(0, camera.transform.childCount);
+
+        Game.ClientRoleInfo.role_level = 1;
+        w.SendMessage("EnterScene");
+        Assert.Equal(1201, Game.CurSceneAttrInfo.ID);
+        Assert.Equal(2, Game.CurSceneAttrInfo.BattleLevel);
+        StructInt copy;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_COPY_ENTER_REQ, Sent(out copy));
+        Assert.Equal(1201, copy.value);
+        Assert.Equal(1, camera.transform.childCount);
+    }
+
+    [Fact] // battle-8
+    public void EliteCopyShowsTodaysTriesAndBuysMore()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Game.VipMgr.SetVipLevel_bw(1);
+        Game.Instance._HeroCopyCountInfoList = new List<StructCount>();
+        Game.CurSceneAttrInfo.ID = 10101;
+        BattleMapFlagWindow w = Window();
+        w.Init(10101, "平原(英雄)", true);
+        Assert.Equal("今日挑战次数\n(0/3)", w.m_Count.text);
+        S2CStructCopyDayCount counts = new S2CStructCopyDayCount();
+        counts.copy_day_count.Add(new StructCount { id = 10101, count = 1 });
+        Push(S2C_ActionEnumEnum.S2C_COPY_DAILY_COUNT, counts);
+        Assert.Equal("今日挑战次数\n(1/3)", w.m_Count.text);
+
+        w.SendMessage("AutoFightClick");
+        UIMessageBoxController box = w.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("花费10钻石重置副本次数？", box.m_LabelMessage.text);
+        box.m_OkBtn.SendMessage("OnClick");
+        StructInt copy;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_BUY_COPY_DAILY_COUNT_REQ, Sent(out copy));
+        Assert.Equal(10101, copy.value);
+        Assert.True(Game.VipMgr.CanBuyScene());
+        Push(S2C_ActionEnumEnum.S2C_BUY_COPY_DAILY_COUNT, new StructInt { value = 10101 });
+        Assert.False(Game.VipMgr.CanBuyScene());
+    }
+
+    [Fact] // battle-9
+    public void DemonInfoFillsItsLabelsAndAClickMovesTheMarker()
+    {
+        GameObject go = new GameObject("Demon");
+        CDemonInfo info = go.AddComponent<CDemonInfo>();
+        info.m_posTxt = W<UILabel>(go, "Pos");
+        info.m_monsterName = W<UILabel>(go, "Monster");
+        info.m_number = W<UILabel>(go, "Number");
+        info.m_itemName = W<UILabel>(go, "Item");
+        info.m_exp = W<UILabel>(go, "Exp");
+        info.m_title = W<UILabel>(go, "Title");
+        info.SetData("3-1", "骷髅王", "魔晶", "120", "魔神");
+        Assert.Equal("3-1|骷髅王|魔晶|120|魔神|0", string.Join("|", info.m_posTxt.text, info.m_monsterName.text,
+            info.m_itemName.text, info.m_exp.text, info.m_title.text, info.m_number.text));
+
+        DemonClick spot = W<DemonClick>(go, "Spot");
+        spot.transform.localPosition = new Vector3(40, 20, 0);
+        spot.m_currentPosImg = W<UISprite>(go, "Marker").transform;
+        spot.SendMessage("OnClick");
+        Assert.Equal(new Vector3(40, 15, 0), spot.m_currentPosImg.localPosition);
     }
 }

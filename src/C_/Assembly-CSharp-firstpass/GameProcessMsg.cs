@@ -44,6 +44,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_DATA_COUNT_RESP] = OnDataCount_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_DAILY_DATA_RESET_RESP] = OnDailyDataReset_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_DAILY_COUNT] = OnCopyDayCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_BUY_COPY_DAILY_COUNT] = OnBuyCopyDayCount_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GOLD_APPLE_MONEY_RESP] = OnAppleMoney_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GOLD_APPLE_EXPLOIT_RESP] = OnAppleExploit_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP] = OnDailyReward_bw;
@@ -416,6 +417,12 @@ public class GameProcessMsg
     {
         Game.Instance._HeroCopyCountInfoList = ((S2CStructCopyDayCount)body).copy_day_count;
         Game.MonitorHeroCopyDayCount_bw();
+    }
+
+    // 购买英雄副本次数成功
+    private static void OnBuyCopyDayCount_bw(object body)
+    {
+        Game.CopyDyCount_bw();
     }
 
     private static void OnAppleMoney_bw(object body)
