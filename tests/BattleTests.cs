@@ -38,6 +38,7 @@ public class BattleTests : IDisposable
 
     public void Dispose()
     {
+        Input.touches.Clear();
         Game.Instance.DisplayPromptCenterEvt -= _OnPrompt;
         List<Exception> errors = new List<Exception>(EngineHost.Errors);
         EngineHost.Reset();
@@ -157,6 +158,13 @@ public class BattleTests : IDisposable
     static string Sprite(GameObject btn, string child = "Sprite")
     {
         return btn.transform.Find(child).GetComponent<UISprite>().spriteName;
+    }
+
+    // the battle object the HUD calls back
+    class Battle : MonoBehaviour
+    {
+        public List<string> Got = new List<string>();
+        void BattleBegin() { Got.Add("BattleBegin"); }
     }
 
     // the chapter map: pages of BattleUI under the page slider, copy flags and their pages from prefabs
@@ -521,5 +529,121 @@ public class BattleTests : IDisposable
         spot.m_currentPosImg = W<UISprite>(go, "Marker").transform;
         spot.SendMessage("OnClick");
         Assert.Equal(new Vector3(40, 15, 0), spot.m_currentPosImg.localPosition);
+    }
+
+    [Fact] // battle-20
+    public void ReadyClipPlaysThenCallsTheBattleAndGoTextShowsUntilStopped()
+    {
+        GlobalObject();
+        EngineHost.RegisterAsset("SpecialEffect/Scene/t_secne_06", new SpriteAnimationClip { name = "t_secne_06", length = 1f });
+        Battle battle = new GameObject("Battle").AddComponent<Battle>();
+        GameObject go = new GameObject("Ready");
+        SpriteAnimation anim = go.AddComponent<SpriteAnimation>();
+        BattlePlayReady_bw ready = go.AddComponent<BattlePlayReady_bw>();
+        ready._messageTarget = battle.gameObject;
+
+        ready.BattleReadyPlay_bw("BattleBegin");
+        Assert.True(anim.isPlaying);
+        EngineHost.Run(25);
+        Assert.Empty(battle.Got);
+        EngineHost.Run(10);
+        Assert.Equal(new[] { "BattleBegin" }, battle.Got);
+
+        GameObject goText = new GameObject("GO");
+        goText.AddComponent<Animation>();
+        BitmapFontTextRenderer render = goText.AddComponent<BitmapFontTextRenderer>();
+        BattlePlayGOText_bw go2 = goText.AddComponent<BattlePlayGOText_bw>();
+        goText.SetActive(false);
+        go2.GOTextPlay();
+        Assert.True(goText.activeSelf && render.visible && go2.Working);
+        go2.GOTextStop();
+        Assert.False(goText.activeSelf || render.visible || go2.Working);
+    }
+
+    [Fact] // battle-21
+    public void TopCountersSpellTimeAndKillsInTheDigitFontAndTheMessageLineShows()
+    {
+        GameObject cam = new GameObject("Camera2D");
+        cam.transform.position = new Vector3(0, 100, 0);
+        cam.AddComponent<Camera2D>().screenHeight = 640;
+        GameObject top = new GameObject("PlayText");
+        top.SetActive(false);
+        BattlePlayText_bw counters = top.AddComponent<BattlePlayText_bw>();
+        counters._battlePlayNumRender = W<BitmapFontTextRenderer>(top, "Num");
+        counters._battlePlayTextRender = W<BitmapFontTextRenderer>(top, "Text");
+        counters._battlePlayTimeRender = W<BitmapFontTextRenderer>(top, "Time");
+
+        counters.BattlePlayTimeDisplay_bw(83.5f);
+        Assert.Equal("01c23d50", counters._battlePlayTimeRender.text);
+        Assert.True(top.activeSelf);
+        Assert.Equal(380f, top.transform.position.y);
+        counters.BattlePlayAttackDisplay_bw(12);
+        counters.SetBattlePlayAttackNum_bw(3);
+        Assert.Equal("adkbc", counters._battlePlayNumRender.text);
+        Assert.Equal("a", counters._battlePlayTextRender.text);
+        Assert.False(counters._battlePlayTimeRender.visible);
+
+        GameObject line = new GameObject("Message");
+        BattlePlayMessage_bw msg = line.AddComponent<BattlePlayMessage_bw>();
+        msg._battlePlayMsg = W<UILabel>(line, "Label");
+        line.SetActive(false);
+        msg.BattlePlayMsgDisplay("首领出现");
+        Assert.True(line.activeSelf);
+        Assert.Equal("首领出现", msg._battlePlayMsg.text);
+    }
+
+    static void Touch(float x, float y)
+    {
+        Input.touches.Add(new Touch { position = new Vector2(x, y) });
+    }
+
+    [Fact] // battle-17
+    public void JoystickTakesForceAndDirectionFromTheNearestTouchInRange()
+    {
+        CameraSetupMgr_bw._uiRootScale = 1f;
+        GameObject go = new GameObject("Joystick");
+        JoystickAlignConfig_bw align = go.AddComponent<JoystickAlignConfig_bw>();
+        align._alignType = GUITextureDrawType_bw.LEFT | GUITextureDrawType_bw.BOTTOM;
+        align._textureDrawX = 96;
+        align._textureDrawY = 128;
+        Joystick_bw stick = go.AddComponent<Joystick_bw>();
+        EngineHost.Step();
+        Assert.Equal(new Vector3(0.1f, 0.2f, 0), go.transform.position);
+
+        Touch(700, 500);
+        Touch(126, 168);
+        EngineHost.Step();
+        Assert.Equal(2500f, stick.Force, 2);
+        Assert.Equal(0.6f, stick.Position.x, 4);
+        Assert.Equal(0.8f, stick.Position.y, 4);
+        Input.touches.RemoveAt(1);
+        EngineHost.Step();
+        Assert.Equal(0f, stick.Force);
+        Assert.Equal(0.6f, stick.Position.x, 4);
+    }
+
+    [Fact] // battle-18
+    public void AttackButtonIsDownOnTheFirstFrameOfAPressAndIgnoresPressesWhileCooling()
+    {
+        CameraSetupMgr_bw._uiRootScale = 1f;
+        GameObject go = new GameObject("Attack");
+        go.transform.position = new Vector3(0.9f, 0.2f, 0);
+        AttackBtn_bw btn = go.AddComponent<AttackBtn_bw>();
+        btn._backTx2D = new Texture2D(100, 100);
+        Touch(870, 130);
+        EngineHost.Step();
+        Assert.True(btn.Press && btn.Down);
+        EngineHost.Step();
+        Assert.True(btn.Press);
+        Assert.False(btn.Down);
+
+        btn.SetCoolDown_bw(0.5f);
+        btn.SetPublicCoolDown_bw(3f);
+        EngineHost.Step();
+        Assert.False(btn.Press);
+        EngineHost.Run(15);
+        Assert.Equal(0f, btn.CurrentCoolDownTime);
+        EngineHost.Step();
+        Assert.True(btn.Down);
     }
 }
