@@ -160,11 +160,13 @@ public class BattleTests : IDisposable
         return btn.transform.Find(child).GetComponent<UISprite>().spriteName;
     }
 
-    // the battle object the HUD calls back
+    // the battle object the HUD calls back; the main UI panel the guide opens buttons on
     class Battle : MonoBehaviour
     {
         public List<string> Got = new List<string>();
         void BattleBegin() { Got.Add("BattleBegin"); }
+        void OpenBottomVertical(string btn) { Got.Add(btn); }
+        void OpenBottomHorizontal(string btn) { Got.Add(btn); }
     }
 
     // the chapter map: pages of BattleUI under the page slider, copy flags and their pages from prefabs
@@ -645,5 +647,75 @@ public class BattleTests : IDisposable
         Assert.Equal(0f, btn.CurrentCoolDownTime);
         EngineHost.Step();
         Assert.True(btn.Down);
+    }
+
+    [Fact] // battle-22
+    public void BeastStandsBehindItsOwnerAndRunsAfterHim()
+    {
+        GameObject near = new GameObject("NearMap");
+        near.AddComponent<MoveArea_bw>().TopMax = 500;
+        near.AddComponent<NearMapArea_bw>();
+        GameObject owner = new GameObject("Player");
+        owner.transform.position = new Vector3(300, 100, 0);
+        owner.AddComponent<ActionMgr_bw>();
+        GameObject go = new GameObject("Beast");
+        go.AddComponent<ActionMgr_bw>();
+        BeastMgr_bw beast = go.AddComponent<BeastMgr_bw>();
+
+        beast.Init(owner, 2);
+        Assert.Equal(new Vector3(240, 100, 0), go.transform.position);
+        Assert.Equal(900, beast.Action.SpriteRender.depth);
+        Assert.True(beast.Visible);
+        owner.transform.position = new Vector3(600, 150, 0);
+        EngineHost.Step();
+        Assert.Equal(EBeastState.E_RUN, beast.CurrState);
+        EngineHost.Run(90);
+        Assert.Equal(EBeastState.E_STAND, beast.CurrState);
+        Assert.Equal(new Vector3(540, 150, 0), go.transform.position);
+        Assert.Equal(850, beast.Action.SpriteRender.depth);
+    }
+
+    [Fact] // battle-23
+    public void AcceptingAGuidedQuestOpensItsButtonThenTheNpcDialog()
+    {
+        Game.GuideMgr.InitData_bw();
+        GameObject main = new GameObject("MainUIPanel");
+        main.AddComponent<UICommonCtrl>();
+        Battle opened = main.AddComponent<Battle>();
+        GuidePopUp_bw shown = null;
+        BeginnerGuideMgr.OnShowBeginnerGuideDialog onDialog = pop => shown = pop;
+        Game.GuideMgr.ShowBeginnerGuideDialog += onDialog;
+
+        Push(S2C_ActionEnumEnum.S2C_MISSION_GET_RESP, new StructInt { value = 1001 });
+        Game.GuideMgr.ShowBeginnerGuideDialog -= onDialog;
+        Assert.Equal(new[] { "PetBtn" }, opened.Got);
+        Assert.True(Game.GuideMgr.CheckBtnActived_bw("PetBtn"));
+        Assert.Equal("跟我来", shown.Text);
+        Assert.True(Game.GuideMgr.ShowGuideDialog);
+    }
+
+    [Fact] // battle-25
+    public void GuideOpensTheButtonsAndTabsOfTheQuestsTaken()
+    {
+        Game.GuideMgr.InitData_bw();
+        S2CStructMissions story = new S2CStructMissions();
+        story.missions.Add(new StructMissionState { mission_id = 1001, state = (int)QuestStatus_bw.Accepted, level = 1 });
+        story.missions.Add(new StructMissionState { mission_id = 1003, state = (int)QuestStatus_bw.UnAccept, level = 1 });
+        Push(S2C_ActionEnumEnum.S2C_MISSION_STATE, story);
+        Battle opened = new GameObject("MainUIPanel").AddComponent<Battle>();
+        Game.GuideMgr.InitOpenedButton();
+        Assert.Equal(new[] { "SkillBtn" }, opened.Got);
+        Assert.False(Game.GuideMgr.CheckBtnActived_bw("PetBtn"));
+
+        GameObject panel = new GameObject("SkillUp3(Clone)");
+        BoxCollider tabA = W<BoxCollider>(panel, "TabA");
+        UIRadioButton radio = tabA.gameObject.AddComponent<UIRadioButton>();
+        BoxCollider tabB = W<BoxCollider>(panel, "TabB");
+        UIImageButton image = tabB.gameObject.AddComponent<UIImageButton>();
+        Game.GuideMgr.InitTabBtnInPanel("SkillUp3(Clone)");
+        Assert.True(tabA.enabled);
+        Assert.Equal("biaoqian", radio.UnactiveSprite);
+        Assert.False(tabB.enabled);
+        Assert.False(image.enable);
     }
 }
