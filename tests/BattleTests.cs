@@ -718,4 +718,57 @@ public class BattleTests : IDisposable
         Assert.False(tabB.enabled);
         Assert.False(image.enable);
     }
+
+    [Fact] // battle-24
+    public void ArenaLossLeavesAHintTheCityShowsOnceItIsUp()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/BeginnerGuideHintBox_bw", () =>
+        {
+            GameObject box = new GameObject("BeginnerGuideHintBox_bw");
+            box.AddComponent<UIFade>();
+            UIBeginnerGuideHint_bw hint = box.AddComponent<UIBeginnerGuideHint_bw>();
+            hint._TitleLbl = W<UILabel>(box, "Title");
+            hint._RewardTxt = W<UILabel>(box, "Text");
+            hint._BGSprite = W<UISprite>(box, "Icon");
+            hint._ItemInfo = W<ItemPlus_bw>(box, "Item");
+            hint._DisplayEffect = W<UISpriteAnimation>(box, "Effect").gameObject;
+            return box;
+        });
+        GameObject hall = new GameObject("GameHallUI(Clone)");
+        Game.GuideMgr.OnPVAILose_bw();
+        for (int i = 0; i < 60; i++)
+        {
+            EngineHost.Step();
+            Game.GuideMgr.Update();
+            if (i == 30)
+            {
+                Assert.Null(hall.GetComponentInChildren<UIBeginnerGuideHint_bw>());
+                new GameObject("City").AddComponent<GameCityMgr_bw>();
+            }
+        }
+        UIBeginnerGuideHint_bw shown = hall.GetComponentInChildren<UIBeginnerGuideHint_bw>();
+        Assert.Equal("确定", shown._TitleLbl.text);
+        Assert.Equal("准备", shown._RewardTxt.text);
+    }
+
+    [Fact] // battle-10
+    public void BattleSceneAsksForThePlayerPlaysTheCopyMusicAndLoadsItsMap()
+    {
+        Connect();
+        GlobalObject();
+        AudioClip music = new AudioClip();
+        EngineHost.RegisterAsset("music", music);
+        EngineHost.RegisterPrefab("map", () => new GameObject("Map").AddComponent<MoveArea_bw>().gameObject);
+        MusicChoose_bw player = new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
+        Game.CurSceneAttrInfo.ID = 1101;
+        Game.CurSceneAttrInfo.BattleType = 0;
+
+        new GameObject("BattleMgr").AddComponent<BattleMgr_bw>();
+        EngineHost.Step();
+        StructInt none;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ROLE_FIGHT_ATTR_REQ, Sent(out none));
+        Assert.Same(music, player.GetComponent<AudioSource>().clip);
+        Assert.True(player.GetComponent<AudioSource>().loop);
+        Assert.NotNull(GameObject.Find("Map(Clone)"));
+    }
 }
