@@ -751,24 +751,56 @@ public class BattleTests : IDisposable
         Assert.Equal("准备", shown._RewardTxt.text);
     }
 
-    [Fact] // battle-10
-    public void BattleSceneAsksForThePlayerPlaysTheCopyMusicAndLoadsItsMap()
+    // copy 1101 entered: its map and music, the music player, then the battle manager's first frame
+    BattleMgr_bw StartBattle(AudioClip music)
     {
         Connect();
         GlobalObject();
-        AudioClip music = new AudioClip();
         EngineHost.RegisterAsset("music", music);
         EngineHost.RegisterPrefab("map", () => new GameObject("Map").AddComponent<MoveArea_bw>().gameObject);
-        MusicChoose_bw player = new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
+        new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
         Game.CurSceneAttrInfo.ID = 1101;
         Game.CurSceneAttrInfo.BattleType = 0;
-
-        new GameObject("BattleMgr").AddComponent<BattleMgr_bw>();
+        BattleMgr_bw battle = new GameObject("BattleMgr").AddComponent<BattleMgr_bw>();
         EngineHost.Step();
+        return battle;
+    }
+
+    [Fact] // battle-10
+    public void BattleSceneAsksForThePlayerPlaysTheCopyMusicAndLoadsItsMap()
+    {
+        AudioClip music = new AudioClip();
+        StartBattle(music);
+        MusicChoose_bw player = GameObject.Find("MusicGameObject").GetComponent<MusicChoose_bw>();
         StructInt none;
         Assert.Equal(C2S_ActionEnumEnum.C2S_ROLE_FIGHT_ATTR_REQ, Sent(out none));
         Assert.Same(music, player.GetComponent<AudioSource>().clip);
         Assert.True(player.GetComponent<AudioSource>().loop);
         Assert.NotNull(GameObject.Find("Map(Clone)"));
+    }
+
+    [Fact] // battle-14
+    public void LostConnectionInBattleOpensTheDisconnectPanelAndClearsTheScene()
+    {
+        BattleMgr_bw battle = StartBattle(new AudioClip());
+        Game.Instance.InitGame_bw();
+        List<string> opened = new List<string>();
+        Game.OpenUIPanelDelegate onOpen = (attr, name) => opened.Add(name);
+        Game.Instance.OpenUIPanelEvt += onOpen;
+        _Server.Stop();
+        for (int i = 0; i < 500 && opened.Count == 0; i++)
+        {
+            Game.ClientNetWork.ProcessMsg();
+            Thread.Sleep(10);
+        }
+        Game.Instance.OpenUIPanelEvt -= onOpen;
+        EngineHost.Step();
+        Assert.Equal(new[] { "disconnect" }, opened);
+        Assert.Null(GameObject.Find("Map(Clone)"));
+
+        Time.timeScale = 0f;
+        UnityEngine.Object.Destroy(battle.gameObject);
+        EngineHost.Step();
+        Assert.Equal(1f, Time.timeScale);
     }
 }
