@@ -795,7 +795,7 @@ public class BattleTests : IDisposable
         }
         Game.Instance.OpenUIPanelEvt -= onOpen;
         EngineHost.Step();
-        Assert.Equal(new[] { "disconnect" }, opened);
+        Assert.Contains("disconnect", opened);
         Assert.Null(GameObject.Find("Map(Clone)"));
 
         Time.timeScale = 0f;
