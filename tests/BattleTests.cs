@@ -803,4 +803,16 @@ public class BattleTests : IDisposable
         EngineHost.Step();
         Assert.Equal(1f, Time.timeScale);
     }
+
+    [Fact] // battle-12
+    public void MonsterTheServerSpawnsJoinsTheEnemiesOfItsOrder()
+    {
+        BattleMgr_bw battle = StartBattle(new AudioClip());
+        Assert.True(battle.AddBattleBeforMonsterMessage_bw(101, 1, 5, new Vector3(400, 200, 0), 0, 1, 1f));
+        ActorObjectPojo_bw monster = battle.GetActorObject_bw(5);
+        Assert.True(monster.Valid);
+        Assert.Equal(1, monster.BattleSceneOrderId);
+        Assert.False(battle.AddBattleBeforMonsterMessage_bw(999, 1, 6, Vector3.zero, 0, 1, 1f));
+        Assert.Null(battle.GetActorObject_bw(6));
+    }
 }

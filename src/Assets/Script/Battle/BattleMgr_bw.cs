@@ -380,7 +380,7 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 建一个怪物对象
+    /// 建一个怪物对象, 带它在怪物表里的配置
     /// </summary>
     public ActorObjectPojo_bw GetMonsterPo_bw(int monsterId)
     {
@@ -393,7 +393,10 @@ public partial class BattleMgr_bw : MonoBehaviour
         {
             go.transform.parent = _playersPanel.transform;
         }
-        return new ActorObjectPojo_bw(go, monsterId);
+        ActorObjectPojo_bw po = new ActorObjectPojo_bw(go, monsterId);
+        po._moveMgr.PlayerPojo = new PlayerPojo_bw();
+        po._moveMgr.PlayerPojo.LoadConfig_bw(ExlDataMgr.Monsters, ExlDataMgr.Monsters.GetRowByIndex(monsterId));
+        return po;
     }
 
     /// <summary>
