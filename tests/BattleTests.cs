@@ -815,4 +815,29 @@ public class BattleTests : IDisposable
         Assert.False(battle.AddBattleBeforMonsterMessage_bw(999, 1, 6, Vector3.zero, 0, 1, 1f));
         Assert.Null(battle.GetActorObject_bw(6));
     }
+
+    [Fact] // battle-15
+    public void CameraFollowsTheActorItIsPutOnAndBattlePrefabsLoadOnce()
+    {
+        BattleMgr_bw battle = StartBattle(new AudioClip());
+        battle.BattlePause_bw();
+        GameObject camera = new GameObject("Camera2D");
+        battle.AddBattleBeforMonsterMessage_bw(101, 1, 5, new Vector3(400, 200, 0), 0, 1, 1f);
+        ActorObjectPojo_bw monster = battle.GetActorObject_bw(5);
+        monster._gameObject.transform.position = new Vector3(400, 200, 0);
+        battle.AddCameraMgr_bw(monster);
+        EngineHost.Step();
+        Assert.Equal(400f, camera.transform.position.x);
+        battle.RmCameraMgr_bw(monster);
+        EngineHost.Step();
+        monster._gameObject.transform.position = new Vector3(700, 200, 0);
+        EngineHost.Step();
+        Assert.Equal(400f, camera.transform.position.x);
+        Assert.Null(battle.GetRandomFriendActor_bw());
+
+        GameObject goods = EngineHost.RegisterPrefab("PrefabN/BattlePlayer/Goods_bw", () => new GameObject("Goods"));
+        Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
+        EngineHost.RegisterPrefab("PrefabN/BattlePlayer/Goods_bw", () => new GameObject("Other"));
+        Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
+    }
 }
