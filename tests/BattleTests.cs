@@ -8,7 +8,7 @@ using socket_struct;
 using UnityEngine;
 using Xunit;
 
-// battle: campaign progress, the chapter map, copy flags and copy window, the money drop.
+// battle: campaign progress, chapter map, copy window, stamina; battle scene start, spawn, camera, disconnect; HUD; beast; guide.
 public class BattleTests : IDisposable
 {
     static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
