@@ -1,24 +1,210 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Threading;
 using EasyMotion2D;
+using GameServer;
 using socket_struct;
 using UnityEngine;
 using Xunit;
 using static TestScene;
 
-// battle: campaign progress from copy results (the map and copy window files wait for other areas' members), the money drop.
+// battle: campaign progress, chapter map, copy window, stamina; battle scene start, spawn, camera, disconnect; HUD; beast; guide.
 public class BattleTests : IDisposable
 {
+    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+    Server _Server;
+    readonly List<string> _Prompts = new List<string>();
+    readonly Game.DisplayPromptCenterDelegate _OnPrompt;
+
     public BattleTests()
     {
         NewGame();
         Game.ClientRoleInfo = new StructRoleInfo { role_level = 1 };
+        BattleUIMain_bw.NormalBattle = true;
+        _OnPrompt = (id, txt, color) => _Prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += _OnPrompt;
     }
 
     public void Dispose()
     {
+        Input.touches.Clear();
+        Game.Instance.DisplayPromptCenterEvt -= _OnPrompt;
+        List<Exception> errors = new List<Exception>(EngineHost.Errors);
         EngineHost.Reset();
+        if (_Server != null)
+        {
+            Game.ClientNetWork.SocketClose();
+            _Server.Stop();
+        }
+        Assert.Empty(errors);
+    }
+
+    // the game's connection to a server stand-in that answers nothing
+    void Connect()
+    {
+        _Server = new Server(new Scenario("{}"));
+        int port = _Server.Start(0);
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)port, null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+    }
+
+    // the last request the server got, with its message id
+    int Sent(out StructInt body)
+    {
+        for (int i = 0; i < 200 && _Server.Received().Count == 0; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Server.Request r = _Server.Received()[_Server.Received().Count - 1];
+        body = r.Body.Length > 0 ? BuildMessage_bw.PbDeSerialize<StructInt>(new MemoryStream(r.Body)) : null;
+        return r.MsgId;
+    }
+
+    static T W<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    /// Adds a script with its inspector fields set before its Awake, as a scene or prefab holds them.
+    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
+    {
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        inspector(c);
+        go.SetActive(true);
+        return c;
+    }
+
+    static void Passed(int copy, int star)
+    {
+        Push(S2C_ActionEnumEnum.S2C_COPY_OUT_RESP, new S2CStructCopyPassed { copy_id = copy, star = star });
+    }
+
+    // MessageBox's prefab: the text and the OK button
+    static void MessageBoxPrefab()
+    {
+        EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
+        {
+            GameObject box = new GameObject("MessageBox");
+            UIMessageBoxController c = box.AddComponent<UIMessageBoxController>();
+            c.m_LabelMessage = W<UILabel>(box, "Message");
+            c.m_OkBtn = W<UIImageButton>(box, "OkBtn");
+            c.m_CancelBtn = W<UIImageButton>(box, "CancelBtn");
+            UIButtonMessage ok = c.m_OkBtn.gameObject.AddComponent<UIButtonMessage>();
+            ok.target = box;
+            ok.functionName = "OnClickOK";
+            return box;
+        });
+    }
+
+    // the first scene's Global, whose bundle manager loads the UI prefabs (its fade never ends here)
+    static void GlobalObject()
+    {
+        GameObject g = new GameObject("Global");
+        g.AddComponent<BundleDownLoadControl>();
+        UISprite bg = W<UISprite>(g, "Bg");
+        bg.gameObject.AddComponent<TweenColor>().duration = 100000f;
+        Add<Global>(g, x => x._BgSprite = bg);
+        EngineHost.Step();
+    }
+
+    // the copy window: difficulty buttons (Sprite and Background inside), count label, auto-fight button
+    static void WindowPrefab()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/BattleMap/BattleMapWindow", () =>
+        {
+            GameObject go = new GameObject("BattleMapWindow");
+            BattleMapFlagWindow w = go.AddComponent<BattleMapFlagWindow>();
+            w.mBattleName = W<UILabel>(go, "Name");
+            GameObject[] btns = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                btns[i] = W<BoxCollider>(go, "Btn" + i).gameObject;
+                W<UISprite>(btns[i], "Sprite");
+                W<UISlicedSprite>(btns[i], "Background");
+            }
+            w.mEasyBtn = btns[0];
+            w.mNormalBtn = btns[1];
+            w.mDiffcultBtn = btns[2];
+            w.AutoFightBtn = btns[3];
+            w.m_Count = W<UILabel>(go, "Count");
+            w.mAutoFight = W<UILabel>(go, "AutoFight");
+            return go;
+        });
+    }
+
+    static BattleMapFlagWindow Window()
+    {
+        WindowPrefab();
+        return NGUITools.AddChild(new GameObject("UI"), (GameObject)Resources.Load("PrefabN/UI/BattleMap/BattleMapWindow")).GetComponent<BattleMapFlagWindow>();
+    }
+
+    static string Sprite(GameObject btn, string child = "Sprite")
+    {
+        return btn.transform.Find(child).GetComponent<UISprite>().spriteName;
+    }
+
+    // the battle object the HUD calls back; the main UI panel the guide opens buttons on
+    class Battle : MonoBehaviour
+    {
+        public List<string> Got = new List<string>();
+        void BattleBegin() { Got.Add("BattleBegin"); }
+        void OpenBottomVertical(string btn) { Got.Add(btn); }
+        void OpenBottomHorizontal(string btn) { Got.Add(btn); }
+    }
+
+    // the chapter map: pages of BattleUI under the page slider, copy flags and their pages from prefabs
+    static BattleUIMain_bw Map(BattleCrossUI_bw cross)
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/BattleMap/BattleMapItem", () =>
+        {
+            GameObject item = new GameObject("BattleMapItem");
+            item.AddComponent<BattleMapItemCtrl>();
+            item.AddComponent<UIDragObject>();
+            return item;
+        });
+        EngineHost.RegisterPrefab("PrefabN/UI/BattleMap/BattleCopy", () =>
+        {
+            GameObject go = new GameObject("BattleCopy");
+            SceneFlag f = go.AddComponent<SceneFlag>();
+            f.mWaikuangSprite = W<UISprite>(go, "Frame");
+            f.mYuanqiuSprite = W<UISprite>(go, "Ball");
+            f.mChibangSprite = W<UISprite>(go, "Wings");
+            f.mNumSprites = new[] { W<UISprite>(go, "Num0"), W<UISprite>(go, "Num1") };
+            f.m_Stars = new[] { W<UISprite>(go, "Star0").gameObject, W<UISprite>(go, "Star1").gameObject, W<UISprite>(go, "Star2").gameObject };
+            f.mBossTx = W<UITexture>(go, "Boss");
+            f.mSceneNameLabel = W<UILabel>(go, "Name");
+            return go;
+        });
+        GameObject page = EngineHost.RegisterPrefab("Test/BattleUI", () =>
+        {
+            GameObject p = new GameObject("BattleUI");
+            BattleUI ui = p.AddComponent<BattleUI>();
+            ui.m_BattleMap = W<UITexture>(p, "Map");
+            ui.mStars = W<UILabel>(p, "Stars");
+            ui.mStarSprite = W<UISprite>(p, "StarSprite");
+            ui.m_boxEffect = W<UISprite>(p, "BoxEffect").gameObject;
+            ui.m_btnBox = W<UIImageButton>(p, "Box");
+            ui.mUIGrid = W<UIGrid>(p, "Grid").gameObject;
+            return p;
+        });
+        GameObject root = new GameObject("BattleMap");
+        return Add<BattleUIMain_bw>(root, m =>
+        {
+            m._battleUIPrefab = page;
+            m._pageSliderMgr = root.AddComponent<UIPageSliderMgr_bw>();
+            m._battleUIParent = root.AddComponent<UIPanel>();
+            m._battleBtnBefore = W<UIImageButton>(root, "Before").gameObject;
+            m._battleBtnNext = W<UIImageButton>(root, "Next").gameObject;
+            m._battleCrossUI = cross;
+        });
     }
 
     static GameObject MoneyDropPrefab()
@@ -39,7 +225,7 @@ public class BattleTests : IDisposable
 
     // GameCopy rows: chapter 1 easy 1101 -> 1102 (-> chapter 2 easy 2101), normal 1201 on 1101;
     // elite chapter 100: hero 10101 on 1101 -> hero 10102 on 1102
-    [Fact] // battle: campaign progress BattleSysMgr keeps for the map (battle-1..8 files still out)
+    [Fact] // battle: campaign progress BattleSysMgr keeps for the map
     public void PassedCopiesOpenTheNextCopiesChaptersAndHeroCopies()
     {
         BattleSystemManager sys = Game.BattleSysMgr;
@@ -65,7 +251,7 @@ public class BattleTests : IDisposable
         Assert.True(Game.QuestMgr.GetQuest(1002).TestQuestCanFinish_bw());
     }
 
-    [Fact] // battle: chapter chest state BattleUI reads (battle-4 file still out)
+    [Fact] // battle: chapter chest state BattleUI reads
     public void ChapterRewardNoticeAndTakingItSetTheChestState()
     {
         List<StructChapterReward> given = null;
@@ -107,5 +293,542 @@ public class BattleTests : IDisposable
         drop.MoneyDropPlay_bw(7, actor, Color.yellow, Color.red);
         Assert.True(shown.gameObject.activeSelf);
         Assert.Equal("7", shown._numRender.text);
+    }
+
+    [Fact] // battle-1
+    public void ChapterMapShowsEachPassedCopyWithItsStarsWingsAndTheChestGlow()
+    {
+        Passed(1101, 3);
+        Passed(1201, 2);
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_NOTIFY_RESP, new StructInt { value = 1 });
+
+        BattleUI page = Map(null).GetComponentInChildren<BattleUI>();
+        SceneFlag flag = page.GetComponentInChildren<SceneFlag>();
+        Assert.Equal(1, page.mBattleID);
+        Assert.Equal("平原", flag.mSceneNameLabel.text);
+        Assert.Equal("erjikuang", flag.mWaikuangSprite.spriteName);
+        Assert.Equal("chibang", flag.mChibangSprite.spriteName);
+        Assert.Equal("yi", flag.mNumSprites[0].spriteName);
+        Assert.Equal("xingxing", flag.m_Stars[0].GetComponent<UISprite>().spriteName);
+        Assert.Equal("xingxing2", flag.m_Stars[1].GetComponent<UISprite>().spriteName);
+        Assert.False(flag.m_Stars[2].activeSelf);
+        Assert.Equal("1/9", page.mStars.text);
+        Assert.True(page.m_boxEffect.activeSelf);
+    }
+
+    [Fact] // battle-2
+    public void TurningPagesAndSwitchingToEliteRebuildTheMap()
+    {
+        Passed(1101, 3);
+        Passed(1102, 1);
+        GameObject ui = new GameObject("CrossUI");
+        BattleCrossUI_bw cross = Add<BattleCrossUI_bw>(ui, c =>
+        {
+            c.mBattleName = W<UILabel>(ui, "Name");
+            c.mTili = W<UILabel>(ui, "Tili");
+            c.EliteLab = W<UILabel>(ui, "Elite");
+        });
+        BattleUIMain_bw main = Map(cross);
+        cross._battleUIMain = main;
+        EngineHost.Step();
+        BattleUI[] pages = main.GetComponentsInChildren<BattleUI>(true);
+        Assert.Equal("第二章", cross.mBattleName.text);
+        Assert.True(main._battleBtnBefore.GetComponent<UIImageButton>().enable);
+        Assert.False(main._battleBtnNext.GetComponent<UIImageButton>().enable);
+        Assert.Empty(pages[1].GetComponentsInChildren<SceneFlag>());
+
+        main.MapBefore();
+        Assert.Equal("第一章", cross.mBattleName.text);
+        Assert.False(pages[1].gameObject.activeSelf);
+        SceneFlag[] flags = pages[0].GetComponentsInChildren<SceneFlag>();
+        Assert.Equal(new[] { 1101, 1102 }, Array.ConvertAll(flags, f => f.mSceneID));
+        Assert.False(flags[1].mYuanqiuSprite.gameObject.activeSelf);
+
+        cross.SendMessage("NormalAndEliteChange");
+        EngineHost.Step();
+        Assert.Equal("普通", cross.EliteLab.text);
+        BattleUI elite = main.GetComponentInChildren<BattleUI>();
+        Assert.Equal(100, elite.mBattleID);
+        flags = elite.GetComponentsInChildren<SceneFlag>();
+        Assert.Equal(new[] { 10101, 10102 }, Array.ConvertAll(flags, f => f.mSceneID));
+        Assert.Equal("sanjikuang", flags[0].mWaikuangSprite.spriteName);
+    }
+
+    [Fact] // battle-3
+    public void StaminaFollowsTheServerAndBuyingAsksForTheDiamondCost()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Game.ClientRoleInfo.energy = 30;
+        Game.Instance._DayCountInfoList = new List<StructDayCount>();
+        Game.VipMgr.SetVipLevel_bw(1);
+        GameObject ui = new GameObject("CrossUI");
+        BattleCrossUI_bw cross = Add<BattleCrossUI_bw>(ui, c =>
+        {
+            c.mTili = W<UILabel>(ui, "Tili");
+            c.EliteLab = W<UILabel>(ui, "Elite");
+            c.BuyTiliBtn = W<BoxCollider>(ui, "Buy").gameObject;
+            W<UISprite>(c.BuyTiliBtn, "Bg");
+        });
+        EngineHost.Step();
+        Assert.Equal("30/" + GamePlayerConfig_bw.RoleMaxStrength, cross.mTili.text);
+        Assert.Equal("anniua", Sprite(cross.BuyTiliBtn, "Bg"));
+        Push(S2C_ActionEnumEnum.S2C_ENERGY_RESP, new StructLong { value = 45 });
+        Assert.Equal("45/" + GamePlayerConfig_bw.RoleMaxStrength, cross.mTili.text);
+
+        cross.SendMessage("BuyTiliHandler_bw");
+        UIMessageBoxController box = ui.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("花费20钻石购买体力？", box.m_LabelMessage.text);
+        box.m_OkBtn.SendMessage("OnClick");
+        StructInt none;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ENERGY_BUY_REQ, Sent(out none));
+    }
+
+    [Fact] // battle-4
+    public void ClickingTheGlowingChestAsksForTheRewardThenShowsIt()
+    {
+        Connect();
+        EngineHost.RegisterPrefab("PrefabN/UI/Common/AutoMessageBox", () =>
+        {
+            GameObject box = new GameObject("AutoMessageBox");
+            box.AddComponent<UIFade>();
+            UIAwardBox award = box.AddComponent<UIAwardBox>();
+            award.m_labelTitle = W<UILabel>(box, "Title");
+            award.m_labelAwardContent = W<UILabel>(box, "Content");
+            award.m_labelAutoCloseDesc = W<UILabel>(box, "CloseDesc");
+            return box;
+        });
+        Passed(1101, 3);
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_NOTIFY_RESP, new StructInt { value = 1 });
+        BattleUI page = Map(null).GetComponentInChildren<BattleUI>();
+
+        page.SendMessage("OnClickBox");
+        StructInt chapter;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_CHAPTER_REWARD_REQ, Sent(out chapter));
+        Assert.Equal(1, chapter.value);
+        S2CStructChapterReward taken = new S2CStructChapterReward { chapterId = 1 };
+        taken.chapterReward.Add(new StructChapterReward());
+        taken.chapterReward[0].rewards.Add(new StructReward { type = 1, arg1 = 500 });
+        Push(S2C_ActionEnumEnum.S2C_CHAPTER_REWARD_RESP, taken);
+        Assert.False(page.m_boxEffect.activeSelf);
+        Assert.Equal("获得奖励： [aaaa00]经验[-]x500\n", page.GetComponentInChildren<UIAwardBox>().m_labelAwardContent.text);
+    }
+
+    [Fact] // battle-5
+    public void ClickingACopyFlagWarnsOfAFullBagAndOpensTheCopyWindow()
+    {
+        GlobalObject();
+        WindowPrefab();
+        Passed(1101, 3);
+        BattleUI page = Map(null).GetComponentInChildren<BattleUI>();
+
+        page.GetComponentInChildren<SceneFlag>().SendMessage("OnClick");
+        Assert.Equal(new[] { "背包已满" }, _Prompts);
+        Assert.Equal(1101, Game.CurSceneAttrInfo.ID);
+        BattleMapFlagWindow window = page.GetComponentInChildren<BattleMapFlagWindow>();
+        Assert.Equal("平原", window.mBattleName.text);
+        Assert.Equal(-60f, window.transform.localPosition.z);
+    }
+
+    [Fact] // battle-6
+    public void DifficultyButtonsOpenWithThePassedCopiesAndChooseTheCopy()
+    {
+        Passed(1101, 3);
+        BattleMapFlagWindow w = Window();
+        w.Init(1101, "平原");
+        Assert.Equal("kunnan_6", Sprite(w.mEasyBtn));
+        Assert.Equal("kunnan_9", Sprite(w.mNormalBtn));
+        Assert.False(w.mDiffcultBtn.GetComponent<BoxCollider>().enabled);
+        Assert.Equal("kunnan_10", Sprite(w.mDiffcultBtn, "Background"));
+        Assert.Equal("anniua", Sprite(w.AutoFightBtn, "Background"));
+
+        w.SendMessage("GogoBattleNormal");
+        Assert.Equal("kunnan_8", Sprite(w.mEasyBtn));
+        Assert.Equal("kunnan_6", Sprite(w.mNormalBtn));
+        Assert.Equal("huise", Sprite(w.AutoFightBtn, "Background"));
+        Assert.False(w.AutoFightBtn.GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact] // battle-7
+    public void EnteringACopyNeedsItsLevelThenAsksTheServerWithASpinner()
+    {
+        Connect();
+        GameObject camera = new GameObject("Camera");
+        LittleLoading.prefab = EngineHost.RegisterPrefab("PrefabN/UI/LittleLoading/LittleLoading", () => new GameObject("LittleLoading"));
+        Passed(1101, 3);
+        BattleMapFlagWindow w = Window();
+        w.Init(1101, "平原");
+        w.SendMessage("GogoBattleNormal");
+        Game.ClientRoleInfo.role_level = 0;
+        w.SendMessage("EnterScene");
+        Assert.Equal(new[] { "恭喜升到1级" }, _Prompts);
+        Assert.Equal(0, camera.transform.childCount);
+
+        Game.ClientRoleInfo.role_level = 1;
+        w.SendMessage("EnterScene");
+        Assert.Equal(1201, Game.CurSceneAttrInfo.ID);
+        Assert.Equal(2, Game.CurSceneAttrInfo.BattleLevel);
+        StructInt copy;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_COPY_ENTER_REQ, Sent(out copy));
+        Assert.Equal(1201, copy.value);
+        Assert.Equal(1, camera.transform.childCount);
+    }
+
+    [Fact] // battle-8
+    public void EliteCopyShowsTodaysTriesAndBuysMore()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Game.VipMgr.SetVipLevel_bw(1);
+        Game.Instance._HeroCopyCountInfoList = new List<StructCount>();
+        Game.CurSceneAttrInfo.ID = 10101;
+        BattleMapFlagWindow w = Window();
+        w.Init(10101, "平原(英雄)", true);
+        Assert.Equal("今日挑战次数\n(0/3)", w.m_Count.text);
+        S2CStructCopyDayCount counts = new S2CStructCopyDayCount();
+        counts.copy_day_count.Add(new StructCount { id = 10101, count = 1 });
+        Push(S2C_ActionEnumEnum.S2C_COPY_DAILY_COUNT, counts);
+        Assert.Equal("今日挑战次数\n(1/3)", w.m_Count.text);
+
+        w.SendMessage("AutoFightClick");
+        UIMessageBoxController box = w.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("花费10钻石重置副本次数？", box.m_LabelMessage.text);
+        box.m_OkBtn.SendMessage("OnClick");
+        StructInt copy;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_BUY_COPY_DAILY_COUNT_REQ, Sent(out copy));
+        Assert.Equal(10101, copy.value);
+        Assert.True(Game.VipMgr.CanBuyScene());
+        Push(S2C_ActionEnumEnum.S2C_BUY_COPY_DAILY_COUNT, new StructInt { value = 10101 });
+        Assert.False(Game.VipMgr.CanBuyScene());
+    }
+
+    [Fact] // battle-9
+    public void DemonInfoFillsItsLabelsAndAClickMovesTheMarker()
+    {
+        GameObject go = new GameObject("Demon");
+        CDemonInfo info = go.AddComponent<CDemonInfo>();
+        info.m_posTxt = W<UILabel>(go, "Pos");
+        info.m_monsterName = W<UILabel>(go, "Monster");
+        info.m_number = W<UILabel>(go, "Number");
+        info.m_itemName = W<UILabel>(go, "Item");
+        info.m_exp = W<UILabel>(go, "Exp");
+        info.m_title = W<UILabel>(go, "Title");
+        info.SetData("3-1", "骷髅王", "魔晶", "120", "魔神");
+        Assert.Equal("3-1|骷髅王|魔晶|120|魔神|0", string.Join("|", info.m_posTxt.text, info.m_monsterName.text,
+            info.m_itemName.text, info.m_exp.text, info.m_title.text, info.m_number.text));
+
+        DemonClick spot = W<DemonClick>(go, "Spot");
+        spot.transform.localPosition = new Vector3(40, 20, 0);
+        spot.m_currentPosImg = W<UISprite>(go, "Marker").transform;
+        spot.SendMessage("OnClick");
+        Assert.Equal(new Vector3(40, 15, 0), spot.m_currentPosImg.localPosition);
+    }
+
+    [Fact] // battle-20
+    public void ReadyClipPlaysThenCallsTheBattleAndGoTextShowsUntilStopped()
+    {
+        GlobalObject();
+        EngineHost.RegisterAsset("SpecialEffect/Scene/t_secne_06", new SpriteAnimationClip { name = "t_secne_06", length = 1f });
+        Battle battle = new GameObject("Battle").AddComponent<Battle>();
+        GameObject go = new GameObject("Ready");
+        SpriteAnimation anim = go.AddComponent<SpriteAnimation>();
+        BattlePlayReady_bw ready = go.AddComponent<BattlePlayReady_bw>();
+        ready._messageTarget = battle.gameObject;
+
+        ready.BattleReadyPlay_bw("BattleBegin");
+        Assert.True(anim.isPlaying);
+        EngineHost.Run(25);
+        Assert.Empty(battle.Got);
+        EngineHost.Run(10);
+        Assert.Equal(new[] { "BattleBegin" }, battle.Got);
+
+        GameObject goText = new GameObject("GO");
+        goText.AddComponent<Animation>();
+        BitmapFontTextRenderer render = goText.AddComponent<BitmapFontTextRenderer>();
+        BattlePlayGOText_bw go2 = goText.AddComponent<BattlePlayGOText_bw>();
+        goText.SetActive(false);
+        go2.GOTextPlay();
+        Assert.True(goText.activeSelf && render.visible && go2.Working);
+        go2.GOTextStop();
+        Assert.False(goText.activeSelf || render.visible || go2.Working);
+    }
+
+    [Fact] // battle-21
+    public void TopCountersSpellTimeAndKillsInTheDigitFontAndTheMessageLineShows()
+    {
+        GameObject cam = new GameObject("Camera2D");
+        cam.transform.position = new Vector3(0, 100, 0);
+        cam.AddComponent<Camera2D>().screenHeight = 640;
+        GameObject top = new GameObject("PlayText");
+        top.SetActive(false);
+        BattlePlayText_bw counters = top.AddComponent<BattlePlayText_bw>();
+        counters._battlePlayNumRender = W<BitmapFontTextRenderer>(top, "Num");
+        counters._battlePlayTextRender = W<BitmapFontTextRenderer>(top, "Text");
+        counters._battlePlayTimeRender = W<BitmapFontTextRenderer>(top, "Time");
+
+        counters.BattlePlayTimeDisplay_bw(83.5f);
+        Assert.Equal("01c23d50", counters._battlePlayTimeRender.text);
+        Assert.True(top.activeSelf);
+        Assert.Equal(380f, top.transform.position.y);
+        counters.BattlePlayAttackDisplay_bw(12);
+        counters.SetBattlePlayAttackNum_bw(3);
+        Assert.Equal("adkbc", counters._battlePlayNumRender.text);
+        Assert.Equal("a", counters._battlePlayTextRender.text);
+        Assert.False(counters._battlePlayTimeRender.visible);
+
+        GameObject line = new GameObject("Message");
+        BattlePlayMessage_bw msg = line.AddComponent<BattlePlayMessage_bw>();
+        msg._battlePlayMsg = W<UILabel>(line, "Label");
+        line.SetActive(false);
+        msg.BattlePlayMsgDisplay("首领出现");
+        Assert.True(line.activeSelf);
+        Assert.Equal("首领出现", msg._battlePlayMsg.text);
+    }
+
+    static void Touch(float x, float y)
+    {
+        Input.touches.Add(new Touch { position = new Vector2(x, y) });
+    }
+
+    [Fact] // battle-17
+    public void JoystickTakesForceAndDirectionFromTheNearestTouchInRange()
+    {
+        CameraSetupMgr_bw._uiRootScale = 1f;
+        GameObject go = new GameObject("Joystick");
+        JoystickAlignConfig_bw align = go.AddComponent<JoystickAlignConfig_bw>();
+        align._alignType = GUITextureDrawType_bw.LEFT | GUITextureDrawType_bw.BOTTOM;
+        align._textureDrawX = 96;
+        align._textureDrawY = 128;
+        Joystick_bw stick = go.AddComponent<Joystick_bw>();
+        EngineHost.Step();
+        Assert.Equal(new Vector3(0.1f, 0.2f, 0), go.transform.position);
+
+        Touch(700, 500);
+        Touch(126, 168);
+        EngineHost.Step();
+        Assert.Equal(2500f, stick.Force, 2);
+        Assert.Equal(0.6f, stick.Position.x, 4);
+        Assert.Equal(0.8f, stick.Position.y, 4);
+        Input.touches.RemoveAt(1);
+        EngineHost.Step();
+        Assert.Equal(0f, stick.Force);
+        Assert.Equal(0.6f, stick.Position.x, 4);
+    }
+
+    [Fact] // battle-18
+    public void AttackButtonIsDownOnTheFirstFrameOfAPressAndIgnoresPressesWhileCooling()
+    {
+        CameraSetupMgr_bw._uiRootScale = 1f;
+        GameObject go = new GameObject("Attack");
+        go.transform.position = new Vector3(0.9f, 0.2f, 0);
+        AttackBtn_bw btn = go.AddComponent<AttackBtn_bw>();
+        btn._backTx2D = new Texture2D(100, 100);
+        Touch(870, 130);
+        EngineHost.Step();
+        Assert.True(btn.Press && btn.Down);
+        EngineHost.Step();
+        Assert.True(btn.Press);
+        Assert.False(btn.Down);
+
+        btn.SetCoolDown_bw(0.5f);
+        btn.SetPublicCoolDown_bw(3f);
+        EngineHost.Step();
+        Assert.False(btn.Press);
+        EngineHost.Run(15);
+        Assert.Equal(0f, btn.CurrentCoolDownTime);
+        EngineHost.Step();
+        Assert.True(btn.Down);
+    }
+
+    [Fact] // battle-22
+    public void BeastStandsBehindItsOwnerAndRunsAfterHim()
+    {
+        GameObject near = new GameObject("NearMap");
+        near.AddComponent<MoveArea_bw>().TopMax = 500;
+        near.AddComponent<NearMapArea_bw>();
+        GameObject owner = new GameObject("Player");
+        owner.transform.position = new Vector3(300, 100, 0);
+        owner.AddComponent<ActionMgr_bw>();
+        GameObject go = new GameObject("Beast");
+        go.AddComponent<ActionMgr_bw>();
+        BeastMgr_bw beast = go.AddComponent<BeastMgr_bw>();
+
+        beast.Init(owner, 2);
+        Assert.Equal(new Vector3(240, 100, 0), go.transform.position);
+        Assert.Equal(900, beast.Action.SpriteRender.depth);
+        Assert.True(beast.Visible);
+        owner.transform.position = new Vector3(600, 150, 0);
+        EngineHost.Step();
+        Assert.Equal(EBeastState.E_RUN, beast.CurrState);
+        EngineHost.Run(90);
+        Assert.Equal(EBeastState.E_STAND, beast.CurrState);
+        Assert.Equal(new Vector3(540, 150, 0), go.transform.position);
+        Assert.Equal(850, beast.Action.SpriteRender.depth);
+    }
+
+    [Fact] // battle-23
+    public void AcceptingAGuidedQuestOpensItsButtonThenTheNpcDialog()
+    {
+        Game.GuideMgr.InitData_bw();
+        GameObject main = new GameObject("MainUIPanel");
+        main.AddComponent<UICommonCtrl>();
+        Battle opened = main.AddComponent<Battle>();
+        GuidePopUp_bw shown = null;
+        BeginnerGuideMgr.OnShowBeginnerGuideDialog onDialog = pop => shown = pop;
+        Game.GuideMgr.ShowBeginnerGuideDialog += onDialog;
+
+        Push(S2C_ActionEnumEnum.S2C_MISSION_GET_RESP, new StructInt { value = 1001 });
+        Game.GuideMgr.ShowBeginnerGuideDialog -= onDialog;
+        Assert.Equal(new[] { "PetBtn" }, opened.Got);
+        Assert.True(Game.GuideMgr.CheckBtnActived_bw("PetBtn"));
+        Assert.Equal("跟我来", shown.Text);
+        Assert.True(Game.GuideMgr.ShowGuideDialog);
+    }
+
+    [Fact] // battle-25
+    public void GuideOpensTheButtonsAndTabsOfTheQuestsTaken()
+    {
+        Game.GuideMgr.InitData_bw();
+        S2CStructMissions story = new S2CStructMissions();
+        story.missions.Add(new StructMissionState { mission_id = 1001, state = (int)QuestStatus_bw.Accepted, level = 1 });
+        story.missions.Add(new StructMissionState { mission_id = 1003, state = (int)QuestStatus_bw.UnAccept, level = 1 });
+        Push(S2C_ActionEnumEnum.S2C_MISSION_STATE, story);
+        Battle opened = new GameObject("MainUIPanel").AddComponent<Battle>();
+        Game.GuideMgr.InitOpenedButton();
+        Assert.Equal(new[] { "BagBtn", "SkillBtn" }, opened.Got);
+        Assert.False(Game.GuideMgr.CheckBtnActived_bw("PetBtn"));
+
+        GameObject panel = new GameObject("SkillUp3(Clone)");
+        BoxCollider tabA = W<BoxCollider>(panel, "TabA");
+        UIRadioButton radio = tabA.gameObject.AddComponent<UIRadioButton>();
+        BoxCollider tabB = W<BoxCollider>(panel, "TabB");
+        UIImageButton image = tabB.gameObject.AddComponent<UIImageButton>();
+        Game.GuideMgr.InitTabBtnInPanel("SkillUp3(Clone)");
+        Assert.True(tabA.enabled);
+        Assert.Equal("biaoqian", radio.UnactiveSprite);
+        Assert.False(tabB.enabled);
+        Assert.False(image.enable);
+    }
+
+    [Fact] // battle-24
+    public void ArenaLossLeavesAHintTheCityShowsOnceItIsUp()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/BeginnerGuideHintBox_bw", () =>
+        {
+            GameObject box = new GameObject("BeginnerGuideHintBox_bw");
+            box.AddComponent<UIFade>();
+            UIBeginnerGuideHint_bw hint = box.AddComponent<UIBeginnerGuideHint_bw>();
+            hint._TitleLbl = W<UILabel>(box, "Title");
+            hint._RewardTxt = W<UILabel>(box, "Text");
+            hint._BGSprite = W<UISprite>(box, "Icon");
+            hint._ItemInfo = W<ItemPlus_bw>(box, "Item");
+            hint._DisplayEffect = W<UISpriteAnimation>(box, "Effect").gameObject;
+            return box;
+        });
+        GameObject hall = new GameObject("GameHallUI(Clone)");
+        Game.GuideMgr.OnPVAILose_bw();
+        for (int i = 0; i < 60; i++)
+        {
+            EngineHost.Step();
+            Game.GuideMgr.Update();
+            if (i == 30)
+            {
+                Assert.Null(hall.GetComponentInChildren<UIBeginnerGuideHint_bw>());
+                new GameObject("City").AddComponent<GameCityMgr_bw>();
+            }
+        }
+        UIBeginnerGuideHint_bw shown = hall.GetComponentInChildren<UIBeginnerGuideHint_bw>();
+        Assert.Equal("确定", shown._TitleLbl.text);
+        Assert.Equal("准备", shown._RewardTxt.text);
+    }
+
+    // copy 1101 entered: its map and music, the music player, then the battle manager's first frame
+    BattleMgr_bw StartBattle(AudioClip music)
+    {
+        Connect();
+        GlobalObject();
+        EngineHost.RegisterAsset("music", music);
+        EngineHost.RegisterPrefab("map", () => new GameObject("Map").AddComponent<MoveArea_bw>().gameObject);
+        new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
+        Game.CurSceneAttrInfo.ID = 1101;
+        Game.CurSceneAttrInfo.BattleType = 0;
+        BattleMgr_bw battle = new GameObject("BattleMgr").AddComponent<BattleMgr_bw>();
+        EngineHost.Step();
+        return battle;
+    }
+
+    [Fact] // battle-10
+    public void BattleSceneAsksForThePlayerPlaysTheCopyMusicAndLoadsItsMap()
+    {
+        AudioClip music = new AudioClip();
+        StartBattle(music);
+        MusicChoose_bw player = GameObject.Find("MusicGameObject").GetComponent<MusicChoose_bw>();
+        StructInt none;
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ROLE_FIGHT_ATTR_REQ, Sent(out none));
+        Assert.Same(music, player.GetComponent<AudioSource>().clip);
+        Assert.True(player.GetComponent<AudioSource>().loop);
+        Assert.NotNull(GameObject.Find("Map(Clone)"));
+    }
+
+    [Fact] // battle-14
+    public void LostConnectionInBattleOpensTheDisconnectPanelAndClearsTheScene()
+    {
+        BattleMgr_bw battle = StartBattle(new AudioClip());
+        Game.Instance.InitGame_bw();
+        List<string> opened = new List<string>();
+        Game.OpenUIPanelDelegate onOpen = (attr, name) => opened.Add(name);
+        Game.Instance.OpenUIPanelEvt += onOpen;
+        _Server.Stop();
+        for (int i = 0; i < 500 && opened.Count == 0; i++)
+        {
+            Game.ClientNetWork.ProcessMsg();
+            Thread.Sleep(10);
+        }
+        Game.Instance.OpenUIPanelEvt -= onOpen;
+        EngineHost.Step();
+        Assert.Contains("disconnect", opened);
+        Assert.Null(GameObject.Find("Map(Clone)"));
+
+        Time.timeScale = 0f;
+        UnityEngine.Object.Destroy(battle.gameObject);
+        EngineHost.Step();
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact] // battle-12
+    public void MonsterTheServerSpawnsJoinsTheEnemiesOfItsOrder()
+    {
+        BattleMgr_bw battle = StartBattle(new AudioClip());
+        Assert.True(battle.AddBattleBeforMonsterMessage_bw(101, 1, 5, new Vector3(400, 200, 0), 0, 1, 1f));
+        ActorObjectPojo_bw monster = battle.GetActorObject_bw(5);
+        Assert.True(monster.Valid);
+        Assert.Equal(1, monster.BattleSceneOrderId);
+        Assert.False(battle.AddBattleBeforMonsterMessage_bw(999, 1, 6, Vector3.zero, 0, 1, 1f));
+        Assert.Null(battle.GetActorObject_bw(6));
+    }
+
+    [Fact] // battle-15
+    public void CameraFollowsTheActorItIsPutOnAndBattlePrefabsLoadOnce()
+    {
+        BattleMgr_bw battle = StartBattle(new AudioClip());
+        battle.BattlePause_bw();
+        GameObject camera = new GameObject("Camera2D");
+        battle.AddBattleBeforMonsterMessage_bw(101, 1, 5, new Vector3(400, 200, 0), 0, 1, 1f);
+        ActorObjectPojo_bw monster = battle.GetActorObject_bw(5);
+        monster._gameObject.transform.position = new Vector3(400, 200, 0);
+        battle.AddCameraMgr_bw(monster);
+        EngineHost.Step();
+        Assert.Equal(400f, camera.transform.position.x);
+        battle.RmCameraMgr_bw(monster);
+        EngineHost.Step();
+        monster._gameObject.transform.position = new Vector3(700, 200, 0);
+        EngineHost.Step();
+        Assert.Equal(400f, camera.transform.position.x);
+        Assert.Null(battle.GetRandomFriendActor_bw());
+
+        GameObject goods = EngineHost.RegisterPrefab("PrefabN/BattlePlayer/Goods_bw", () => new GameObject("Goods"));
+        Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
+        EngineHost.RegisterPrefab("PrefabN/BattlePlayer/Goods_bw", () => new GameObject("Other"));
+        Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
     }
 }
