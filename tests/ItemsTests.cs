@@ -468,6 +468,110 @@ public class ItemsTests : IDisposable
         Assert.Null(ItemApplication.BlueprintOperate_bw.GetEquipBlueprint_bw(1002));
     }
 
+    // the craft panel as the EquipMake prefab holds it: result cell, name, attributes, a grid and its material row
+    static CraftEquipMgr_bw CraftPanel()
+    {
+        GameObject panel = new GameObject("EquipMake_bw(Clone)");
+        GameObject mat = new GameObject("Mat");
+        CraftMaterialMgr_bw row = mat.AddComponent<CraftMaterialMgr_bw>();
+        row._DescLabel1 = Child(mat, "Name").AddComponent<UILabel>();
+        row._DescLabel2 = Child(mat, "Num").AddComponent<UILabel>();
+        row._DragObj = mat.AddComponent<UIDragObject>();
+        row._ItemInfo = Cell<ItemPlus_bw>(mat, "Cell");
+        row._SeekBtn = Child(mat, "Seek");
+        return Add<CraftEquipMgr_bw>(panel, c =>
+        {
+            c._MatPrefab = mat;
+            c._ItemInfo = Cell<ItemPlus_bw>(panel, "Result");
+            c._ItemName = Child(panel, "Name").AddComponent<UILabel>();
+            c._ItemAttr = Child(panel, "Attr").AddComponent<UILabel>();
+            c._Grid = Child(panel, "Grid").transform;
+            c._Grid.gameObject.AddComponent<UIGrid>();
+            c._TitleLabel = Child(panel, "Title").AddComponent<UILabel>();
+        });
+    }
+
+    static CraftMaterialMgr_bw[] CraftRows(CraftEquipMgr_bw craft)
+    {
+        return craft._Grid.GetComponentsInChildren<CraftMaterialMgr_bw>();
+    }
+
+    [Fact] // items-11
+    public void CraftPanelShowsTheResultAndTheMaterialCountsAsTheBagChanges()
+    {
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0), "4");
+        Give(2, 2001, 2, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        ClientItem blueprint = Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, blueprint));
+        Assert.Equal("打造", craft._TitleLabel.text);
+        Assert.Same(Mat("icon_sword02"), Icon(craft._ItemInfo).material);
+        Assert.Equal("[a335ee]精钢剑[-]", craft._ItemName.text);
+        Assert.Equal("+4\n力量 +20\n特技 +5", craft._ItemAttr.text);
+        CraftMaterialMgr_bw[] rows = CraftRows(craft);
+        Assert.Equal(new[] { "mat_0", "mat_1", "mat_2" }, Array.ConvertAll(rows, r => r.name));
+        Assert.Equal(new[] { "[00ff00]1/1", "[ff0000]2[-]/3", "[ff0000]0[-]/1" }, Array.ConvertAll(rows, r => r._DescLabel2.text));
+        Assert.Equal("[ffffff]铁矿石[-]", rows[1]._DescLabel1.text);
+
+        Give(4, 2002, 1, Slot(Enum_Container_Style.Container_Style_Bag, 3));
+        Assert.Equal("[00ff00]1/1", rows[2]._DescLabel2.text);
+    }
+
+    [Fact] // items-12
+    public void CraftNeedsTheMaterialsAndABagSlotThenUsesTheBlueprintAndCloses()
+    {
+        Connect();
+        List<string> prompts = Prompts();
+        Game.ClientRoleInfo.main_bag_size = 4;
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Give(2, 2001, 3, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        ClientItem blueprint = Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, blueprint));
+
+        craft.SendMessage("OnClickCraft_bw");
+        Give(4, 2002, 1, Slot(Enum_Container_Style.Container_Style_Bag, 3));
+        craft.SendMessage("OnClickCraft_bw");
+        Assert.Equal(new[] { "1104 材料不足，无法制作", "2105 背包已满，无法制作" }, prompts);
+        Assert.True(craft.gameObject.activeSelf);
+
+        Push(S2C_ActionEnumEnum.S2C_ADD_MAIN_BAG_SIZE_RESP, new StructInt { value = 5 });
+        craft.SendMessage("OnClickCraft_bw");
+        C2SStructItemUse use = Body<C2SStructItemUse>(Assert.Single(Sent(1)));
+        Assert.Equal(new long[] { 3, 1, 0 }, new long[] { use.item_id, use.pet_id, use.all });
+        Assert.False(craft.gameObject.activeSelf);
+    }
+
+    [Fact] // items-13
+    public void SeekingAMaterialEntersItsCopyOnceItIsPassedAndNotDuringAHang()
+    {
+        MessageBoxPrefab();
+        List<string> prompts = Prompts();
+        GameObject gate = new GameObject("GHOut");
+        Add<GuideGlobalMgr_bw>(new GameObject("MainUIPanel"), g => g._GHOut = gate);
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, Give(2, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 1))));
+        CraftMaterialMgr_bw ore = CraftRows(craft)[1];
+
+        Game.Instance._OnlineHangLastTime = 5;
+        ore.OnGuide_bw();
+        Assert.Equal(new[] { "3303 正在挂机中" }, prompts);
+        Game.Instance._OnlineHangLastTime = 0;
+        ore.OnGuide_bw();
+        EngineHost.Step();
+        Assert.Equal("尚未通关掉落该材料的副本", ore.GetComponentInChildren<UIMessageBoxController>().m_LabelMessage.text);
+        Assert.True(craft != null);
+
+        Game.BattleSysMgr.CopyPassed_bw(101, 3);
+        ore.OnGuide_bw();
+        EngineHost.Step();
+        Assert.Equal(101, Game.BattleSysMgr.GuideCopy);
+        Assert.Equal(CopyGuideType.Mission, Game.BattleSysMgr.GuideType);
+        Assert.True(craft == null);
+    }
+
     // the role page's equipment part as the role screen holds it: cells named in slot order and craft cells
     class RolePage : MonoBehaviour, IEquipDataOwner_bw
     {
