@@ -682,6 +682,48 @@ public class ItemsTests : IDisposable
         Assert.False(stuff.activeSelf);
     }
 
+    [Fact] // items-15
+    public void StrengthenTabsShowOnePartEachFillTheirCellsAndSortTheStoneBag()
+    {
+        Connect();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
+        GameObject ui = new GameObject("StrongUI");
+        GameObject grid = Child(ui, "Grid");
+        GameObject combine = Child(ui, "Combine");
+        CreateWeaponInfo_bw info = combine.AddComponent<CreateWeaponInfo_bw>();
+        info._AttrLabel = Child(combine, "Attr").AddComponent<UILabel>();
+        ItemPlus_bw combineCell = Cell<ItemPlus_bw>(combine, "Cell0");
+        GameObject symbol = Child(ui, "Symbol");
+        symbol.AddComponent<CreateRuneWeapon_bw>();
+        ItemPlus_bw runeCell = Cell<ItemPlus_bw>(symbol, "Cell0");
+        StrongMgr_bw strong = ui.AddComponent<StrongMgr_bw>();
+        strong._ParentTrans = grid.transform;
+        strong._WeaponPrefab = WeaponPrefab();
+        strong._StuffPanel = Child(ui, "Stuff").transform;
+        StrongPanelMgr_bw tabs = ui.AddComponent<StrongPanelMgr_bw>();
+        tabs._WeaponCreate = ui.AddComponent<CreateWeapon_bw>();
+        tabs._CombiningGObj = combine;
+        tabs._InlayGObj = Child(ui, "Inlay");
+        tabs._SymbolGObj = symbol;
+        Func<string> shown = () => grid.activeSelf + " " + combine.activeSelf + " " + tabs._InlayGObj.activeSelf + " " + symbol.activeSelf;
+        EngineHost.Step();
+        Assert.NotNull(grid.transform.Find("weapon1001"));
+        Assert.Equal("True False False False", shown());
+
+        tabs.SetStateCombining_bw();
+        Assert.Equal("False True False False", shown());
+        Assert.Equal(1001, combineCell.GetItem_bw().GetItemID_bw());
+        Assert.False(info._AttrLabel.gameObject.activeSelf);
+        tabs.SetStateInlay_bw();
+        Assert.Equal("False False True False", shown());
+        tabs.SetStateSymbol_bw();
+        Assert.Equal("False False False True", shown());
+        Assert.Equal(1001, runeCell.GetItem_bw().GetItemID_bw());
+
+        tabs.OnResortStoneBag_bw();
+        Assert.Equal(2, Body<C2SStructBagArrange>(Assert.Single(Sent(1))).bag);
+    }
+
     [Fact] // items-17
     public void MaterialStripMovesByACellAndTheTipShowsNameAndDescription()
     {
