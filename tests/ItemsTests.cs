@@ -764,6 +764,35 @@ public class ItemsTests : IDisposable
         Assert.Equal(52f, shown.GetComponentInChildren<UISlicedSprite>().transform.localScale.y);
     }
 
+    [Fact] // items-18
+    public void RoleTabsShowOneViewTheTrainingOptionsOfTheVipAndTheUnsavedTraining()
+    {
+        Game.ClientRoleInfo.training_value = new StructRoleTraining { attr0 = 30 };
+        Game.VipMgr.SetVipLevel_bw(4);
+        GameObject ui = new GameObject("RoleBag");
+        GameObject attr = Child(ui, "Attribute");
+        attr.SetActive(false);
+        CultivateFairyUI_bw training = UpgradeTests.TrainingScreen(attr);
+        RoleBagUIMgr_bw role = Add<RoleBagUIMgr_bw>(ui, r =>
+        {
+            r._BagGO = Child(ui, "Bag");
+            r._DetailGO = Child(ui, "Detail");
+            r._AttributeGO = attr;
+            r.obj = new[] { Child(ui, "Opt1"), Child(ui, "Opt2"), Child(ui, "Opt3"), Child(ui, "Opt4"), Child(ui, "Opt5") };
+        });
+        Func<string> shown = () => role._BagGO.activeSelf + " " + role._DetailGO.activeSelf + " " + attr.activeSelf;
+        Assert.Equal("True False False", shown());
+        role.SetRoleUIStateDetail_bw();
+        Assert.Equal("False True False", shown());
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP, new StructRoleTraining { attr0 = 35 });
+        role.SetRoleUIStateAttribute_bw();
+        Assert.Equal("False False True", shown());
+        Assert.Equal(new[] { true, true, true, true, false }, Array.ConvertAll(role.obj, o => o.activeSelf));
+        Assert.Equal("+5", training._NewAttr_Strength.text);
+        Assert.True(training._SaveBtn.activeSelf);
+    }
+
     [Fact] // items-19
     public void AssistantRowShowsProgressAndSendsItsIdOnClick()
     {

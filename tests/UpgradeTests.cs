@@ -332,7 +332,7 @@ public class UpgradeTests : IDisposable
         });
     }
 
-    [Fact] // upgrade-12, with upgrade-11's option click (the training screen waits for AttManager_bw members)
+    [Fact] // upgrade-12, with upgrade-11's option click
     public void TrainingTakesTheChosenOptionAndNeedsGoldForTheFirst()
     {
         Connect();
@@ -369,7 +369,98 @@ public class UpgradeTests : IDisposable
         Assert.Single(_centre);
     }
 
-    [Fact] // upgrade-13 (the close tip; save, cancel and the training screen wait for AttManager_bw members)
+    /// The training screen as the role page holds it: values, caps, costs, deltas, sliders, its buttons and VIP options.
+    internal static CultivateFairyUI_bw TrainingScreen(GameObject ui)
+    {
+        GameObject train = Child(ui, "CultivateBtn");
+        GameObject opt1 = Child(ui, "Option1");
+        AttributeOpt_bw o = opt1.AddComponent<AttributeOpt_bw>();
+        o.AttributeBtn = train.AddComponent<BtnCultivateMgr_bw>();
+        o.OptionID = 1;
+        return Add<CultivateFairyUI_bw>(ui, c =>
+        {
+            c._FairyDesc = Label(ui, "Cap0"); c._FairyDesc1 = Label(ui, "Cap1"); c._FairyDesc2 = Label(ui, "Cap2");
+            c._OrginalAttr_Strength = Label(ui, "Str"); c._OrginalAttr_Intelligence = Label(ui, "Int"); c._OrginalAttr_Stunt = Label(ui, "Stu");
+            c._NewAttr_Strength = Label(ui, "NewStr"); c._NewAttr_Intelligence = Label(ui, "NewInt"); c._NewAttr_Stunt = Label(ui, "NewStu");
+            c._Primary_lbl_value = Label(ui, "Cost1"); c._intermediate_lbl_value = Label(ui, "Cost2");
+            c._Senior_lbl_value = Label(ui, "Cost3"); c._Super_lbl_value = Label(ui, "Cost4");
+            c._Text2d_Strength = Child(ui, "UpStr").AddComponent<UIImageButton>();
+            c._Text2d_Intelligence = Child(ui, "UpInt").AddComponent<UIImageButton>();
+            c._Text2d_Stunt = Child(ui, "UpStu").AddComponent<UIImageButton>();
+            c._Exp_Strength = Child(ui, "ExpStr").AddComponent<UISlider>();
+            c._Exp_Intelligence = Child(ui, "ExpInt").AddComponent<UISlider>();
+            c._Exp_Stunt = Child(ui, "ExpStu").AddComponent<UISlider>();
+            c._Tip_PanelZi = Child(ui, "Tip").transform;
+            c._CultivateBtn = train; c._SaveBtn = Child(ui, "Save"); c._CancelBtn = Child(ui, "Cancel"); c._Option1Btn = opt1;
+            c.objzs = new[] { Child(ui, "Opt1"), Child(ui, "Opt2"), Child(ui, "Opt3"), Child(ui, "Opt4"), Child(ui, "Opt5") };
+        });
+    }
+
+    static string Texts(params UILabel[] labels)
+    {
+        return string.Join(" ", Array.ConvertAll(labels, l => l.text));
+    }
+
+    [Fact] // upgrade-11
+    public void TrainingScreenShowsTheValuesCapsCostsAndTheOptionsOfTheVipAndPicksTheFirst()
+    {
+        Game.ClientRoleInfo.role_level = 35;
+        Game.ClientRoleInfo.training_value = new StructRoleTraining { attr0 = 30, attr1 = 60, attr2 = 0 };
+        Game.VipMgr.SetVipLevel_bw(4);
+        CultivateFairyUI_bw t = TrainingScreen(new GameObject("Cultivate"));
+        EngineHost.Step();
+
+        Assert.Equal("30 60 0", Texts(t._OrginalAttr_Strength, t._OrginalAttr_Intelligence, t._OrginalAttr_Stunt));
+        Assert.Equal("120 120 120", Texts(t._FairyDesc, t._FairyDesc1, t._FairyDesc2));
+        Assert.Equal("40 10 20 40", Texts(t._Primary_lbl_value, t._intermediate_lbl_value, t._Senior_lbl_value, t._Super_lbl_value));
+        Assert.Equal(new[] { 0.25f, 0.5f, 0f }, new[] { t._Exp_Strength.sliderValue, t._Exp_Intelligence.sliderValue, t._Exp_Stunt.sliderValue });
+        Assert.Equal(new[] { true, true, true, true, false }, Array.ConvertAll(t.objzs, o => o.activeSelf));
+        Assert.True(t._CultivateBtn.GetComponent<BtnCultivateMgr_bw>().BeSelected_bw);
+
+        Game.VipMgr.SetVipLevel_bw(8);
+        t = TrainingScreen(new GameObject("Cultivate"));
+        EngineHost.Step();
+        Assert.All(t.objzs, o => Assert.True(o.activeSelf));
+    }
+
+    [Fact] // upgrade-13 (save and cancel), with upgrade-12's deltas
+    public void TrainingShowsTheDeltasThenCancelClearsThemAndSaveSendsAndTakesTheNewValues()
+    {
+        Connect();
+        EngineHost.RegisterPrefab("PrefabN/UI/TextTip", () => new GameObject("TextTip").AddComponent<UILabel>().gameObject.AddComponent<TextTip>().gameObject);
+        Game.ClientRoleInfo.role_level = 35;
+        Game.ClientRoleInfo.training_value = new StructRoleTraining { attr0 = 30, attr1 = 60, attr2 = 0 };
+        GameObject ui = new GameObject("Cultivate");
+        CultivateFairyUI_bw t = TrainingScreen(ui);
+        GameObject cancel = Child(ui, "CancelBtn");
+        cancel.AddComponent<CancelBtnMgr_bw>()._CultivateUI = ui;
+        AttributeBtnMgr_bw quxiao = cancel.AddComponent<AttributeBtnMgr_bw>();
+        quxiao._BtnName = "quxiao";
+        quxiao._StrengthTex = t._Text2d_Strength; quxiao._IntelligenceTex = t._Text2d_Intelligence; quxiao._StuntTex = t._Text2d_Stunt;
+        EngineHost.Step();
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP, new StructRoleTraining { attr0 = 40, attr1 = 50, attr2 = 5 });
+        Assert.Equal("+10 -10 +5", Texts(t._NewAttr_Strength, t._NewAttr_Intelligence, t._NewAttr_Stunt));
+        Assert.True(t._Text2d_Intelligence.enable);
+        Assert.False(t._Text2d_Strength.enable);
+        Assert.Equal("True True False", t._SaveBtn.activeSelf + " " + t._CancelBtn.activeSelf + " " + t._CultivateBtn.activeSelf);
+        cancel.SendMessage("OnClick");
+        Assert.True(Game.AttrMgr.isSave);
+        Assert.Equal("  ", Texts(t._NewAttr_Strength, t._NewAttr_Intelligence, t._NewAttr_Stunt));
+        Assert.Equal("False False True", t._SaveBtn.activeSelf + " " + t._CancelBtn.activeSelf + " " + t._CultivateBtn.activeSelf);
+        Assert.False(t._Text2d_Strength.gameObject.activeSelf);
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP, new StructRoleTraining { attr0 = 40, attr1 = 50, attr2 = 5 });
+        ui.SendMessage("CreatTipPrefer_bw");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ROLE_TRAINING_SAVE_REQ, Assert.Single(Received(1)).MsgId);
+        Assert.Equal("培养成功", t._Tip_PanelZi.GetComponentInChildren<TextTip>().GetComponent<UILabel>().text);
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_SAVE_RESP, new StructRoleTraining { attr0 = 40, attr1 = 50, attr2 = 5 });
+        Assert.Equal("40 50 5", Texts(t._OrginalAttr_Strength, t._OrginalAttr_Intelligence, t._OrginalAttr_Stunt));
+        Assert.Equal(1f / 3, t._Exp_Strength.sliderValue, 4);
+        Assert.Equal("False False True", t._SaveBtn.activeSelf + " " + t._CancelBtn.activeSelf + " " + t._CultivateBtn.activeSelf);
+    }
+
+    [Fact] // upgrade-13 (the close tip)
     public void ClosingTheTipResetsTheTrainingButtonsAndValues()
     {
         GameObject ui = new GameObject("Cultivate");
