@@ -155,7 +155,150 @@ public class UpgradeTests : IDisposable
         });
     }
 
-    [Fact] // upgrade-2 (bag mode and the unload message; the rune panel waits for ClientItem.MutableRune)
+    /// A rune hole cell as the rune page holds it: the cell and its image.
+    static RuneLayInItemInfo_bw RuneCell(GameObject parent, int slot)
+    {
+        GameObject cell = Child(parent, "Hole" + slot);
+        Child(cell, "Image").AddComponent<ItemImageInfoData_bw>();
+        RuneLayInItemInfo_bw c = cell.AddComponent<RuneLayInItemInfo_bw>();
+        c._SlotId = slot;
+        return c;
+    }
+
+    static bool Locked(Component cell)
+    {
+        return cell.GetComponentInChildren<UITexture>().material == Singleton<MaterialRenderMgr_bw>.Instance.ObtainTextureMaterial_bw("suoa", null, false);
+    }
+
+    /// The rune page: six hole cells, the stone label, the refine panel with two lines, the heritage panel (closed).
+    static RunePanelUI_bw RunePanel()
+    {
+        GameObject ui = new GameObject("RuneUI");
+        GameObject xilian = Child(ui, "XiLian");
+        XiLianAttrInfo_bw[] rows = { AttrRow(xilian, 0), AttrRow(xilian, 1) };
+        xilian.AddComponent<XiLianPanelUI_bw>()._AttrList = rows;
+        GameObject heri = Child(ui, "Heritage");
+        heri.SetActive(false);
+        HeritageUI h = heri.AddComponent<HeritageUI>();
+        h.LeftCell = RuneCell(heri, 0);
+        h.lblItemName = Label(heri, "Name");
+        h.ComposeLblObj = new[] { Label(heri, "Attr0").gameObject, Label(heri, "Attr1").gameObject, Label(heri, "Attr2").gameObject };
+        return Add<RunePanelUI_bw>(ui, r =>
+        {
+            r._SelectImgList = new[] { Child(ui, "SelBag"), Child(ui, "SelEquip") };
+            r.ItemInfoList = new RuneLayInItemInfo_bw[6];
+            for (int i = 0; i < 6; i++)
+            {
+                r.ItemInfoList[i] = RuneCell(ui, i);
+            }
+            r._RuneStone = Label(ui, "Stone");
+            r._XiLianPanel = xilian.GetComponent<XiLianPanelUI_bw>();
+            r._HeritagePanel = h;
+        });
+    }
+
+    /// The worn weapon 7001 with a rune in hole 1: one locked line (0) and one open line (1).
+    static void WeaponWithRune()
+    {
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = 7001, item_id = 1001, count = 1, data = "" });
+        Game.RuneMgr.EquipInit(7001);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 7001, 1, Info(0, 1, 1020, 30), Info(1, 0, 0, 0), Info(2, 2, 1030, 15));
+    }
+
+    static ClientItem RuneInHole(RunePanelUI_bw page, int hole)
+    {
+        return (ClientItem)page.ItemInfoList[hole].GetItemProtoInfo_bw();
+    }
+
+    [Fact] // upgrade-1
+    public void RunePageShowsTheWeaponsRunesLocksUnopenedHolesAndCountsTheStones()
+    {
+        Game.ClientRoleInfo.glyphs_open_size = 3;
+        Game.ClientRoleInfo.glyphs_stone = 12;
+        WeaponWithRune();
+        RunePanelUI_bw page = RunePanel();
+        EngineHost.Step();
+        Assert.Null(RuneInHole(page, 0));
+        Assert.Equal(31001, RuneInHole(page, 1).GetItemID_bw());
+        Assert.Equal(new[] { false, false, false, true, true, true }, Array.ConvertAll(page.ItemInfoList, Locked));
+        Assert.Equal("符文石：12", page._RuneStone.text);
+
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_STONE_RESP, new StructInt { value = 20 });
+        Assert.Equal("符文石：20", page._RuneStone.text);
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_OPEN_SIZE_RESP, new StructInt { value = 4 });
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_UNLOAD, new S2CStructGlyphsPutOff { equip_id = 7001, glyphs_hole = 1 });
+        Assert.Null(RuneInHole(page, 1));
+        Assert.Equal(new[] { false, false, false, false, true, true }, Array.ConvertAll(page.ItemInfoList, Locked));
+    }
+
+    [Fact] // upgrade-2 (the embed and unload requests of the rune page)
+    public void RunePageEmbedsTheChosenBagRuneAndUnloadsTheRefinedOneFromTheWeapon()
+    {
+        Connect();
+        WeaponWithRune();
+        RuneInBag(9001);
+        RunePanelUI_bw page = RunePanel();
+        GameObject lay = new GameObject("LayInBtn");
+        lay.AddComponent<LayInBtn_bw>()._RuneUI = page.gameObject;
+        lay.GetComponent<LayInBtn_bw>()._XiLianUI = page._XiLianPanel.gameObject;
+        EngineHost.Step();
+        ClientItem bagRune;
+        Game.ItemPublican.LocateItemData_bw(9001, out bagRune);
+
+        Game.MonitorXiLianRune_bw(bagRune, Enum_XiLian_Type.Enum_XiLian_Bag);
+        page.SendMessage("OnRuneEmbItem_bw");
+        Assert.False(page._XiLianPanel.gameObject.activeSelf);
+        Game.MonitorXiLianRune_bw(RuneInHole(page, 1), Enum_XiLian_Type.Enum_XiLian_Equip);
+        lay.SendMessage("OnClick");
+
+        List<Server.Request> got = Received(2);
+        C2SStructGlyphsFill fill = Body<C2SStructGlyphsFill>(got[0]);
+        Assert.Equal(new object[] { 7001L, 9001L, -1 }, new object[] { fill.equip_id, fill.item_id, fill.hole });
+        Assert.Equal(C2S_ActionEnumEnum.C2S_GLYPHS_UNLOAD_REQ, got[1].MsgId);
+        C2SStructGlyphsUnload off = Body<C2SStructGlyphsUnload>(got[1]);
+        Assert.Equal(new object[] { 7001L, 1, -1 }, new object[] { off.equip_id, off.hole, off.slot });
+    }
+
+    [Fact] // upgrade-3
+    public void RefiningAWornRuneOpensTheRefinePanelOnItsHoleWithItsLines()
+    {
+        WeaponWithRune();
+        RunePanelUI_bw page = RunePanel();
+        EngineHost.Step();
+        GameObject xilian = page._XiLianPanel.gameObject;
+        Assert.False(xilian.activeSelf);
+
+        Game.MonitorXiLianRune_bw(RuneInHole(page, 1), Enum_XiLian_Type.Enum_XiLian_Equip);
+        Assert.True(xilian.activeSelf);
+        Assert.Equal(new object[] { 7001L, 1, Enum_XiLian_Type.Enum_XiLian_Equip },
+            new object[] { Game.RuneMgr.CurXiLianItemID, Game.RuneMgr.CurXiLianSlot, Game.RuneMgr.XiLianType });
+        Assert.Equal("物攻 +30", page._XiLianPanel._AttrList[0]._DescLabel.text);
+        Assert.Equal("点击锁定属性", page._XiLianPanel._AttrList[1]._DescLabel.text);
+
+        Game.MonitorXiLianRune_bw(null, Enum_XiLian_Type.Enum_XiLian_Bag);
+        Assert.False(xilian.activeSelf);
+    }
+
+    [Fact] // upgrade-6
+    public void HeritageOpensOnTheWornRuneWithItsNameAndLockedAttributes()
+    {
+        WeaponWithRune();
+        RunePanelUI_bw page = RunePanel();
+        EngineHost.Step();
+        HeritageUI h = page._HeritagePanel;
+
+        Game.MonitorHeritageRune_bw(RuneInHole(page, 1));
+        Assert.True(h.gameObject.activeSelf);
+        Assert.Equal(new object[] { 7001L, 1 }, new object[] { Game.RuneMgr.CurHerirageItemID, Game.RuneMgr.CurHeritageSlot });
+        Assert.Equal(31001, h.LeftCell.GetItemProtoInfo_bw().GetItemID_bw());
+        Assert.Equal("火焰符文", h.lblItemName.text);
+        Assert.Equal(RuneInHole(page, 1).GetItemQualityValueColor_bw(), h.lblItemName.color);
+        Assert.Equal(new[] { true, false, true }, Array.ConvertAll(h.ComposeLblObj, o => o.activeSelf));
+        Assert.Equal("物攻 +30", h.ComposeLblObj[0].GetComponent<UILabel>().text);
+        Assert.Equal("法攻 +15", h.ComposeLblObj[2].GetComponent<UILabel>().text);
+    }
+
+    [Fact] // upgrade-2 (bag mode and the unload message)
     public void LayInButtonAsksToChooseInBagModeAndUnloadsInEquipMode()
     {
         GameObject runeUI = new GameObject("RuneUI");
