@@ -572,56 +572,30 @@ public class ItemsTests : IDisposable
         Assert.True(craft == null);
     }
 
-    // the role page's equipment part as the role screen holds it: cells named in slot order and craft cells
-    class RolePage : MonoBehaviour, IEquipDataOwner_bw
-    {
-        public List<string> Avatar = new List<string>();
-        public ItemPlus_bw[] Cells;
-        public EquipDeCraftCellMgr_bw[] Crafts;
-
-        public void ClearEquipData_bw(int slotID) { Avatar.Add("clear " + slotID); }
-        public void SetEquipData_bw(ClientItem equip) { Avatar.Add(equip.Const.GetEquipAvatar_bw()); }
-        public EquipDeCraftCellMgr_bw[] GetCraftDatas_bw() { return Crafts; }
-        public ItemPlus_bw[] GetItemCellData_bw() { return Cells; }
-    }
-
-    [Fact] // items-14, the craft cells filled by EquipPartMgr_bw
-    public void CraftCellShowsForAnEquipmentWithABlueprintAndOpensItsStrengthenTab()
+    [Fact] // items-14
+    public void CraftCellOfTheRolePageOpensTheStrengthenPanelAtTheWeaponsTab()
     {
         StartGlobal();
         EngineHost.RegisterPrefab("PrefabN/UI/MainPanel", () => new GameObject("MainPanel"));
         EngineHost.RegisterPrefab("PrefabN/UI/StrongUI/StrongUIPanel_bw", () =>
         {
             GameObject panel = new GameObject("StrongUIPanel_bw");
-            Child(panel, "weapon1001").AddComponent<UIButtonMessage>();
+            Child(panel, "weapon1001").AddComponent<Receiver>();
             return panel;
         });
         UICommonCtrl ctrl = Add<UICommonCtrl>(new GameObject("MainUIPanel"), c => c.mMainUIPanel = "PrefabN/UI/MainPanel");
         ctrl.OpenNewPanelPrefab_bw("PrefabN/UI/MainPanel");
-        RolePage role = new GameObject("RoleEquip").AddComponent<RolePage>();
-        role.Cells = new[] { Cell<ItemPlus_bw>(role.gameObject, "Equip0"), Cell<ItemPlus_bw>(role.gameObject, "Equip1") };
-        role.Crafts = new[] { Child(role.gameObject, "Craft0").AddComponent<EquipDeCraftCellMgr_bw>(), Child(role.gameObject, "Craft1").AddComponent<EquipDeCraftCellMgr_bw>() };
         Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
-        Give(2, 1101, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY));
         Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        RoleEquipInfo_Mgr role = UpgradeTests.RoleEquipPage();
+        EngineHost.Step();
 
-        EquipPartMgr_bw part = new EquipPartMgr_bw(role, (int)Enum_Container_Style.Container_Style_Equipment);
-        part.Enable();
-        Assert.Equal(new[] { "sword01", "cloth01" }, role.Avatar);
-        Assert.Same(Mat("icon_sword01"), Icon(role.Cells[0]).material);
-        Assert.True(role.Crafts[0].gameObject.activeSelf);
-        Assert.False(role.Crafts[1].gameObject.activeSelf);
-
-        role.Crafts[0].gameObject.SendMessage("OnClick");
+        role._CraftCells[0].gameObject.SendMessage("OnClick");
         EngineHost.Step();
         Assert.Equal(1, ctrl.PanelCount);
         Assert.Equal("StrongUIPanel_bw(Clone)", ctrl.transform.GetChild(ctrl.transform.childCount - 1).name);
-
-        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = Slot(Enum_Container_Style.Container_Style_Bag, 1) });
-        part.Disable();
-        Assert.Equal("clear 0", role.Avatar[2]);
-        Assert.Null(role.Cells[0].GetItem_bw());
-        Assert.False(role.Crafts[0].gameObject.activeSelf);
+        EngineHost.Step();
+        Assert.Equal(new[] { -1 }, ctrl.GetComponentInChildren<Receiver>().Got);
     }
 
     // a weapon button as the strengthen page's prefab holds it
@@ -825,6 +799,7 @@ public class ItemsTests : IDisposable
     {
         public List<int> Got = new List<int>();
         void OnSelectAssistant(int id) { Got.Add(id); }
+        void OnClick() { Got.Add(-1); }
     }
 
     [Fact]

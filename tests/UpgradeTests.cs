@@ -155,6 +155,59 @@ public class UpgradeTests : IDisposable
         });
     }
 
+    /// The server creates an item and puts it into a slot of a container.
+    static void Place(long id, int itemId, Enum_Container_Style bag, int slot)
+    {
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = id, item_id = itemId, count = 1, data = "" });
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = id, slot_id = ((int)bag << 16) | slot });
+    }
+
+    /// The role page's equipment part: labels, the avatar, equipment cells named in slot order and their craft cells.
+    internal static RoleEquipInfo_Mgr RoleEquipPage()
+    {
+        GameObject ui = new GameObject("RoleEquip");
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject cell = Child(ui, "Equip" + i);
+            Child(cell, "Image").AddComponent<ItemImageInfoData_bw>();
+            cell.AddComponent<ItemPlus_bw>();
+        }
+        return Add<RoleEquipInfo_Mgr>(ui, r =>
+        {
+            r._LevelLable = Label(ui, "Level"); r._RoleNameLable = Label(ui, "Name"); r._LifeLable = Label(ui, "Life");
+            r._StrLable = Label(ui, "Str"); r._IntLable = Label(ui, "Int"); r._StuntLable = Label(ui, "Stunt");
+            r._RoleNameLable.font = new GameObject("Font").AddComponent<UIFont>();
+            r._RoleAvatar = new GameObject("RoleAvatar").AddComponent<RoleAvatar_bw>();
+            r._CraftCells = new[] { Child(ui, "Craft0").AddComponent<EquipDeCraftCellMgr_bw>(), Child(ui, "Craft1").AddComponent<EquipDeCraftCellMgr_bw>() };
+        });
+    }
+
+    [Fact] // upgrade-10
+    public void RoleEquipmentPageShowsTheRoleTheWornEquipmentItsAvatarAndCraftCells()
+    {
+        Game.ClientRoleInfo.role_name = "安娜贝尔卡琳娜";
+        Game.ClientRoleInfo.main_bag_size = 4;
+        Game.ClientRoleInfo.role_level = 1;
+        Place(1, 1001, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON);
+        Place(2, 1101, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY);
+        Place(3, 5001, Enum_Container_Style.Container_Style_Bag, 0);
+        RoleEquipInfo_Mgr page = RoleEquipPage();
+        EngineHost.Step();
+        ItemPlus_bw[] cells = page.GetComponentsInChildren<ItemPlus_bw>();
+        Assert.Equal("1级 安娜贝尔卡", page._LevelLable.text + " " + page._RoleNameLable.text);
+        Assert.Equal(new[] { 1001, 1101 }, Array.ConvertAll(cells, c => c.GetItem_bw().GetItemID_bw()));
+        Assert.Equal("sword01 cloth01", page._RoleAvatar.WeaponModel + " " + page._RoleAvatar.BodyModel);
+        Assert.Equal(new[] { true, false }, Array.ConvertAll(page._CraftCells, c => c.gameObject.activeSelf));
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 1500, power = 12, mentality = 8, trick = 3 });
+        Push(S2C_ActionEnumEnum.S2C_LEVEL_RESP, new StructLong { value = 2 });
+        Assert.Equal("1500/1500 12 8 3 2级", Texts(page._LifeLable, page._StrLable, page._IntLable, page._StuntLable, page._LevelLable));
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = 1 });
+        Assert.Null(cells[0].GetItem_bw());
+        Assert.Equal("", page._RoleAvatar.WeaponModel);
+        Assert.False(page._CraftCells[0].gameObject.activeSelf);
+    }
+
     /// A rune hole cell as the rune page holds it: the cell and its image.
     static RuneLayInItemInfo_bw RuneCell(GameObject parent, int slot)
     {
