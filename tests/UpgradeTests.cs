@@ -465,6 +465,55 @@ public class UpgradeTests : IDisposable
         Assert.Equal(new object[] { 9001L, 2, 1 }, new object[] { fresh.equip_id, fresh.hole, fresh.type });
     }
 
+    [Fact] // upgrade-7
+    public void SwipingTheRuneBagSpringsToTheNextRuneAndMakesItTheHeritageTarget()
+    {
+        Place(9001, 31001, Enum_Container_Style.Container_Style_Rune, 0);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 9001, 0, Info(0, 1, 1020, 30));
+        Place(9002, 31002, Enum_Container_Style.Container_Style_Rune, 1);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 9002, 0, Info(0, 0, 0, 0), Info(1, 2, 1030, 15));
+        GameObject strip = new GameObject("HeriBag");
+        RuneItemInfo_bw[] cells = new RuneItemInfo_bw[4];
+        for (int i = 0; i < cells.Length; i++)
+        {
+            GameObject cell = Child(strip, "Cell" + i);
+            Child(cell, "Image").AddComponent<ItemImageInfoData_bw>();
+            cells[i] = cell.AddComponent<RuneItemInfo_bw>();
+        }
+        RuneHeriBagController bag = Add<RuneHeriBagController>(strip, b =>
+        {
+            b.ItemCells = cells;
+            b.SelectLbl = Label(strip, "Select");
+            b.ComposeLblObj = new[] { Label(strip, "Attr0").gameObject, Label(strip, "Attr1").gameObject };
+        });
+        Func<string> shown = () => Game.RuneMgr.HeritageRightItemID + " " + bag.SelectLbl.text + " " + bag.ComposeLblObj[0].activeSelf + " " + bag.ComposeLblObj[1].activeSelf;
+        Assert.Equal("9001 火焰符文 True False", shown());
+        Assert.Equal("物攻 +30", bag.ComposeLblObj[0].GetComponent<UILabel>().text);
+
+        Camera cam = new GameObject("UICamera").AddComponent<Camera>();
+        cam.orthographic = true;
+        cam.transform.position = new Vector3(0, 0, -10);
+        UICamera.lastCamera = cam;
+        UICamera.lastHit = new RaycastHit { point = Vector3.zero };
+        UICamera.lastTouchPosition = new Vector2(480, 320);
+        DragRuneItem drag = cells[1].gameObject.AddComponent<DragRuneItem>();
+        drag.BagController = bag;
+        drag.target = strip.transform;
+        drag.SendMessage("OnPress", true);
+        UICamera.lastTouchPosition = new Vector2(0, 320);
+        drag.SendMessage("OnDrag", Vector2.zero);
+        Assert.Equal(-7.5f, strip.transform.localPosition.x, 3);
+        EngineHost.Step();
+        drag.SendMessage("OnPress", false);
+
+        Assert.Equal("9002 冰霜符文 False True", shown());
+        Assert.Equal("法攻 +15", bag.ComposeLblObj[1].GetComponent<UILabel>().text);
+        Assert.Equal(new[] { ClientItemInfo._DisableTint, Color.white, ClientItemInfo._DisableTint },
+            new[] { cells[1].GetComponentInChildren<UITexture>().color, cells[2].GetComponentInChildren<UITexture>().color, cells[3].GetComponentInChildren<UITexture>().color });
+        EngineHost.Run(120);
+        Assert.Equal(-119f, strip.transform.localPosition.x, 1);
+    }
+
     [Fact] // upgrade-8
     public void HeritageNeedsEqualLockCountsThenAsksAndSendsTheLegacy()
     {

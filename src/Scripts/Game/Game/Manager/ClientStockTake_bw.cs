@@ -141,8 +141,17 @@ public class ClientStockTake_bw
         item._SlotID = slotID;
         if (slotID != ClientContainerObj_bw.INVAILD_SLOT)
         {
-            GetPlayerBag_bw(StockTakeRule_bw.GetContainerBySlotId_bw(slotID))
-                .SetItemBySlotID_bw(StockTakeRule_bw.GetSlotInContainer_bw(slotID), item);
+            int containerID = StockTakeRule_bw.GetContainerBySlotId_bw(slotID);
+            int slot = StockTakeRule_bw.GetSlotInContainer_bw(slotID);
+            ClientContainerObj_bw bag = GetPlayerBag_bw(containerID);
+            // 服务器不告知格子数的容器 (符文, 神力背包): 扩大到放入的格子
+            if (containerID != (int)Enum_Container_Style.Container_Style_Bag
+                && containerID != (int)Enum_Container_Style.Container_Style_Jewel
+                && slot >= bag.GetCapacity_bw())
+            {
+                bag.SetCapacity_bw(slot + 1);
+            }
+            bag.SetItemBySlotID_bw(slot, item);
         }
         return srcSlotID;
     }
