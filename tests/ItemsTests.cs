@@ -543,6 +543,23 @@ public class ItemsTests : IDisposable
         Assert.False(craft.gameObject.activeSelf);
     }
 
+    [Fact]
+    public void CraftTakesTheWornEquipmentWhenTheBagHasNone()
+    {
+        Connect();
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
+        Give(2, 2001, 3, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Give(3, 2002, 1, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        ClientItem blueprint = Give(4, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, blueprint));
+        Assert.Equal("[00ff00]1/1", CraftRows(craft)[0]._DescLabel2.text);
+        craft.SendMessage("OnClickCraft_bw");
+        C2SStructItemUse use = Body<C2SStructItemUse>(Assert.Single(Sent(1)));
+        Assert.Equal(new long[] { 4, 1 }, new long[] { use.item_id, use.pet_id });
+    }
+
     [Fact] // items-13
     public void SeekingAMaterialEntersItsCopyOnceItIsPassedAndNotDuringAHang()
     {
