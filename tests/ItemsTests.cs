@@ -420,56 +420,151 @@ public class ItemsTests : IDisposable
         Assert.Null(ItemApplication.BlueprintOperate_bw.GetEquipBlueprint_bw(1002));
     }
 
-    // the role page's equipment part as the role screen holds it: cells named in slot order and craft cells
-    class RolePage : MonoBehaviour, IEquipDataOwner_bw
+    // the craft panel as the EquipMake prefab holds it: result cell, name, attributes, a grid and its material row
+    static CraftEquipMgr_bw CraftPanel()
     {
-        public List<string> Avatar = new List<string>();
-        public ItemPlus_bw[] Cells;
-        public EquipDeCraftCellMgr_bw[] Crafts;
-
-        public void ClearEquipData_bw(int slotID) { Avatar.Add("clear " + slotID); }
-        public void SetEquipData_bw(ClientItem equip) { Avatar.Add(equip.Const.GetEquipAvatar_bw()); }
-        public EquipDeCraftCellMgr_bw[] GetCraftDatas_bw() { return Crafts; }
-        public ItemPlus_bw[] GetItemCellData_bw() { return Cells; }
+        GameObject panel = new GameObject("EquipMake_bw(Clone)");
+        GameObject mat = new GameObject("Mat");
+        CraftMaterialMgr_bw row = mat.AddComponent<CraftMaterialMgr_bw>();
+        row._DescLabel1 = Child(mat, "Name").AddComponent<UILabel>();
+        row._DescLabel2 = Child(mat, "Num").AddComponent<UILabel>();
+        row._DragObj = mat.AddComponent<UIDragObject>();
+        row._ItemInfo = Cell<ItemPlus_bw>(mat, "Cell");
+        row._SeekBtn = Child(mat, "Seek");
+        return Add<CraftEquipMgr_bw>(panel, c =>
+        {
+            c._MatPrefab = mat;
+            c._ItemInfo = Cell<ItemPlus_bw>(panel, "Result");
+            c._ItemName = Child(panel, "Name").AddComponent<UILabel>();
+            c._ItemAttr = Child(panel, "Attr").AddComponent<UILabel>();
+            c._Grid = Child(panel, "Grid").transform;
+            c._Grid.gameObject.AddComponent<UIGrid>();
+            c._TitleLabel = Child(panel, "Title").AddComponent<UILabel>();
+        });
     }
 
-    [Fact] // items-14, the craft cells filled by EquipPartMgr_bw
-    public void CraftCellShowsForAnEquipmentWithABlueprintAndOpensItsStrengthenTab()
+    static CraftMaterialMgr_bw[] CraftRows(CraftEquipMgr_bw craft)
+    {
+        return craft._Grid.GetComponentsInChildren<CraftMaterialMgr_bw>();
+    }
+
+    [Fact] // items-11
+    public void CraftPanelShowsTheResultAndTheMaterialCountsAsTheBagChanges()
+    {
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0), "4");
+        Give(2, 2001, 2, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        ClientItem blueprint = Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, blueprint));
+        Assert.Equal("打造", craft._TitleLabel.text);
+        Assert.Same(Mat("icon_sword02"), Icon(craft._ItemInfo).material);
+        Assert.Equal("[a335ee]精钢剑[-]", craft._ItemName.text);
+        Assert.Equal("+4\n力量 +20\n特技 +5", craft._ItemAttr.text);
+        CraftMaterialMgr_bw[] rows = CraftRows(craft);
+        Assert.Equal(new[] { "mat_0", "mat_1", "mat_2" }, Array.ConvertAll(rows, r => r.name));
+        Assert.Equal(new[] { "[00ff00]1/1", "[ff0000]2[-]/3", "[ff0000]0[-]/1" }, Array.ConvertAll(rows, r => r._DescLabel2.text));
+        Assert.Equal("[ffffff]铁矿石[-]", rows[1]._DescLabel1.text);
+
+        Give(4, 2002, 1, Slot(Enum_Container_Style.Container_Style_Bag, 3));
+        Assert.Equal("[00ff00]1/1", rows[2]._DescLabel2.text);
+    }
+
+    [Fact] // items-12
+    public void CraftNeedsTheMaterialsAndABagSlotThenUsesTheBlueprintAndCloses()
+    {
+        Connect();
+        List<string> prompts = Prompts();
+        Game.ClientRoleInfo.main_bag_size = 4;
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Give(2, 2001, 3, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        ClientItem blueprint = Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, blueprint));
+
+        craft.SendMessage("OnClickCraft_bw");
+        Give(4, 2002, 1, Slot(Enum_Container_Style.Container_Style_Bag, 3));
+        craft.SendMessage("OnClickCraft_bw");
+        Assert.Equal(new[] { "1104 材料不足，无法制作", "2105 背包已满，无法制作" }, prompts);
+        Assert.True(craft.gameObject.activeSelf);
+
+        Push(S2C_ActionEnumEnum.S2C_ADD_MAIN_BAG_SIZE_RESP, new StructInt { value = 5 });
+        craft.SendMessage("OnClickCraft_bw");
+        C2SStructItemUse use = Body<C2SStructItemUse>(Assert.Single(Sent(1)));
+        Assert.Equal(new long[] { 3, 1, 0 }, new long[] { use.item_id, use.pet_id, use.all });
+        Assert.False(craft.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void CraftTakesTheWornEquipmentWhenTheBagHasNone()
+    {
+        Connect();
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
+        Give(2, 2001, 3, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Give(3, 2002, 1, Slot(Enum_Container_Style.Container_Style_Bag, 1));
+        ClientItem blueprint = Give(4, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, blueprint));
+        Assert.Equal("[00ff00]1/1", CraftRows(craft)[0]._DescLabel2.text);
+        craft.SendMessage("OnClickCraft_bw");
+        C2SStructItemUse use = Body<C2SStructItemUse>(Assert.Single(Sent(1)));
+        Assert.Equal(new long[] { 4, 1 }, new long[] { use.item_id, use.pet_id });
+    }
+
+    [Fact] // items-13
+    public void SeekingAMaterialEntersItsCopyOnceItIsPassedAndNotDuringAHang()
+    {
+        MessageBoxPrefab();
+        List<string> prompts = Prompts();
+        GameObject gate = new GameObject("GHOut");
+        Add<GuideGlobalMgr_bw>(new GameObject("MainUIPanel"), g => g._GHOut = gate);
+        CraftEquipMgr_bw craft = CraftPanel();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        Game.MonitorOpenEquipCraftUI_bw(new OpenEquipCraftData(0, Give(2, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 1))));
+        CraftMaterialMgr_bw ore = CraftRows(craft)[1];
+
+        Game.Instance._OnlineHangLastTime = 5;
+        ore.OnGuide_bw();
+        Assert.Equal(new[] { "3303 正在挂机中" }, prompts);
+        Game.Instance._OnlineHangLastTime = 0;
+        ore.OnGuide_bw();
+        EngineHost.Step();
+        Assert.Equal("尚未通关掉落该材料的副本", ore.GetComponentInChildren<UIMessageBoxController>().m_LabelMessage.text);
+        Assert.True(craft != null);
+
+        Game.BattleSysMgr.CopyPassed_bw(101, 3);
+        ore.OnGuide_bw();
+        EngineHost.Step();
+        Assert.Equal(101, Game.BattleSysMgr.GuideCopy);
+        Assert.Equal(CopyGuideType.Mission, Game.BattleSysMgr.GuideType);
+        Assert.True(craft == null);
+    }
+
+    [Fact] // items-14
+    public void CraftCellOfTheRolePageOpensTheStrengthenPanelAtTheWeaponsTab()
     {
         StartGlobal();
         EngineHost.RegisterPrefab("PrefabN/UI/MainPanel", () => new GameObject("MainPanel"));
         EngineHost.RegisterPrefab("PrefabN/UI/StrongUI/StrongUIPanel_bw", () =>
         {
             GameObject panel = new GameObject("StrongUIPanel_bw");
-            Child(panel, "weapon1001").AddComponent<UIButtonMessage>();
+            Child(panel, "weapon1001").AddComponent<Receiver>();
             return panel;
         });
         UICommonCtrl ctrl = Add<UICommonCtrl>(new GameObject("MainUIPanel"), c => c.mMainUIPanel = "PrefabN/UI/MainPanel");
         ctrl.OpenNewPanelPrefab_bw("PrefabN/UI/MainPanel");
-        RolePage role = new GameObject("RoleEquip").AddComponent<RolePage>();
-        role.Cells = new[] { Cell<ItemPlus_bw>(role.gameObject, "Equip0"), Cell<ItemPlus_bw>(role.gameObject, "Equip1") };
-        role.Crafts = new[] { Child(role.gameObject, "Craft0").AddComponent<EquipDeCraftCellMgr_bw>(), Child(role.gameObject, "Craft1").AddComponent<EquipDeCraftCellMgr_bw>() };
         Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
-        Give(2, 1101, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY));
         Give(3, 5001, 1, Slot(Enum_Container_Style.Container_Style_Bag, 0));
+        RoleEquipInfo_Mgr role = UpgradeTests.RoleEquipPage();
+        EngineHost.Step();
 
-        EquipPartMgr_bw part = new EquipPartMgr_bw(role, (int)Enum_Container_Style.Container_Style_Equipment);
-        part.Enable();
-        Assert.Equal(new[] { "sword01", "cloth01" }, role.Avatar);
-        Assert.Same(Mat("icon_sword01"), Icon(role.Cells[0]).material);
-        Assert.True(role.Crafts[0].gameObject.activeSelf);
-        Assert.False(role.Crafts[1].gameObject.activeSelf);
-
-        role.Crafts[0].gameObject.SendMessage("OnClick");
+        role._CraftCells[0].gameObject.SendMessage("OnClick");
         EngineHost.Step();
         Assert.Equal(1, ctrl.PanelCount);
         Assert.Equal("StrongUIPanel_bw(Clone)", ctrl.transform.GetChild(ctrl.transform.childCount - 1).name);
-
-        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = Slot(Enum_Container_Style.Container_Style_Bag, 1) });
-        part.Disable();
-        Assert.Equal("clear 0", role.Avatar[2]);
-        Assert.Null(role.Cells[0].GetItem_bw());
-        Assert.False(role.Crafts[0].gameObject.activeSelf);
+        EngineHost.Step();
+        Assert.Equal(new[] { -1 }, ctrl.GetComponentInChildren<Receiver>().Got);
     }
 
     // a weapon button as the strengthen page's prefab holds it
@@ -530,6 +625,48 @@ public class ItemsTests : IDisposable
         Assert.False(stuff.activeSelf);
     }
 
+    [Fact] // items-15
+    public void StrengthenTabsShowOnePartEachFillTheirCellsAndSortTheStoneBag()
+    {
+        Connect();
+        Give(1, 1001, 1, Slot(Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON));
+        GameObject ui = new GameObject("StrongUI");
+        GameObject grid = Child(ui, "Grid");
+        GameObject combine = Child(ui, "Combine");
+        CreateWeaponInfo_bw info = combine.AddComponent<CreateWeaponInfo_bw>();
+        info._AttrLabel = Child(combine, "Attr").AddComponent<UILabel>();
+        ItemPlus_bw combineCell = Cell<ItemPlus_bw>(combine, "Cell0");
+        GameObject symbol = Child(ui, "Symbol");
+        symbol.AddComponent<CreateRuneWeapon_bw>();
+        ItemPlus_bw runeCell = Cell<ItemPlus_bw>(symbol, "Cell0");
+        StrongMgr_bw strong = ui.AddComponent<StrongMgr_bw>();
+        strong._ParentTrans = grid.transform;
+        strong._WeaponPrefab = WeaponPrefab();
+        strong._StuffPanel = Child(ui, "Stuff").transform;
+        StrongPanelMgr_bw tabs = ui.AddComponent<StrongPanelMgr_bw>();
+        tabs._WeaponCreate = ui.AddComponent<CreateWeapon_bw>();
+        tabs._CombiningGObj = combine;
+        tabs._InlayGObj = Child(ui, "Inlay");
+        tabs._SymbolGObj = symbol;
+        Func<string> shown = () => grid.activeSelf + " " + combine.activeSelf + " " + tabs._InlayGObj.activeSelf + " " + symbol.activeSelf;
+        EngineHost.Step();
+        Assert.NotNull(grid.transform.Find("weapon1001"));
+        Assert.Equal("True False False False", shown());
+
+        tabs.SetStateCombining_bw();
+        Assert.Equal("False True False False", shown());
+        Assert.Equal(1001, combineCell.GetItem_bw().GetItemID_bw());
+        Assert.False(info._AttrLabel.gameObject.activeSelf);
+        tabs.SetStateInlay_bw();
+        Assert.Equal("False False True False", shown());
+        tabs.SetStateSymbol_bw();
+        Assert.Equal("False False False True", shown());
+        Assert.Equal(1001, runeCell.GetItem_bw().GetItemID_bw());
+
+        tabs.OnResortStoneBag_bw();
+        Assert.Equal(2, Body<C2SStructBagArrange>(Assert.Single(Sent(1))).bag);
+    }
+
     [Fact] // items-17
     public void MaterialStripMovesByACellAndTheTipShowsNameAndDescription()
     {
@@ -570,6 +707,35 @@ public class ItemsTests : IDisposable
         Assert.Equal(52f, shown.GetComponentInChildren<UISlicedSprite>().transform.localScale.y);
     }
 
+    [Fact] // items-18
+    public void RoleTabsShowOneViewTheTrainingOptionsOfTheVipAndTheUnsavedTraining()
+    {
+        Game.ClientRoleInfo.training_value = new StructRoleTraining { attr0 = 30 };
+        Game.VipMgr.SetVipLevel_bw(4);
+        GameObject ui = new GameObject("RoleBag");
+        GameObject attr = Child(ui, "Attribute");
+        attr.SetActive(false);
+        CultivateFairyUI_bw training = UpgradeTests.TrainingScreen(attr);
+        RoleBagUIMgr_bw role = Add<RoleBagUIMgr_bw>(ui, r =>
+        {
+            r._BagGO = Child(ui, "Bag");
+            r._DetailGO = Child(ui, "Detail");
+            r._AttributeGO = attr;
+            r.obj = new[] { Child(ui, "Opt1"), Child(ui, "Opt2"), Child(ui, "Opt3"), Child(ui, "Opt4"), Child(ui, "Opt5") };
+        });
+        Func<string> shown = () => role._BagGO.activeSelf + " " + role._DetailGO.activeSelf + " " + attr.activeSelf;
+        Assert.Equal("True False False", shown());
+        role.SetRoleUIStateDetail_bw();
+        Assert.Equal("False True False", shown());
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP, new StructRoleTraining { attr0 = 35 });
+        role.SetRoleUIStateAttribute_bw();
+        Assert.Equal("False False True", shown());
+        Assert.Equal(new[] { true, true, true, true, false }, Array.ConvertAll(role.obj, o => o.activeSelf));
+        Assert.Equal("+5", training._NewAttr_Strength.text);
+        Assert.True(training._SaveBtn.activeSelf);
+    }
+
     [Fact] // items-19
     public void AssistantRowShowsProgressAndSendsItsIdOnClick()
     {
@@ -602,6 +768,7 @@ public class ItemsTests : IDisposable
     {
         public List<int> Got = new List<int>();
         void OnSelectAssistant(int id) { Got.Add(id); }
+        void OnClick() { Got.Add(-1); }
     }
 
     [Fact]

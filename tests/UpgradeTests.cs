@@ -92,7 +92,203 @@ public class UpgradeTests : IDisposable
         });
     }
 
-    [Fact] // upgrade-2 (bag mode and the unload message; the rune panel waits for ClientItem.MutableRune)
+    /// The server creates an item and puts it into a slot of a container.
+    static void Place(long id, int itemId, Enum_Container_Style bag, int slot)
+    {
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = id, item_id = itemId, count = 1, data = "" });
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = id, slot_id = ((int)bag << 16) | slot });
+    }
+
+    /// The role page's equipment part: labels, the avatar, equipment cells named in slot order and their craft cells.
+    internal static RoleEquipInfo_Mgr RoleEquipPage()
+    {
+        GameObject ui = new GameObject("RoleEquip");
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject cell = Child(ui, "Equip" + i);
+            Child(cell, "Image").AddComponent<ItemImageInfoData_bw>();
+            cell.AddComponent<ItemPlus_bw>();
+        }
+        return Add<RoleEquipInfo_Mgr>(ui, r =>
+        {
+            r._LevelLable = Label(ui, "Level"); r._RoleNameLable = Label(ui, "Name"); r._LifeLable = Label(ui, "Life");
+            r._StrLable = Label(ui, "Str"); r._IntLable = Label(ui, "Int"); r._StuntLable = Label(ui, "Stunt");
+            r._RoleNameLable.font = new GameObject("Font").AddComponent<UIFont>();
+            r._RoleAvatar = new GameObject("RoleAvatar").AddComponent<RoleAvatar_bw>();
+            r._CraftCells = new[] { Child(ui, "Craft0").AddComponent<EquipDeCraftCellMgr_bw>(), Child(ui, "Craft1").AddComponent<EquipDeCraftCellMgr_bw>() };
+        });
+    }
+
+    [Fact] // upgrade-10
+    public void RoleEquipmentPageShowsTheRoleTheWornEquipmentItsAvatarAndCraftCells()
+    {
+        Game.ClientRoleInfo.role_name = "安娜贝尔卡琳娜";
+        Game.ClientRoleInfo.main_bag_size = 4;
+        Game.ClientRoleInfo.role_level = 1;
+        Place(1, 1001, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON);
+        Place(2, 1101, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY);
+        Place(3, 5001, Enum_Container_Style.Container_Style_Bag, 0);
+        RoleEquipInfo_Mgr page = RoleEquipPage();
+        EngineHost.Step();
+        ItemPlus_bw[] cells = page.GetComponentsInChildren<ItemPlus_bw>();
+        Assert.Equal("1级 安娜贝尔卡", page._LevelLable.text + " " + page._RoleNameLable.text);
+        Assert.Equal(new[] { 1001, 1101 }, Array.ConvertAll(cells, c => c.GetItem_bw().GetItemID_bw()));
+        Assert.Equal("sword01 cloth01", page._RoleAvatar.WeaponModel + " " + page._RoleAvatar.BodyModel);
+        Assert.Equal(new[] { true, false }, Array.ConvertAll(page._CraftCells, c => c.gameObject.activeSelf));
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 1500, power = 12, mentality = 8, trick = 3 });
+        Push(S2C_ActionEnumEnum.S2C_LEVEL_RESP, new StructLong { value = 2 });
+        Assert.Equal("1500/1500 12 8 3 2级", Texts(page._LifeLable, page._StrLable, page._IntLable, page._StuntLable, page._LevelLable));
+        Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = 1 });
+        Assert.Null(cells[0].GetItem_bw());
+        Assert.Equal("", page._RoleAvatar.WeaponModel);
+        Assert.False(page._CraftCells[0].gameObject.activeSelf);
+    }
+
+    /// A rune hole cell as the rune page holds it: the cell and its image.
+    static RuneLayInItemInfo_bw RuneCell(GameObject parent, int slot)
+    {
+        GameObject cell = Child(parent, "Hole" + slot);
+        Child(cell, "Image").AddComponent<ItemImageInfoData_bw>();
+        RuneLayInItemInfo_bw c = cell.AddComponent<RuneLayInItemInfo_bw>();
+        c._SlotId = slot;
+        return c;
+    }
+
+    static bool Locked(Component cell)
+    {
+        return cell.GetComponentInChildren<UITexture>().material == Singleton<MaterialRenderMgr_bw>.Instance.ObtainTextureMaterial_bw("suoa", null, false);
+    }
+
+    /// The rune page: six hole cells, the stone label, the refine panel with two lines, the heritage panel (closed).
+    static RunePanelUI_bw RunePanel()
+    {
+        GameObject ui = new GameObject("RuneUI");
+        GameObject xilian = Child(ui, "XiLian");
+        XiLianAttrInfo_bw[] rows = { AttrRow(xilian, 0), AttrRow(xilian, 1) };
+        xilian.AddComponent<XiLianPanelUI_bw>()._AttrList = rows;
+        GameObject heri = Child(ui, "Heritage");
+        heri.SetActive(false);
+        HeritageUI h = heri.AddComponent<HeritageUI>();
+        h.LeftCell = RuneCell(heri, 0);
+        h.lblItemName = Label(heri, "Name");
+        h.ComposeLblObj = new[] { Label(heri, "Attr0").gameObject, Label(heri, "Attr1").gameObject, Label(heri, "Attr2").gameObject };
+        return Add<RunePanelUI_bw>(ui, r =>
+        {
+            r._SelectImgList = new[] { Child(ui, "SelBag"), Child(ui, "SelEquip") };
+            r.ItemInfoList = new RuneLayInItemInfo_bw[6];
+            for (int i = 0; i < 6; i++)
+            {
+                r.ItemInfoList[i] = RuneCell(ui, i);
+            }
+            r._RuneStone = Label(ui, "Stone");
+            r._XiLianPanel = xilian.GetComponent<XiLianPanelUI_bw>();
+            r._HeritagePanel = h;
+        });
+    }
+
+    /// The worn weapon 7001 with a rune in hole 1: one locked line (0) and one open line (1).
+    static void WeaponWithRune()
+    {
+        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = 7001, item_id = 1001, count = 1, data = "" });
+        Game.RuneMgr.EquipInit(7001);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 7001, 1, Info(0, 1, 1020, 30), Info(1, 0, 0, 0), Info(2, 2, 1030, 15));
+    }
+
+    static ClientItem RuneInHole(RunePanelUI_bw page, int hole)
+    {
+        return (ClientItem)page.ItemInfoList[hole].GetItemProtoInfo_bw();
+    }
+
+    [Fact] // upgrade-1
+    public void RunePageShowsTheWeaponsRunesLocksUnopenedHolesAndCountsTheStones()
+    {
+        Game.ClientRoleInfo.glyphs_open_size = 3;
+        Game.ClientRoleInfo.glyphs_stone = 12;
+        WeaponWithRune();
+        RunePanelUI_bw page = RunePanel();
+        EngineHost.Step();
+        Assert.Null(RuneInHole(page, 0));
+        Assert.Equal(31001, RuneInHole(page, 1).GetItemID_bw());
+        Assert.Equal(new[] { false, false, false, true, true, true }, Array.ConvertAll(page.ItemInfoList, Locked));
+        Assert.Equal("符文石：12", page._RuneStone.text);
+
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_STONE_RESP, new StructInt { value = 20 });
+        Assert.Equal("符文石：20", page._RuneStone.text);
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_OPEN_SIZE_RESP, new StructInt { value = 4 });
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_UNLOAD, new S2CStructGlyphsPutOff { equip_id = 7001, glyphs_hole = 1 });
+        Assert.Null(RuneInHole(page, 1));
+        Assert.Equal(new[] { false, false, false, false, true, true }, Array.ConvertAll(page.ItemInfoList, Locked));
+    }
+
+    [Fact] // upgrade-2 (the embed and unload requests of the rune page)
+    public void RunePageEmbedsTheChosenBagRuneAndUnloadsTheRefinedOneFromTheWeapon()
+    {
+        Connect();
+        WeaponWithRune();
+        RuneInBag(9001);
+        RunePanelUI_bw page = RunePanel();
+        GameObject lay = new GameObject("LayInBtn");
+        lay.AddComponent<LayInBtn_bw>()._RuneUI = page.gameObject;
+        lay.GetComponent<LayInBtn_bw>()._XiLianUI = page._XiLianPanel.gameObject;
+        EngineHost.Step();
+        ClientItem bagRune;
+        Game.ItemPublican.LocateItemData_bw(9001, out bagRune);
+
+        Game.MonitorXiLianRune_bw(bagRune, Enum_XiLian_Type.Enum_XiLian_Bag);
+        page.SendMessage("OnRuneEmbItem_bw");
+        Assert.False(page._XiLianPanel.gameObject.activeSelf);
+        Game.MonitorXiLianRune_bw(RuneInHole(page, 1), Enum_XiLian_Type.Enum_XiLian_Equip);
+        lay.SendMessage("OnClick");
+
+        List<Server.Request> got = Received(2);
+        C2SStructGlyphsFill fill = Body<C2SStructGlyphsFill>(got[0]);
+        Assert.Equal(new object[] { 7001L, 9001L, -1 }, new object[] { fill.equip_id, fill.item_id, fill.hole });
+        Assert.Equal(C2S_ActionEnumEnum.C2S_GLYPHS_UNLOAD_REQ, got[1].MsgId);
+        C2SStructGlyphsUnload off = Body<C2SStructGlyphsUnload>(got[1]);
+        Assert.Equal(new object[] { 7001L, 1, -1 }, new object[] { off.equip_id, off.hole, off.slot });
+    }
+
+    [Fact] // upgrade-3
+    public void RefiningAWornRuneOpensTheRefinePanelOnItsHoleWithItsLines()
+    {
+        WeaponWithRune();
+        RunePanelUI_bw page = RunePanel();
+        EngineHost.Step();
+        GameObject xilian = page._XiLianPanel.gameObject;
+        Assert.False(xilian.activeSelf);
+
+        Game.MonitorXiLianRune_bw(RuneInHole(page, 1), Enum_XiLian_Type.Enum_XiLian_Equip);
+        Assert.True(xilian.activeSelf);
+        Assert.Equal(new object[] { 7001L, 1, Enum_XiLian_Type.Enum_XiLian_Equip },
+            new object[] { Game.RuneMgr.CurXiLianItemID, Game.RuneMgr.CurXiLianSlot, Game.RuneMgr.XiLianType });
+        Assert.Equal("物攻 +30", page._XiLianPanel._AttrList[0]._DescLabel.text);
+        Assert.Equal("点击锁定属性", page._XiLianPanel._AttrList[1]._DescLabel.text);
+
+        Game.MonitorXiLianRune_bw(null, Enum_XiLian_Type.Enum_XiLian_Bag);
+        Assert.False(xilian.activeSelf);
+    }
+
+    [Fact] // upgrade-6
+    public void HeritageOpensOnTheWornRuneWithItsNameAndLockedAttributes()
+    {
+        WeaponWithRune();
+        RunePanelUI_bw page = RunePanel();
+        EngineHost.Step();
+        HeritageUI h = page._HeritagePanel;
+
+        Game.MonitorHeritageRune_bw(RuneInHole(page, 1));
+        Assert.True(h.gameObject.activeSelf);
+        Assert.Equal(new object[] { 7001L, 1 }, new object[] { Game.RuneMgr.CurHerirageItemID, Game.RuneMgr.CurHeritageSlot });
+        Assert.Equal(31001, h.LeftCell.GetItemProtoInfo_bw().GetItemID_bw());
+        Assert.Equal("火焰符文", h.lblItemName.text);
+        Assert.Equal(RuneInHole(page, 1).GetItemQualityValueColor_bw(), h.lblItemName.color);
+        Assert.Equal(new[] { true, false, true }, Array.ConvertAll(h.ComposeLblObj, o => o.activeSelf));
+        Assert.Equal("物攻 +30", h.ComposeLblObj[0].GetComponent<UILabel>().text);
+        Assert.Equal("法攻 +15", h.ComposeLblObj[2].GetComponent<UILabel>().text);
+    }
+
+    [Fact] // upgrade-2 (bag mode and the unload message)
     public void LayInButtonAsksToChooseInBagModeAndUnloadsInEquipMode()
     {
         GameObject runeUI = new GameObject("RuneUI");
@@ -206,6 +402,55 @@ public class UpgradeTests : IDisposable
         Assert.Equal(new object[] { 9001L, 2, 1 }, new object[] { fresh.equip_id, fresh.hole, fresh.type });
     }
 
+    [Fact] // upgrade-7
+    public void SwipingTheRuneBagSpringsToTheNextRuneAndMakesItTheHeritageTarget()
+    {
+        Place(9001, 31001, Enum_Container_Style.Container_Style_Rune, 0);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 9001, 0, Info(0, 1, 1020, 30));
+        Place(9002, 31002, Enum_Container_Style.Container_Style_Rune, 1);
+        Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 9002, 0, Info(0, 0, 0, 0), Info(1, 2, 1030, 15));
+        GameObject strip = new GameObject("HeriBag");
+        RuneItemInfo_bw[] cells = new RuneItemInfo_bw[4];
+        for (int i = 0; i < cells.Length; i++)
+        {
+            GameObject cell = Child(strip, "Cell" + i);
+            Child(cell, "Image").AddComponent<ItemImageInfoData_bw>();
+            cells[i] = cell.AddComponent<RuneItemInfo_bw>();
+        }
+        RuneHeriBagController bag = Add<RuneHeriBagController>(strip, b =>
+        {
+            b.ItemCells = cells;
+            b.SelectLbl = Label(strip, "Select");
+            b.ComposeLblObj = new[] { Label(strip, "Attr0").gameObject, Label(strip, "Attr1").gameObject };
+        });
+        Func<string> shown = () => Game.RuneMgr.HeritageRightItemID + " " + bag.SelectLbl.text + " " + bag.ComposeLblObj[0].activeSelf + " " + bag.ComposeLblObj[1].activeSelf;
+        Assert.Equal("9001 火焰符文 True False", shown());
+        Assert.Equal("物攻 +30", bag.ComposeLblObj[0].GetComponent<UILabel>().text);
+
+        Camera cam = new GameObject("UICamera").AddComponent<Camera>();
+        cam.orthographic = true;
+        cam.transform.position = new Vector3(0, 0, -10);
+        UICamera.lastCamera = cam;
+        UICamera.lastHit = new RaycastHit { point = Vector3.zero };
+        UICamera.lastTouchPosition = new Vector2(480, 320);
+        DragRuneItem drag = cells[1].gameObject.AddComponent<DragRuneItem>();
+        drag.BagController = bag;
+        drag.target = strip.transform;
+        drag.SendMessage("OnPress", true);
+        UICamera.lastTouchPosition = new Vector2(0, 320);
+        drag.SendMessage("OnDrag", Vector2.zero);
+        Assert.Equal(-7.5f, strip.transform.localPosition.x, 3);
+        EngineHost.Step();
+        drag.SendMessage("OnPress", false);
+
+        Assert.Equal("9002 冰霜符文 False True", shown());
+        Assert.Equal("法攻 +15", bag.ComposeLblObj[1].GetComponent<UILabel>().text);
+        Assert.Equal(new[] { ClientItemInfo._DisableTint, Color.white, ClientItemInfo._DisableTint },
+            new[] { cells[1].GetComponentInChildren<UITexture>().color, cells[2].GetComponentInChildren<UITexture>().color, cells[3].GetComponentInChildren<UITexture>().color });
+        EngineHost.Run(120);
+        Assert.Equal(-119f, strip.transform.localPosition.x, 1);
+    }
+
     [Fact] // upgrade-8
     public void HeritageNeedsEqualLockCountsThenAsksAndSendsTheLegacy()
     {
@@ -269,7 +514,7 @@ public class UpgradeTests : IDisposable
         });
     }
 
-    [Fact] // upgrade-12, with upgrade-11's option click (the training screen waits for AttManager_bw members)
+    [Fact] // upgrade-12, with upgrade-11's option click
     public void TrainingTakesTheChosenOptionAndNeedsGoldForTheFirst()
     {
         Connect();
@@ -306,7 +551,98 @@ public class UpgradeTests : IDisposable
         Assert.Single(_centre);
     }
 
-    [Fact] // upgrade-13 (the close tip; save, cancel and the training screen wait for AttManager_bw members)
+    /// The training screen as the role page holds it: values, caps, costs, deltas, sliders, its buttons and VIP options.
+    internal static CultivateFairyUI_bw TrainingScreen(GameObject ui)
+    {
+        GameObject train = Child(ui, "CultivateBtn");
+        GameObject opt1 = Child(ui, "Option1");
+        AttributeOpt_bw o = opt1.AddComponent<AttributeOpt_bw>();
+        o.AttributeBtn = train.AddComponent<BtnCultivateMgr_bw>();
+        o.OptionID = 1;
+        return Add<CultivateFairyUI_bw>(ui, c =>
+        {
+            c._FairyDesc = Label(ui, "Cap0"); c._FairyDesc1 = Label(ui, "Cap1"); c._FairyDesc2 = Label(ui, "Cap2");
+            c._OrginalAttr_Strength = Label(ui, "Str"); c._OrginalAttr_Intelligence = Label(ui, "Int"); c._OrginalAttr_Stunt = Label(ui, "Stu");
+            c._NewAttr_Strength = Label(ui, "NewStr"); c._NewAttr_Intelligence = Label(ui, "NewInt"); c._NewAttr_Stunt = Label(ui, "NewStu");
+            c._Primary_lbl_value = Label(ui, "Cost1"); c._intermediate_lbl_value = Label(ui, "Cost2");
+            c._Senior_lbl_value = Label(ui, "Cost3"); c._Super_lbl_value = Label(ui, "Cost4");
+            c._Text2d_Strength = Child(ui, "UpStr").AddComponent<UIImageButton>();
+            c._Text2d_Intelligence = Child(ui, "UpInt").AddComponent<UIImageButton>();
+            c._Text2d_Stunt = Child(ui, "UpStu").AddComponent<UIImageButton>();
+            c._Exp_Strength = Child(ui, "ExpStr").AddComponent<UISlider>();
+            c._Exp_Intelligence = Child(ui, "ExpInt").AddComponent<UISlider>();
+            c._Exp_Stunt = Child(ui, "ExpStu").AddComponent<UISlider>();
+            c._Tip_PanelZi = Child(ui, "Tip").transform;
+            c._CultivateBtn = train; c._SaveBtn = Child(ui, "Save"); c._CancelBtn = Child(ui, "Cancel"); c._Option1Btn = opt1;
+            c.objzs = new[] { Child(ui, "Opt1"), Child(ui, "Opt2"), Child(ui, "Opt3"), Child(ui, "Opt4"), Child(ui, "Opt5") };
+        });
+    }
+
+    static string Texts(params UILabel[] labels)
+    {
+        return string.Join(" ", Array.ConvertAll(labels, l => l.text));
+    }
+
+    [Fact] // upgrade-11
+    public void TrainingScreenShowsTheValuesCapsCostsAndTheOptionsOfTheVipAndPicksTheFirst()
+    {
+        Game.ClientRoleInfo.role_level = 35;
+        Game.ClientRoleInfo.training_value = new StructRoleTraining { attr0 = 30, attr1 = 60, attr2 = 0 };
+        Game.VipMgr.SetVipLevel_bw(4);
+        CultivateFairyUI_bw t = TrainingScreen(new GameObject("Cultivate"));
+        EngineHost.Step();
+
+        Assert.Equal("30 60 0", Texts(t._OrginalAttr_Strength, t._OrginalAttr_Intelligence, t._OrginalAttr_Stunt));
+        Assert.Equal("120 120 120", Texts(t._FairyDesc, t._FairyDesc1, t._FairyDesc2));
+        Assert.Equal("40 10 20 40", Texts(t._Primary_lbl_value, t._intermediate_lbl_value, t._Senior_lbl_value, t._Super_lbl_value));
+        Assert.Equal(new[] { 0.25f, 0.5f, 0f }, new[] { t._Exp_Strength.sliderValue, t._Exp_Intelligence.sliderValue, t._Exp_Stunt.sliderValue });
+        Assert.Equal(new[] { true, true, true, true, false }, Array.ConvertAll(t.objzs, o => o.activeSelf));
+        Assert.True(t._CultivateBtn.GetComponent<BtnCultivateMgr_bw>().BeSelected_bw);
+
+        Game.VipMgr.SetVipLevel_bw(8);
+        t = TrainingScreen(new GameObject("Cultivate"));
+        EngineHost.Step();
+        Assert.All(t.objzs, o => Assert.True(o.activeSelf));
+    }
+
+    [Fact] // upgrade-13 (save and cancel), with upgrade-12's deltas
+    public void TrainingShowsTheDeltasThenCancelClearsThemAndSaveSendsAndTakesTheNewValues()
+    {
+        Connect();
+        EngineHost.RegisterPrefab("PrefabN/UI/TextTip", () => new GameObject("TextTip").AddComponent<UILabel>().gameObject.AddComponent<TextTip>().gameObject);
+        Game.ClientRoleInfo.role_level = 35;
+        Game.ClientRoleInfo.training_value = new StructRoleTraining { attr0 = 30, attr1 = 60, attr2 = 0 };
+        GameObject ui = new GameObject("Cultivate");
+        CultivateFairyUI_bw t = TrainingScreen(ui);
+        GameObject cancel = Child(ui, "CancelBtn");
+        cancel.AddComponent<CancelBtnMgr_bw>()._CultivateUI = ui;
+        AttributeBtnMgr_bw quxiao = cancel.AddComponent<AttributeBtnMgr_bw>();
+        quxiao._BtnName = "quxiao";
+        quxiao._StrengthTex = t._Text2d_Strength; quxiao._IntelligenceTex = t._Text2d_Intelligence; quxiao._StuntTex = t._Text2d_Stunt;
+        EngineHost.Step();
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP, new StructRoleTraining { attr0 = 40, attr1 = 50, attr2 = 5 });
+        Assert.Equal("+10 -10 +5", Texts(t._NewAttr_Strength, t._NewAttr_Intelligence, t._NewAttr_Stunt));
+        Assert.True(t._Text2d_Intelligence.enable);
+        Assert.False(t._Text2d_Strength.enable);
+        Assert.Equal("True True False", t._SaveBtn.activeSelf + " " + t._CancelBtn.activeSelf + " " + t._CultivateBtn.activeSelf);
+        cancel.SendMessage("OnClick");
+        Assert.True(Game.AttrMgr.isSave);
+        Assert.Equal("  ", Texts(t._NewAttr_Strength, t._NewAttr_Intelligence, t._NewAttr_Stunt));
+        Assert.Equal("False False True", t._SaveBtn.activeSelf + " " + t._CancelBtn.activeSelf + " " + t._CultivateBtn.activeSelf);
+        Assert.False(t._Text2d_Strength.gameObject.activeSelf);
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_RESP, new StructRoleTraining { attr0 = 40, attr1 = 50, attr2 = 5 });
+        ui.SendMessage("CreatTipPrefer_bw");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_ROLE_TRAINING_SAVE_REQ, Assert.Single(Received(1)).MsgId);
+        Assert.Equal("培养成功", t._Tip_PanelZi.GetComponentInChildren<TextTip>().GetComponent<UILabel>().text);
+        Push(S2C_ActionEnumEnum.S2C_ROLE_TRAINING_SAVE_RESP, new StructRoleTraining { attr0 = 40, attr1 = 50, attr2 = 5 });
+        Assert.Equal("40 50 5", Texts(t._OrginalAttr_Strength, t._OrginalAttr_Intelligence, t._OrginalAttr_Stunt));
+        Assert.Equal(1f / 3, t._Exp_Strength.sliderValue, 4);
+        Assert.Equal("False False True", t._SaveBtn.activeSelf + " " + t._CancelBtn.activeSelf + " " + t._CultivateBtn.activeSelf);
+    }
+
+    [Fact] // upgrade-13 (the close tip)
     public void ClosingTheTipResetsTheTrainingButtonsAndValues()
     {
         GameObject ui = new GameObject("Cultivate");
