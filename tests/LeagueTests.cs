@@ -438,6 +438,157 @@ public class LeagueTests : IDisposable
         Assert.True(panel == null);
     }
 
+    LeagueList ListPage()
+    {
+        Connect();
+        GameObject prefab = EngineHost.RegisterPrefab("test/LeagueItem", () =>
+        {
+            GameObject r = new GameObject("Row");
+            r.AddComponent<UIDragObject>();
+            GameObject choose = Child(r, "Choose");
+            Add<LeagueItemInfo>(r, c =>
+            {
+                c.m_LeagueRank = Label(r, "Rank");
+                c.m_LeagueName = Label(r, "Name");
+                c.m_LeagueLevel = Label(r, "Level");
+                c.m_LeagueLeader = Label(r, "Leader");
+                c.m_LeagueNum = Label(r, "Num");
+                c.m_Choose = choose;
+            });
+            return r;
+        });
+        GameObject ui = new GameObject("LeagueListUI");
+        GameObject grid = Child(ui, "Grid");
+        grid.AddComponent<UIGrid>();
+        LeagueList list = Add<LeagueList>(ui, c =>
+        {
+            c.m_LeagueRank = Label(ui, "Rank");
+            c.m_LeagueName = Label(ui, "Name");
+            c.m_LeagueLevel = Label(ui, "Level");
+            c.m_TipsLbl = Label(ui, "Tips");
+            c.m_CreateBtn = Child(ui, "Create");
+            c.m_ListGrid = grid;
+            c.m_LeagueItemInfoPrefab = prefab;
+        });
+        EngineHost.Step();
+        S2CStructTradeUnionList data = new S2CStructTradeUnionList();
+        for (int i = 0; i < 10; i++)
+        {
+            StructTradeUnion g = Guild();
+            g.id = 600 + i;
+            g.name = "G" + i;
+            g.isApplied = i == 1 ? 1 : 0;
+            data.tradeUnions.Add(g);
+        }
+        Push(S2C_ActionEnumEnum.S2C_TRADEUNION_INIT_RESP, data);
+        return list;
+    }
+
+    static LeagueItemInfo ListRow(LeagueList list, int i)
+    {
+        return list.m_ListGrid.transform.GetChild(i).GetComponent<LeagueItemInfo>();
+    }
+
+    [Fact] // league-2
+    public void ListAsksForGuildsShowsEightRowsAndMoreOnDrag()
+    {
+        LeagueList list = ListPage();
+        Assert.Equal(C2S_ActionEnumEnum.C2S_TRADEUNION_INIT_REQ, Assert.Single(Sent(1)).MsgId);
+        Assert.Equal("VIP5可创建公会", list.m_TipsLbl.text);
+        Assert.True(list.m_CreateBtn.active);
+        Assert.Equal(8, list.m_ListGrid.transform.childCount);
+
+        ListRow(list, 7).OnDragOffSet(new Vector3(0, 10, 0));
+        Assert.Equal(10, list.m_ListGrid.transform.childCount);
+        LeagueItemInfo last = ListRow(list, 9);
+        Assert.Equal(new[] { "10", "G9", "2", "Ann" }, new[] { last.m_LeagueRank.text, last.m_LeagueName.text, last.m_LeagueLevel.text, last.m_LeagueLeader.text });
+    }
+
+    [Fact] // league-3
+    public void RowClickAppliesOrCancelsAndTheReplyMarksTheRow()
+    {
+        LeagueList list = ListPage();
+        Assert.True(ListRow(list, 1).m_Choose.active);
+        ListRow(list, 0).SendMessage("OnClickSelect");
+        ListRow(list, 1).SendMessage("OnClickSelect");
+
+        List<Server.Request> sent = Sent(3);
+        Assert.Equal(new[] { "600 1", "601 0" }, sent.Skip(1).Select(r => Body<C2SStructTradeUnionApply>(r).trade_id + " " + Body<C2SStructTradeUnionApply>(r).flag));
+        Push(S2C_ActionEnumEnum.S2C_TRADEUNION_APPLY_SUCCESS_RESP, new S2CStructTradeUnionApplySuccess { tradeId = 600, flag = 1 });
+        Assert.True(ListRow(list, 0).m_Choose.active);
+        Assert.True(ListRow(list, 0).Select);
+    }
+
+    LeagueInfoUI InfoPage(int myDuty)
+    {
+        Push(S2C_ActionEnumEnum.S2C_TRADEUNION_INFO_RESP, Guild(Member(Me, "Ann", myDuty, 20, 1, 0), Member(8, "Bo", 0, 40, 1, 0)));
+        GameObject page = new GameObject("InfoPage");
+        return Add<LeagueInfoUI>(page, c =>
+        {
+            foreach (System.Reflection.FieldInfo f in typeof(LeagueInfoUI).GetFields())
+            {
+                if (f.FieldType == typeof(UILabel))
+                {
+                    f.SetValue(c, Label(page, f.Name));
+                }
+                else if (f.FieldType == typeof(UIButtonText))
+                {
+                    f.SetValue(c, ButtonText(page, f.Name));
+                }
+            }
+        });
+    }
+
+    [Fact] // league-6
+    public void InfoPageShowsTheGuildAndButtonsByDuty()
+    {
+        LeagueInfoUI ui = InfoPage(2);
+        EngineHost.Step();
+        Assert.Equal("成员:[ffffff]Wings[-]", ui.m_LeagueName.text);
+        Assert.Equal("会长:Ann", ui.m_LeagueLeader.text);
+        Assert.Equal("经验:[00ff00]30[-] / [ffffff]100[-]", ui.m_LeagueExp.text);
+        Assert.Equal("人数:[00ff00]2[-] / [ffffff]20[-]", ui.m_LeagueMem.text);
+        Assert.Equal("hi", ui.m_LeagueNotice.text);
+        Assert.True(Enabled(ui.m_ExitBtn));
+        Assert.True(Enabled(ui.m_NoticeBtn));
+        Assert.False(Enabled(ui.m_DutyBtn));
+
+        Push(S2C_ActionEnumEnum.S2C_TRADEUNION_KICK_SUCCESS_RESP, new S2CStructTradeUnionKickRole { roleId = Me, kickedRoleId = 8 });
+        Assert.Equal("人数:[00ff00]1[-] / [ffffff]20[-]", ui.m_LeagueMem.text);
+        Assert.False(Enabled(InfoPage(1).m_NoticeBtn));
+    }
+
+    [Fact] // league-7
+    public void NoticeEditorCountsAndSendsTheNewNotice()
+    {
+        Connect();
+        GameObject prefab = EngineHost.RegisterPrefab("test/LeagueModifyNotice", () =>
+        {
+            GameObject go = new GameObject("Notice");
+            LeagueModifyNotice n = go.AddComponent<LeagueModifyNotice>();
+            n.m_TitleLabel = Label(go, "Title");
+            n.m_NoticeLabel = Label(go, "Notice");
+            n.m_NumLabel = Label(go, "Num");
+            n.m_ConfirmBtn = ButtonText(go, "Ok");
+            return go;
+        });
+        LeagueInfoUI ui = InfoPage(3);
+        ui.m_NoticePrefab = prefab;
+        ui.SendMessage("OnClickNoticeBtn");
+        LeagueModifyNotice box = ui.GetComponentInChildren<LeagueModifyNotice>();
+        box.m_NoticeLabel.text = "war\nat 8";
+        EngineHost.Step();
+        Assert.Equal("公告字数 : [00ff00]7[-] / 128", box.m_NumLabel.text);
+        box.SendMessage("OnClick");
+        EngineHost.Step();
+
+        Assert.Null(ui.GetComponentInChildren<LeagueModifyNotice>());
+        C2SStructTradeUnionOperate op = Body<C2SStructTradeUnionOperate>(Assert.Single(Sent(1)));
+        Assert.Equal("4 0 war\nat 8", op.type + " " + op.role_id + " " + op.content);
+        Push(S2C_ActionEnumEnum.S2C_TRADEUNION_UPDATE_NOTICE_SUCCESS_RESP, new S2CStructTradeUnionUpdateNotice { notice = "war at 8", roleName = "Ann" });
+        Assert.Equal("war at 8", ui.m_LeagueNotice.text);
+    }
+
     [Fact] // league-14
     public void ApplicationsAreAskedForListedWithAgeAndAnswered()
     {
