@@ -39,7 +39,7 @@ public class LeagueTests : IDisposable
         EngineHost.Reset();
     }
 
-    static void Push<T>(int id, T body)
+    internal static void Push<T>(int id, T body)
     {
         MsgProcessMgr_bw queue = new MsgProcessMgr_bw();
         queue.PushMsg(id, body == null ? null : BuildMessage_bw.PbSerialize(body));
@@ -69,24 +69,24 @@ public class LeagueTests : IDisposable
         return _Server.Received();
     }
 
-    static T Body<T>(Server.Request r)
+    internal static T Body<T>(Server.Request r)
     {
         return BuildMessage_bw.PbDeSerialize<T>(new MemoryStream(r.Body));
     }
 
-    static GameObject Child(GameObject parent, string name)
+    internal static GameObject Child(GameObject parent, string name)
     {
         GameObject go = new GameObject(name);
         go.transform.parent = parent.transform;
         return go;
     }
 
-    static UILabel Label(GameObject parent, string name)
+    internal static UILabel Label(GameObject parent, string name)
     {
         return Child(parent, name).AddComponent<UILabel>();
     }
 
-    static T Add<T>(GameObject go, Action<T> inspector) where T : Component
+    internal static T Add<T>(GameObject go, Action<T> inspector) where T : Component
     {
         go.SetActive(false);
         T c = go.AddComponent<T>();
@@ -96,7 +96,7 @@ public class LeagueTests : IDisposable
     }
 
     // a caption button: UIButtonText with its UIImageButton and label
-    static UIButtonText ButtonText(GameObject parent, string name)
+    internal static UIButtonText ButtonText(GameObject parent, string name)
     {
         GameObject btn = Child(parent, name);
         Child(btn, "Image").AddComponent<UIImageButton>();
@@ -104,7 +104,7 @@ public class LeagueTests : IDisposable
         return btn.AddComponent<UIButtonText>();
     }
 
-    static void MessageBoxPrefab()
+    internal static void MessageBoxPrefab()
     {
         EngineHost.RegisterPrefab(MessageBox.mMBPrefabPath, () =>
         {
@@ -123,12 +123,12 @@ public class LeagueTests : IDisposable
         });
     }
 
-    static UIMessageBoxController Box(GameObject parent)
+    internal static UIMessageBoxController Box(GameObject parent)
     {
         return parent.GetComponentInChildren<UIMessageBoxController>();
     }
 
-    static void Global()
+    internal static void Global()
     {
         GameObject global = new GameObject("Global");
         GameObject bg = Child(global, "BgSprite");

@@ -168,6 +168,11 @@ public class GameProcessMsg
         // 神灯
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_RESP] = OnLampBlessReq_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_CD_RESP] = OnLampLeftTime_bw;
+        // 竞技场
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_INIT_RESP] = OnPvaiInit_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP] = OnPvaiLog_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_END_RESP] = OnPvaiEnd_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP] = OnPvaiBuyCount_bw;
     }
 
     /// <summary>
@@ -910,6 +915,29 @@ public class GameProcessMsg
     private static void OnPvaiRank_bw(object body)
     {
         Game.GbullMgr.PvaiRank(((StructInt)body).value);
+    }
+
+    // 竞技场对手
+    private static void OnPvaiInit_bw(object body)
+    {
+        Game.BattleVSPlayer.DoStartArena(((S2CStructPvaiInit)body).players);
+    }
+
+    // 竞技场战报
+    private static void OnPvaiLog_bw(object body)
+    {
+        Game.BattleVSPlayer.DoArenaRecord(((S2CStructPvaiLog)body).logs);
+    }
+
+    private static void OnPvaiEnd_bw(object body)
+    {
+        Game.BattleVSPlayer.DoOverOfArena((S2CStructPvaiEnd)body);
+    }
+
+    // 购买后的竞技场挑战次数
+    private static void OnPvaiBuyCount_bw(object body)
+    {
+        Game.BattleVSPlayer.DoArenaChangedNumber((int)((StructLong)body).value);
     }
 
     private static void OnDayOnlineActivity_bw(object body)

@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructPvaiInit() {}
         
+        private readonly List<StructPvaiPlayer> _players = new List<StructPvaiPlayer>();
+        [ProtoMember(1, Name=@"players", DataFormat = DataFormat.Default)]
+        public List<StructPvaiPlayer> players
+        {
+          get { return _players; }
+        }
+        
     
     
         private IExtension extensionObject;

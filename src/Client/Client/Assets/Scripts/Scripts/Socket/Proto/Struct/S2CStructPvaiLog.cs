@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructPvaiLog() {}
         
+        private readonly List<StructPvaiLog> _logs = new List<StructPvaiLog>();
+        [ProtoMember(1, Name=@"logs", DataFormat = DataFormat.Default)]
+        public List<StructPvaiLog> logs
+        {
+          get { return _logs; }
+        }
+        
     
     
         private IExtension extensionObject;

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using GameServer;
+using socket_struct;
+using UnityEngine;
+using Xunit;
+using static LeagueTests;
+
+// pvp: the PvAI arena screen and its relays (BattleVSPlayer_bw); scene helpers are LeagueTests'.
+public class PvpTests : IDisposable
+{
+    const long Me = 7;
+    Server _Server;
+
+    public PvpTests()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+        ExlDataMgr.Instance.Init();
+        Game.Instance.ClearLocalData_bw();
+        Game.ClientRoleInfo = new StructRoleInfo { role_id = Me, role_name = "Ann", fine_stone = 12, crystal = 30 };
+    }
+
+    public void Dispose()
+    {
+        if (_Server != null)
+        {
+            Game.ClientNetWork.SocketClose();
+            _Server.Stop();
+        }
+        EngineHost.Reset();
+    }
+
+    void Connect()
+    {
+        _Server = new Server(new Scenario("{}"));
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)_Server.Start(0), null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+    }
+
+    List<int> Sent(int n)
+    {
+        for (int i = 0; i < 300 && _Server.Received().Count < n; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Thread.Sleep(30);
+        return _Server.Received().ConvertAll(r => r.MsgId);
+    }
+
+    static PVAI_bw Arena()
+    {
+        GameObject ui = new GameObject("PVAI");
+        PVAIRoleInfo_bw[] roles = new PVAIRoleInfo_bw[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject r = Child(ui, "Role" + i);
+            roles[i] = r.AddComponent<PVAIRoleInfo_bw>();
+            roles[i]._Rank = Label(r, "Rank");
+            roles[i]._NameLabel = Label(r, "Name");
+            roles[i]._Level = Label(r, "Level");
+            roles[i]._RoleSprite = Child(r, "Sprite").AddComponent<UISprite>();
+        }
+        GameObject[] logs = Enumerable.Range(0, 4).Select(i => Label(ui, "Log" + i).gameObject).ToArray();
+        GameObject add = Child(ui, "Add");
+        Child(add, "Btn").AddComponent<UIImageButton>();
+        return Add<PVAI_bw>(ui, c =>
+        {
+            foreach (System.Reflection.FieldInfo f in typeof(PVAI_bw).GetFields().Where(f => f.FieldType == typeof(UILabel)))
+            {
+                f.SetValue(c, Label(ui, f.Name));
+            }
+            c._Roles = roles;
+            c._BattleInfos = logs;
+            c._VipAddNumBtn = add;
+        });
+    }
+
+    static StructPvaiPlayer Rival(long id, string name, int rank)
+    {
+        return new StructPvaiPlayer { rank = rank, playerInfo = new StructPlayerInfo { role_id = id, role_name = name, role_level = 20, profession = 2 } };
+    }
+
+    static void Opponents()
+    {
+        S2CStructPvaiInit init = new S2CStructPvaiInit();
+        init.players.AddRange(new[] { Rival(8, "Bo", 3), Rival(Me, "Ann", 5), Rival(9, "Cy", 4) });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_INIT_RESP, init);
+    }
+
+    [Fact] // pvp-1
+    public void ArenaAsksForOpponentsAndShowsRankRewardAndCards()
+    {
+        Connect();
+        PVAI_bw ui = Arena();
+        Assert.Contains(C2S_ActionEnumEnum.C2S_PVAI_INIT_REQ, Sent(1));
+        Assert.Equal("12", ui._StarStoneEXLabel.text);
+        Assert.Equal("30", ui._DiamondLabel.text);
+        Assert.False(ui._Roles[0].gameObject.active);
+
+        Opponents();
+        Assert.Equal("5", ui._RankEXLabel.text);
+        Assert.Equal("当前排名：5  奖励：金币 500  ", ui._AwardLabel.text);
+        Assert.Equal(new[] { "Cy 4 Lv20 nvqiang-2", "Bo 3 Lv20 nvqiang-2" }, ui._Roles.Take(2).Select(r => r._NameLabel.text + " " + r._Rank.text + " " + r._Level.text + " " + r._RoleSprite.spriteName));
+        Assert.False(ui._Roles[2].gameObject.active);
+    }
+    [Fact] // pvp-2
+    public void ChallengeNeedsATryLeft()
+    {
+        Connect();
+        PVAI_bw ui = Arena();
+        Opponents();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, color) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        Push(S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP, new StructLong { value = 0 });
+        ui._Roles[0].SendMessage("onTouch_bw");
+        Push(S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP, new StructLong { value = 2 });
+        ui._Roles[1].SendMessage("onTouch_bw");
+        Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+
+        Assert.Equal(new[] { "对方不在线，无法复仇" }, prompts);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVAI_BEGIN_REQ, Sent(3).Last());
+        C2SStructPvaiBegin begin = Body<C2SStructPvaiBegin>(_Server.Received().Last());
+        Assert.Equal("8 1", begin.role_id + " " + begin.type);
+    }
+
+    static string LogLine(PVAI_bw ui, int i)
+    {
+        return ui._BattleInfos[i].active ? ui._BattleInfos[i].GetComponent<UILabel>().text : null;
+    }
+
+    [Fact] // pvp-3
+    public void ArenaLogKeepsFourLinesAndAWinAsksForOpponentsAgain()
+    {
+        Connect();
+        PVAI_bw ui = Arena();
+        S2CStructPvaiLog log = new S2CStructPvaiLog();
+        for (int i = 0; i < 5; i++)
+        {
+            log.logs.Add(new StructPvaiLog { type = 2 + i % 2, opponent = "P" + i });
+        }
+        Push(S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP, log);
+        Assert.Equal(new[] { "你挑战P4失败", "P3挑战你失败", "你挑战P2失败", "P1挑战你失败" }, Enumerable.Range(0, 4).Select(i => LogLine(ui, i)));
+
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 4, rank = 9, before_rank = 5, opponent = "Bo" });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 1, rank = 5, before_rank = 5, opponent = "Cy" });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 2, rank = 5, before_rank = 5, opponent = "Di" });
+        Assert.Equal(new[] { "你挑战Di失败", "Cy挑战了你", "Bo挑战你胜利，排名降至9", "你挑战P4失败" }, Enumerable.Range(0, 4).Select(i => LogLine(ui, i)));
+        Assert.Equal(3, Sent(3).Count(id => id == C2S_ActionEnumEnum.C2S_PVAI_INIT_REQ));
+    }
+
+    [Fact] // pvp-4
+    public void BuyingTriesAsksThePriceThenCountsTheNewTries()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Push(S2C_ActionEnumEnum.S2C_VIP_RESP, new S2CStructVip { vip_level = 2 });
+        Game.Instance._DayCountInfoList = new List<StructDayCount> { new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_BuyPvaiCount, count = 1 } };
+        PVAI_bw ui = Arena();
+        Assert.True(ui._VipAddNumBtn.GetComponentInChildren<UIImageButton>().enable);
+        ui.SendMessage("AddArenaCount_bw");
+        UIMessageBoxController box = Box(ui.gameObject);
+        Assert.Equal("花费10钻石增加挑战次数？", box.m_LabelMessage.text);
+        box.m_OkBtn.gameObject.SendMessage("OnClick");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVAI_BUY_DAILY_COUNT_REQ, Sent(2).Last());
+
+        Push(S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP, new StructLong { value = 3 });
+        Assert.Equal("剩余挑战次数：3", ui._PKCountLabel.text);
+        EngineHost.Step();
+        ui.SendMessage("AddArenaCount_bw");
+        Assert.Null(Box(ui.gameObject));
+    }
+}
