@@ -177,4 +177,78 @@ public class PvpTests : IDisposable
         ui.SendMessage("AddArenaCount_bw");
         Assert.Null(Box(ui.gameObject));
     }
+    // every inspector field of type T on c gets a child object (components added to it)
+    static void Wire<T>(MonoBehaviour c, Func<GameObject, T> make)
+    {
+        foreach (System.Reflection.FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(T)))
+        {
+            f.SetValue(c, make(Child(c.gameObject, f.Name)));
+        }
+    }
+
+    [Fact] // pvp-5
+    public void ArenaResultWaitsForTheRewardsThenLeavesForTheArenaScene()
+    {
+        Push(S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP, new S2CStructPvaiLog());
+        Game.BattleVSPlayer.Present = null;
+        BattleVSPlayerSummary_bw ui = Add<BattleVSPlayerSummary_bw>(new GameObject("Summary"), c =>
+        {
+            Wire(c, go => go);
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._battleEndTime = 100f;
+        });
+        ui._winSprite.active = false;
+        ui.BattleVSAiOpen_bw(true);
+        Assert.False(ui._winSprite.active);
+
+        S2CStructPvaiEnd end = new S2CStructPvaiEnd { result = 1, rank = 3, before_rank = 5, opponent = "Bo" };
+        end.rewards.Add(new StructReward { type = (int)Encourage_bw.Gold, arg1 = 300 });
+        end.rewards.Add(new StructReward { type = (int)Encourage_bw.Stone, arg1 = 2 });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, end);
+        Assert.Equal("+300 +2", ui._moneyValue.text + " " + ui._starValue.text);
+        Assert.True(ui._winSprite.active);
+        Assert.Null(Game.BattleVSPlayer.Present);
+
+        ui._battleEndTime = 0.01f;
+        EngineHost.Step();
+        Assert.Equal("BattleAIUI", Game.NextScene);
+    }
+
+    [Fact] // pvp-6
+    public void ChallengeResultColoursTheBarsAndAdvisesTheWeakestStat()
+    {
+        ChallengeUI_bw ui = new GameObject("Challenge").AddComponent<ChallengeUI_bw>();
+        Wire(ui, go => go.AddComponent<UILabel>());
+        Wire(ui, go => go.AddComponent<UISlider>());
+        Wire(ui, go => go.AddComponent<UISprite>());
+        ui._AddLifeTextId = 3003;
+        ui._AddAttackTextId = 3004;
+        ui._AddDefentTextId = 4030;
+
+        ui.Open(false, 0.5f, 0.8f, 0.25f, 0.6f, 0.7f, 0.9f);
+        Assert.Equal(new[] { "50%", "80%", "25%", "90%" }, new[] { ui._LabelSelfLife.text, ui._labelSelfAttack.text, ui._LabelSelfDefent.text, ui._LabelOtherDefent.text });
+        Assert.Equal(0.8f, ui._BarSelfAttack.sliderValue);
+        Assert.Equal(new[] { "barHong", "barLv", "barHong" }, new[] { ui._SpriteSelfLife.spriteName, ui._SpriteSelfAttack.spriteName, ui._SpriteSelfDefent.spriteName });
+        Assert.Equal("排名", ui._LabelText.text);
+        Assert.True(ui._SpriteShiBai.gameObject.active);
+        Assert.False(ui._SpriteShengLi.gameObject.active);
+
+        ui.Open(true, 0.5f, 0.5f, 0.5f, 0.6f, 0.5f, 0.5f);
+        Assert.Equal("经验", ui._LabelText.text);
+    }
+
+    [Fact] // pvp-16
+    public void BattlePowerDrawsADigitSpritePerDigit()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/ImgNumber", () => new GameObject("Num").AddComponent<UISprite>().gameObject);
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { fightCapacity = 305 });
+        GameObject ui = new GameObject("Power");
+        UIGrid grid = Child(ui, "Grid").AddComponent<UIGrid>();
+        Add<BattlePowerMgr>(ui, c => c._numberGrid = grid);
+        EngineHost.Step();
+        Assert.Equal("305", string.Concat(grid.GetComponentsInChildren<UISprite>().Select(d => d.spriteName)));
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { fightCapacity = 1200 });
+        Assert.Equal("1200", string.Concat(grid.GetComponentsInChildren<UISprite>().Select(d => d.spriteName)));
+    }
 }
