@@ -251,4 +251,125 @@ public class PvpTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { fightCapacity = 1200 });
         Assert.Equal("1200", string.Concat(grid.GetComponentsInChildren<UISprite>().Select(d => d.spriteName)));
     }
+    static PVPMainWnd_bw PvpMain()
+    {
+        GameObject main = new GameObject("PVPMain");
+        GameObject hallGo = Child(main, "Hall");
+        GameObject roomGo = Child(main, "Room");
+        GameObject listGo = Child(hallGo, "RoomList");
+        GameObject row = EngineHost.RegisterPrefab("test/PvpRoom", () =>
+        {
+            GameObject r = new GameObject("Room");
+            return Add<PVPRoomItems_bw>(r, c =>
+            {
+                Wire(c, go => go.AddComponent<UILabel>());
+                c._Selected = Child(r, "Selected");
+            }).gameObject;
+        });
+        Add<PVPRoomList_bw>(listGo, c =>
+        {
+            c._List = Child(listGo, "Grid").AddComponent<UIGrid>();
+            c._RoomItemProfab = row;
+        });
+        PVPHallWnd_bw hall = Add<PVPHallWnd_bw>(hallGo, c =>
+        {
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._RoomList = listGo;
+            c._BtnAddPvp = Child(hallGo, "Add").AddComponent<UIImageButton>();
+        });
+        PVPRoomWnd_bw room = Add<PVPRoomWnd_bw>(roomGo, c =>
+        {
+            Wire(c, go => go.AddComponent<UILabel>());
+            Wire(c, go => go.AddComponent<UIImageButton>());
+            c._PvpRoleInfo = new PVPRoleCard_bw[0];
+        });
+        return Add<PVPMainWnd_bw>(main, c =>
+        {
+            c._HallWnd = hallGo;
+            c._SingleRoomWnd = roomGo;
+            c._Hall = hall;
+            c._Room = room;
+            c._Title = Label(main, "Title");
+        });
+    }
+
+    [Fact] // pvp-7
+    public void HallQuitsAnyRoomShowsMeAndAsksForRoomsEveryTenSeconds()
+    {
+        Connect();
+        int entered = 0;
+        Game.EnterBattleVSPlayerSceneDelegate onEnter = () => entered++;
+        Game.Instance.EnterBattleVSPlayerSceneEvt += onEnter;
+        Push(S2C_ActionEnumEnum.S2C_PVP_INFO_RESP, new StructPvpVictoryInfo { win_times = 3, lose_times = 1 });
+        PVPMainWnd_bw main = PvpMain();
+        EngineHost.Step();
+        Game.Instance.EnterBattleVSPlayerSceneEvt -= onEnter;
+
+        Assert.Equal(1, entered);
+        Assert.Equal("多人对战", main._Title.text);
+        Assert.True(main._HallWnd.active);
+        Assert.False(main._SingleRoomWnd.active);
+        Assert.Equal(new[] { "Ann", "胜3 负1" }, new[] { main._Hall._RoleName.text, main._Hall._RoleWinCount.text });
+        List<int> sent = Sent(2);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVP_ROOM_LIST_REQ, sent[0]);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ, sent.Last());
+        for (int i = 0; i < 10 / Time.deltaTime + 2; i++)
+        {
+            EngineHost.Step();
+        }
+        Assert.Equal(sent.Concat(new[] { C2S_ActionEnumEnum.C2S_PVP_ROOM_LIST_REQ }), Sent(sent.Count + 1));
+    }
+
+    [Fact] // pvp-8
+    public void RoomListReplyFillsTheRowsOnTheNextFrame()
+    {
+        PVPMainWnd_bw main = PvpMain();
+        S2CStructPVPRoomList list = new S2CStructPVPRoomList();
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 4, ownerName = "Bo", state = 1, playerCount = 2, size = 4 });
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 6, ownerName = "Cy", state = 0, playerCount = 1, size = 2 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP, list);
+        EngineHost.Step();
+
+        PVPRoomItems_bw[] rows = main._Hall._RoomList.GetComponentsInChildren<PVPRoomItems_bw>();
+        Assert.Equal(new[] { "多人对战4 Bo 已准备 2/4", "多人对战6 Cy 未准备 1/2" }, rows.Select(r => r._RoomLabel.text + " " + r._LevelLabel.text + " " + r._StateLabel.text + " " + r._CurrentCountLabel.text + r._TotalCountLabel.text));
+        Assert.Equal(6, rows[1]._RoomId);
+    }
+
+    [Fact] // pvp-13
+    public void BuyingMatchesAsksThePriceAndTheReplyUpdatesTheCount()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Push(S2C_ActionEnumEnum.S2C_VIP_RESP, new S2CStructVip { vip_level = 2 });
+        Game.Instance._DayCountInfoList = new List<StructDayCount> { new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_BuyPvpCount, count = 1 } };
+        PVPHallWnd_bw hall = PvpMain()._Hall;
+        Assert.True(hall._BtnAddPvp.enable);
+        hall.SendMessage("AddPvpCount_bw");
+        Box(hall.gameObject).m_OkBtn.gameObject.SendMessage("OnClick");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, Sent(3).Last());
+
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 5 });
+        Assert.Equal("今日剩余次数：5", hall._RolePKCount.text);
+        Assert.False(hall._BtnAddPvp.enable);
+    }
+
+    [Fact] // pvp-15
+    public void PvpRelaysKeepTheCountsAndTellReadyAndKick()
+    {
+        List<string> seen = new List<string>();
+        BattleVSPlayer_bw.OnPlayerPrepared onReady = (ready, id) => seen.Add(ready + " " + id);
+        BattleVSPlayer_bw.OnRemovePlayer onKick = id => seen.Add("kick " + id);
+        Game.BattleVSPlayer.PlayerPrepared += onReady;
+        Game.BattleVSPlayer.RemovePlayer += onKick;
+        Push(S2C_ActionEnumEnum.S2C_PVP_INFO_RESP, new StructPvpVictoryInfo { win_times = 6, lose_times = 2 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 4 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP, new StructLong { value = 8 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_DO_UNREADYED_RESP, new StructLong { value = 9 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP, new StructLong { value = 9 });
+        Game.BattleVSPlayer.PlayerPrepared -= onReady;
+        Game.BattleVSPlayer.RemovePlayer -= onKick;
+
+        Assert.Equal(new[] { 6, 2, 4 }, new[] { Game.BattleVSPlayer.WinNumber, Game.BattleVSPlayer.FailNumber, Game.BattleVSPlayer.PVPLeftCount });
+        Assert.Equal(new[] { "True 8", "False 9", "kick 9" }, seen);
+    }
 }

@@ -173,6 +173,14 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP] = OnPvaiLog_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_END_RESP] = OnPvaiEnd_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP] = OnPvaiBuyCount_bw;
+        // PVP房间
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_INFO_RESP] = OnPvpInfo_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP] = OnPvpLeftCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP] = OnPvpRoomList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_OPEN_ROOM_RESP] = OnPvpRoomOpened_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP] = OnPvpKicked_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP] = OnPvpReady_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_UNREADYED_RESP] = OnPvpUnready_bw;
     }
 
     /// <summary>
@@ -938,6 +946,45 @@ public class GameProcessMsg
     private static void OnPvaiBuyCount_bw(object body)
     {
         Game.BattleVSPlayer.DoArenaChangedNumber((int)((StructLong)body).value);
+    }
+
+    // PVP胜负场次
+    private static void OnPvpInfo_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRefreshPvpInfo((StructPvpVictoryInfo)body);
+    }
+
+    // PVP剩余次数
+    private static void OnPvpLeftCount_bw(object body)
+    {
+        Game.BattleVSPlayer.DoChangePVPLeftCount(((StructInt)body).value);
+    }
+
+    private static void OnPvpRoomList_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRefreshRoomList(0, ((S2CStructPVPRoomList)body).rooms);
+    }
+
+    // 房间已创建: 房间Id
+    private static void OnPvpRoomOpened_bw(object body)
+    {
+        Game.BattleVSPlayer.DoCreatedRoom(((StructInt)body).value);
+    }
+
+    // 被踢出房间的角色
+    private static void OnPvpKicked_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRemovePlayer(((StructLong)body).value);
+    }
+
+    private static void OnPvpReady_bw(object body)
+    {
+        Game.BattleVSPlayer.DoPlayerPrepared(true, ((StructLong)body).value);
+    }
+
+    private static void OnPvpUnready_bw(object body)
+    {
+        Game.BattleVSPlayer.DoPlayerPrepared(false, ((StructLong)body).value);
     }
 
     private static void OnDayOnlineActivity_bw(object body)

@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructPVPRoomList() {}
         
+        private readonly List<StructPvpBattleRoom> _rooms = new List<StructPvpBattleRoom>();
+        [ProtoMember(1, Name=@"rooms", DataFormat = DataFormat.Default)]
+        public List<StructPvpBattleRoom> rooms
+        {
+          get { return _rooms; }
+        }
+        
     
     
         private IExtension extensionObject;
