@@ -21,7 +21,7 @@ public class PvpTests : IDisposable
         EngineHost.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
         ExlDataMgr.Instance.Init();
         Game.Instance.ClearLocalData_bw();
-        Game.ClientRoleInfo = new StructRoleInfo { role_id = Me, role_name = "Ann", fine_stone = 12, crystal = 30 };
+        Game.ClientRoleInfo = new StructRoleInfo { role_id = Me, role_name = "Ann", role_level = 15, main_bag_size = 4, fine_stone = 12, crystal = 30 };
     }
 
     public void Dispose()
@@ -371,5 +371,69 @@ public class PvpTests : IDisposable
 
         Assert.Equal(new[] { 6, 2, 4 }, new[] { Game.BattleVSPlayer.WinNumber, Game.BattleVSPlayer.FailNumber, Game.BattleVSPlayer.PVPLeftCount });
         Assert.Equal(new[] { "True 8", "False 9", "kick 9" }, seen);
+    }
+    [Fact] // pvp-9
+    public void CreateRoomNeedsMatchesLeftThenOpensTheRoomOnce()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, color) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        PVPCreateRoom_bw create = Child(main.gameObject, "Create").AddComponent<PVPCreateRoom_bw>();
+        create._Room = main;
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 0 });
+        create.SendMessage("OnClick");
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 3 });
+        create.SendMessage("OnPVPModeNormal");
+        create.SendMessage("OnClick");
+        create.SendMessage("OnClick");
+        Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+
+        Assert.Equal(new[] { "对方不在线，无法复仇" }, prompts);
+        Assert.True(main._SingleRoomWnd.active);
+        Assert.Equal(1, Sent(3).Count(id => id == C2S_ActionEnumEnum.C2S_PVP_OPEN_ROOM_REQ));
+        C2SStructPvpOpenRoom open = Body<C2SStructPvpOpenRoom>(_Server.Received().Last());
+        Assert.Equal("_Room1 1001 1 0 1", open.room_name + " " + open.scene_id + " " + open.room_type + " " + open.level_limit + " " + open.pvp_mode);
+    }
+
+    [Fact] // pvp-10
+    public void JoiningARoomByRowOrQuickEnterNeedsMatchesLeft()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        S2CStructPVPRoomList list = new S2CStructPVPRoomList();
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 4, ownerName = "Bo", playerCount = 2, size = 4 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP, list);
+        EngineHost.Step();
+        PVPRoomItems_bw row = main._Hall._RoomList.GetComponentInChildren<PVPRoomItems_bw>();
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 0 });
+        row.SendMessage("OnClick");
+        main.PVPCallToServerFastEnter_bw();
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 1 });
+        row.SendMessage("OnClick");
+        main.PVPCallToServerFastEnter_bw();
+
+        List<int> sent = Sent(5);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ, C2S_ActionEnumEnum.C2S_PVP_ENTER_ROOM_REQ, C2S_ActionEnumEnum.C2S_PVP_QUICK_ENTER_ROOM_REQ }, sent.Where(id => id != C2S_ActionEnumEnum.C2S_PVP_ROOM_LIST_REQ));
+        Assert.Equal(4, Body<C2SStructPvpEnterRoom>(_Server.Received()[sent.Count - 2]).room_id);
+        Assert.Equal("多人对战4", Game.BattleVSPlayer.RoomName_bw);
+    }
+
+    [Fact] // pvp-12
+    public void ReadyTogglesWithMyReadyStateAndStartAndQuitAreSent()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        main.CallToServerReady_bw();
+        Push(S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP, new StructLong { value = Me });
+        Assert.True(Game.BattleVSPlayer.Ready_bw);
+        Assert.Equal("准备", main._Room._PvpReady.text);
+        main.CallToServerReady_bw();
+        main.CallToServerStartPvp_bw();
+        main.CallToServerLeavePvp_bw();
+
+        List<int> sent = Sent(6);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_DO_READYED_REQ, C2S_ActionEnumEnum.C2S_PVP_DO_UNREADYED_REQ, C2S_ActionEnumEnum.C2S_PVP_BEGIN_PK_REQ, C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ }, sent.Skip(sent.Count - 4));
     }
 }
