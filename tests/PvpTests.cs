@@ -436,4 +436,56 @@ public class PvpTests : IDisposable
         List<int> sent = Sent(6);
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_DO_READYED_REQ, C2S_ActionEnumEnum.C2S_PVP_DO_UNREADYED_REQ, C2S_ActionEnumEnum.C2S_PVP_BEGIN_PK_REQ, C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ }, sent.Skip(sent.Count - 4));
     }
+    static PVEMoreMgr_bw PveHall()
+    {
+        GameObject prefab = EngineHost.RegisterPrefab("test/CopyItem", () =>
+        {
+            GameObject item = new GameObject("CopyItem");
+            item.AddComponent<UIDragObject>();
+            CopyItemMgr c = item.AddComponent<CopyItemMgr>();
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._CopyTex = Child(item, "Tex").AddComponent<UITexture>();
+            return item;
+        });
+        GameObject ui = new GameObject("PVEMore");
+        PVEMoreMgr_bw pve = Add<PVEMoreMgr_bw>(ui, c =>
+        {
+            c._CopyInfoObject = Child(ui, "Copies");
+            c._TroopInfoObject = Child(ui, "Troop");
+            c._CopyItemPrefab = prefab;
+            c._CopyGrid = Child(c._CopyInfoObject, "Grid").AddComponent<UIGrid>();
+        });
+        EngineHost.Step();
+        return pve;
+    }
+
+    [Fact] // pvp-17
+    public void MultiPveButtonLoadsItsSceneWhichListsTheCopiesOfType500()
+    {
+        new GameObject("Active").AddComponent<Active>().SendMessage("OnClick");
+        Assert.Equal("BattleMultipleUI", Game.NextScene);
+
+        PVEMoreMgr_bw pve = PveHall();
+        CopyItemMgr[] rows = pve._CopyGrid.GetComponentsInChildren<CopyItemMgr>();
+        Assert.Equal(new[] { "魔窟 金币:800 经验:300", "龙穴 金币:900 经验:400" }, rows.Select(r => r._CopyName.text + " " + r._Money.text + " " + r._Prestige.text));
+        Assert.True(pve._CopyInfoObject.active);
+        Assert.False(pve._TroopInfoObject.active);
+    }
+
+    [Fact] // pvp-18
+    public void CreatingAMultiPveRoomChecksTheCopysLevelLock()
+    {
+        Connect();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, color) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        CopyItemMgr[] rows = PveHall()._CopyGrid.GetComponentsInChildren<CopyItemMgr>();
+        rows[1].SendMessage("OnCreateRoomBtn");
+        rows[0].SendMessage("OnCreateRoomBtn");
+        Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+
+        Assert.Equal(new[] { "恭喜升到20级" }, prompts);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVE_CREATE_ROOM_REQ }, Sent(1));
+        Assert.Equal(501, Body<C2SStructPveRoomCreate>(_Server.Received()[0]).copy_id);
+    }
 }
