@@ -436,7 +436,7 @@ public class PvpTests : IDisposable
         List<int> sent = Sent(6);
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_DO_READYED_REQ, C2S_ActionEnumEnum.C2S_PVP_DO_UNREADYED_REQ, C2S_ActionEnumEnum.C2S_PVP_BEGIN_PK_REQ, C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ }, sent.Skip(sent.Count - 4));
     }
-    static PVEMoreMgr_bw PveHall()
+    static PVEMoreMgr_bw PveHall(RoomHallMgr hall = null)
     {
         GameObject prefab = EngineHost.RegisterPrefab("test/CopyItem", () =>
         {
@@ -454,6 +454,7 @@ public class PvpTests : IDisposable
             c._TroopInfoObject = Child(ui, "Troop");
             c._CopyItemPrefab = prefab;
             c._CopyGrid = Child(c._CopyInfoObject, "Grid").AddComponent<UIGrid>();
+            c._HallControl = hall;
         });
         EngineHost.Step();
         return pve;
@@ -487,5 +488,35 @@ public class PvpTests : IDisposable
         Assert.Equal(new[] { "恭喜升到20级" }, prompts);
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVE_CREATE_ROOM_REQ }, Sent(1));
         Assert.Equal(501, Body<C2SStructPveRoomCreate>(_Server.Received()[0]).copy_id);
+    }
+    [Fact] // pvp-19
+    public void RoomHallAsksForRoomsListsThemAndEntersOne()
+    {
+        Connect();
+        Game.MultiplePVE = null;
+        GameObject hallGo = new GameObject("Hall");
+        RoomHallMgr hall = Add<RoomHallMgr>(hallGo, c => c._RoomListGrid = Child(hallGo, "Grid").AddComponent<UIGrid>());
+        PveHall(hall);
+        hall._RoomPrefab = EngineHost.RegisterPrefab("test/PveRoom", () =>
+        {
+            GameObject r = new GameObject("Room");
+            r.AddComponent<UIDragObject>();
+            Wire(r.AddComponent<RoomInfoMgr>(), go => go.AddComponent<UILabel>());
+            return r;
+        });
+        Assert.Equal(500, Body<C2SStructPveRoomList>(_Server.Received()[Sent(1).IndexOf(C2S_ActionEnumEnum.C2S_PVE_GET_ROOM_LIST_REQ)]).battle_id);
+
+        S2CStructPveRoomList list = new S2CStructPveRoomList();
+        list.rooms.Add(new StructPveBattleRoom { room_id = 7, copy_id = 501, ownerName = "Bo", playerCount = 1, size = 3 });
+        list.rooms.Add(new StructPveBattleRoom { room_id = 8, copy_id = 502, ownerName = "Cy", playerCount = 3, size = 3 });
+        Push(S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP, list);
+        RoomInfoMgr[] rows = hall._RoomListGrid.GetComponentsInChildren<RoomInfoMgr>();
+        Assert.Equal(new[] { "魔窟 Bo 1/3 10", "龙穴 Cy 未准备 20" }, rows.Select(r => r._CopySceneName.text + " " + r._RoleName.text + " " + r._RoleNum.text + " " + r._CopyLevel.text));
+
+        rows[1].SendMessage("OnRoomEnter");
+        rows[0].SendMessage("OnRoomEnter");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVE_ENTER_ROOM_REQ, Sent(2).Last());
+        Assert.Equal(1, _Server.Received().Count(r => r.MsgId == C2S_ActionEnumEnum.C2S_PVE_ENTER_ROOM_REQ));
+        Assert.Equal(7, Body<C2SStructPveRoomId>(_Server.Received().Last()).room_id);
     }
 }

@@ -181,6 +181,8 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP] = OnPvpKicked_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP] = OnPvpReady_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_UNREADYED_RESP] = OnPvpUnready_bw;
+        // 多人副本
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP] = OnPveRoomList_bw;
     }
 
     /// <summary>
@@ -985,6 +987,15 @@ public class GameProcessMsg
     private static void OnPvpUnready_bw(object body)
     {
         Game.BattleVSPlayer.DoPlayerPrepared(false, ((StructLong)body).value);
+    }
+
+    // 多人副本房间列表: 多人副本界面打开时刷新
+    private static void OnPveRoomList_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.RefreshRoomList((S2CStructPveRoomList)body);
+        }
     }
 
     private static void OnDayOnlineActivity_bw(object body)
