@@ -281,7 +281,14 @@ public class PvpTests : IDisposable
         {
             Wire(c, go => go.AddComponent<UILabel>());
             Wire(c, go => go.AddComponent<UIImageButton>());
-            c._PvpRoleInfo = new PVPRoleCard_bw[0];
+            c._PvpRoleInfo = Enumerable.Range(0, 4).Select(i => Add<PVPRoleCard_bw>(Child(roomGo, "Card" + i), card =>
+            {
+                Wire(card, go => go.AddComponent<UISprite>());
+                Wire(card, go => go.AddComponent<UILabel>());
+                Wire(card, go => go.AddComponent<UIImageButton>());
+                Wire(card, go => go);
+                Wire(card, go => go.transform);
+            })).ToArray();
         });
         return Add<PVPMainWnd_bw>(main, c =>
         {
@@ -518,5 +525,32 @@ public class PvpTests : IDisposable
         Assert.Equal(C2S_ActionEnumEnum.C2S_PVE_ENTER_ROOM_REQ, Sent(2).Last());
         Assert.Equal(1, _Server.Received().Count(r => r.MsgId == C2S_ActionEnumEnum.C2S_PVE_ENTER_ROOM_REQ));
         Assert.Equal(7, Body<C2SStructPveRoomId>(_Server.Received().Last()).room_id);
+    }
+    [Fact] // pvp-11
+    public void SeatsFillFromTheRoomAndTheOwnerMovesOrKicks()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        PVPRoleCard_bw[] cards = main._Room._PvpRoleInfo;
+        Push(S2C_ActionEnumEnum.S2C_PVP_OPEN_ROOM_RESP, new StructInt { value = 3 });
+        S2CStructPvpRoomPlayerInfos infos = new S2CStructPvpRoomPlayerInfos();
+        infos.players.Add(new StructBattleRoomPlayer { place = 2, isReday = 1, player = new StructPlayerInfo { role_id = 8, role_name = "Bo", role_level = 30, profession = 1 } });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ENTER_ROOM_RESP, infos);
+        Assert.True(cards[0]._RoomMaster.active);
+        Assert.Equal(new[] { "Ann", "Bo 等级:30 role1" }, new[] { cards[0]._Name.text, cards[2]._Name.text + " " + cards[2]._LevelLabel.text + " " + cards[2]._SpriteRole.spriteName });
+        Assert.True(cards[2]._ReadyImg.gameObject.active);
+
+        cards[2].SendMessage("OnClick");
+        cards[1].SendMessage("OnClick");
+        cards[0].SendMessage("OnKickRole_bw");
+        cards[2].SendMessage("OnKickRole_bw");
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_MOVE_PLACE_REQ, C2S_ActionEnumEnum.C2S_PVP_KICK_ROLE_REQ }, Sent(4).Skip(2));
+        List<Server.Request> sent = _Server.Received().Skip(2).ToList();
+        Assert.Equal(1, Body<C2SStructPvpMovePlace>(sent[0]).place_id);
+        Assert.Equal(8, Body<C2SStructPvpKickRole>(sent[1]).role_id);
+
+        Push(S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP, new StructLong { value = 8 });
+        Assert.Null(cards[2]._PlayerAttr);
+        Assert.False(cards[2]._Name.gameObject.active);
     }
 }

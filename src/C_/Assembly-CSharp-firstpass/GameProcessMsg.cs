@@ -178,6 +178,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP] = OnPvpLeftCount_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP] = OnPvpRoomList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_OPEN_ROOM_RESP] = OnPvpRoomOpened_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ENTER_ROOM_RESP] = OnPvpRoomPlayers_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP] = OnPvpKicked_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP] = OnPvpReady_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_UNREADYED_RESP] = OnPvpUnready_bw;
@@ -971,6 +972,12 @@ public class GameProcessMsg
     private static void OnPvpRoomOpened_bw(object body)
     {
         Game.BattleVSPlayer.DoCreatedRoom(((StructInt)body).value);
+    }
+
+    // 房间里的玩家与座位
+    private static void OnPvpRoomPlayers_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRoomPlayers(((S2CStructPvpRoomPlayerInfos)body).players);
     }
 
     // 被踢出房间的角色

@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructPvpRoomPlayerInfos() {}
         
+        private readonly List<StructBattleRoomPlayer> _players = new List<StructBattleRoomPlayer>();
+        [ProtoMember(1, Name=@"players", DataFormat = DataFormat.Default)]
+        public List<StructBattleRoomPlayer> players
+        {
+          get { return _players; }
+        }
+        
     
     
         private IExtension extensionObject;
