@@ -553,4 +553,42 @@ public class PvpTests : IDisposable
         Assert.Null(cards[2]._PlayerAttr);
         Assert.False(cards[2]._Name.gameObject.active);
     }
+    [Fact] // pvp-14
+    public void PvpResultShowsThePrestigeThenOneCardPickAsksForTheAward()
+    {
+        Connect();
+        Game.BattleVSPlayer.Reputation = 25;
+        BattleVSPlayerSummary_bw ui = Add<BattleVSPlayerSummary_bw>(new GameObject("Summary"), c =>
+        {
+            Wire(c, go => go);
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._battleEndTime = 100f;
+        });
+        ui._winSprite.active = false;
+        ui.BattleVSPlayerOpen_bw(true);
+        Assert.Equal("+25 +0", ui._prestigeValue.text + " " + ui._honorValue.text);
+        Assert.True(ui._winSprite.active);
+        Assert.Equal(-1, Game.BattleVSPlayer.Reputation);
+
+        GameObject award = new GameObject("Award");
+        PvpAwardGridUI_bw[] grids = Enumerable.Range(0, 3).Select(i => Add<PvpAwardGridUI_bw>(Child(award, "Grid" + i), g =>
+        {
+            g._index = i;
+            g._target = award;
+            g._pic = Child(g.gameObject, "Pic");
+        })).ToArray();
+        PvpAwardUI_bw panel = Add<PvpAwardUI_bw>(award, c =>
+        {
+            c._timeLab = Label(award, "Time");
+            c._button = Child(award, "Button");
+            c._gridList = grids;
+            c._gridLabList = new UILabel[0];
+        });
+        EngineHost.Step();
+        Assert.Equal("9", panel._timeLab.text);
+        Assert.False(panel._button.active);
+        grids[1].SendMessage("OnClick");
+        grids[2].SendMessage("OnClick");
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_ROLE_REWARD_REQ }, Sent(1));
+    }
 }
