@@ -443,7 +443,7 @@ public class PvpTests : IDisposable
         List<int> sent = Sent(6);
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_DO_READYED_REQ, C2S_ActionEnumEnum.C2S_PVP_DO_UNREADYED_REQ, C2S_ActionEnumEnum.C2S_PVP_BEGIN_PK_REQ, C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ }, sent.Skip(sent.Count - 4));
     }
-    static PVEMoreMgr_bw PveHall(RoomHallMgr hall = null)
+    static PVEMoreMgr_bw PveHall(RoomHallMgr hall = null, RoomSeatsMgr seats = null)
     {
         GameObject prefab = EngineHost.RegisterPrefab("test/CopyItem", () =>
         {
@@ -462,6 +462,8 @@ public class PvpTests : IDisposable
             c._CopyItemPrefab = prefab;
             c._CopyGrid = Child(c._CopyInfoObject, "Grid").AddComponent<UIGrid>();
             c._HallControl = hall;
+            c._RoomControl = seats;
+            c._Label = Label(ui, "Label");
         });
         EngineHost.Step();
         return pve;
@@ -590,5 +592,37 @@ public class PvpTests : IDisposable
         grids[1].SendMessage("OnClick");
         grids[2].SendMessage("OnClick");
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_ROLE_REWARD_REQ }, Sent(1));
+    }
+    [Fact] // pvp-20
+    public void OwnerOfAMultiPveRoomClosesASeatStartsAndLeaves()
+    {
+        Connect();
+        Game.MultiplePVE = null;
+        GameObject room = new GameObject("Seats");
+        RoomSeatsMgr seats = room.AddComponent<RoomSeatsMgr>();
+        seats._BtnLabel = Label(room, "Btn");
+        seats._BeginButton = Child(room, "Begin");
+        seats._RoomSeats = Enumerable.Range(0, 3).Select(i =>
+        {
+            RoomSeatMgr seat = Child(room, "Seat" + i).AddComponent<RoomSeatMgr>();
+            Wire(seat, go => go.AddComponent<UILabel>());
+            Wire(seat, go => go.AddComponent<UISprite>());
+            Wire(seat, go => go);
+            return seat;
+        }).ToArray();
+        PVEMoreMgr_bw pve = PveHall(null, seats);
+        Push(S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP, new S2CStructPveRoomCreate { room_id = 12, copy_id = 501 });
+        Assert.Equal(new[] { "魔窟", "Ann", "开始" }, new[] { pve._Label.text, seats._RoomSeats[0]._UIName.text, seats._BtnLabel.text });
+
+        seats._RoomSeats[1].SendMessage("OnClick");
+        Assert.True(seats._RoomSeats[1]._UIClose.gameObject.active);
+        seats.OnClickBegin();
+        pve.SendMessage("OnClose");
+        Assert.True(pve._CopyInfoObject.active);
+
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVE_OPERATE_ROOM_PLACE_REQ, C2S_ActionEnumEnum.C2S_PVE_START_GAME_REQ, C2S_ActionEnumEnum.C2S_PVE_LEAVE_ROOM_REQ }, Sent(3));
+        C2SStructPveOperateRoomPlace op = Body<C2SStructPveOperateRoomPlace>(_Server.Received()[0]);
+        Assert.Equal("12 1 5", op.room_id + " " + op.place_id + " " + op.state);
+        Assert.Equal(12, Body<C2SStructPveRoomId>(_Server.Received()[2]).room_id);
     }
 }

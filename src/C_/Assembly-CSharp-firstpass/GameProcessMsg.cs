@@ -184,6 +184,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_UNREADYED_RESP] = OnPvpUnready_bw;
         // 多人副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP] = OnPveRoomList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP] = OnPveRoomCreate_bw;
     }
 
     /// <summary>
@@ -1002,6 +1003,15 @@ public class GameProcessMsg
         if (UnityEngine.GameObject.Find("PVEMore") != null)
         {
             Game.MultiplePVE.RefreshRoomList((S2CStructPveRoomList)body);
+        }
+    }
+
+    // 多人副本房间已创建
+    private static void OnPveRoomCreate_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.CreateRoom((S2CStructPveRoomCreate)body);
         }
     }
 
