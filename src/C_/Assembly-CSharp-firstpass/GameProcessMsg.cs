@@ -169,6 +169,23 @@ public class GameProcessMsg
         // 神灯
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_RESP] = OnLampBlessReq_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_CALL_FRIENDS_CD_RESP] = OnLampLeftTime_bw;
+        // 竞技场
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_INIT_RESP] = OnPvaiInit_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP] = OnPvaiLog_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_END_RESP] = OnPvaiEnd_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP] = OnPvaiBuyCount_bw;
+        // PVP房间
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_INFO_RESP] = OnPvpInfo_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP] = OnPvpLeftCount_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP] = OnPvpRoomList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_OPEN_ROOM_RESP] = OnPvpRoomOpened_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ENTER_ROOM_RESP] = OnPvpRoomPlayers_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP] = OnPvpKicked_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP] = OnPvpReady_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_DO_UNREADYED_RESP] = OnPvpUnready_bw;
+        // 多人副本
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP] = OnPveRoomList_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP] = OnPveRoomCreate_bw;
     }
 
     /// <summary>
@@ -917,6 +934,92 @@ public class GameProcessMsg
     private static void OnPvaiRank_bw(object body)
     {
         Game.GbullMgr.PvaiRank(((StructInt)body).value);
+    }
+
+    // 竞技场对手
+    private static void OnPvaiInit_bw(object body)
+    {
+        Game.BattleVSPlayer.DoStartArena(((S2CStructPvaiInit)body).players);
+    }
+
+    // 竞技场战报
+    private static void OnPvaiLog_bw(object body)
+    {
+        Game.BattleVSPlayer.DoArenaRecord(((S2CStructPvaiLog)body).logs);
+    }
+
+    private static void OnPvaiEnd_bw(object body)
+    {
+        Game.BattleVSPlayer.DoOverOfArena((S2CStructPvaiEnd)body);
+    }
+
+    // 购买后的竞技场挑战次数
+    private static void OnPvaiBuyCount_bw(object body)
+    {
+        Game.BattleVSPlayer.DoArenaChangedNumber((int)((StructLong)body).value);
+    }
+
+    // PVP胜负场次
+    private static void OnPvpInfo_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRefreshPvpInfo((StructPvpVictoryInfo)body);
+    }
+
+    // PVP剩余次数
+    private static void OnPvpLeftCount_bw(object body)
+    {
+        Game.BattleVSPlayer.DoChangePVPLeftCount(((StructInt)body).value);
+    }
+
+    private static void OnPvpRoomList_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRefreshRoomList(0, ((S2CStructPVPRoomList)body).rooms);
+    }
+
+    // 房间已创建: 房间Id
+    private static void OnPvpRoomOpened_bw(object body)
+    {
+        Game.BattleVSPlayer.DoCreatedRoom(((StructInt)body).value);
+    }
+
+    // 房间里的玩家与座位
+    private static void OnPvpRoomPlayers_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRoomPlayers(((S2CStructPvpRoomPlayerInfos)body).players);
+    }
+
+    // 被踢出房间的角色
+    private static void OnPvpKicked_bw(object body)
+    {
+        Game.BattleVSPlayer.DoRemovePlayer(((StructLong)body).value);
+    }
+
+    private static void OnPvpReady_bw(object body)
+    {
+        Game.BattleVSPlayer.DoPlayerPrepared(true, ((StructLong)body).value);
+    }
+
+    private static void OnPvpUnready_bw(object body)
+    {
+        Game.BattleVSPlayer.DoPlayerPrepared(false, ((StructLong)body).value);
+    }
+
+    // 多人副本房间列表: 多人副本界面打开时刷新
+    private static void OnPveRoomList_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.RefreshRoomList((S2CStructPveRoomList)body);
+        }
+    }
+
+    // 多人副本房间已创建
+    private static void OnPveRoomCreate_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.CreateRoom((S2CStructPveRoomCreate)body);
+        }
     }
 
     private static void OnDayOnlineActivity_bw(object body)

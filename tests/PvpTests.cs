@@ -1,0 +1,629 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using GameServer;
+using socket_struct;
+using UnityEngine;
+using Xunit;
+using static LeagueTests;
+using static TestScene;
+
+// pvp: the PvAI arena screen and its relays (BattleVSPlayer_bw); scene helpers are LeagueTests'.
+public class PvpTests : IDisposable
+{
+    const long Me = 7;
+    Server _Server;
+
+    public PvpTests()
+    {
+        EngineHost.Reset();
+        EngineHost.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+        ExlDataMgr.Instance.Init();
+        Game.Instance.ClearLocalData_bw();
+        Game.ClientRoleInfo = new StructRoleInfo { role_id = Me, role_name = "Ann", role_level = 15, main_bag_size = 4, fine_stone = 12, crystal = 30 };
+    }
+
+    public void Dispose()
+    {
+        if (_Server != null)
+        {
+            Game.ClientNetWork.SocketClose();
+            _Server.Stop();
+        }
+        EngineHost.Reset();
+    }
+
+    void Connect()
+    {
+        _Server = new Server(new Scenario("{}"));
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)_Server.Start(0), null);
+        for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
+        {
+            Thread.Sleep(10);
+        }
+    }
+
+    List<int> Sent(int n)
+    {
+        for (int i = 0; i < 300 && _Server.Received().Count < n; i++)
+        {
+            Thread.Sleep(10);
+        }
+        Thread.Sleep(30);
+        return _Server.Received().ConvertAll(r => r.MsgId);
+    }
+
+    static PVAI_bw Arena()
+    {
+        GameObject ui = new GameObject("PVAI");
+        PVAIRoleInfo_bw[] roles = new PVAIRoleInfo_bw[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject r = Child(ui, "Role" + i);
+            roles[i] = r.AddComponent<PVAIRoleInfo_bw>();
+            roles[i]._Rank = Label(r, "Rank");
+            roles[i]._NameLabel = Label(r, "Name");
+            roles[i]._Level = Label(r, "Level");
+            roles[i]._RoleSprite = Child(r, "Sprite").AddComponent<UISprite>();
+        }
+        GameObject[] logs = Enumerable.Range(0, 4).Select(i => Label(ui, "Log" + i).gameObject).ToArray();
+        GameObject add = Child(ui, "Add");
+        Child(add, "Btn").AddComponent<UIImageButton>();
+        return Add<PVAI_bw>(ui, c =>
+        {
+            foreach (System.Reflection.FieldInfo f in typeof(PVAI_bw).GetFields().Where(f => f.FieldType == typeof(UILabel)))
+            {
+                f.SetValue(c, Label(ui, f.Name));
+            }
+            c._Roles = roles;
+            c._BattleInfos = logs;
+            c._VipAddNumBtn = add;
+        });
+    }
+
+    static StructPvaiPlayer Rival(long id, string name, int rank)
+    {
+        return new StructPvaiPlayer { rank = rank, playerInfo = new StructPlayerInfo { role_id = id, role_name = name, role_level = 20, profession = 2 } };
+    }
+
+    static void Opponents()
+    {
+        S2CStructPvaiInit init = new S2CStructPvaiInit();
+        init.players.AddRange(new[] { Rival(8, "Bo", 3), Rival(Me, "Ann", 5), Rival(9, "Cy", 4) });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_INIT_RESP, init);
+    }
+
+    [Fact] // pvp-1
+    public void ArenaAsksForOpponentsAndShowsRankRewardAndCards()
+    {
+        Connect();
+        PVAI_bw ui = Arena();
+        Assert.Contains(C2S_ActionEnumEnum.C2S_PVAI_INIT_REQ, Sent(1));
+        Assert.Equal("12", ui._StarStoneEXLabel.text);
+        Assert.Equal("30", ui._DiamondLabel.text);
+        Assert.False(ui._Roles[0].gameObject.active);
+
+        Opponents();
+        Assert.Equal("5", ui._RankEXLabel.text);
+        Assert.Equal("当前排名：5  奖励：金币 500  ", ui._AwardLabel.text);
+        Assert.Equal(new[] { "Cy 4 Lv20 nvqiang-2", "Bo 3 Lv20 nvqiang-2" }, ui._Roles.Take(2).Select(r => r._NameLabel.text + " " + r._Rank.text + " " + r._Level.text + " " + r._RoleSprite.spriteName));
+        Assert.False(ui._Roles[2].gameObject.active);
+    }
+    [Fact] // pvp-2
+    public void ChallengeNeedsATryLeft()
+    {
+        Connect();
+        PVAI_bw ui = Arena();
+        Opponents();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, color) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        Push(S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP, new StructLong { value = 0 });
+        ui._Roles[0].SendMessage("onTouch_bw");
+        Push(S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP, new StructLong { value = 2 });
+        ui._Roles[1].SendMessage("onTouch_bw");
+        Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+
+        Assert.Equal(new[] { "对方不在线，无法复仇" }, prompts);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVAI_BEGIN_REQ, Sent(3).Last());
+        C2SStructPvaiBegin begin = Body<C2SStructPvaiBegin>(_Server.Received().Last());
+        Assert.Equal("8 1", begin.role_id + " " + begin.type);
+    }
+
+    static string LogLine(PVAI_bw ui, int i)
+    {
+        return ui._BattleInfos[i].active ? ui._BattleInfos[i].GetComponent<UILabel>().text : null;
+    }
+
+    [Fact] // pvp-3
+    public void ArenaLogKeepsFourLinesAndAWinAsksForOpponentsAgain()
+    {
+        Connect();
+        PVAI_bw ui = Arena();
+        S2CStructPvaiLog log = new S2CStructPvaiLog();
+        for (int i = 0; i < 5; i++)
+        {
+            log.logs.Add(new StructPvaiLog { type = 2 + i % 2, opponent = "P" + i });
+        }
+        Push(S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP, log);
+        Assert.Equal(new[] { "你挑战P4失败", "P3挑战你失败", "你挑战P2失败", "P1挑战你失败" }, Enumerable.Range(0, 4).Select(i => LogLine(ui, i)));
+
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 4, rank = 9, before_rank = 5, opponent = "Bo" });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 1, rank = 5, before_rank = 5, opponent = "Cy" });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 2, rank = 5, before_rank = 5, opponent = "Di" });
+        Assert.Equal(new[] { "你挑战Di失败", "Cy挑战了你", "Bo挑战你胜利，排名降至9", "你挑战P4失败" }, Enumerable.Range(0, 4).Select(i => LogLine(ui, i)));
+        Assert.Equal(3, Sent(3).Count(id => id == C2S_ActionEnumEnum.C2S_PVAI_INIT_REQ));
+    }
+
+    [Fact] // pvp-4
+    public void BuyingTriesAsksThePriceThenCountsTheNewTries()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Push(S2C_ActionEnumEnum.S2C_VIP_RESP, new S2CStructVip { vip_level = 2 });
+        Game.Instance._DayCountInfoList = new List<StructDayCount> { new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_BuyPvaiCount, count = 1 } };
+        PVAI_bw ui = Arena();
+        Assert.True(ui._VipAddNumBtn.GetComponentInChildren<UIImageButton>().enable);
+        ui.SendMessage("AddArenaCount_bw");
+        UIMessageBoxController box = Box(ui.gameObject);
+        Assert.Equal("花费10钻石增加挑战次数？", box.m_LabelMessage.text);
+        box.m_OkBtn.gameObject.SendMessage("OnClick");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVAI_BUY_DAILY_COUNT_REQ, Sent(2).Last());
+
+        Push(S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP, new StructLong { value = 3 });
+        Assert.Equal("剩余挑战次数：3", ui._PKCountLabel.text);
+        EngineHost.Step();
+        ui.SendMessage("AddArenaCount_bw");
+        Assert.Null(Box(ui.gameObject));
+    }
+    // every inspector field of type T on c gets a child object (components added to it)
+    static void Wire<T>(MonoBehaviour c, Func<GameObject, T> make)
+    {
+        foreach (System.Reflection.FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(T)))
+        {
+            f.SetValue(c, make(Child(c.gameObject, f.Name)));
+        }
+    }
+
+    [Fact] // pvp-5
+    public void ArenaResultWaitsForTheRewardsThenLeavesForTheArenaScene()
+    {
+        Push(S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP, new S2CStructPvaiLog());
+        Game.BattleVSPlayer.Present = null;
+        BattleVSPlayerSummary_bw ui = Add<BattleVSPlayerSummary_bw>(new GameObject("Summary"), c =>
+        {
+            Wire(c, go => go);
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._battleEndTime = 100f;
+        });
+        ui._winSprite.active = false;
+        ui.BattleVSAiOpen_bw(true);
+        Assert.False(ui._winSprite.active);
+
+        S2CStructPvaiEnd end = new S2CStructPvaiEnd { result = 1, rank = 3, before_rank = 5, opponent = "Bo" };
+        end.rewards.Add(new StructReward { type = (int)Encourage_bw.Gold, arg1 = 300 });
+        end.rewards.Add(new StructReward { type = (int)Encourage_bw.Stone, arg1 = 2 });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, end);
+        Assert.Equal("+300 +2", ui._moneyValue.text + " " + ui._starValue.text);
+        Assert.True(ui._winSprite.active);
+        Assert.Null(Game.BattleVSPlayer.Present);
+
+        ui._battleEndTime = 0.01f;
+        EngineHost.Step();
+        Assert.Equal("BattleAIUI", Game.NextScene);
+    }
+
+    [Fact] // pvp-6
+    public void ChallengeResultColoursTheBarsAndAdvisesTheWeakestStat()
+    {
+        ChallengeUI_bw ui = new GameObject("Challenge").AddComponent<ChallengeUI_bw>();
+        Wire(ui, go => go.AddComponent<UILabel>());
+        Wire(ui, go => go.AddComponent<UISlider>());
+        Wire(ui, go => go.AddComponent<UISprite>());
+        ui._AddLifeTextId = 3003;
+        ui._AddAttackTextId = 3004;
+        ui._AddDefentTextId = 4030;
+
+        ui.Open(false, 0.5f, 0.8f, 0.25f, 0.6f, 0.7f, 0.9f);
+        Assert.Equal(new[] { "50%", "80%", "25%", "90%" }, new[] { ui._LabelSelfLife.text, ui._labelSelfAttack.text, ui._LabelSelfDefent.text, ui._LabelOtherDefent.text });
+        Assert.Equal(0.8f, ui._BarSelfAttack.sliderValue);
+        Assert.Equal(new[] { "barHong", "barLv", "barHong" }, new[] { ui._SpriteSelfLife.spriteName, ui._SpriteSelfAttack.spriteName, ui._SpriteSelfDefent.spriteName });
+        Assert.Equal("排名", ui._LabelText.text);
+        Assert.True(ui._SpriteShiBai.gameObject.active);
+        Assert.False(ui._SpriteShengLi.gameObject.active);
+
+        ui.Open(true, 0.5f, 0.5f, 0.5f, 0.6f, 0.5f, 0.5f);
+        Assert.Equal("经验", ui._LabelText.text);
+    }
+
+    [Fact] // pvp-16
+    public void BattlePowerDrawsADigitSpritePerDigit()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/ImgNumber", () => new GameObject("Num").AddComponent<UISprite>().gameObject);
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { fightCapacity = 305 });
+        GameObject ui = new GameObject("Power");
+        UIGrid grid = Child(ui, "Grid").AddComponent<UIGrid>();
+        Add<BattlePowerMgr>(ui, c => c._numberGrid = grid);
+        EngineHost.Step();
+        Assert.Equal("305", string.Concat(grid.GetComponentsInChildren<UISprite>().Select(d => d.spriteName)));
+
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { fightCapacity = 1200 });
+        Assert.Equal("1200", string.Concat(grid.GetComponentsInChildren<UISprite>().Select(d => d.spriteName)));
+    }
+    static PVPMainWnd_bw PvpMain()
+    {
+        GameObject main = new GameObject("PVPMain");
+        GameObject hallGo = Child(main, "Hall");
+        GameObject roomGo = Child(main, "Room");
+        GameObject listGo = Child(hallGo, "RoomList");
+        GameObject row = EngineHost.RegisterPrefab("test/PvpRoom", () =>
+        {
+            GameObject r = new GameObject("Room");
+            return Add<PVPRoomItems_bw>(r, c =>
+            {
+                Wire(c, go => go.AddComponent<UILabel>());
+                c._Selected = Child(r, "Selected");
+            }).gameObject;
+        });
+        Add<PVPRoomList_bw>(listGo, c =>
+        {
+            c._List = Child(listGo, "Grid").AddComponent<UIGrid>();
+            c._RoomItemProfab = row;
+        });
+        PVPHallWnd_bw hall = Add<PVPHallWnd_bw>(hallGo, c =>
+        {
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._RoomList = listGo;
+            c._BtnAddPvp = Child(hallGo, "Add").AddComponent<UIImageButton>();
+        });
+        PVPRoomWnd_bw room = Add<PVPRoomWnd_bw>(roomGo, c =>
+        {
+            Wire(c, go => go.AddComponent<UILabel>());
+            Wire(c, go => go.AddComponent<UIImageButton>());
+            c._PvpRoleInfo = Enumerable.Range(0, 4).Select(i => Add<PVPRoleCard_bw>(Child(roomGo, "Card" + i), card =>
+            {
+                Wire(card, go => go.AddComponent<UISprite>());
+                Wire(card, go => go.AddComponent<UILabel>());
+                Wire(card, go => go.AddComponent<UIImageButton>());
+                Wire(card, go => go);
+                Wire(card, go => go.transform);
+            })).ToArray();
+        });
+        return Add<PVPMainWnd_bw>(main, c =>
+        {
+            c._HallWnd = hallGo;
+            c._SingleRoomWnd = roomGo;
+            c._Hall = hall;
+            c._Room = room;
+            c._Title = Label(main, "Title");
+        });
+    }
+
+    [Fact] // pvp-7
+    public void HallQuitsAnyRoomShowsMeAndAsksForRoomsEveryTenSeconds()
+    {
+        Connect();
+        int entered = 0;
+        Game.EnterBattleVSPlayerSceneDelegate onEnter = () => entered++;
+        Game.Instance.EnterBattleVSPlayerSceneEvt += onEnter;
+        Push(S2C_ActionEnumEnum.S2C_PVP_INFO_RESP, new StructPvpVictoryInfo { win_times = 3, lose_times = 1 });
+        PVPMainWnd_bw main = PvpMain();
+        EngineHost.Step();
+        Game.Instance.EnterBattleVSPlayerSceneEvt -= onEnter;
+
+        Assert.Equal(1, entered);
+        Assert.Equal("多人对战", main._Title.text);
+        Assert.True(main._HallWnd.active);
+        Assert.False(main._SingleRoomWnd.active);
+        Assert.Equal(new[] { "Ann", "胜3 负1" }, new[] { main._Hall._RoleName.text, main._Hall._RoleWinCount.text });
+        List<int> sent = Sent(2);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVP_ROOM_LIST_REQ, sent[0]);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ, sent.Last());
+        for (int i = 0; i < 10 / Time.deltaTime + 2; i++)
+        {
+            EngineHost.Step();
+        }
+        Assert.Equal(sent.Concat(new[] { C2S_ActionEnumEnum.C2S_PVP_ROOM_LIST_REQ }), Sent(sent.Count + 1));
+    }
+
+    [Fact] // pvp-8
+    public void RoomListReplyFillsTheRowsOnTheNextFrame()
+    {
+        PVPMainWnd_bw main = PvpMain();
+        S2CStructPVPRoomList list = new S2CStructPVPRoomList();
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 4, ownerName = "Bo", state = 1, playerCount = 2, size = 4 });
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 6, ownerName = "Cy", state = 0, playerCount = 1, size = 2 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP, list);
+        EngineHost.Step();
+
+        PVPRoomItems_bw[] rows = main._Hall._RoomList.GetComponentsInChildren<PVPRoomItems_bw>();
+        Assert.Equal(new[] { "多人对战4 Bo 已准备 2/4", "多人对战6 Cy 未准备 1/2" }, rows.Select(r => r._RoomLabel.text + " " + r._LevelLabel.text + " " + r._StateLabel.text + " " + r._CurrentCountLabel.text + r._TotalCountLabel.text));
+        Assert.Equal(6, rows[1]._RoomId);
+    }
+
+    [Fact] // pvp-13
+    public void BuyingMatchesAsksThePriceAndTheReplyUpdatesTheCount()
+    {
+        Connect();
+        MessageBoxPrefab();
+        Push(S2C_ActionEnumEnum.S2C_VIP_RESP, new S2CStructVip { vip_level = 2 });
+        Game.Instance._DayCountInfoList = new List<StructDayCount> { new StructDayCount { type = (int)GC_PlayerDayCount_bw.GC_BuyPvpCount, count = 1 } };
+        PVPHallWnd_bw hall = PvpMain()._Hall;
+        Assert.True(hall._BtnAddPvp.enable);
+        hall.SendMessage("AddPvpCount_bw");
+        Box(hall.gameObject).m_OkBtn.gameObject.SendMessage("OnClick");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVP_BUY_DAILY_COUNT_REQ, Sent(3).Last());
+
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 5 });
+        Assert.Equal("今日剩余次数：5", hall._RolePKCount.text);
+        Assert.False(hall._BtnAddPvp.enable);
+    }
+
+    [Fact] // pvp-15
+    public void PvpRelaysKeepTheCountsAndTellReadyAndKick()
+    {
+        List<string> seen = new List<string>();
+        BattleVSPlayer_bw.OnPlayerPrepared onReady = (ready, id) => seen.Add(ready + " " + id);
+        BattleVSPlayer_bw.OnRemovePlayer onKick = id => seen.Add("kick " + id);
+        Game.BattleVSPlayer.PlayerPrepared += onReady;
+        Game.BattleVSPlayer.RemovePlayer += onKick;
+        Push(S2C_ActionEnumEnum.S2C_PVP_INFO_RESP, new StructPvpVictoryInfo { win_times = 6, lose_times = 2 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 4 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP, new StructLong { value = 8 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_DO_UNREADYED_RESP, new StructLong { value = 9 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP, new StructLong { value = 9 });
+        Game.BattleVSPlayer.PlayerPrepared -= onReady;
+        Game.BattleVSPlayer.RemovePlayer -= onKick;
+
+        Assert.Equal(new[] { 6, 2, 4 }, new[] { Game.BattleVSPlayer.WinNumber, Game.BattleVSPlayer.FailNumber, Game.BattleVSPlayer.PVPLeftCount });
+        Assert.Equal(new[] { "True 8", "False 9", "kick 9" }, seen);
+    }
+    [Fact] // pvp-9
+    public void CreateRoomNeedsMatchesLeftThenOpensTheRoomOnce()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, color) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        PVPCreateRoom_bw create = Child(main.gameObject, "Create").AddComponent<PVPCreateRoom_bw>();
+        create._Room = main;
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 0 });
+        create.SendMessage("OnClick");
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 3 });
+        create.SendMessage("OnPVPModeNormal");
+        create.SendMessage("OnClick");
+        create.SendMessage("OnClick");
+        Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+
+        Assert.Equal(new[] { "对方不在线，无法复仇" }, prompts);
+        Assert.True(main._SingleRoomWnd.active);
+        Assert.Equal(1, Sent(3).Count(id => id == C2S_ActionEnumEnum.C2S_PVP_OPEN_ROOM_REQ));
+        C2SStructPvpOpenRoom open = Body<C2SStructPvpOpenRoom>(_Server.Received().Last());
+        Assert.Equal("_Room1 1001 1 0 1", open.room_name + " " + open.scene_id + " " + open.room_type + " " + open.level_limit + " " + open.pvp_mode);
+    }
+
+    [Fact] // pvp-10
+    public void JoiningARoomByRowOrQuickEnterNeedsMatchesLeft()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        S2CStructPVPRoomList list = new S2CStructPVPRoomList();
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 4, ownerName = "Bo", playerCount = 2, size = 4 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP, list);
+        EngineHost.Step();
+        PVPRoomItems_bw row = main._Hall._RoomList.GetComponentInChildren<PVPRoomItems_bw>();
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 0 });
+        row.SendMessage("OnClick");
+        main.PVPCallToServerFastEnter_bw();
+        Push(S2C_ActionEnumEnum.S2C_PVP_BUY_DAILY_COUNT_RESP, new StructInt { value = 1 });
+        row.SendMessage("OnClick");
+        main.PVPCallToServerFastEnter_bw();
+
+        List<int> sent = Sent(5);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ, C2S_ActionEnumEnum.C2S_PVP_ENTER_ROOM_REQ, C2S_ActionEnumEnum.C2S_PVP_QUICK_ENTER_ROOM_REQ }, sent.Where(id => id != C2S_ActionEnumEnum.C2S_PVP_ROOM_LIST_REQ));
+        Assert.Equal(4, Body<C2SStructPvpEnterRoom>(_Server.Received()[sent.Count - 2]).room_id);
+        Assert.Equal("多人对战4", Game.BattleVSPlayer.RoomName_bw);
+    }
+
+    [Fact] // pvp-12
+    public void ReadyTogglesWithMyReadyStateAndStartAndQuitAreSent()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        main.CallToServerReady_bw();
+        Push(S2C_ActionEnumEnum.S2C_PVP_DO_READYED_RESP, new StructLong { value = Me });
+        Assert.True(Game.BattleVSPlayer.Ready_bw);
+        Assert.Equal("准备", main._Room._PvpReady.text);
+        main.CallToServerReady_bw();
+        main.CallToServerStartPvp_bw();
+        main.CallToServerLeavePvp_bw();
+
+        List<int> sent = Sent(6);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_DO_READYED_REQ, C2S_ActionEnumEnum.C2S_PVP_DO_UNREADYED_REQ, C2S_ActionEnumEnum.C2S_PVP_BEGIN_PK_REQ, C2S_ActionEnumEnum.C2S_PVP_OUT_ROOM_REQ }, sent.Skip(sent.Count - 4));
+    }
+    static PVEMoreMgr_bw PveHall(RoomHallMgr hall = null, RoomSeatsMgr seats = null)
+    {
+        GameObject prefab = EngineHost.RegisterPrefab("test/CopyItem", () =>
+        {
+            GameObject item = new GameObject("CopyItem");
+            item.AddComponent<UIDragObject>();
+            CopyItemMgr c = item.AddComponent<CopyItemMgr>();
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._CopyTex = Child(item, "Tex").AddComponent<UITexture>();
+            return item;
+        });
+        GameObject ui = new GameObject("PVEMore");
+        PVEMoreMgr_bw pve = Add<PVEMoreMgr_bw>(ui, c =>
+        {
+            c._CopyInfoObject = Child(ui, "Copies");
+            c._TroopInfoObject = Child(ui, "Troop");
+            c._CopyItemPrefab = prefab;
+            c._CopyGrid = Child(c._CopyInfoObject, "Grid").AddComponent<UIGrid>();
+            c._HallControl = hall;
+            c._RoomControl = seats;
+            c._Label = Label(ui, "Label");
+        });
+        EngineHost.Step();
+        return pve;
+    }
+
+    [Fact] // pvp-17
+    public void MultiPveButtonLoadsItsSceneWhichListsTheCopiesOfType500()
+    {
+        new GameObject("Active").AddComponent<Active>().SendMessage("OnClick");
+        Assert.Equal("BattleMultipleUI", Game.NextScene);
+
+        PVEMoreMgr_bw pve = PveHall();
+        CopyItemMgr[] rows = pve._CopyGrid.GetComponentsInChildren<CopyItemMgr>();
+        Assert.Equal(new[] { "魔窟 金币:800 经验:300", "龙穴 金币:900 经验:400" }, rows.Select(r => r._CopyName.text + " " + r._Money.text + " " + r._Prestige.text));
+        Assert.True(pve._CopyInfoObject.active);
+        Assert.False(pve._TroopInfoObject.active);
+    }
+
+    [Fact] // pvp-18
+    public void CreatingAMultiPveRoomChecksTheCopysLevelLock()
+    {
+        Connect();
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, color) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        CopyItemMgr[] rows = PveHall()._CopyGrid.GetComponentsInChildren<CopyItemMgr>();
+        rows[1].SendMessage("OnCreateRoomBtn");
+        rows[0].SendMessage("OnCreateRoomBtn");
+        Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+
+        Assert.Equal(new[] { "恭喜升到20级" }, prompts);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVE_CREATE_ROOM_REQ }, Sent(1));
+        Assert.Equal(501, Body<C2SStructPveRoomCreate>(_Server.Received()[0]).copy_id);
+    }
+    [Fact] // pvp-19
+    public void RoomHallAsksForRoomsListsThemAndEntersOne()
+    {
+        Connect();
+        Game.MultiplePVE = null;
+        GameObject hallGo = new GameObject("Hall");
+        RoomHallMgr hall = Add<RoomHallMgr>(hallGo, c => c._RoomListGrid = Child(hallGo, "Grid").AddComponent<UIGrid>());
+        PveHall(hall);
+        hall._RoomPrefab = EngineHost.RegisterPrefab("test/PveRoom", () =>
+        {
+            GameObject r = new GameObject("Room");
+            r.AddComponent<UIDragObject>();
+            Wire(r.AddComponent<RoomInfoMgr>(), go => go.AddComponent<UILabel>());
+            return r;
+        });
+        Assert.Equal(500, Body<C2SStructPveRoomList>(_Server.Received()[Sent(1).IndexOf(C2S_ActionEnumEnum.C2S_PVE_GET_ROOM_LIST_REQ)]).battle_id);
+
+        S2CStructPveRoomList list = new S2CStructPveRoomList();
+        list.rooms.Add(new StructPveBattleRoom { room_id = 7, copy_id = 501, ownerName = "Bo", playerCount = 1, size = 3 });
+        list.rooms.Add(new StructPveBattleRoom { room_id = 8, copy_id = 502, ownerName = "Cy", playerCount = 3, size = 3 });
+        Push(S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP, list);
+        RoomInfoMgr[] rows = hall._RoomListGrid.GetComponentsInChildren<RoomInfoMgr>();
+        Assert.Equal(new[] { "魔窟 Bo 1/3 10", "龙穴 Cy 未准备 20" }, rows.Select(r => r._CopySceneName.text + " " + r._RoleName.text + " " + r._RoleNum.text + " " + r._CopyLevel.text));
+
+        rows[1].SendMessage("OnRoomEnter");
+        rows[0].SendMessage("OnRoomEnter");
+        Assert.Equal(C2S_ActionEnumEnum.C2S_PVE_ENTER_ROOM_REQ, Sent(2).Last());
+        Assert.Equal(1, _Server.Received().Count(r => r.MsgId == C2S_ActionEnumEnum.C2S_PVE_ENTER_ROOM_REQ));
+        Assert.Equal(7, Body<C2SStructPveRoomId>(_Server.Received().Last()).room_id);
+    }
+    [Fact] // pvp-11
+    public void SeatsFillFromTheRoomAndTheOwnerMovesOrKicks()
+    {
+        Connect();
+        PVPMainWnd_bw main = PvpMain();
+        PVPRoleCard_bw[] cards = main._Room._PvpRoleInfo;
+        Push(S2C_ActionEnumEnum.S2C_PVP_OPEN_ROOM_RESP, new StructInt { value = 3 });
+        S2CStructPvpRoomPlayerInfos infos = new S2CStructPvpRoomPlayerInfos();
+        infos.players.Add(new StructBattleRoomPlayer { place = 2, isReday = 1, player = new StructPlayerInfo { role_id = 8, role_name = "Bo", role_level = 30, profession = 1 } });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ENTER_ROOM_RESP, infos);
+        Assert.True(cards[0]._RoomMaster.active);
+        Assert.Equal(new[] { "Ann", "Bo 等级:30 role1" }, new[] { cards[0]._Name.text, cards[2]._Name.text + " " + cards[2]._LevelLabel.text + " " + cards[2]._SpriteRole.spriteName });
+        Assert.True(cards[2]._ReadyImg.gameObject.active);
+
+        cards[2].SendMessage("OnClick");
+        cards[1].SendMessage("OnClick");
+        cards[0].SendMessage("OnKickRole_bw");
+        cards[2].SendMessage("OnKickRole_bw");
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_MOVE_PLACE_REQ, C2S_ActionEnumEnum.C2S_PVP_KICK_ROLE_REQ }, Sent(4).Skip(2));
+        List<Server.Request> sent = _Server.Received().Skip(2).ToList();
+        Assert.Equal(1, Body<C2SStructPvpMovePlace>(sent[0]).place_id);
+        Assert.Equal(8, Body<C2SStructPvpKickRole>(sent[1]).role_id);
+
+        Push(S2C_ActionEnumEnum.S2C_PVP_KICK_ROLE_RESP, new StructLong { value = 8 });
+        Assert.Null(cards[2]._PlayerAttr);
+        Assert.False(cards[2]._Name.gameObject.active);
+    }
+    [Fact] // pvp-14
+    public void PvpResultShowsThePrestigeThenOneCardPickAsksForTheAward()
+    {
+        Connect();
+        Game.BattleVSPlayer.Reputation = 25;
+        BattleVSPlayerSummary_bw ui = Add<BattleVSPlayerSummary_bw>(new GameObject("Summary"), c =>
+        {
+            Wire(c, go => go);
+            Wire(c, go => go.AddComponent<UILabel>());
+            c._battleEndTime = 100f;
+        });
+        ui._winSprite.active = false;
+        ui.BattleVSPlayerOpen_bw(true);
+        Assert.Equal("+25 +0", ui._prestigeValue.text + " " + ui._honorValue.text);
+        Assert.True(ui._winSprite.active);
+        Assert.Equal(-1, Game.BattleVSPlayer.Reputation);
+
+        GameObject award = new GameObject("Award");
+        PvpAwardGridUI_bw[] grids = Enumerable.Range(0, 3).Select(i => Add<PvpAwardGridUI_bw>(Child(award, "Grid" + i), g =>
+        {
+            g._index = i;
+            g._target = award;
+            g._pic = Child(g.gameObject, "Pic");
+        })).ToArray();
+        PvpAwardUI_bw panel = Add<PvpAwardUI_bw>(award, c =>
+        {
+            c._timeLab = Label(award, "Time");
+            c._button = Child(award, "Button");
+            c._gridList = grids;
+            c._gridLabList = new UILabel[0];
+        });
+        EngineHost.Step();
+        Assert.Equal("9", panel._timeLab.text);
+        Assert.False(panel._button.active);
+        grids[1].SendMessage("OnClick");
+        grids[2].SendMessage("OnClick");
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_ROLE_REWARD_REQ }, Sent(1));
+    }
+    [Fact] // pvp-20
+    public void OwnerOfAMultiPveRoomClosesASeatStartsAndLeaves()
+    {
+        Connect();
+        Game.MultiplePVE = null;
+        GameObject room = new GameObject("Seats");
+        RoomSeatsMgr seats = room.AddComponent<RoomSeatsMgr>();
+        seats._BtnLabel = Label(room, "Btn");
+        seats._BeginButton = Child(room, "Begin");
+        seats._RoomSeats = Enumerable.Range(0, 3).Select(i =>
+        {
+            RoomSeatMgr seat = Child(room, "Seat" + i).AddComponent<RoomSeatMgr>();
+            Wire(seat, go => go.AddComponent<UILabel>());
+            Wire(seat, go => go.AddComponent<UISprite>());
+            Wire(seat, go => go);
+            return seat;
+        }).ToArray();
+        PVEMoreMgr_bw pve = PveHall(null, seats);
+        Push(S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP, new S2CStructPveRoomCreate { room_id = 12, copy_id = 501 });
+        Assert.Equal(new[] { "魔窟", "Ann", "开始" }, new[] { pve._Label.text, seats._RoomSeats[0]._UIName.text, seats._BtnLabel.text });
+
+        seats._RoomSeats[1].SendMessage("OnClick");
+        Assert.True(seats._RoomSeats[1]._UIClose.gameObject.active);
+        seats.OnClickBegin();
+        pve.SendMessage("OnClose");
+        Assert.True(pve._CopyInfoObject.active);
+
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVE_OPERATE_ROOM_PLACE_REQ, C2S_ActionEnumEnum.C2S_PVE_START_GAME_REQ, C2S_ActionEnumEnum.C2S_PVE_LEAVE_ROOM_REQ }, Sent(3));
+        C2SStructPveOperateRoomPlace op = Body<C2SStructPveOperateRoomPlace>(_Server.Received()[0]);
+        Assert.Equal("12 1 5", op.room_id + " " + op.place_id + " " + op.state);
+        Assert.Equal(12, Body<C2SStructPveRoomId>(_Server.Received()[2]).room_id);
+    }
+}
