@@ -742,15 +742,35 @@ public class BattleTests : IDisposable
         Assert.Equal("准备", shown._RewardTxt.text);
     }
 
+    // the request of this id the server got
+    Server.Request Request(int id)
+    {
+        for (int i = 0; i < 200 && !_Server.Received().Exists(r => r.MsgId == id); i++)
+        {
+            Thread.Sleep(10);
+        }
+        return _Server.Received().Find(r => r.MsgId == id);
+    }
+
+    // role 7 in copy's battle (1101 has no orders), its fight attributes answered
+    BattleMgr_bw StartBattleWithPlayer(int copy)
+    {
+        Game.ClientRoleInfo.role_id = 7;
+        new GameObject("Camera2D").AddComponent<Camera2D>();
+        BattleMgr_bw battle = StartBattle(new AudioClip(), copy);
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 100 });
+        return battle;
+    }
+
     // copy 1101 entered: its map and music, the music player, then the battle manager's first frame
-    BattleMgr_bw StartBattle(AudioClip music)
+    BattleMgr_bw StartBattle(AudioClip music, int copy = 1101)
     {
         Connect();
         GlobalObject();
         EngineHost.RegisterAsset("music", music);
         EngineHost.RegisterPrefab("map", () => new GameObject("Map").AddComponent<MoveArea_bw>().gameObject);
         new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
-        Game.CurSceneAttrInfo.ID = 1101;
+        Game.CurSceneAttrInfo.ID = copy;
         Game.CurSceneAttrInfo.BattleType = 0;
         BattleMgr_bw battle = new GameObject("BattleMgr").AddComponent<BattleMgr_bw>();
         EngineHost.Step();
@@ -830,5 +850,49 @@ public class BattleTests : IDisposable
         Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
         EngineHost.RegisterPrefab("PrefabN/BattlePlayer/Goods_bw", () => new GameObject("Other"));
         Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
+    }
+
+    [Fact] // battle-13
+    public void WonCopyIsReportedWithTheMoneyThePlayerPickedUp()
+    {
+        BattleMgr_bw battle = StartBattleWithPlayer(1101);
+        battle._autoFightGo = new GameObject("AutoFight");
+        battle.GetActorObject_bw(7)._anyMoney = 30;
+        EngineHost.Run(2);
+        C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
+        Assert.Equal(1101, sent.copy_id);
+        Assert.Equal(1, sent.result);
+        Assert.Equal(30, sent.money);
+        Assert.False(battle._autoFightGo.activeSelf);
+    }
+
+    [Fact] // battle-11
+    public void PlayerJoinsAndWalkingInOpensTheFirstOrderOfTheRoom()
+    {
+        BattleMgr_bw battle = StartBattleWithPlayer(101);
+        battle.BattleType = 1;
+        Game.CurSceneAttrInfo.RoomId = 9;
+        EngineHost.Step();
+        Assert.Same(battle.GetActorObject_bw(7), battle._mainPlayerObject);
+        battle._mainPlayerObject._gameObject.transform.position = new Vector3(100, 0, 0);
+        EngineHost.Step();
+        C2SStructPveCopyOrder sent = Body<C2SStructPveCopyOrder>(Request(C2S_ActionEnumEnum.C2S_PVE_GAME_COPY_ORDER_REQ));
+        Assert.Equal(9, sent.room_id);
+        Assert.Equal(1, sent.order);
+        Assert.True(battle._mainPlayerObject._gameObject.GetComponent<PlayerOperatorMgr_bw>().Role);
+    }
+
+    [Fact] // battle-16
+    public void AutoFightTargetsOnlyAnEnemyOfTheOrderBeingFought()
+    {
+        BattleMgr_bw battle = StartBattleWithPlayer(101);
+        EngineHost.Step();
+        PlayerAIMgr_bw ai = battle._mainPlayerObject._gameObject.GetComponent<PlayerAIMgr_bw>();
+        battle.AddBattleBeforMonsterMessage_bw(101, 2, 5, Vector3.zero, 0, 1, 1f);
+        ai.SetAutoFightAttackTarget();
+        Assert.False(ai.CheckAIAttackValid_bw());
+        battle.AddBattleBeforMonsterMessage_bw(101, 1, 6, Vector3.zero, 0, 1, 1f);
+        ai.SetAutoFightAttackTarget();
+        Assert.True(ai.CheckAIAttackValid_bw());
     }
 }

@@ -235,6 +235,7 @@ public partial class BattleMgr_bw : MonoBehaviour
         _gameBegin = true;
         _gameEnd = false;
         _battleCurrentTime = 0;
+        Singleton<Game>.Instance.ChangeBattleAttrEvt += AddMainPlayer_bw;
         StartCoroutine(BattleEndCheck());
     }
 
@@ -493,6 +494,43 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
+    /// 角色战斗属性到达(开始时请求的): 按职业建主角, 等待加入战斗
+    /// </summary>
+    private void AddMainPlayer_bw()
+    {
+        long id = Game.ClientRoleInfo.role_id;
+        if ((object)Instance != this)
+        {
+            Singleton<Game>.Instance.ChangeBattleAttrEvt -= AddMainPlayer_bw;
+            return;
+        }
+        if (_friendList.ContainsKey(id))
+        {
+            return;
+        }
+        GameObject go = new GameObject("Player" + id);
+        if (_playersPanel != null)
+        {
+            go.transform.parent = _playersPanel.transform;
+        }
+        ActorObjectPojo_bw po = new ActorObjectPojo_bw(go, _professionId);
+        po.SessionId = id;
+        po._moveMgr.PlayerPojo = new PlayerPojo_bw();
+        ExlRow_bw row = ExlDataMgr.Role != null ? ExlDataMgr.Role.GetRowByIndex(_professionId) : null;
+        if (row != null)
+        {
+            po._moveMgr.PlayerPojo.LoadConfig_bw(ExlDataMgr.Role, row);
+        }
+        po._beAttackMgr.MaxLife = Game.RoleBattleData.Battle.blood;
+        po._beAttackMgr.LifeInit_bw();
+        _playerMgr = go.AddComponent<PlayerOperatorMgr_bw>();
+        go.AddComponent<PlayerAIMgr_bw>().Data = po._moveMgr.PlayerPojo;
+        AddCameraMgr_bw(po);
+        _friendList.Add(id, po);
+        _ifAddPlayer = true;
+    }
+
+    /// <summary>
     /// 玩家加入战斗
     /// </summary>
     private void RefeshAddPlayer_bw(ActorObjectPojo_bw po)
@@ -672,7 +710,7 @@ public partial class BattleMgr_bw : MonoBehaviour
     private void DestoryBattleMonsterPo_bw() { _monsterPoList.Clear(); }
     private void DestoryBattlePlayerPo_bw() { }
     private void DestoryBattleCombo_bw() { _maxComboCount = 0; }
-    private void DestoryBattleRoleData_bw() { }
+    private void DestoryBattleRoleData_bw() { Singleton<Game>.Instance.ChangeBattleAttrEvt -= AddMainPlayer_bw; }
     private void DestoryBattlePlayerUIPanel_bw() { _leftPlayerInfoPanel = null; _rightPlayerInfoPanel = null; }
     private void DestoryBattleDialogPanel_bw() { }
     private void DestoryBattlePlayText_bw() { _battlePlayGOText = null; _battlePlayMessage = null; }
