@@ -47,12 +47,7 @@ public class PvpTests : IDisposable
 
     List<int> Sent(int n)
     {
-        for (int i = 0; i < 300 && _Server.Received().Count < n; i++)
-        {
-            Thread.Sleep(10);
-        }
-        Thread.Sleep(30);
-        return _Server.Received().ConvertAll(r => r.MsgId);
+        return WaitRequests(_Server, n).ConvertAll(r => r.MsgId);
     }
 
     static PVAI_bw Arena()
@@ -514,7 +509,8 @@ public class PvpTests : IDisposable
             Wire(r.AddComponent<RoomInfoMgr>(), go => go.AddComponent<UILabel>());
             return r;
         });
-        Assert.Equal(500, Body<C2SStructPveRoomList>(_Server.Received()[Sent(1).IndexOf(C2S_ActionEnumEnum.C2S_PVE_GET_ROOM_LIST_REQ)]).battle_id);
+        int at = Sent(1).IndexOf(C2S_ActionEnumEnum.C2S_PVE_GET_ROOM_LIST_REQ);
+        Assert.Equal(500, Body<C2SStructPveRoomList>(_Server.Received()[at]).battle_id);
 
         S2CStructPveRoomList list = new S2CStructPveRoomList();
         list.rooms.Add(new StructPveBattleRoom { room_id = 7, copy_id = 501, ownerName = "Bo", playerCount = 1, size = 3 });
