@@ -866,6 +866,26 @@ public class BattleTests : IDisposable
         Assert.False(battle._autoFightGo.activeSelf);
     }
 
+    [Fact] // battle-11/13
+    public void CopyOfAScenesFileSpawnsItsFirstOrderAndKillingAllOfItWins()
+    {
+        BattleMgr_bw battle = StartBattleWithPlayer(101);
+        battle._autoFightGo = new GameObject("AutoFight");
+        EngineHost.Step();
+        battle._mainPlayerObject._gameObject.transform.position = new Vector3(100, 0, 0);
+        EngineHost.Run(2);
+        ActorObjectPojo_bw monster = battle.GetActorObject_bw(1);
+        Assert.Equal(101, monster._playerPojoId);
+        Assert.Equal(1, monster.BattleSceneOrderId);
+        battle.AllMonsterDeath_bw(0, Vector3.zero, 7);
+        battle.BattleStopPause_bw();
+        EngineHost.Run(2);
+        C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
+        Assert.Equal(1, sent.result);
+        Assert.Equal(4, sent.monsters.Find(m => m.monster_id == 101).count);
+        Assert.Equal(1, sent.monsters.Find(m => m.monster_id == 102).count);
+    }
+
     [Fact] // battle-11
     public void PlayerJoinsAndWalkingInOpensTheFirstOrderOfTheRoom()
     {

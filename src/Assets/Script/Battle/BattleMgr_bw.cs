@@ -158,7 +158,7 @@ public partial class BattleMgr_bw : MonoBehaviour
             int count = 0;
             foreach (ActorObjectPojo_bw po in _enemyList.Values)
             {
-                if (po != null && po.Valid)
+                if (po != null && po.Valid && po._beAttackMgr.Life > 0)
                 {
                     count++;
                 }
@@ -184,15 +184,11 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 多关卡配置: UseCopy 为逗号分隔的分段场景
+    /// 多关卡配置: UseCopy 为副本场景名, 其 CopyStructure 每项一段
     /// </summary>
     private void BattleSceneConfigInit_bw()
     {
-        _battleMapTotalOrder = 0;
-        if (!string.IsNullOrEmpty(_firstBattleSceneUseConfig))
-        {
-            _battleMapTotalOrder = _firstBattleSceneUseConfig.Split(',').Length;
-        }
+        _battleMapTotalOrder = SceneMonsterPojo_bw.LoadOrders_bw(_firstBattleSceneUseConfig).Count;
     }
 
     /// <summary>
@@ -200,19 +196,11 @@ public partial class BattleMgr_bw : MonoBehaviour
     /// </summary>
     private void BattleSceneCellInit_bw(int index)
     {
-        _battleSegmentMonsters.Clear();
         _currentSegmentMonsterIndex = 0;
         _currentSegmentMonsterTotalNum = 0;
         _currentMonsterDisplayNum = 0;
-        if (!string.IsNullOrEmpty(_firstBattleSceneUseConfig))
-        {
-            string[] scenes = _firstBattleSceneUseConfig.Split(',');
-            if (index >= 0 && index < scenes.Length)
-            {
-                int.TryParse(scenes[index], out _currentBattleSceneId);
-                _battleSegmentMonsters.AddRange(SceneMonsterPojo_bw.LoadScene_bw(_currentBattleSceneId));
-            }
-        }
+        _currentBattleSceneId = _battleSceneId;
+        _battleSegmentMonsters = SceneMonsterPojo_bw.LoadScene_bw(_firstBattleSceneUseConfig, index);
         foreach (SceneMonsterPojo_bw po in _battleSegmentMonsters)
         {
             _currentSegmentMonsterTotalNum += po.MonNum;
@@ -397,7 +385,21 @@ public partial class BattleMgr_bw : MonoBehaviour
         ActorObjectPojo_bw po = new ActorObjectPojo_bw(go, monsterId);
         po._moveMgr.PlayerPojo = new PlayerPojo_bw();
         po._moveMgr.PlayerPojo.LoadConfig_bw(ExlDataMgr.Monsters, ExlDataMgr.Monsters.GetRowByIndex(monsterId));
+        po._beAttackMgr.Data = po._moveMgr.PlayerPojo;
         return po;
+    }
+
+    /// <summary>
+    /// 敌人死亡: 计入击杀; 本段怪物都已出场且都死了, 本段结束, 当前段指向下一段
+    /// </summary>
+    public void EnemyDeath_bw(int monsterId)
+    {
+        _deadMonsters++;
+        AddBattleMonsterDeadList_bw(monsterId);
+        if (GetCurrentMonsterCount_bw <= 0 && !JudgeCurrOrderHaveMonster())
+        {
+            _currentBattleSceneOrder++;
+        }
     }
 
     /// <summary>

@@ -24,12 +24,27 @@ public class BasePojo_bw
         }
         foreach (KeyValuePair<string, int> kv in data.FieldNameList)
         {
-            PropertyInfo prop = GetType().GetProperty(kv.Key, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-            object value = row.GetRowField(kv.Value);
-            if (prop != null && prop.CanWrite && value != null)
-            {
-                prop.SetValue(this, Convert.ChangeType(value, prop.PropertyType), null);
-            }
+            SetField_bw(kv.Key, row.GetRowField(kv.Value));
+        }
+    }
+
+    /// <summary>
+    /// 从JSON对象读取配置(副本场景的刷怪行)
+    /// </summary>
+    public void LoadConfig_bw(JSONObject obj)
+    {
+        foreach (KeyValuePair<string, object> kv in obj)
+        {
+            SetField_bw(kv.Key, kv.Value);
+        }
+    }
+
+    private void SetField_bw(string name, object value)
+    {
+        PropertyInfo prop = GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+        if (prop != null && prop.CanWrite && value != null)
+        {
+            prop.SetValue(this, Convert.ChangeType(value, prop.PropertyType), null);
         }
     }
 }

@@ -30,7 +30,12 @@ public class BeAttackedMgr_bw : MonoBehaviour
     /// </summary>
     public void DeathDirect_bw(int deathId, Vector3 attackPosition, long attackSession)
     {
+        bool alive = Life > 0;
         Life = 0;
         gameObject.SetActive(false);
+        if (alive && BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.EnemyDeath_bw(Data.Id);
+        }
     }
 }

@@ -1,11 +1,14 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// 关卡刷怪配置的一行(Data/Scene/场景Id 表)
+/// 关卡刷怪配置的一行(Data/Scenes/副本场景 的 CopyStructure 分段里 Monster 列表的一项)
 /// </summary>
 public class SceneMonsterPojo_bw : BasePojo_bw
 {
-    public int ID { get; set; }
+    /// <summary>
+    /// 怪物或物品Id, 多个用#分隔轮流出场
+    /// </summary>
+    public string MonID { get; set; }
     public int IsCopyTask { get; set; }
     public int MonAppear { get; set; }
     public int MonDisappear { get; set; }
@@ -15,6 +18,7 @@ public class SceneMonsterPojo_bw : BasePojo_bw
     public int Area { get; set; }
     public int NextCopy { get; set; }
     public int MonNum { get; set; }
+    public int num { set { MonNum = value; } }
     public int ComeStage { get; set; }
     public int Count { get; set; }
     public string MonStyle { get; set; }
@@ -26,11 +30,12 @@ public class SceneMonsterPojo_bw : BasePojo_bw
     public string Rows { get; set; }
 
     /// <summary>
-    /// 怪物或物品Id
+    /// 当前这只怪物或物品的Id
     /// </summary>
     public int GetId()
     {
-        return ID;
+        string[] ids = (MonID ?? "0").Split('#');
+        return int.Parse(ids[(Count - MonNum) % ids.Length]);
     }
 
     /// <summary>
@@ -51,19 +56,29 @@ public class SceneMonsterPojo_bw : BasePojo_bw
     }
 
     /// <summary>
-    /// 读取一个场景的全部刷怪配置
+    /// 副本场景(Data/Scenes/名字)的分段
     /// </summary>
-    public static List<SceneMonsterPojo_bw> LoadScene_bw(int sceneId)
+    public static JSONArray LoadOrders_bw(string name)
+    {
+        UnityEngine.Object asset = string.IsNullOrEmpty(name) ? null : Singleton<GameDataLoader_bw>.Instance.Load("Data/Scenes/" + name);
+        JSONObject obj = asset != null ? JSONConvert.DeserializeObject(asset.ToString()) : null;
+        return obj != null ? JSONConvert.DeserializeArray(obj["CopyStructure"].ToString()) : new JSONArray();
+    }
+
+    /// <summary>
+    /// 读取副本场景第 index 段的刷怪配置
+    /// </summary>
+    public static List<SceneMonsterPojo_bw> LoadScene_bw(string name, int index)
     {
         List<SceneMonsterPojo_bw> list = new List<SceneMonsterPojo_bw>();
-        ExlDataAsset_bw asset = Singleton<GameDataLoader_bw>.Instance.Load("Data/Scene/" + sceneId) as ExlDataAsset_bw;
-        ExlData_bw data = asset != null ? asset.GetExlData() : null;
-        if (data != null)
+        JSONArray orders = LoadOrders_bw(name);
+        if (index >= 0 && index < orders.Count)
         {
-            for (int i = 0; i < data.GetRowCount(); i++)
+            JSONObject order = JSONConvert.DeserializeObject(orders[index].ToString());
+            foreach (object monster in JSONConvert.DeserializeArray(order["Monster"].ToString()))
             {
                 SceneMonsterPojo_bw po = new SceneMonsterPojo_bw();
-                po.LoadConfig_bw(data, data.GetRowByNum(i));
+                po.LoadConfig_bw(JSONConvert.DeserializeObject(monster.ToString()));
                 po.Count = po.MonNum;
                 list.Add(po);
             }
