@@ -120,6 +120,14 @@ public class LoginTests : IDisposable
         _Port = _Server.Start(0);
     }
 
+    // the server stand-in as the login server whose address the client already has
+    void ServeAsLoginServer()
+    {
+        Serve();
+        GameIpConfig_bw.LoginServerIp = "127.0.0.1";
+        GameIpConfig_bw.LoginServerPort = (ushort)_Port;
+    }
+
     static int ClosedPort()
     {
         TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -244,9 +252,7 @@ public class LoginTests : IDisposable
     [Fact] // login-2
     public void AccountLoginSavesTheTickedSettingsAndLogsInAtTheLoginServer()
     {
-        Serve();
-        GameIpConfig_bw.LoginServerIp = "127.0.0.1";
-        GameIpConfig_bw.LoginServerPort = (ushort)_Port;
+        ServeAsLoginServer();
         GameObject main = new GameObject("Main");
         new GameObject("Camera");
         LoginUI_bw ui = LoginScreen(main);
@@ -292,9 +298,7 @@ public class LoginTests : IDisposable
         GameObject main = new GameObject("Main");
         new GameObject("Camera");
         LoginUI_bw ui = LoginScreen(main);
-        Serve();
-        GameIpConfig_bw.LoginServerIp = "127.0.0.1";
-        GameIpConfig_bw.LoginServerPort = (ushort)_Port;
+        ServeAsLoginServer();
 
         ui.gameObject.SendMessage("OnClickEnter_bw");
 
@@ -337,9 +341,7 @@ public class LoginTests : IDisposable
     public void UcPlatformOpensTheSdkLoginAndLogsInWithItsSid()
     {
         WithResources("ClientConfig.txt", "Platform=1\nChannelType=3\n");
-        Serve();
-        GameIpConfig_bw.LoginServerIp = "127.0.0.1";
-        GameIpConfig_bw.LoginServerPort = (ushort)_Port;
+        ServeAsLoginServer();
         GameObject main = new GameObject("Main");
         new GameObject("Camera");
         LoginUI_bw ui = LoginScreen(main);
@@ -366,9 +368,7 @@ public class LoginTests : IDisposable
     public void CkAutoLoginAnswersOpenThePhonePanelShowTheErrorOrLogIn()
     {
         WithResources("ClientConfig.txt", "Platform=7\n");
-        Serve();
-        GameIpConfig_bw.LoginServerIp = "127.0.0.1";
-        GameIpConfig_bw.LoginServerPort = (ushort)_Port;
+        ServeAsLoginServer();
         GameObject main = new GameObject("Main");
         new GameObject("Camera");
         PhoneNumBindMgr bind = PhoneBind(main);
