@@ -472,6 +472,11 @@ public class BattleTests : IDisposable
         Assert.Equal(C2S_ActionEnumEnum.C2S_COPY_ENTER_REQ, Sent(out copy));
         Assert.Equal(1201, copy.value);
         Assert.Equal(1, camera.transform.childCount);
+
+        Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, copy);
+        Assert.Equal("Loading", Application.loadedLevelName);
+        Assert.Equal("BattleScene", Game.NextScene);
+        Assert.Equal(0, Game.CurSceneAttrInfo.BattleType);
     }
 
     [Fact] // battle-8
@@ -669,7 +674,7 @@ public class BattleTests : IDisposable
     [Fact] // battle-23
     public void AcceptingAGuidedQuestOpensItsButtonThenTheNpcDialog()
     {
-        Game.GuideMgr.InitData_bw();
+        Game.Instance.InitData_bw();
         GameObject main = new GameObject("MainUIPanel");
         main.AddComponent<UICommonCtrl>();
         Battle opened = main.AddComponent<Battle>();
@@ -688,7 +693,7 @@ public class BattleTests : IDisposable
     [Fact] // battle-25
     public void GuideOpensTheButtonsAndTabsOfTheQuestsTaken()
     {
-        Game.GuideMgr.InitData_bw();
+        Game.Instance.InitData_bw();
         S2CStructMissions story = new S2CStructMissions();
         story.missions.Add(new StructMissionState { mission_id = 1001, state = (int)QuestStatus_bw.Accepted, level = 1 });
         story.missions.Add(new StructMissionState { mission_id = 1003, state = (int)QuestStatus_bw.UnAccept, level = 1 });
@@ -726,7 +731,7 @@ public class BattleTests : IDisposable
             return box;
         });
         GameObject hall = new GameObject("GameHallUI(Clone)");
-        Game.GuideMgr.OnPVAILose_bw();
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 0 });
         for (int i = 0; i < 60; i++)
         {
             EngineHost.Step();

@@ -162,6 +162,21 @@ public class FriendTests : IDisposable
         Assert.False(ui._EquipUI.activeSelf || ui._LampUI.activeSelf || ui._SmallMenuWnd.activeSelf || ui._InputBox.activeSelf);
     }
 
+    [Fact] // gamehub-14: an empty list comes as a 0-byte body
+    public void EmptyFriendListFromTheServerTakesTheNextFriend()
+    {
+        _Server.Stop();
+        _Server = new Server(new Scenario("{ \"C2S_FRIEND_LIST_REQ\": [ { \"id\": \"S2C_FRIEND_LIST_RESP\" } ] }"));
+        Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)_Server.Start(0), null);
+        WaitUntil(Game.ClientNetWork.IsConnected);
+        Game.FriendInfoList = null;
+        FriendUIMgr_bw ui = Panel();
+        WaitUntil(() => { Game.ClientNetWork.ProcessMsg(); return Game.FriendInfoList != null; });
+
+        Push(S2C_ActionEnumEnum.S2C_FRIEND_ADD_RESP, new S2CStructFriendApplySuccess { friend = Bo });
+        Assert.Equal("Bo", Row(ui, 0)._NameLabel.text);
+    }
+
     [Fact] // friend-2
     public void FriendRowsPutOnlineAndHigherFirstGreyTheOfflineAndFollowRemovals()
     {

@@ -11,7 +11,7 @@ public class GuideTests : IDisposable
     public GuideTests()
     {
         NewGame();
-        Game.GuideMgr.InitData_bw();
+        Game.Instance.InitData_bw();
     }
 
     public void Dispose()

@@ -51,10 +51,11 @@ public class HotUpdateTests : IDisposable
         File.WriteAllText(path, text);
     }
 
-    // a data bundle holding the Texts table, text 36 set to the given words
+    // a data bundle holding the Texts table, text 36 set to the given words, and the guide's empty tables
     static string Texts(string words)
     {
-        return "#asset Texts\nID\tText\tPriority\tColor\nint\tstring\tint\tint\n36\t" + words + "\t0\t0\n";
+        return "#asset Texts\nID\tText\tPriority\tColor\nint\tstring\tint\tint\n36\t" + words + "\t0\t0\n" +
+            "#asset InTurn\nID\nint\n#asset UnLock\nID\nint\n";
     }
 
     void ServerVersion(string version)

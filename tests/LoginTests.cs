@@ -752,6 +752,49 @@ public class LoginTests : IDisposable
         Assert.False(Spinner().activeSelf);
     }
 
+    [Fact] // login-13, gamehub-11: the enter-game reply leads through Loading to the city, whose start announces it
+    public void EnterGameReplyLoadsTheCityWhichAnnouncesTheHall()
+    {
+        WithResources("Data/Role.txt", "ID\tB_Actor\nint\tint\n1\t9001\n2\t9001\n3\t9001\n");
+        StartToLoginUI();
+        _Server = new Server(new Scenario("{ \"C2S_ENTER_GAME_REQ\": [ { \"id\": \"S2C_ENTER_GAME_RESP\", " +
+            "\"body\": { \"role_info\": { \"role_id\": 2, \"beast\": {} } } }, { \"id\": \"S2C_CHECK_VERSION\" } ] }"));
+        _Port = _Server.Start(0);
+        Connect();
+        TwoRoles();
+        PlayerPrefs.SetInt("lastRoleId", 2);
+        LoadingScene();
+        EngineHost.RegisterScene("GameCity", () =>
+        {
+            GameObject root = new GameObject("UI Root (2D)");
+            Child(root, "Camera").AddComponent<Camera>().gameObject.AddComponent<UICamera>();
+            root.AddComponent<UICommonCtrl>();
+            Child(root, "MainUI").AddComponent<UIMainMgr_bw>();
+            new GameObject("City").AddComponent<GameCityMgr_bw>();
+        });
+        EngineHost.RegisterPrefab("PrefabN/UI/GameBulletin/GameBulletin", () => new GameObject("GameBulletin"));
+        int hall = 0;
+        Game.EnterHallDelegate onHall = () => hall++;
+        Game.Instance.EnterHallEvt += onHall;
+        SelectRoleUI_bw ui = RoleScreen(GameObject.Find("Main"));
+        EngineHost.Step();
+
+        ui.gameObject.SendMessage("OnClickBeginGame_bw");
+        for (int i = 0; i < 500 && Application.loadedLevelName != "GameCity"; i++)
+        {
+            EngineHost.Step();
+            Thread.Sleep(2);
+        }
+        Game.Instance.EnterHallEvt -= onHall;
+
+        Assert.Equal("GameCity", Application.loadedLevelName);
+        Assert.Equal(GameClientStatus_bw.GC_GameCity, Game.Instance.CurStatus);
+        Assert.Equal(2, Game.ClientRoleInfo.role_id);
+        Assert.True(GameCityMgr_bw.Instance.Inited);
+        Assert.Equal(1, hall);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     // ---------------------------------------------------------------- create role
 
     const string RoleTable =
@@ -1007,6 +1050,7 @@ public class LoginTests : IDisposable
         btn.SendMessage("OnClick");
         Sent<C2SStructAuth>(C2S_ActionEnumEnum.C2S_ROLE_LOGOUT_REQ);
         WaitUntil(Game.ClientNetWork.IsConnected);
+        Sent<C2SStructAuth>(C2S_ActionEnumEnum.C2S_AUTH_REQ);
 
         Game.Instance.CurStatus = GameClientStatus_bw.GC_Reconecttion;
         GameObject main = GameObject.Find("Main");

@@ -97,7 +97,7 @@ public class NetworkTests
         Assert.Equal("127.0.0.1:7001", ((StructString)msg.MessageBody).value);
         Message_bw ping = WaitFor(queue.PopMessage);
         Assert.Equal(S2C_ActionEnumEnum.S2C_PING_ALIVE, ping.MessageId);
-        Assert.Null(ping.MessageBody);
+        Assert.Equal(0, ((MemoryStream)ping.MessageBody).Length);
         net.SocketClose();
         listener.Stop();
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using GameServer;
@@ -85,6 +86,34 @@ public class StartTests : IDisposable
         }
     }
 
+    [Fact] // gamehub-3: a drop on the login screen, after a relogin has started the game again
+    public void DropOnTheLoginScreenShowsTheDisconnectTextOnce()
+    {
+        Server server = new Server(new Scenario("{}"));
+        server.Start(SettingsPort);
+        List<string> prompts = new List<string>();
+        Game.DisplayPromptCenterDelegate onPrompt = (id, txt, color) => prompts.Add(txt);
+        Game.Instance.DisplayPromptCenterEvt += onPrompt;
+        try
+        {
+            Program.LoadStart();
+            RunUntil(() => Game.ClientNetWork.IsConnected(), 2000);
+            Global.Instance.SendMessage("LogoutGame", "relogin");
+            RunUntil(() => Game.ClientNetWork.IsConnected(), 200);
+            server.Stop();
+            RunUntil(() => prompts.Count > 0, 200);
+            EngineHost.Run(5);
+
+            Assert.Equal(new[] { ExlDataMgr.GetText(GCGameText_bw.GC_Text_36) }, prompts);
+            Assert.Empty(EngineHost.Errors);
+        }
+        finally
+        {
+            Game.Instance.DisplayPromptCenterEvt -= onPrompt;
+            server.Stop();
+        }
+    }
+
     [Fact] // login: no server
     public void WithNoServerLoginTriesThreeTimesThenShowsTheDisconnectBox()
     {
@@ -105,22 +134,14 @@ public class StartTests : IDisposable
     {
         Program.LoadStart();
         RunUntil(() => Application.loadedLevelName == "LoginUI", 100);
-        LoadingMgr_bw loading = null;
-        EngineHost.RegisterScene("Loading", () =>
-        {
-            loading = new GameObject("Loading").AddComponent<LoadingMgr_bw>();
-            loading._BGTex = new GameObject("Bg").AddComponent<UITexture>();
-            loading._BGTex.material = new Material(Shader.Find("Unlit/Transparent Colored"));
-            loading._Introduce = new GameObject("Introduce").AddComponent<UILabel>();
-            loading._UIJingDu = new GameObject("JingDu").AddComponent<UISlider>();
-            loading._LoadingText = new GameObject("Text").AddComponent<UILabel>();
-        });
+        TestScene.LoadingScene();
         EngineHost.RegisterScene("Arena", () => new GameObject("Arena"));
 
         Game.Instance.LoadSceneLevelAsync_bw("Arena", GameClientStatus_bw.GC_Null);
         RunUntil(() => Application.loadedLevelName == "Arena", 20);
 
         Assert.Equal("Arena", Application.loadedLevelName);
+        LoadingMgr_bw loading = TestScene.Loading;
         Assert.Contains(loading._Introduce.text, new[] { "强化装备可以大幅提升战斗力", "每天记得领取登录奖励" });
         Assert.True(loading._Introduce.enabled);
     }

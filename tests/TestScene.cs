@@ -85,6 +85,23 @@ static class TestScene
         });
     }
 
+    public static LoadingMgr_bw Loading;
+
+    /// The Loading scene every scene change goes through: its picture, tip, bar and text.
+    public static void LoadingScene()
+    {
+        EngineHost.RegisterScene("Loading", () =>
+        {
+            GameObject go = new GameObject("Loading");
+            Loading = go.AddComponent<LoadingMgr_bw>();
+            Loading._BGTex = Child(go, "Bg").AddComponent<UITexture>();
+            Loading._BGTex.material = new Material(Shader.Find("Unlit/Transparent Colored"));
+            Loading._Introduce = Label(go, "Introduce");
+            Loading._UIJingDu = Child(go, "JingDu").AddComponent<UISlider>();
+            Loading._LoadingText = Label(go, "Text");
+        });
+    }
+
     public static UIMessageBoxController Box(GameObject parent)
     {
         return parent.GetComponentInChildren<UIMessageBoxController>();

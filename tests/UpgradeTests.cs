@@ -190,8 +190,7 @@ public class UpgradeTests : IDisposable
     /// The worn weapon 7001 with a rune in hole 1: one locked line (0) and one open line (1).
     static void WeaponWithRune()
     {
-        Push(S2C_ActionEnumEnum.S2C_ITEM_CREATE_RESP, new S2CStructBagAddItem { id = 7001, item_id = 1001, count = 1, data = "" });
-        Game.RuneMgr.EquipInit(7001);
+        Place(7001, 1001, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON);
         Hole(S2C_ActionEnumEnum.S2C_GLYPHS_FILL_RESP, 7001, 1, Info(0, 1, 1020, 30), Info(1, 0, 0, 0), Info(2, 2, 1030, 15));
     }
 
@@ -603,6 +602,16 @@ public class UpgradeTests : IDisposable
         t = TrainingScreen(new GameObject("Cultivate"));
         EngineHost.Step();
         Assert.All(t.objzs, o => Assert.True(o.activeSelf));
+    }
+
+    [Fact] // upgrade-11: a new role's enter-game info has no training value
+    public void TrainingScreenOpensForARoleThatNeverTrained()
+    {
+        Push(S2C_ActionEnumEnum.S2C_ENTER_GAME_RESP, new S2CStructEnterResp { role_info = new StructRoleInfo { role_level = 35 } });
+        CultivateFairyUI_bw t = TrainingScreen(new GameObject("Cultivate"));
+        EngineHost.Step();
+
+        Assert.Equal("0 0 0", Texts(t._OrginalAttr_Strength, t._OrginalAttr_Intelligence, t._OrginalAttr_Stunt));
     }
 
     [Fact] // upgrade-13 (save and cancel), with upgrade-12's deltas

@@ -25,6 +25,7 @@ public class RunePanelUI_bw : MonoBehaviour
 	
 	public void OnEnable()
 	{
+		Game.RuneMgr.Init();
 		foreach(GameObject go in _SelectImgList)
 		{
 			go.SetActiveRecursively(false);

@@ -186,6 +186,8 @@ public class GameProcessMsg
         // 多人副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP] = OnPveRoomList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP] = OnPveRoomCreate_bw;
+        // issue 11: 进入副本
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = OnCopyEnter_bw;
     }
 
     /// <summary>
@@ -252,9 +254,16 @@ public class GameProcessMsg
         Game.Instance._DataCountList = enter.data_counts;
         if (enter.role_info != null)
         {
+            // 没有培养过的角色: 培养值为空
+            if (enter.role_info.training_value == null)
+            {
+                enter.role_info.training_value = new StructRoleTraining();
+            }
             Game.AttrMgr.SetTraining_bw(enter.role_info.training_value, true);
         }
         Game.MonitorEnterProcess_bw();
+        // 进入主城
+        Singleton<Game>.Instance.LoadSceneLevelAsync_bw("GameCity", GameClientStatus_bw.GC_GameCity);
     }
 
     // 退出登录的确认
@@ -478,6 +487,7 @@ public class GameProcessMsg
     {
         S2CStructCopyPassed passed = (S2CStructCopyPassed)body;
         Game.BattleSysMgr.CopyPassed_bw(passed.copy_id, passed.star);
+        Game.GuideMgr.OnScenePassed(passed.copy_id, null);
     }
 
     private static void OnTowerBuyCount_bw(object body)
@@ -951,6 +961,10 @@ public class GameProcessMsg
     private static void OnPvaiEnd_bw(object body)
     {
         Game.BattleVSPlayer.DoOverOfArena((S2CStructPvaiEnd)body);
+        if (((S2CStructPvaiEnd)body).result != 1)
+        {
+            Game.GuideMgr.OnPVAILose_bw();
+        }
     }
 
     // 购买后的竞技场挑战次数
@@ -1296,6 +1310,16 @@ public class GameProcessMsg
     private static void OnLampLeftTime_bw(object body)
     {
         Game.Lamp.DoLampLeftTime(((StructInt)body).value);
+    }
+    #endregion
+
+    #region issue 11: 进入副本
+    // 进入副本: 副本与难度已由选副本的窗口记下, 战斗类型为副本, 跳转到战斗场景
+    private static void OnCopyEnter_bw(object body)
+    {
+        Game.CurSceneAttrInfo.BattleType = 0;
+        Game.GuideMgr.OnEnterPVPCopy_bw();
+        Singleton<Game>.Instance.LoadSceneLevelAsync_bw("BattleScene", GameClientStatus_bw.GC_PveMulity);
     }
     #endregion
 }

@@ -219,6 +219,8 @@ public class MsgProcessMgr_bw
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_LOAD_MALL_ACTIVITY] = ParseS2CLoadMallActivity;
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_BUY_MALL_ACTIVITY_ITEM] = ParsePBInt;
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_ITEM_DESTROY_NOTICE] = ParsePBLongs;
+		// issue 11: 进入副本
+		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = ParsePBInt;
 	}
 
 	public void PushMsg(int msgId, System.IO.MemoryStream msgBody)

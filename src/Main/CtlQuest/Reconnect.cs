@@ -29,7 +29,7 @@ public class Reconnect : MonoBehaviour
 
         Game.ClientNetWork.SocketClose();
 
-        Game.ClientNetWork.SocketConnect(GameIpConfig_bw.LogicServerIP, GameIpConfig_bw.LogicServerPort, null);
+        Game.ClientNetWork.SocketConnect(GameIpConfig_bw.LogicServerIP, GameIpConfig_bw.LogicServerPort, ConnectCallBack);
         _WaitTime = _MaxWaitTime;
         _TryNum = 0;
     }
@@ -47,7 +47,7 @@ public class Reconnect : MonoBehaviour
             _WaitTime -= Time.deltaTime;
             if (_WaitTime <= 0)
             {
-                Game.ClientNetWork.SocketConnect(GameIpConfig_bw.LogicServerIP, GameIpConfig_bw.LogicServerPort, null);
+                Game.ClientNetWork.SocketConnect(GameIpConfig_bw.LogicServerIP, GameIpConfig_bw.LogicServerPort, ConnectCallBack);
 
                 _WaitTime = _MaxWaitTime;
                 _TryNum++;

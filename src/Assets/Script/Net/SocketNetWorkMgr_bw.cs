@@ -40,10 +40,11 @@ public class SocketNetWorkMgr_bw
     }
 
     /// <summary>
-    /// 注册网络状态侦听 (连接断开时在主线程通知)
+    /// 注册网络状态侦听 (连接断开时在主线程通知; 同一侦听只登记一次)
     /// </summary>
     public void RegisterNetWorkStateLister(NetWorkStateListener_bw listener)
     {
+        _StateListener_Field -= listener;
         _StateListener_Field += listener;
     }
 
@@ -272,7 +273,8 @@ public class SocketNetWorkMgr_bw
                 }
                 else if (size == 0)
                 {
-                    _MsgProcessMgr_Field.PushMsg(msgId, null);
+                    // 0字节的消息体是空消息 (如空列表)
+                    _MsgProcessMgr_Field.PushMsg(msgId, new MemoryStream());
                     step = ESocketReadStep_bw.EDATA_SIZE;
                 }
                 else

@@ -1057,16 +1057,23 @@ public partial class Game : Singleton<Game>
             && _CurStatus != GameClientStatus_bw.GC_Unknown)
         {
             ClearLocalData_bw();
+            _BeginnerGuideMgr.InitData_bw();
             if (!_IsLoginOtherPlace)
             {
-                NetDisconnectEvt();
+                if (NetDisconnectEvt != null)
+                {
+                    NetDisconnectEvt();
+                }
                 _CurStatus = GameClientStatus_bw.GC_Reconecttion;
             }
         }
         else if (socketStatus == 4
              && _CurStatus == GameClientStatus_bw.GC_Unknown)
         {
-            NetDisconnectEvt();
+            if (NetDisconnectEvt != null)
+            {
+                NetDisconnectEvt();
+            }
         }
     }
 
@@ -1567,6 +1574,8 @@ public partial class Game : Singleton<Game>
         Singleton<ExlDataMgr>.Instance.Init();
         // read xml
         Singleton<XmlMgr_bw>.Instance.Init();
+        // 新手引导
+        _BeginnerGuideMgr.InitData_bw();
     }
     public bool InitGame_bw()
     {

@@ -337,6 +337,7 @@ public class PanelController_bw : MonoBehaviour
 		Game.RoleDataList = null;
 		Game.ClientNetWork.SocketClose();
 		Singleton<Game>.Instance.ClearLocalData_bw();
+		Game.GuideMgr.InitData_bw();
 		Game.ClientNetWork.SocketConnect(GameIpConfig_bw.LogicServerIP, GameIpConfig_bw.LogicServerPort, null);
 	}
 	public void OnClickReturn_bw()

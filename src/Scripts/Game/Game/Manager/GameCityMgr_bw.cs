@@ -82,6 +82,9 @@ public class GameCityMgr_bw : MonoBehaviour
     void Start()
     {
         _Inited_Field = true;
+        // 进入主城: 通知, 显示离线经验
+        Game.MonitorEnterGameHall_bw();
+        Singleton<Game>.Instance.EnterGameHallProcess_bw();
     }
 
     void OnDestroy()
@@ -90,5 +93,7 @@ public class GameCityMgr_bw : MonoBehaviour
         {
             _Instance_Field = null;
         }
+        // 离开主城
+        Game.MonitorLeaveHall_bw();
     }
 }
