@@ -752,13 +752,15 @@ public class LoginTests : IDisposable
         Assert.False(Spinner().activeSelf);
     }
 
-    [Fact] // login-13, gamehub-11: the enter-game reply leads through Loading to the city, whose start announces it
+    [Fact] // login-13, gamehub-11, 15: the enter-game reply leads through Loading to the city, whose start announces it
+    // to the guide (the bulletin) and settles the hang that ended offline
     public void EnterGameReplyLoadsTheCityWhichAnnouncesTheHall()
     {
         WithResources("Data/Role.txt", "ID\tB_Actor\nint\tint\n1\t9001\n2\t9001\n3\t9001\n");
         StartToLoginUI();
         _Server = new Server(new Scenario("{ \"C2S_ENTER_GAME_REQ\": [ { \"id\": \"S2C_ENTER_GAME_RESP\", " +
-            "\"body\": { \"role_info\": { \"role_id\": 2, \"beast\": {} } } }, { \"id\": \"S2C_CHECK_VERSION\" } ] }"));
+            "\"body\": { \"role_info\": { \"role_id\": 2, \"beast\": {} } } }, { \"id\": \"S2C_CHECK_VERSION\" }, " +
+            "{ \"id\": \"S2C_COPY_AFK_LAST_CHECK_RESP\", \"body\": { \"copy_id\": 101 } } ] }"));
         _Port = _Server.Start(0);
         Connect();
         TwoRoles();
@@ -792,6 +794,8 @@ public class LoginTests : IDisposable
         Assert.Equal(2, Game.ClientRoleInfo.role_id);
         Assert.True(GameCityMgr_bw.Instance.Inited);
         Assert.Equal(1, hall);
+        Assert.NotNull(GameObject.Find("GameBulletin(Clone)"));
+        Assert.NotEmpty(Sent<C2SStructCopyAfkOffline>(C2S_ActionEnumEnum.C2S_COPY_AFK_OFFLINE_RESULT_REQ).monsters);
         Assert.Empty(EngineHost.Errors);
     }
 

@@ -529,7 +529,13 @@ public class GameProcessMsg
 
     private static void OnHangLastCheck_bw(object body)
     {
-        Game.MonitorHangLastCheck_bw((S2CStructCopyAfk)body);
+        S2CStructCopyAfk h = (S2CStructCopyAfk)body;
+        // 离线时挂机已结束: 进入主城时上报离线挂机的结果
+        if (h.copy_id != 0 && h.left_time == 0)
+        {
+            Game.Instance._OfflineHangCopyID = h.copy_id;
+        }
+        Game.MonitorHangLastCheck_bw(h);
     }
 
     // 在线挂机开始: 剩余时间
