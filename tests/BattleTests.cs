@@ -449,9 +449,21 @@ public class BattleTests : IDisposable
         Assert.False(w.AutoFightBtn.GetComponent<BoxCollider>().enabled);
     }
 
-    [Fact] // battle-7
+    [Fact] // battle-7: the reply goes through Loading to the battle scene
     public void EnteringACopyNeedsItsLevelThenAsksTheServerWithASpinner()
     {
+        // the start's Global, whose bundle manager the Loading scene uses
+        GameObject global = new GameObject("Global");
+        GameObject bg = Child(global, "BgSprite");
+        bg.AddComponent<TweenColor>().enabled = false;
+        Global g = global.AddComponent<Global>();
+        g._BgSprite = bg.AddComponent<UISprite>();
+        g._JingDu = Child(global, "JingDu").AddComponent<UISlider>();
+        global.AddComponent<BundleDownLoadControl>();
+        EngineHost.Run(60);
+        Game.ClientRoleInfo = new StructRoleInfo { beast = new StructPetInformation() };
+        LoadingScene();
+        EngineHost.RegisterScene("BattleScene", () => new GameObject("BattleScene"));
         Connect();
         GameObject camera = new GameObject("Camera");
         LittleLoading.prefab = EngineHost.RegisterPrefab("PrefabN/UI/LittleLoading/LittleLoading", () => new GameObject("LittleLoading"));
@@ -473,10 +485,13 @@ public class BattleTests : IDisposable
         Assert.Equal(1201, copy.value);
         Assert.Equal(1, camera.transform.childCount);
 
-        Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, copy);
-        Assert.Equal("Loading", Application.loadedLevelName);
-        Assert.Equal("BattleScene", Game.NextScene);
+        w.Init(101, "练习场");
+        w.SendMessage("EnterScene");
+        Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, new StructInt { value = 101 });
+        EngineHost.Run(20);
+        Assert.Equal("BattleScene", Application.loadedLevelName);
         Assert.Equal(0, Game.CurSceneAttrInfo.BattleType);
+        Assert.Equal(101, Game.CurSceneAttrInfo.ID);
     }
 
     [Fact] // battle-8
