@@ -762,6 +762,30 @@ public class BattleTests : IDisposable
         Assert.Equal("准备", shown._RewardTxt.text);
     }
 
+    [Fact] // guide: a copy entered, then passed for the first time, opens its hero copy's tip in the hall
+    public void FirstPassOfAnEnteredCopyShowsItsHeroCopyInTheHall()
+    {
+        EngineHost.RegisterPrefab("PrefabN/UI/OpenSpecialCopy", () =>
+        {
+            GameObject tip = new GameObject("OpenSpecialCopy");
+            tip.AddComponent<UIFade>();
+            tip.AddComponent<OpenSpecialCopyUI>()._NameLabel = W<UILabel>(tip, "Name");
+            return tip;
+        });
+        Game.CurSceneAttrInfo.ID = 1101;
+        Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, new StructInt { value = 1101 });
+        Passed(1101, 3);
+        GameObject hall = new GameObject("GameHallUI(Clone)");
+        new GameObject("City").AddComponent<GameCityMgr_bw>();
+        for (int i = 0; i < 30; i++)
+        {
+            EngineHost.Step();
+            Game.GuideMgr.Update();
+        }
+
+        Assert.Equal("平原(英雄)", hall.GetComponentInChildren<OpenSpecialCopyUI>()._NameLabel.text);
+    }
+
     // the request of this id the server got
     Server.Request Request(int id)
     {
