@@ -402,12 +402,13 @@ public class ChatTests : IDisposable
     public void FullChatOpensOnTheWorldChannelWithItsTabsAndBarsReset()
     {
         Game.ChatContents.Add(new ChatCellData(Line(S2CStructTalkMessage.TalkMessageEnum.WORLD, "hi")));
+        Game.ChatContents.Add(new ChatCellData(Line(S2CStructTalkMessage.TalkMessageEnum.System, "sys")));
         ChatUI_bw ui = OpenChat();
 
         Assert.Equal(new[] { "综合", "世界", "公会", "私聊" }, Array.ConvertAll(ui.pageName, l => l.text));
         Assert.Equal(CHAT_ChannelType.WORLD, ui.currentChannel);
         Assert.Equal("世界", ui._ChannelBtnSelect.currentChannelText.text);
-        Assert.Equal(1, ui._objMsgContainer.transform.childCount);
+        Assert.Equal(2, ui._objMsgContainer.transform.childCount); // the all page: every channel
         Assert.False(ui._objSelectMenu.active || ui.PrivateChat.gameObject.active || ui._objChatInputUI.active);
         Assert.True(ui.m_btnKeyBoard.active && ui._publicInputBox.gameObject.active);
         Assert.Equal(400, ui._pMsgPage.clipRange.w);

@@ -267,20 +267,21 @@ public class MallTests : IDisposable
     public void PurchaseResultCountsDownThenTakesSoldOutGoodsAway()
     {
         TextTipPrefab();
-        MallGoods(Goods(2, 30003, 1, 0), Goods(1, 30002, 2, 5));
+        MallGoods(Goods(2, 30003, 2, 0), Goods(1, 30002, 1, 5));
         MallUI mall = MallScreen();
         EngineHost.Step();
 
         Game.ClientRoleInfo.gold = 40;
         Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 1, mall_count = 4 });
-        Assert.Equal("4", Cells(mall.CommodityParent_fashion)[0].shengyu_number.text);
+        Assert.Equal("4", Cells(mall.CommodityParent_hot)[0].shengyu_number.text); // not the last cell built
+        Assert.NotEqual("4", Cells(mall.CommodityParent_fashion)[0].shengyu_number.text);
         Assert.Equal(" 40", mall.money.text);
         Assert.Equal(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9132), TipText());
 
         Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 1, mall_count = 0 });
         Assert.Equal(2, Assert.Single(Game.Instance.Malllist).id);
-        Assert.Empty(Cells(mall.CommodityParent_fashion));
-        Assert.Single(Cells(mall.CommodityParent_hot));
+        Assert.Empty(Cells(mall.CommodityParent_hot));
+        Assert.Single(Cells(mall.CommodityParent_fashion));
     }
 
     [Fact] // mall-6

@@ -465,7 +465,7 @@ public class ChatUI_bw : MonoBehaviour
             socket_struct.S2CStructTalkMessage msg = chatData.chat;
 
             // For message in table.
-            if ((int)msg.msg_type != (int)_eCurChannel)
+            if (_currentChatPage > 0 && (int)msg.msg_type != _currentChatPage)
             {
                 continue;
             }

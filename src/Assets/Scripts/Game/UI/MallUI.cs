@@ -123,7 +123,7 @@ public class MallUI : MonoBehaviour
 			}
 			i1++;
 		}
-		malltex.Cost_count(mall_count);
+		System.Array.Find(malltexshuzu, t => t != null && t.mallid == mall_id).Cost_count(mall_count);
 
         if (mall_count == 0 && mall_count != -1)
 		{
