@@ -211,7 +211,7 @@ public class ExlField_AssistantReward
         List<int> listAwardNum = new List<int>();
         for (int i = 0; i < ExlDataMgr.AssistantReward.GetRowCount(); ++i)
         {
-            int dungeon = (int)ExlDataMgr.AssistantReward.GetFieldByRowAndNum(i, battleId);
+            int dungeon = (int)ExlDataMgr.AssistantReward.GetFieldByRowAndNum(i, ID);
 
             if (battleId == dungeon)
             {
