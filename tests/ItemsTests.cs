@@ -13,17 +13,13 @@ using static TestScene;
 public class ItemsTests : IDisposable
 {
     // the Resources folder the build copies beside the tests
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
     Server _Server;
 
     public ItemsTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
+        NewGame();
         Singleton<GameClientConfig_bw>.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
         Game.ClientRoleInfo = new StructRoleInfo { role_name = "Ann", role_level = 10, main_bag_size = 20, gem_bag_size = 16 };
         Game.Instance._DataCountList = new List<StructCount>();
     }

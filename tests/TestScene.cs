@@ -121,6 +121,7 @@ static class TestScene
         EngineHost.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
         ExlDataMgr.Instance.Init();
         Game.Instance.ClearLocalData_bw();
+        Game.Instance.CurStatus = GameClientStatus_bw.GC_Unknown; // not the battle an earlier test entered
         Game.ClientRoleInfo = new StructRoleInfo();
     }
 }
