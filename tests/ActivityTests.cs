@@ -637,6 +637,28 @@ public class ActivityTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0));
         Assert.True(glow.activeSelf);
     }
+
+    [Fact] // activity-12, gamehub-18: a reward newly claimable, the mail list
+    public void NewActivityRewardLightsTheBulletinAndTheMailListFillsTheMailbox()
+    {
+        GameObject glow = new GameObject("Glow");
+        Add<GBEffect>(new GameObject("BulletinBtn"), e => e.Gbeffect = glow);
+        EngineHost.Step();
+        StructActivityRewards state = new StructActivityRewards { activityId = 8 };
+        state.rewards.Add(new StructActivityReward { rewardId = 1, rewardState = 1 });
+        S2CNewActivityReward fresh = new S2CNewActivityReward();
+        fresh.activityRewards.Add(state);
+        Push(S2C_ActionEnumEnum.S2C_NEW_SYS_ACTIVITY_REWARD, fresh);
+        Assert.True(glow.activeSelf);
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(0));
+        Assert.True(glow.activeSelf);
+
+        S2CMailList list = new S2CMailList();
+        list.mails.AddRange(new[] { new StructMail { mailId = 1 }, new StructMail { mailId = 2 }, new StructMail { mailId = 1 } });
+        Push(S2C_ActionEnumEnum.S2C_BUG_LIST, list);
+        Push(S2C_ActionEnumEnum.S2C_BUG_SINGLE, new StructMail { mailId = 3 });
+        Assert.Equal(new[] { 3, 1, 2 }, Game.InforMgr.InforListzs.ConvertAll(m => m.mailId));
+    }
     #endregion
 
     #region 砸金蛋
@@ -869,11 +891,10 @@ public class ActivityTests : IDisposable
         LampScene s = Lamp();
         EngineHost.Step();
 
-        Game.Lamp.DoUpdateLampExp("35;10:1,30:0,60:0");
+        Push(S2C_ActionEnumEnum.S2C_GODLAMP_INFO_RESP, new S2CStructGodLampInfo { data = "35;10:1,30:0,60:0", money = 1200 });
         Assert.Equal(35f / 60f, s.Exp.m_ExpSlider.sliderValue, 4);
         Assert.True(s.UI.m_VowBtn.GetComponent<UIImageButton>().enable);
         Assert.Equal(new[] { "已领取", "可领取", "60" }, new[] { s.Exp.m_expPoint0.text, s.Exp.m_expPoint1.text, s.Exp.m_expPoint2.text });
-        Game.Lamp.DoAchieveMoney(1200);
         Assert.Equal("1200", s.UI.m_gold.text);
         Assert.True(s.UI.m_AchieveBtn.GetComponent<UIImageButton>().enable);
 
@@ -887,7 +908,7 @@ public class ActivityTests : IDisposable
         Assert.True(s.UI.m_callFriend.activeSelf);
         Assert.False(s.UI.m_cdTxt.gameObject.activeSelf);
 
-        Game.Lamp.DoUpdateLampExp("60;10:1,30:1,60:1");
+        Push(S2C_ActionEnumEnum.S2C_GODLAMP_INFO_RESP, new S2CStructGodLampInfo { data = "60;10:1,30:1,60:1" });
         Assert.False(s.UI.m_VowBtn.GetComponent<UIImageButton>().enable);
         Assert.Equal(1f, s.Exp.m_ExpSlider.sliderValue);
     }
@@ -896,12 +917,17 @@ public class ActivityTests : IDisposable
     public void LampButtonsSendTheirRequests()
     {
         Connect();
+        AutoMessageBoxPrefab();
+        GameObject main = new GameObject("MainUIPanel");
         LampScene s = Lamp();
         EngineHost.Step();
-        Game.Lamp.DoAchieveMoney(500);
+        Push(S2C_ActionEnumEnum.S2C_GODLAMP_INFO_RESP, new S2CStructGodLampInfo { data = "0;10:0,30:0,60:0", money = 500 });
 
         s.UI.sendAchieve();
         s.UI.sendVow();
+        S2CStructGodLampRewards vow = new S2CStructGodLampRewards();
+        vow.rewards.Add(Reward(1, 100));
+        Push(S2C_ActionEnumEnum.S2C_GODLAMP_VOW_RESP, vow);
         s.UI.sendCallFriend();
 
         Assert.Equal("0", s.UI.m_gold.text);
@@ -910,6 +936,7 @@ public class ActivityTests : IDisposable
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_GODLAMP_INFO_REQ, C2S_ActionEnumEnum.C2S_GODLAMP_GET_MONEY_REQ, C2S_ActionEnumEnum.C2S_GODLAMP_VOW_REQ, C2S_ActionEnumEnum.C2S_GODLAMP_CALL_FRIENDS_REQ },
             sent.ConvertAll(r => r.MsgId));
         Assert.Equal(0, Body<StructLong>(sent[3]).value);
+        Assert.Equal("获得奖励： [aaaa00]经验[-]x100\n", Box(main).m_labelAwardContent.text);
     }
     #endregion
 

@@ -513,8 +513,9 @@ public class BattleTests : IDisposable
         info.m_itemName = W<UILabel>(go, "Item");
         info.m_exp = W<UILabel>(go, "Exp");
         info.m_title = W<UILabel>(go, "Title");
+        Push(S2C_ActionEnumEnum.S2C_ADD_LIFESTONE_BAG_SIZE_RESP, new StructInt { value = 6 });
         info.SetData("3-1", "骷髅王", "魔晶", "120", "魔神");
-        Assert.Equal("3-1|骷髅王|魔晶|120|魔神|0", string.Join("|", info.m_posTxt.text, info.m_monsterName.text,
+        Assert.Equal("3-1|骷髅王|魔晶|120|魔神|6", string.Join("|", info.m_posTxt.text, info.m_monsterName.text,
             info.m_itemName.text, info.m_exp.text, info.m_title.text, info.m_number.text));
 
         DemonClick spot = W<DemonClick>(go, "Spot");

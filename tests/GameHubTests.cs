@@ -211,6 +211,50 @@ public class GameHubTests
         Assert.Equal("hi all", ((ChatCellData)Assert.Single(Game.ChatContents)).chat.message);
     }
 
+    [Fact] // gamehub-6, gamehub-21: session, server clock, ping
+    public void SessionServerTimeAndPingReachTheClockAndTheirRelays()
+    {
+        List<string> seen = new List<string>();
+        Game.LoginGameSuccessDelegate onLogin = () => seen.Add("login");
+        Game.PingServerProcessDelegate onPing = (t, server) => seen.Add("ping " + t + " " + server);
+        Game.Instance.LoginGameSuccessEvt += onLogin;
+        Game.Instance.PingServerProcessEvt += onPing;
+
+        Push(S2C_ActionEnumEnum.S2C_SESSION_CREATED, new StructLong { value = 5 });
+        Push(S2C_ActionEnumEnum.S2C_GAIN_SERVER_TIME_RESP, new S2CStructServerTimeResp { server_time = 1500000000000 });
+        Push(S2C_ActionEnumEnum.S2C_PING_VALUE_RESP, new S2CStructPingTimeResp { time = 20, server_time = 35 });
+
+        Game.Instance.LoginGameSuccessEvt -= onLogin;
+        Game.Instance.PingServerProcessEvt -= onPing;
+        Assert.Equal(1500000000000, Game.GainServerTimeInMills_bw());
+        Assert.Equal(new DateTime(2017, 7, 14, 10, 40, 0), Game.Instance.CInfo.ServerTime.GetServerChinaTime());
+        Assert.Equal(new[] { "login", "ping 20 35" }, seen);
+    }
+
+    [Fact] // skills: the skills on the skill bar are the valid ones, with their levels
+    public void SkillsOnTheBarAreTheValidSkillList()
+    {
+        S2CStructSkills all = new S2CStructSkills();
+        all.skills.Add(new StructSkill { skill_id = 101, skill_level = 2, skill_index = 1 });
+        all.skills.Add(new StructSkill { skill_id = 102, skill_level = 1 });
+        List<string> seen = new List<string>();
+        Game.UpdateSkillDataDelegate onUpdate = i => seen.Add("update " + i);
+        Game.UnloadSkillDelegate onUnload = id => seen.Add("unload " + id);
+        Game.Instance.UpdateSkillDataEvt += onUpdate;
+        Game.Instance.UnloadSkillEvt += onUnload;
+
+        Push(S2C_ActionEnumEnum.S2C_SKILLS_RESP, all);
+        Push(S2C_ActionEnumEnum.S2C_SKILL_LEVEL_UP_RESP, new StructSkill { skill_id = 101, skill_level = 3, skill_index = 1 });
+        PlayerValidSkillData_bw valid = (PlayerValidSkillData_bw)Assert.Single(Game.RoleSkillList.GetValidSkillList());
+        Assert.Equal("101 3", valid.GetSkillId() + " " + valid._skillLevel);
+        Push(S2C_ActionEnumEnum.S2C_SKILL_PUT_OFF_RESP, new StructSkill { skill_id = 101, skill_level = 3 });
+
+        Game.Instance.UpdateSkillDataEvt -= onUpdate;
+        Game.Instance.UnloadSkillEvt -= onUnload;
+        Assert.Empty(Game.RoleSkillList.GetValidSkillList());
+        Assert.Equal(new[] { "update -1", "update 0", "unload 101" }, seen);
+    }
+
     [Fact] // gamehub-21
     public void InitGameLoadsTablesAndCreatesEveryManager()
     {

@@ -396,15 +396,18 @@ public class ItemsTests : IDisposable
         ClientItem rune = Give(2, 2001, 1, Slot(Enum_Container_Style.Container_Style_Rune, 0));
 
         ItemApplication.OnUseItem_bw(power, (int)Enum_Item_OperateCode.Operate_Code_PowerSell);
+        Push(S2C_ActionEnumEnum.S2C_LIFESTONE_PUT_ON_RESP, new S2CStructLifeStoneEquip { pos = 2, id = 1 });
+        ItemApplication.OnUseItem_bw(power, (int)Enum_Item_OperateCode.Operate_Code_PowerUnload);
         ItemApplication.OnUseItem_bw(rune, (int)Enum_Item_OperateCode.Operate_Code_RuneLayIn);
         ItemApplication.OnUseItem_bw(rune, (int)Enum_Item_OperateCode.Operate_Code_RuneXilianPackage);
         Game.Instance.XiLianRuneEvt -= onXiLian;
 
-        List<Server.Request> sent = Sent(2);
-        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_LIFESTONE_SELL_REQ, C2S_ActionEnumEnum.C2S_GLYPHS_FILL_REQ }, sent.ConvertAll(r => r.MsgId));
+        List<Server.Request> sent = Sent(3);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_LIFESTONE_SELL_REQ, C2S_ActionEnumEnum.C2S_LIFESTONE_PICK_UP_REQ, C2S_ActionEnumEnum.C2S_GLYPHS_FILL_REQ }, sent.ConvertAll(r => r.MsgId));
         Assert.Equal(Slot(Enum_Container_Style.Container_Style_GodPower, 4), Body<C2SStructLifeStoneSell>(sent[0]).slot);
-        Assert.Equal(2, Body<C2SStructGlyphsFill>(sent[1]).item_id);
-        Assert.Equal(-1, Body<C2SStructGlyphsFill>(sent[1]).hole);
+        Assert.Equal(2, Body<C2SStructLifeStonePickUp>(sent[1]).pos);
+        Assert.Equal(2, Body<C2SStructGlyphsFill>(sent[2]).item_id);
+        Assert.Equal(-1, Body<C2SStructGlyphsFill>(sent[2]).hole);
         Assert.Equal(new[] { "2 " + Enum_XiLian_Type.Enum_XiLian_Bag }, xilian);
     }
 

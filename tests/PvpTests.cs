@@ -22,7 +22,7 @@ public class PvpTests : IDisposable
         EngineHost.ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
         ExlDataMgr.Instance.Init();
         Game.Instance.ClearLocalData_bw();
-        Game.ClientRoleInfo = new StructRoleInfo { role_id = Me, role_name = "Ann", role_level = 15, main_bag_size = 4, fine_stone = 12, crystal = 30 };
+        Game.ClientRoleInfo = new StructRoleInfo { role_id = Me, role_name = "Ann", role_level = 15, main_bag_size = 4, crystal = 30 };
     }
 
     public void Dispose()
@@ -94,6 +94,7 @@ public class PvpTests : IDisposable
     public void ArenaAsksForOpponentsAndShowsRankRewardAndCards()
     {
         Connect();
+        Push(S2C_ActionEnumEnum.S2C_FINESTONE_RESP, new StructLong { value = 12 });
         PVAI_bw ui = Arena();
         Assert.Contains(C2S_ActionEnumEnum.C2S_PVAI_INIT_REQ, Sent(1));
         Assert.Equal("12", ui._StarStoneEXLabel.text);
@@ -556,7 +557,6 @@ public class PvpTests : IDisposable
     public void PvpResultShowsThePrestigeThenOneCardPickAsksForTheAward()
     {
         Connect();
-        Game.BattleVSPlayer.Reputation = 25;
         BattleVSPlayerSummary_bw ui = Add<BattleVSPlayerSummary_bw>(new GameObject("Summary"), c =>
         {
             Wire(c, go => go);
@@ -565,6 +565,8 @@ public class PvpTests : IDisposable
         });
         ui._winSprite.active = false;
         ui.BattleVSPlayerOpen_bw(true);
+        Assert.False(ui._winSprite.active);
+        Push(S2C_ActionEnumEnum.S2C_HONOR_RESP, new StructLong { value = 25 });
         Assert.Equal("+25 +0", ui._prestigeValue.text + " " + ui._honorValue.text);
         Assert.True(ui._winSprite.active);
         Assert.Equal(-1, Game.BattleVSPlayer.Reputation);

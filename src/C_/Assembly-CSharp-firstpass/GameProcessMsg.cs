@@ -186,6 +186,33 @@ public class GameProcessMsg
         // 多人副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP] = OnPveRoomList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP] = OnPveRoomCreate_bw;
+        // issue 12a: 登录成功, 对时, 技能, 声望, 神力, 龙珠, 主城, 闯天庭, 神灯, 活动奖励, 邮件
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SESSION_CREATED] = OnSessionCreated_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GAIN_SERVER_TIME_RESP] = OnServerTime_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PING_VALUE_RESP] = OnPing_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_NOTICE_SERVER_CONN_ID] = OnServerConnId_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SKILLS_RESP] = OnSkills_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SKILL_LEVEL_UP_RESP] = OnSkill_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SKILL_PUT_ON_RESP] = OnSkill_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_SKILL_PUT_OFF_RESP] = OnSkillPutOff_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_EXPLOIT_RESP] = OnHonor_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_FINESTONE_RESP] = OnFineStone_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_RESP] = OnGodGoldFurnaces_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_BATCH_REFINE_RESP] = OnGodGoldBatchRefine_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_SELL_RESP] = OnGodGoldSell_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_PICK_UP_RESP] = OnGodGoldPickUp_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_OPEN_EQUIP_SIZE_RESP] = OnGodGoldEquipSize_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_LIFESTONE_PUT_ON_RESP] = OnGodGoldPutOn_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_DRAGON_BALL_GET_RESP] = OnDragonBall_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_DRAGON_BALL_LIGHT_RESP] = OnDragonBallLight_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWN_DISPLAY_RESP] = OnCityDisplay_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWER_INFO_RESP] = OnTowerUpdate_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_TOWER_OUT_COPY_RESP] = OnTowerUpdate_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_VOW_RESP] = OnLampAward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_REWARD_RESP] = OnLampAward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_INFO_RESP] = OnLampInfo_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_NEW_SYS_ACTIVITY_REWARD] = OnNewActivityReward_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_BUG_LIST] = OnMailList_bw;
     }
 
     /// <summary>
@@ -358,10 +385,17 @@ public class GameProcessMsg
         Game.MonitorChangeTicket_bw();
     }
 
+    // 声望 (功勋): 这次得到的声望记下, PVP结算界面显示
     private static void OnHonor_bw(object body)
     {
-        Game.ClientRoleInfo.honor = (int)((StructLong)body).value;
+        int honor = (int)((StructLong)body).value;
+        if (honor != Game.ClientRoleInfo.honor)
+        {
+            Game.BattleVSPlayer.Reputation = honor - Game.ClientRoleInfo.honor;
+        }
+        Game.ClientRoleInfo.honor = honor;
         Game.MonitorChangeHonor_bw();
+        Game.MonitorChangePrestige_bw(honor);
     }
 
     private static void OnExp_bw(object body)
@@ -624,8 +658,10 @@ public class GameProcessMsg
         Game.MonitorJewelPackageSize_bw();
     }
 
+    // 神力背包的格子数
     private static void OnGodGoldBagSize_bw(object body)
     {
+        Game.StockTake.GetPlayerBag_bw((int)Enum_Container_Style.Container_Style_GodPower).SetCapacity_bw(((StructInt)body).value);
         Game.MonitorChangeGodGoldSize_bw();
     }
     #endregion
@@ -1296,6 +1332,155 @@ public class GameProcessMsg
     private static void OnLampLeftTime_bw(object body)
     {
         Game.Lamp.DoLampLeftTime(((StructInt)body).value);
+    }
+    #endregion
+
+    #region 登录成功, 对时, 技能, 声望, 神力, 龙珠, 主城, 闯天庭, 神灯, 活动奖励, 邮件 (issue 12a)
+    // 登录成功: 会话已建立
+    private static void OnSessionCreated_bw(object body)
+    {
+        Game.MonitorLoginGameSuccess_bw();
+    }
+
+    // 与服务器对时
+    private static void OnServerTime_bw(object body)
+    {
+        Game.Instance.CInfo.ServerTime.SetServerTime_bw(((S2CStructServerTimeResp)body).server_time);
+    }
+
+    private static void OnPing_bw(object body)
+    {
+        S2CStructPingTimeResp ping = (S2CStructPingTimeResp)body;
+        Game.MonitorPingServerProcess_bw(ping.time, ping.server_time);
+    }
+
+    private static void OnServerConnId_bw(object body)
+    {
+        Game._ServerConnId = ((StructString)body).value;
+    }
+
+    // 全部技能
+    private static void OnSkills_bw(object body)
+    {
+        Game.RoleSkillList.Clear();
+        foreach (StructSkill skill in ((S2CStructSkills)body).skills)
+        {
+            Game.RoleSkillList.SetSkill_bw(skill);
+        }
+        Game.MonitorUpdateSkillData_bw(-1);
+    }
+
+    // 技能升级, 装上技能栏
+    private static void OnSkill_bw(object body)
+    {
+        Game.MonitorUpdateSkillData_bw(Game.RoleSkillList.SetSkill_bw((StructSkill)body));
+    }
+
+    // 从技能栏卸下
+    private static void OnSkillPutOff_bw(object body)
+    {
+        StructSkill skill = (StructSkill)body;
+        skill.skill_index = 0;
+        Game.RoleSkillList.SetSkill_bw(skill);
+        Game.MonitorUnloadSkill_bw(skill.skill_id);
+    }
+
+    // 星运石 (竞技场界面显示)
+    private static void OnFineStone_bw(object body)
+    {
+        Game.ClientRoleInfo.fine_stone = ((StructLong)body).value;
+    }
+
+    // 炼金炉
+    private static void OnGodGoldFurnaces_bw(object body)
+    {
+        Game.MonitorUpdateGodGold_bw(((S2CStructlifeStoneFurnaces)body).furnaces, ENUM_ANGEL_OPERATE.ENUM_ANGEL_OPEARTE_NONE);
+    }
+
+    private static void OnGodGoldBatchRefine_bw(object body)
+    {
+        Game.MonitorUpdateGodGold_bw(((S2CStructLifeStoneBatchRefineResp)body).furnaces, ENUM_ANGEL_OPERATE.ENUM_ANGEL_OPEARTE_NONE);
+    }
+
+    private static void OnGodGoldSell_bw(object body)
+    {
+        Game.MonitorUpdateGodGold_bw(((S2CStructLifeStoneResp)body).seqs, ENUM_ANGEL_OPERATE.ENUM_ANGEL_OPEARTE_SELL);
+    }
+
+    private static void OnGodGoldPickUp_bw(object body)
+    {
+        Game.MonitorUpdateGodGold_bw(((S2CStructLifeStoneResp)body).seqs, ENUM_ANGEL_OPERATE.ENUM_ANGEL_OPEARTE_PICKUP);
+    }
+
+    private static void OnGodGoldEquipSize_bw(object body)
+    {
+        Game.MonitorUpdateGodGoldEquip_bw();
+    }
+
+    // 神力装到神力组的位置
+    private static void OnGodGoldPutOn_bw(object body)
+    {
+        S2CStructLifeStoneEquip equip = (S2CStructLifeStoneEquip)body;
+        ClientItem cItem;
+        if (Game.ItemPublican.LocateItemData_bw(equip.id, out cItem))
+        {
+            cItem.GodGold_Mutable = new GodGoldVariableAttr_bw();
+            cItem.GodGold_Mutable.Pos = equip.pos;
+        }
+        Game.MonitorUpdateGodGoldEquip_bw();
+    }
+
+    private static void OnDragonBall_bw(object body)
+    {
+        Game.MonitorGetConstellation_bw();
+    }
+
+    // 点亮的龙珠
+    private static void OnDragonBallLight_bw(object body)
+    {
+        Game.MonitorOpenStarConstellation_bw(((StructInt)body).value);
+    }
+
+    // 显示主城中的其他玩家
+    private static void OnCityDisplay_bw(object body)
+    {
+        Game.NetHallPlayerInfoList = ((S2CStructTownEnter)body).players;
+        Game.MonitorGameCityHideNetPlayer_bw(0);
+    }
+
+    private static void OnTowerUpdate_bw(object body)
+    {
+        Game.MonitorTowerUpdate_bw();
+    }
+
+    // 许愿与神灯奖励
+    private static void OnLampAward_bw(object body)
+    {
+        Game.Lamp.OnGetLampAward(((S2CStructGodLampRewards)body).rewards);
+    }
+
+    // 神灯: 清池值与奖励状态 "exp;t:f,t:f,t:f", 可领取的铜钱
+    private static void OnLampInfo_bw(object body)
+    {
+        S2CStructGodLampInfo info = (S2CStructGodLampInfo)body;
+        Game.Lamp.DoUpdateLampExp(info.data);
+        Game.Lamp.DoAchieveMoney(info.money);
+    }
+
+    // 精彩活动有新的可领奖励: 记下奖励状态
+    private static void OnNewActivityReward_bw(object body)
+    {
+        List<StructActivityRewards> rewards = ((S2CNewActivityReward)body).activityRewards;
+        Game.GbullMgr.GBActivityRewards(rewards);
+        Game.GBAwardNewSuccess(rewards);
+        Game.GBAwardNewEffect();
+    }
+
+    private static void OnMailList_bw(object body)
+    {
+        List<StructMail> mails = ((S2CMailList)body).mails;
+        Game.InforMgr.InfoerEMail(mails);
+        Game.Email_effect(mails);
     }
     #endregion
 }

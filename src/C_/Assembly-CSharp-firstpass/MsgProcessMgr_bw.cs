@@ -219,6 +219,8 @@ public class MsgProcessMgr_bw
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_LOAD_MALL_ACTIVITY] = ParseS2CLoadMallActivity;
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_BUY_MALL_ACTIVITY_ITEM] = ParsePBInt;
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_ITEM_DESTROY_NOTICE] = ParsePBLongs;
+		// issue 12a: 龙珠
+		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_DRAGON_BALL_GET_RESP] = ParseS2CConstellation;
 	}
 
 	public void PushMsg(int msgId, System.IO.MemoryStream msgBody)

@@ -24,6 +24,14 @@ public class GameServerTime_bw
     }
 
     /// <summary>
+    /// 与服务器对时: 服务器时间 (1970 年起的毫秒数)
+    /// </summary>
+    public void SetServerTime_bw(long mills)
+    {
+        _ServerTime1970_Field = mills * 10000;
+    }
+
+    /// <summary>
     /// 回到本机时间
     /// </summary>
     public void Reset_bw()

@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CMailList() {}
         
+        private readonly List<StructMail> _mails = new List<StructMail>();
+        [ProtoMember(1, Name=@"mails", DataFormat = DataFormat.Default)]
+        public List<StructMail> mails
+        {
+          get { return _mails; }
+        }
     
     
         private IExtension extensionObject;

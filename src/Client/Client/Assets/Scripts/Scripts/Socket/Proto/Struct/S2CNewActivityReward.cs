@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CNewActivityReward() {}
         
+        private readonly List<StructActivityRewards> _activityRewards = new List<StructActivityRewards>();
+        [ProtoMember(1, Name=@"activityRewards", DataFormat = DataFormat.Default)]
+        public List<StructActivityRewards> activityRewards
+        {
+          get { return _activityRewards; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,21 @@ namespace socket_struct
     {
         public S2CStructGodLampInfo() {}
         
+        private string _data = "";
+        [ProtoMember(1, IsRequired = true, Name=@"data", DataFormat = DataFormat.Default)]
+        public string data
+        {
+          get { return _data; }
+          set { _data = value; }
+        }
+
+        private int _money;
+        [ProtoMember(2, IsRequired = true, Name=@"money", DataFormat = DataFormat.TwosComplement)]
+        public int money
+        {
+          get { return _money; }
+          set { _money = value; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructLifeStoneResp() {}
         
+        private readonly List<int> _seqs = new List<int>();
+        [ProtoMember(1, Name=@"seqs", DataFormat = DataFormat.TwosComplement)]
+        public List<int> seqs
+        {
+          get { return _seqs; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,21 @@ namespace socket_struct
     {
         public S2CStructPingTimeResp() {}
         
+        private long _time;
+        [ProtoMember(1, IsRequired = true, Name=@"time", DataFormat = DataFormat.TwosComplement)]
+        public long time
+        {
+          get { return _time; }
+          set { _time = value; }
+        }
+
+        private long _server_time;
+        [ProtoMember(2, IsRequired = true, Name=@"server_time", DataFormat = DataFormat.TwosComplement)]
+        public long server_time
+        {
+          get { return _server_time; }
+          set { _server_time = value; }
+        }
     
     
         private IExtension extensionObject;

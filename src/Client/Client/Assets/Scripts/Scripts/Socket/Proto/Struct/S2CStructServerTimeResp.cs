@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructServerTimeResp() {}
         
+        private long _server_time;
+        [ProtoMember(1, IsRequired = true, Name=@"server_time", DataFormat = DataFormat.TwosComplement)]
+        public long server_time
+        {
+          get { return _server_time; }
+          set { _server_time = value; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructSkills() {}
         
+        private readonly List<StructSkill> _skills = new List<StructSkill>();
+        [ProtoMember(1, Name=@"skills", DataFormat = DataFormat.Default)]
+        public List<StructSkill> skills
+        {
+          get { return _skills; }
+        }
     
     
         private IExtension extensionObject;

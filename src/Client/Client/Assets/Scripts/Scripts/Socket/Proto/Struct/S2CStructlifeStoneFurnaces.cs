@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructlifeStoneFurnaces() {}
         
+        private readonly List<int> _furnaces = new List<int>();
+        [ProtoMember(1, Name=@"furnaces", DataFormat = DataFormat.TwosComplement)]
+        public List<int> furnaces
+        {
+          get { return _furnaces; }
+        }
     
     
         private IExtension extensionObject;
