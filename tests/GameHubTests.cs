@@ -255,6 +255,22 @@ public class GameHubTests
         Assert.Equal(new[] { "update -1", "update 0", "unload 101" }, seen);
     }
 
+    [Fact] // gamehub-15: the other players shown again in the town
+    public void TownDisplayKeepsThePlayersAndShowsThem()
+    {
+        S2CStructTownEnter town = new S2CStructTownEnter { town_id = 2 };
+        town.players.Add(new StructPlayerInfo { role_id = 8, role_name = "Bo" });
+        List<int> hidden = new List<int>();
+        Game.GameCityHideNetPlayerDelegate onHide = h => hidden.Add(h);
+        Game.Instance.GameCityHideNetPlayerEvt += onHide;
+
+        Push(S2C_ActionEnumEnum.S2C_TOWN_DISPLAY_RESP, town);
+
+        Game.Instance.GameCityHideNetPlayerEvt -= onHide;
+        Assert.Equal("Bo", Game.GetPlayerInfo_bw(8).role_name);
+        Assert.Equal(new[] { 0 }, hidden);
+    }
+
     [Fact] // gamehub-21
     public void InitGameLoadsTablesAndCreatesEveryManager()
     {
