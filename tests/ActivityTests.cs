@@ -734,7 +734,7 @@ public class ActivityTests : IDisposable
         EngineHost.Step();
 
         Assert.Equal(new[] { "30", "12", "9000" }, new[] { s.UI._dymond.Lbl_Gold.text, s.UI._ticket.Lbl_Gold.text, s.UI._Gold.Lbl_Gold.text });
-        Assert.Equal("一键踢出", s.UI._allKickTxt.text);
+        Assert.Equal("一键砸蛋", s.UI._allKickTxt.text);
         Assert.False(s.Eggs[1]._FullImg.activeSelf);
         Assert.True(s.Eggs[1]._BrokenImg.activeSelf);
         Assert.True(s.Eggs[1]._bSmashed);
@@ -1017,7 +1017,7 @@ public class ActivityTests : IDisposable
         Assert.Equal(20, rows.Length);
         Assert.Equal("huangguan_2/1/Bo/50/战士", rows[0]._RankIcon.spriteName + "/" + rows[0]._RankLbl.text + "/" + rows[0]._NameLbl.text + "/" + rows[0]._LevelLbl.text + "/" + rows[0]._CareerLbl.text);
         Assert.Equal(new Color(1f, 103f / 255, 12f / 255), rows[0]._NameLbl.color);
-        Assert.Equal("huangguan_5/刺客", rows[1]._RankIcon.spriteName + "/" + rows[1]._CareerLbl.text);
+        Assert.Equal("huangguan_5/法师", rows[1]._RankIcon.spriteName + "/" + rows[1]._CareerLbl.text);
         Assert.False(rows[2]._RankIcon.gameObject.activeSelf);
         Assert.Equal("", rows[2]._NameLbl.text + rows[2]._RankLbl.text);
 

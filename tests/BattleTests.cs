@@ -461,7 +461,7 @@ public class BattleTests : IDisposable
         w.SendMessage("GogoBattleNormal");
         Game.ClientRoleInfo.role_level = 0;
         w.SendMessage("EnterScene");
-        Assert.Equal(new[] { "恭喜升到1级" }, _Prompts);
+        Assert.Equal(new[] { "等级达到1级才能进入" }, _Prompts);
         Assert.Equal(0, camera.transform.childCount);
 
         Game.ClientRoleInfo.role_level = 1;

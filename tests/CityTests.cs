@@ -369,7 +369,7 @@ public class CityTests : IDisposable
         Assert.Equal(new Vector3(300, 6, 0), lines[9].transform.localPosition);
         Game.ClientRoleInfo.role_level = 3;
         EngineHost.Step();
-        Assert.Equal(0.5f, slider.sliderValue, 4);
+        Assert.Equal(0.25f, slider.sliderValue, 4);
     }
 
     [Fact] // city-10

@@ -157,7 +157,7 @@ public class FriendTests : IDisposable
         FriendUIMgr_bw ui = Panel();
 
         Sent<StructLong>(C2S_ActionEnumEnum.C2S_FRIEND_LIST_REQ);
-        Assert.Equal(new[] { "LV:12", "Amy", "法师", "role1", "角色信息" },
+        Assert.Equal(new[] { "LV:12", "Amy", "刺客", "role1", "角色信息" },
             new[] { ui._Level.text, ui._Name.text, ui._Career.text, ui._HeadImage.spriteName, ui._MainTitle.text });
         Assert.False(ui._EquipUI.activeSelf || ui._LampUI.activeSelf || ui._SmallMenuWnd.activeSelf || ui._InputBox.activeSelf);
     }

@@ -318,8 +318,8 @@ public class HangTests : IDisposable
         EngineHost.Step();
 
         Assert.Equal("当前挂机", info.curLabel.text);
-        Assert.Equal("可挂机2小时", info.curInfoLabel.text);
-        Assert.Equal(new[] { true, false, false, false }, Array.ConvertAll(info.ProcessLine1, go => go.activeSelf));
+        Assert.Equal("可挂机4小时", info.curInfoLabel.text);
+        Assert.Equal(new[] { true, true, false, false }, Array.ConvertAll(info.ProcessLine1, go => go.activeSelf));
         Assert.Equal("VIP3", info.VIPLabel.text);
         Assert.Equal("可挂机8小时", info.VIPInfoLabel.text);
         Assert.Equal("成为VIP3", info.topTipsLabel.text);

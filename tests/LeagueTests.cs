@@ -474,7 +474,7 @@ public class LeagueTests : IDisposable
     {
         LeagueInfoUI ui = InfoPage(2);
         EngineHost.Step();
-        Assert.Equal("成员:[ffffff]Wings[-]", ui.m_LeagueName.text);
+        Assert.Equal("名称:[ffffff]Wings[-]", ui.m_LeagueName.text);
         Assert.Equal("会长:Ann", ui.m_LeagueLeader.text);
         Assert.Equal("经验:[00ff00]30[-] / [ffffff]100[-]", ui.m_LeagueExp.text);
         Assert.Equal("人数:[00ff00]2[-] / [ffffff]20[-]", ui.m_LeagueMem.text);

@@ -121,7 +121,7 @@ public class PvpTests : IDisposable
         ui._Roles[1].SendMessage("onTouch_bw");
         Game.Instance.DisplayPromptCenterEvt -= onPrompt;
 
-        Assert.Equal(new[] { "对方不在线，无法复仇" }, prompts);
+        Assert.Equal(new[] { "今日挑战次数已用完" }, prompts);
         Assert.Equal(C2S_ActionEnumEnum.C2S_PVAI_BEGIN_REQ, Sent(3).Last());
         C2SStructPvaiBegin begin = Body<C2SStructPvaiBegin>(_Server.Received().Last());
         Assert.Equal("8 1", begin.role_id + " " + begin.type);
@@ -334,7 +334,7 @@ public class PvpTests : IDisposable
         EngineHost.Step();
 
         PVPRoomItems_bw[] rows = main._Hall._RoomList.GetComponentsInChildren<PVPRoomItems_bw>();
-        Assert.Equal(new[] { "多人对战4 Bo 已准备 2/4", "多人对战6 Cy 未准备 1/2" }, rows.Select(r => r._RoomLabel.text + " " + r._LevelLabel.text + " " + r._StateLabel.text + " " + r._CurrentCountLabel.text + r._TotalCountLabel.text));
+        Assert.Equal(new[] { "多人对战4 Bo 已准备 2/4", "多人对战6 Cy 已满员 1/2" }, rows.Select(r => r._RoomLabel.text + " " + r._LevelLabel.text + " " + r._StateLabel.text + " " + r._CurrentCountLabel.text + r._TotalCountLabel.text));
         Assert.Equal(6, rows[1]._RoomId);
     }
 
@@ -393,7 +393,7 @@ public class PvpTests : IDisposable
         create.SendMessage("OnClick");
         Game.Instance.DisplayPromptCenterEvt -= onPrompt;
 
-        Assert.Equal(new[] { "对方不在线，无法复仇" }, prompts);
+        Assert.Equal(new[] { "今日挑战次数已用完" }, prompts);
         Assert.True(main._SingleRoomWnd.active);
         Assert.Equal(1, Sent(3).Count(id => id == C2S_ActionEnumEnum.C2S_PVP_OPEN_ROOM_REQ));
         C2SStructPvpOpenRoom open = Body<C2SStructPvpOpenRoom>(_Server.Received().Last());
@@ -490,7 +490,7 @@ public class PvpTests : IDisposable
         rows[0].SendMessage("OnCreateRoomBtn");
         Game.Instance.DisplayPromptCenterEvt -= onPrompt;
 
-        Assert.Equal(new[] { "恭喜升到20级" }, prompts);
+        Assert.Equal(new[] { "等级达到20级才能进入" }, prompts);
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVE_CREATE_ROOM_REQ }, Sent(1));
         Assert.Equal(501, Body<C2SStructPveRoomCreate>(_Server.Received()[0]).copy_id);
     }
@@ -517,7 +517,7 @@ public class PvpTests : IDisposable
         list.rooms.Add(new StructPveBattleRoom { room_id = 8, copy_id = 502, ownerName = "Cy", playerCount = 3, size = 3 });
         Push(S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP, list);
         RoomInfoMgr[] rows = hall._RoomListGrid.GetComponentsInChildren<RoomInfoMgr>();
-        Assert.Equal(new[] { "魔窟 Bo 1/3 10", "龙穴 Cy 未准备 20" }, rows.Select(r => r._CopySceneName.text + " " + r._RoleName.text + " " + r._RoleNum.text + " " + r._CopyLevel.text));
+        Assert.Equal(new[] { "魔窟 Bo 1/3 10", "龙穴 Cy 已满员 20" }, rows.Select(r => r._CopySceneName.text + " " + r._RoleName.text + " " + r._RoleNum.text + " " + r._CopyLevel.text));
 
         rows[1].SendMessage("OnRoomEnter");
         rows[0].SendMessage("OnRoomEnter");

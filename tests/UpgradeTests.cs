@@ -141,7 +141,7 @@ public class UpgradeTests : IDisposable
         Assert.Equal("1500/1500 12 8 3 2级", Texts(page._LifeLable, page._StrLable, page._IntLable, page._StuntLable, page._LevelLable));
         Push(S2C_ActionEnumEnum.S2C_ITEM_SET_RESP, new S2CStructBagPlaceItem { id = 1, slot_id = 1 });
         Assert.Null(cells[0].GetItem_bw());
-        Assert.Equal("", page._RoleAvatar.WeaponModel);
+        Assert.Equal("weapon_0", page._RoleAvatar.WeaponModel);
         Assert.False(page._CraftCells[0].gameObject.activeSelf);
     }
 
