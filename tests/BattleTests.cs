@@ -858,6 +858,11 @@ public class BattleTests : IDisposable
         BattleMgr_bw battle = StartBattleWithPlayer(1101);
         battle._autoFightGo = new GameObject("AutoFight");
         battle.GetActorObject_bw(7)._anyMoney = 30;
+        EngineHost.Step();
+        battle._mainPlayerObject._gameObject.transform.position = new Vector3(100, 0, 0);
+        EngineHost.Run(2);
+        battle.AllMonsterDeath_bw(0, Vector3.zero, 7);
+        battle.BattleStopPause_bw();
         EngineHost.Run(2);
         C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
         Assert.Equal(1101, sent.copy_id);
