@@ -197,6 +197,15 @@ public class ActivityTests : IDisposable
         EngineHost.Step();
         Assert.Equal("等级礼包", s.List.GetComponentInChildren<Award_unit>().award_name.text);
         Assert.Single(s.List.GetComponentsInChildren<Award_unit>());
+
+        Game.ClientRoleInfo.role_level = 9;
+        Game.ClientRoleInfo.honor = 500;
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(1));
+        EngineHost.Step();
+        Assert.Equal("9级礼包, 获得: ", Box(s.City).m_labelAwardContent.text);
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(3));
+        EngineHost.Step();
+        Assert.Equal("称号骑士, 获得: ", Box(s.City).m_labelAwardContent.text);
     }
     #endregion
 
@@ -561,6 +570,10 @@ public class ActivityTests : IDisposable
         Assert.Equal(1, s.GiftList.transform.childCount);
         List<Server.Request> sent = Sent(4);
         Assert.Equal(new[] { -1, 4, 0, -1 }, sent.ConvertAll(r => Body<StructInt>(r).value));
+
+        Game.ClientRoleInfo.role_level = 5;
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(-1, 1));
+        Assert.Equal("金币*[cc8c14]500[-], ", s.UI.Award_Tex3.text);
     }
 
     [Fact] // activity-10

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -100,5 +102,47 @@ public class DataTests
         Assert.Equal(1002, row.GetRowField(ExlField_EquipMake.EquipAfter));
         Assert.Equal(3, row.GetRowField(ExlField_EquipMake.EquCount[0]));
         Assert.False(ExlDataMgr.EquipDeCraftFinder.GetEquipMakeData_bw(5001, out row));
+    }
+
+    [Fact] // data-2: each text id the code names, as a GCGameText_bw member or a number
+    public void EveryTextIdTheCodeNamesHasARow()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "Assembly-CSharp.csproj")))
+        {
+            dir = Path.GetDirectoryName(dir);
+        }
+        List<int> ids = new List<int>((int[])Enum.GetValues(typeof(GCGameText_bw)));
+        foreach (string f in Directory.GetFiles(Path.Combine(dir, "src"), "*.cs", SearchOption.AllDirectories))
+        {
+            foreach (Match m in Regex.Matches(File.ReadAllText(f), @"(?:GetText|Text\.GetRowByIndex)\s*\((?:\(GCGameText_bw\)\()?\s*(-?\d+)"))
+            {
+                ids.Add(int.Parse(m.Groups[1].Value));
+            }
+        }
+        Assert.Empty(ids.FindAll(id => ExlDataMgr.GetText(id) == null));
+    }
+
+    [Fact] // data-1: the tables a job reads have rows, each copy its scene
+    public void EveryTableAJobReadsHasRowsAndEachCopyItsScene()
+    {
+        // read by no job, or only for ids that no table or code names
+        string unread = " Assistant AssistantReward AttackAreas BaseAtt Cargo Dead DragonBall DragonBallReward Feature Gold GoldExchange GoldPower"
+            + " MonsterAIs MoveSpeed Movie MovieStart RewardBag RuneSuit SkBullets SkEmitters Sk_Buff SpecialEffects Stone Strong SuperDoor"
+            + " SystemActivity SystemLimit Things ToSpeak Tower TownsDoor ";
+        foreach (var p in typeof(ExlDataMgr).GetProperties())
+        {
+            if (p.PropertyType == typeof(ExlData_bw) && !unread.Contains(" " + p.Name + " "))
+            {
+                Assert.True(((ExlData_bw)p.GetValue(null)).GetRowCount() > 0, p.Name);
+            }
+        }
+        for (int i = 0; i < ExlDataMgr.GameCopy.GetRowCount(); i++)
+        {
+            int id = (int)ExlDataMgr.GameCopy.GetFieldByRowAndNum(i, 0);
+            List<MonsterData_bw> monsters, cross;
+            Assert.True(Game.GainMonsterListByCopyID_bw(id, id, out monsters, out cross, null), id.ToString());
+            Assert.NotEmpty(monsters);
+        }
     }
 }

@@ -283,6 +283,7 @@ public class GardenTests : IDisposable
     [Fact] // garden-4
     public void QualityPanelShowsTheYieldRefreshesAndFills()
     {
+        Game.ClientRoleInfo.role_level = 9;
         GardenUI garden = Garden();
         Show(3);
         Game.GardenMgr.FlowerLv(2);
@@ -302,7 +303,7 @@ public class GardenTests : IDisposable
 
         Assert.False(panel.Manji.gameObject.active);
         Assert.Equal("01000", lit());
-        Assert.Equal("[00ff00]200" + ExlDataMgr.GetText(9228) + "[-]", panel.person_moneyNumber.text);
+        Assert.Equal("[00ff00]90" + ExlDataMgr.GetText(9228) + "[-]", panel.person_moneyNumber.text);
         Assert.Equal("Ann", panel.name.text);
         panel.SendMessage("ShuaXin");
         Assert.Equal("花费2钻石刷新品质？", Confirm(panel.gameObject));

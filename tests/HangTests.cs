@@ -286,6 +286,7 @@ public class HangTests : IDisposable
     [Fact] // hang-6
     public void InfoShowsTheVipHoursAndTheNextTierAndTheCheckboxHidesItNextTime()
     {
+        Push(S2C_ActionEnumEnum.S2C_VIP_RESP, new S2CStructVip { vip_level = 12 });
         GameObject ui = new GameObject("OnlineHangInfo");
         ui.SetActive(false);
         OnlineHangInfoUI info = ui.AddComponent<OnlineHangInfoUI>();
@@ -318,8 +319,8 @@ public class HangTests : IDisposable
         EngineHost.Step();
 
         Assert.Equal("当前挂机", info.curLabel.text);
-        Assert.Equal("可挂机4小时", info.curInfoLabel.text);
-        Assert.Equal(new[] { true, true, false, false }, Array.ConvertAll(info.ProcessLine1, go => go.activeSelf));
+        Assert.Equal("可挂机8小时", info.curInfoLabel.text);
+        Assert.Equal(new[] { true, true, true, true }, Array.ConvertAll(info.ProcessLine1, go => go.activeSelf));
         Assert.Equal("VIP3", info.VIPLabel.text);
         Assert.Equal("可挂机8小时", info.VIPInfoLabel.text);
         Assert.Equal("成为VIP3", info.topTipsLabel.text);

@@ -361,6 +361,13 @@ public class ItemsTests : IDisposable
         C2SStructItemUse use = Body<C2SStructItemUse>(sent[0]);
         Assert.Equal(new long[] { 2, -1, 0 }, new long[] { use.item_id, use.pet_id, use.all });
         Assert.Equal(1, Body<C2SStructItemUse>(sent[1]).all);
+
+        ClientItem oil = Give(3, 601, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+        ItemApplication.OnUseItem_bw(oil, (int)Enum_Item_OperateCode.Operate_Code_Use);
+        Game.PetanimalMgr.petState = 1;
+        ItemApplication.OnUseItem_bw(oil, (int)Enum_Item_OperateCode.Operate_Code_Use);
+        Assert.Equal("9553 宠物未出战", prompts[1]);
+        Assert.Equal("Petanimal", Game.NextScene);
     }
 
     [Fact] // items-8, a blueprint

@@ -754,23 +754,12 @@ public class LoginTests : IDisposable
 
     // ---------------------------------------------------------------- create role
 
-    const string RoleTable =
-        "ID\tCartoon\tModel_Body\tModel_Weapon\tR_Attack\tR_Skill\tModelNamePosition\tCreate_NameTex\tCreate_Tex\tCreate_Text\tCreate_Hurt_Level\tCreate_Defense_Level\tCreate_Range_Level\tCreate_Speed_Level\n" +
-        "int\tint\tstring\tstring\tstring\tstring\tstring\tstring\tstring\tstring\tint\tint\tint\tint\n" +
-        "0\t1\tbody0\tsword\ta\ts\tp\tCreate/name0\tCreate/role0\t近战剑士\t3\t2\t1\t2\n" +
-        "1\t1\tbody1\tbow\ta\ts\tp\tCreate/name1\tCreate/role1\t远程射手\t2\t1\t3\t2\n" +
-        "2\t1\tbody2\tfan\ta\ts\tp\tCreate/name2\tCreate/role2\t女魔法师\t1\t1\t3\t1\n" +
-        "3\t1\tbody3\tblade\ta\ts\tp\tCreate/name3\tCreate/role3\t刺客\t3\t1\t1\t3\n";
-
-    const string RoleNameTable = "ID\tLastName\tBoyName\tGirlName\nint\tstring\tstring\tstring\n0\t李\t逍遥\t灵儿\n";
-
     CreateRoleUI_bw CreateScreen(GameObject main, PanelController_bw total)
     {
-        WithResources("Data/Role.txt", RoleTable, "Data/RoleName.txt", RoleNameTable);
         for (int i = 0; i < 4; i++)
         {
-            EngineHost.RegisterAsset("Create/name" + i, new Texture2D(100 + i, 20) { name = "name" + i });
-            EngineHost.RegisterAsset("Create/role" + i, new Texture2D(300, 400) { name = "role" + i });
+            EngineHost.RegisterAsset("Textures/Create/name_" + i, new Texture2D(100 + i, 20) { name = "name" + i });
+            EngineHost.RegisterAsset("Textures/Create/role_" + i, new Texture2D(300, 400) { name = "role" + i });
         }
         GameObject go = Child(main, "CreateRole");
         GameObject balls = Child(go, "Balls");
@@ -809,7 +798,7 @@ public class LoginTests : IDisposable
         Assert.Equal("name0", ui._TextureName.material.mainTexture.name);
         Assert.Equal("role0", ui._Avatar.material.mainTexture.name);
         Assert.Equal(new Vector3(100, 20, 1), ui._TextureName.transform.localScale);
-        Assert.Equal("近战剑士", ui._Profession_desc_lable.text);
+        Assert.Equal("战士：手持长剑，攻守兼备", ui._Profession_desc_lable.text);
         Assert.Equal(Color.white, ui._Profession_desc_lable.color);
         Assert.Equal(new[] { true, true, true }, Array.ConvertAll(ui._HurtLevel, s => s.gameObject.active));
         Assert.Equal(new[] { true, false, false }, Array.ConvertAll(ui._RangeLevel, s => s.gameObject.active));
@@ -822,7 +811,7 @@ public class LoginTests : IDisposable
         PlayerPrefs.SetString("Music_Effect", "Off");
         ui._ChooseProfession[2].gameObject.SendMessage("OnClick");
         Assert.Equal("name2", ui._TextureName.material.mainTexture.name);
-        Assert.Equal("女魔法师", ui._Profession_desc_lable.text);
+        Assert.Equal("法师：以扇御风，远程施法", ui._Profession_desc_lable.text);
         Assert.Equal(new[] { true, true, true }, Array.ConvertAll(ui._RangeLevel, s => s.gameObject.active));
         Assert.Equal(Color.blue, ui._RangeLevel[0].color);
         Assert.True(ui._Speak.mute);
@@ -837,10 +826,10 @@ public class LoginTests : IDisposable
         CreateRoleUI_bw ui = CreateScreen(main, Panel(main, "Total"));
 
         ui.gameObject.SendMessage("OnRandomName_bw");
-        Assert.Equal("李逍遥", ui._InputData.text);
+        Assert.Contains(ui._InputData.text, new[] { "李逍遥", "王子轩", "张天佑", "赵云飞" });
         ui._ChooseProfession[2].gameObject.SendMessage("OnClick");
         ui.gameObject.SendMessage("OnRandomName_bw");
-        Assert.Equal("李灵儿", ui._InputData.text);
+        Assert.Contains(ui._InputData.text, new[] { "李灵儿", "王雨涵", "张若曦", "赵紫嫣" });
     }
 
     [Fact] // login-16

@@ -108,9 +108,9 @@ public class PetTests : IDisposable
         GameObject ui = new GameObject("PetSkill");
         PetSkillUI tip = Add<PetSkillUI>(ui, c =>
         {
-            c.petSkillId = 3001;
+            c.petSkillId = 3002;
             c.petSkillstart = 0;
-            c.petId = 1;
+            c.petId = 2;
             c.petSkillName = Label(ui, "Name");
             c.petSkillStart = Label(ui, "Locked");
             c.petSkillInfo = Label(ui, "Info");
@@ -121,11 +121,11 @@ public class PetTests : IDisposable
         });
         EngineHost.Step();
 
-        Assert.Equal("狼嚎", tip.petSkillName.text);
-        Assert.Equal("提升自身生命", tip.petSkillInfo.text);
-        Assert.Equal("skill_3001", tip.petSkillIcon.spriteName);
-        Assert.Equal("生命[ffd205] +5%", tip.petSkillAttr.text);
-        Assert.Equal("幼狼的技能", tip.petSkillActivity.text);
+        Assert.Equal("撕咬", tip.petSkillName.text);
+        Assert.Equal("提升自身力量", tip.petSkillInfo.text);
+        Assert.Equal("skill_3002", tip.petSkillIcon.spriteName);
+        Assert.Equal("物攻[ffd205] +1%", tip.petSkillAttr.text);
+        Assert.Equal("成狼的技能", tip.petSkillActivity.text);
         Assert.False(tip.petSkillStart.gameObject.active);
         Assert.Equal(0f, tip.petSkillIconNo.color.a);
     }

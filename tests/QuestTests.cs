@@ -456,13 +456,14 @@ public class QuestTests : IDisposable
     public void AcceptableDailyQuestShowsItsGoalAndBaseAwardWithButtonsOff()
     {
         LoginQuests();
+        Game.ClientRoleInfo.role_level = 5;
         Panel p = OpenPanel();
 
         p.DailyGrid.GetChild(1).gameObject.SendMessage("OnClick");
 
         Assert.Equal(2003, p.Daily.QuestId);
         Assert.Equal("炼金(0/2)", p.Day._MuBiao1.text);
-        Assert.Equal(T(GCGameText_bw.GC_Text_3004) + "100 " + T(GCGameText_bw.GC_Text_3003) + "250", p.Day._QuestAward.text);
+        Assert.Equal(T(GCGameText_bw.GC_Text_3004) + "500 " + T(GCGameText_bw.GC_Text_3003) + "250", p.Day._QuestAward.text);
         Assert.Equal("[00ff00]日常:炼金[-]" + T(GCGameText_bw.GC_Text_9545), p.Day._QuestName.text);
         Assert.False(p.Day._QFinishBtn.GetComponent<UIImageButton>().enable);
         Assert.False(p.Day._QRefreshBtn.GetComponent<UIImageButton>().enable);

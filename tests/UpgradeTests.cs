@@ -124,14 +124,14 @@ public class UpgradeTests : IDisposable
     {
         Game.ClientRoleInfo.role_name = "安娜贝尔卡琳娜";
         Game.ClientRoleInfo.main_bag_size = 4;
-        Game.ClientRoleInfo.role_level = 1;
+        Game.ClientRoleInfo.role_level = 9;
         Place(1, 1001, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.WEAPON);
         Place(2, 1101, Enum_Container_Style.Container_Style_Equipment, ExlField_GameEquipSlot.BODY);
         Place(3, 5001, Enum_Container_Style.Container_Style_Bag, 0);
         RoleEquipInfo_Mgr page = RoleEquipPage();
         EngineHost.Step();
         ItemPlus_bw[] cells = page.GetComponentsInChildren<ItemPlus_bw>();
-        Assert.Equal("1级 安娜贝尔卡", page._LevelLable.text + " " + page._RoleNameLable.text);
+        Assert.Equal("9级 安娜贝尔卡", page._LevelLable.text + " " + page._RoleNameLable.text);
         Assert.Equal(new[] { 1001, 1101 }, Array.ConvertAll(cells, c => c.GetItem_bw().GetItemID_bw()));
         Assert.Equal("sword01 cloth01", page._RoleAvatar.WeaponModel + " " + page._RoleAvatar.BodyModel);
         Assert.Equal(new[] { true, false }, Array.ConvertAll(page._CraftCells, c => c.gameObject.activeSelf));
