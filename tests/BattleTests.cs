@@ -738,8 +738,8 @@ public class BattleTests : IDisposable
             }
         }
         UIBeginnerGuideHint_bw shown = hall.GetComponentInChildren<UIBeginnerGuideHint_bw>();
-        Assert.Equal("确定", shown._TitleLbl.text);
-        Assert.Equal("准备", shown._RewardTxt.text);
+        Assert.Equal("提示", shown._TitleLbl.text);
+        Assert.Equal("打开背包换上更好的装备", shown._RewardTxt.text);
     }
 
     // the request of this id the server got

@@ -279,8 +279,8 @@ public class GuideTests : IDisposable
         GameObject box = Assert.Single(hall.GetComponentsInChildren<UIBeginnerGuideHint_bw>()).gameObject;
         UIBeginnerGuideHint_bw hint = box.GetComponent<UIBeginnerGuideHint_bw>();
         Assert.Equal(new Vector3(0, 0, -10), box.transform.localPosition);
-        Assert.Equal(ExlDataMgr.GetText(4), hint._TitleLbl.text);
-        Assert.Equal(ExlDataMgr.GetText(5), hint._RewardTxt.text);
+        Assert.Equal("提示", hint._TitleLbl.text);
+        Assert.Equal("打开背包换上更好的装备", hint._RewardTxt.text);
         Assert.Equal("icon_bag", hint._BGSprite.spriteName);
         Assert.False(hint._ItemInfo.gameObject.activeSelf);
         Assert.InRange(hint._TitleLbl.color.a, 0.01f, 0.2f);

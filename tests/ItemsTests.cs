@@ -314,7 +314,7 @@ public class ItemsTests : IDisposable
         EngineHost.Step();
 
         UIAwardBox shown = ui.GetComponentInChildren<UIAwardBox>();
-        Assert.Equal("首充奖励", shown.m_labelTitle.text);
+        Assert.Equal("获得奖励", shown.m_labelTitle.text);
         Assert.Equal("获得物品铁剑,水晶", shown.m_labelAwardContent.text);
     }
 

@@ -507,7 +507,7 @@ public class MallTests : IDisposable
         Push(S2C_ActionEnumEnum.S2C_GET_USER_FIRST_CHARGE_REWARD, new StructInt { value = 1 });
         Assert.False(icon.activeSelf || glow.activeSelf);
         UIAwardBox award = hall.GetComponentInChildren<UIAwardBox>();
-        Assert.Equal("首充奖励", award.m_labelTitle.text);
+        Assert.Equal("获得奖励", award.m_labelTitle.text);
         Assert.Equal("金币[ffd205]100[-],[0070dd]刺客时装[-]*1,[00ff00]生命药水[-]*5,荣誉[ffd205]500[-],经验[ffd205]50[-]",
             award.m_labelAwardContent.text);
     }
