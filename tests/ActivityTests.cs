@@ -197,6 +197,15 @@ public class ActivityTests : IDisposable
         EngineHost.Step();
         Assert.Equal("等级礼包", s.List.GetComponentInChildren<Award_unit>().award_name.text);
         Assert.Single(s.List.GetComponentsInChildren<Award_unit>());
+
+        Game.ClientRoleInfo.role_level = 9;
+        Game.ClientRoleInfo.honor = 500;
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(1));
+        EngineHost.Step();
+        Assert.Equal("9级礼包, 获得: ", Box(s.City).m_labelAwardContent.text);
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(3));
+        EngineHost.Step();
+        Assert.Equal("称号骑士, 获得: ", Box(s.City).m_labelAwardContent.text);
     }
     #endregion
 
@@ -561,6 +570,10 @@ public class ActivityTests : IDisposable
         Assert.Equal(1, s.GiftList.transform.childCount);
         List<Server.Request> sent = Sent(4);
         Assert.Equal(new[] { -1, 4, 0, -1 }, sent.ConvertAll(r => Body<StructInt>(r).value));
+
+        Game.ClientRoleInfo.role_level = 5;
+        Push(S2C_ActionEnumEnum.S2C_GET_DAILY_REWARD_RESP, Daily(-1, 1));
+        Assert.Equal("金币*[cc8c14]500[-], ", s.UI.Award_Tex3.text);
     }
 
     [Fact] // activity-10
@@ -756,7 +769,7 @@ public class ActivityTests : IDisposable
         EngineHost.Step();
 
         Assert.Equal(new[] { "30", "12", "9000" }, new[] { s.UI._dymond.Lbl_Gold.text, s.UI._ticket.Lbl_Gold.text, s.UI._Gold.Lbl_Gold.text });
-        Assert.Equal("一键踢出", s.UI._allKickTxt.text);
+        Assert.Equal("一键砸蛋", s.UI._allKickTxt.text);
         Assert.False(s.Eggs[1]._FullImg.activeSelf);
         Assert.True(s.Eggs[1]._BrokenImg.activeSelf);
         Assert.True(s.Eggs[1]._bSmashed);
@@ -1044,7 +1057,7 @@ public class ActivityTests : IDisposable
         Assert.Equal(20, rows.Length);
         Assert.Equal("huangguan_2/1/Bo/50/战士", rows[0]._RankIcon.spriteName + "/" + rows[0]._RankLbl.text + "/" + rows[0]._NameLbl.text + "/" + rows[0]._LevelLbl.text + "/" + rows[0]._CareerLbl.text);
         Assert.Equal(new Color(1f, 103f / 255, 12f / 255), rows[0]._NameLbl.color);
-        Assert.Equal("huangguan_5/刺客", rows[1]._RankIcon.spriteName + "/" + rows[1]._CareerLbl.text);
+        Assert.Equal("huangguan_5/法师", rows[1]._RankIcon.spriteName + "/" + rows[1]._CareerLbl.text);
         Assert.False(rows[2]._RankIcon.gameObject.activeSelf);
         Assert.Equal("", rows[2]._NameLbl.text + rows[2]._RankLbl.text);
 
