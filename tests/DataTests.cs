@@ -91,6 +91,8 @@ public class DataTests
         Assert.Equal(1, ExlField_Waiting.Text);
         Assert.Equal("每天记得领取登录奖励", row.GetRowField(ExlField_Waiting.Text));
         Assert.Equal("0", ExlField_AttrEff.GetEffectType(1010));
+        Assert.Equal(3, ExlField_AssistantReward.GetNextAssistantAwardNum(1101, 0));
+        Assert.Equal(-1, ExlField_AssistantReward.GetNextAssistantAwardNum(1101, 3));
     }
 
     [Fact] // data-5
@@ -127,7 +129,7 @@ public class DataTests
     public void EveryTableAJobReadsHasRowsAndEachCopyItsScene()
     {
         // read by no job, or only for ids that no table or code names
-        string unread = " Assistant AssistantReward AttackAreas BaseAtt Cargo Dead DragonBall DragonBallReward Feature Gold GoldExchange GoldPower"
+        string unread = " Assistant AttackAreas BaseAtt Cargo Dead DragonBall DragonBallReward Feature Gold GoldExchange GoldPower"
             + " MonsterAIs MoveSpeed Movie MovieStart RewardBag RuneSuit SkBullets SkEmitters Sk_Buff SpecialEffects Stone Strong SuperDoor"
             + " SystemActivity SystemLimit Things ToSpeak Tower TownsDoor ";
         foreach (var p in typeof(ExlDataMgr).GetProperties())
