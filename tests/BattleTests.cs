@@ -473,7 +473,7 @@ public class BattleTests : IDisposable
         w.SendMessage("GogoBattleNormal");
         Game.ClientRoleInfo.role_level = 0;
         w.SendMessage("EnterScene");
-        Assert.Equal(new[] { "恭喜升到1级" }, _Prompts);
+        Assert.Equal(new[] { "等级达到1级才能进入" }, _Prompts);
         Assert.Equal(0, camera.transform.childCount);
 
         Game.ClientRoleInfo.role_level = 1;
@@ -533,8 +533,9 @@ public class BattleTests : IDisposable
         info.m_itemName = W<UILabel>(go, "Item");
         info.m_exp = W<UILabel>(go, "Exp");
         info.m_title = W<UILabel>(go, "Title");
+        Push(S2C_ActionEnumEnum.S2C_ADD_LIFESTONE_BAG_SIZE_RESP, new StructInt { value = 6 });
         info.SetData("3-1", "骷髅王", "魔晶", "120", "魔神");
-        Assert.Equal("3-1|骷髅王|魔晶|120|魔神|0", string.Join("|", info.m_posTxt.text, info.m_monsterName.text,
+        Assert.Equal("3-1|骷髅王|魔晶|120|魔神|6", string.Join("|", info.m_posTxt.text, info.m_monsterName.text,
             info.m_itemName.text, info.m_exp.text, info.m_title.text, info.m_number.text));
 
         DemonClick spot = W<DemonClick>(go, "Spot");
@@ -758,8 +759,8 @@ public class BattleTests : IDisposable
             }
         }
         UIBeginnerGuideHint_bw shown = hall.GetComponentInChildren<UIBeginnerGuideHint_bw>();
-        Assert.Equal("确定", shown._TitleLbl.text);
-        Assert.Equal("准备", shown._RewardTxt.text);
+        Assert.Equal("提示", shown._TitleLbl.text);
+        Assert.Equal("打开背包换上更好的装备", shown._RewardTxt.text);
     }
 
     [Fact] // guide: a copy entered, then passed for the first time, opens its hero copy's tip in the hall
@@ -902,6 +903,11 @@ public class BattleTests : IDisposable
         BattleMgr_bw battle = StartBattleWithPlayer(1101);
         battle._autoFightGo = new GameObject("AutoFight");
         battle.GetActorObject_bw(7)._anyMoney = 30;
+        EngineHost.Step();
+        battle._mainPlayerObject._gameObject.transform.position = new Vector3(100, 0, 0);
+        EngineHost.Run(2);
+        battle.AllMonsterDeath_bw(0, Vector3.zero, 7);
+        battle.BattleStopPause_bw();
         EngineHost.Run(2);
         C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
         Assert.Equal(1101, sent.copy_id);

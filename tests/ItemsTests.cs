@@ -13,17 +13,13 @@ using static TestScene;
 public class ItemsTests : IDisposable
 {
     // the Resources folder the build copies beside the tests
-    static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
     Server _Server;
 
     public ItemsTests()
     {
-        EngineHost.Reset();
-        EngineHost.ResourcesRoot = Root;
-        ExlDataMgr.Instance.Init();
+        NewGame();
         Singleton<GameClientConfig_bw>.Instance.Init();
-        Game.Instance.ClearLocalData_bw();
         Game.ClientRoleInfo = new StructRoleInfo { role_name = "Ann", role_level = 10, main_bag_size = 20, gem_bag_size = 16 };
         Game.Instance._DataCountList = new List<StructCount>();
     }
@@ -314,7 +310,7 @@ public class ItemsTests : IDisposable
         EngineHost.Step();
 
         UIAwardBox shown = ui.GetComponentInChildren<UIAwardBox>();
-        Assert.Equal("首充奖励", shown.m_labelTitle.text);
+        Assert.Equal("获得奖励", shown.m_labelTitle.text);
         Assert.Equal("获得物品铁剑,水晶", shown.m_labelAwardContent.text);
     }
 
@@ -361,6 +357,13 @@ public class ItemsTests : IDisposable
         C2SStructItemUse use = Body<C2SStructItemUse>(sent[0]);
         Assert.Equal(new long[] { 2, -1, 0 }, new long[] { use.item_id, use.pet_id, use.all });
         Assert.Equal(1, Body<C2SStructItemUse>(sent[1]).all);
+
+        ClientItem oil = Give(3, 601, 1, Slot(Enum_Container_Style.Container_Style_Bag, 2));
+        ItemApplication.OnUseItem_bw(oil, (int)Enum_Item_OperateCode.Operate_Code_Use);
+        Game.PetanimalMgr.petState = 1;
+        ItemApplication.OnUseItem_bw(oil, (int)Enum_Item_OperateCode.Operate_Code_Use);
+        Assert.Equal("9553 宠物未出战", prompts[1]);
+        Assert.Equal("Petanimal", Game.NextScene);
     }
 
     [Fact] // items-8, a blueprint
@@ -396,15 +399,18 @@ public class ItemsTests : IDisposable
         ClientItem rune = Give(2, 2001, 1, Slot(Enum_Container_Style.Container_Style_Rune, 0));
 
         ItemApplication.OnUseItem_bw(power, (int)Enum_Item_OperateCode.Operate_Code_PowerSell);
+        Push(S2C_ActionEnumEnum.S2C_LIFESTONE_PUT_ON_RESP, new S2CStructLifeStoneEquip { pos = 2, id = 1 });
+        ItemApplication.OnUseItem_bw(power, (int)Enum_Item_OperateCode.Operate_Code_PowerUnload);
         ItemApplication.OnUseItem_bw(rune, (int)Enum_Item_OperateCode.Operate_Code_RuneLayIn);
         ItemApplication.OnUseItem_bw(rune, (int)Enum_Item_OperateCode.Operate_Code_RuneXilianPackage);
         Game.Instance.XiLianRuneEvt -= onXiLian;
 
-        List<Server.Request> sent = Sent(2);
-        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_LIFESTONE_SELL_REQ, C2S_ActionEnumEnum.C2S_GLYPHS_FILL_REQ }, sent.ConvertAll(r => r.MsgId));
+        List<Server.Request> sent = Sent(3);
+        Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_LIFESTONE_SELL_REQ, C2S_ActionEnumEnum.C2S_LIFESTONE_PICK_UP_REQ, C2S_ActionEnumEnum.C2S_GLYPHS_FILL_REQ }, sent.ConvertAll(r => r.MsgId));
         Assert.Equal(Slot(Enum_Container_Style.Container_Style_GodPower, 4), Body<C2SStructLifeStoneSell>(sent[0]).slot);
-        Assert.Equal(2, Body<C2SStructGlyphsFill>(sent[1]).item_id);
-        Assert.Equal(-1, Body<C2SStructGlyphsFill>(sent[1]).hole);
+        Assert.Equal(2, Body<C2SStructLifeStonePickUp>(sent[1]).pos);
+        Assert.Equal(2, Body<C2SStructGlyphsFill>(sent[2]).item_id);
+        Assert.Equal(-1, Body<C2SStructGlyphsFill>(sent[2]).hole);
         Assert.Equal(new[] { "2 " + Enum_XiLian_Type.Enum_XiLian_Bag }, xilian);
     }
 
