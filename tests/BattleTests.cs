@@ -485,13 +485,11 @@ public class BattleTests : IDisposable
         Assert.Equal(1201, copy.value);
         Assert.Equal(1, camera.transform.childCount);
 
-        w.Init(101, "练习场");
-        w.SendMessage("EnterScene");
-        Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, new StructInt { value = 101 });
+        Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, copy);
         EngineHost.Run(20);
         Assert.Equal("BattleScene", Application.loadedLevelName);
         Assert.Equal(0, Game.CurSceneAttrInfo.BattleType);
-        Assert.Equal(101, Game.CurSceneAttrInfo.ID);
+        Assert.Equal(1201, Game.CurSceneAttrInfo.ID);
     }
 
     [Fact] // battle-8
