@@ -423,6 +423,36 @@ public class PvpTests : IDisposable
         Assert.Equal("多人对战4", Game.BattleVSPlayer.RoomName_bw);
     }
 
+    [Fact] // pvp-10, 11, 15: the counts come with entering the game; quick join, seat move and leave replies move the cards
+    public void EnterGameCountsAndQuickJoinSeatMoveAndLeaveRepliesFillTheCards()
+    {
+        S2CStructEnterResp enter = new S2CStructEnterResp { role_info = Game.ClientRoleInfo };
+        enter.enter_info = new S2CStructEnterInfo { pvp_count = 2, pvai_count = 3, pvp_victory_info = new StructPvpVictoryInfo { win_times = 4, lose_times = 1 } };
+        Push(S2C_ActionEnumEnum.S2C_ENTER_GAME_RESP, enter);
+        PVPMainWnd_bw main = PvpMain();
+        main._Hall._RoomWnd = main._Room;
+        EngineHost.Step();
+        Assert.Equal(new[] { "胜4 负1", "今日剩余次数：2" }, new[] { main._Hall._RoleWinCount.text, main._Hall._RolePKCount.text });
+        Assert.Equal(3, Game.BattleVSPlayer.ArenaNumber);
+
+        S2CStructPvpRoomEnterDirect direct = new S2CStructPvpRoomEnterDirect { room = new StructPvpBattleRoom { room_id = 4 } };
+        direct.players.Add(new StructBattleRoomPlayer { place = 0, isOwner = 1, player = new StructPlayerInfo { role_id = 8, role_name = "Bo" } });
+        direct.players.Add(new StructBattleRoomPlayer { place = 1, player = new StructPlayerInfo { role_id = Me, role_name = "Ann" } });
+        Push(S2C_ActionEnumEnum.S2C_PVP_QUICK_ENTER_ROOM_RESP, direct);
+        PVPRoleCard_bw[] cards = main._Room._PvpRoleInfo;
+        Assert.True(main._SingleRoomWnd.active);
+        Assert.Equal(new[] { "Bo", "Ann" }, new[] { cards[0]._Name.text, cards[1]._Name.text });
+
+        Push(S2C_ActionEnumEnum.S2C_PVP_MOVE_PLACE_RESP, new S2CStructPvpMovePlace { role_id = Me, place_id = 2 });
+        Assert.Null(cards[1]._PlayerAttr);
+        Assert.Equal("Ann", cards[2]._Name.text);
+
+        Push(S2C_ActionEnumEnum.S2C_PVP_OUT_ROOM_RESP, new S2CStructPvpOutRoom { role_id = 8, master_id = Me });
+        Assert.Null(cards[0]._PlayerAttr);
+        Assert.True(cards[2]._RoomMaster.active);
+        Assert.True(main._Room._BtnStart.gameObject.active);
+    }
+
     [Fact] // pvp-12
     public void ReadyTogglesWithMyReadyStateAndStartAndQuitAreSent()
     {
@@ -582,6 +612,10 @@ public class PvpTests : IDisposable
             c._button = Child(award, "Button");
             c._gridList = grids;
             c._gridLabList = new UILabel[0];
+            c._itemObj = new GameObject("Cell");
+            c._itemObj.AddComponent<ItemInfoEx_bw>();
+            Child(c._itemObj, "Icon").AddComponent<ItemImageInfoData_bw>();
+            Label(c._itemObj, "Count");
         });
         EngineHost.Step();
         Assert.Equal("9", panel._timeLab.text);
@@ -589,12 +623,15 @@ public class PvpTests : IDisposable
         grids[1].SendMessage("OnClick");
         grids[2].SendMessage("OnClick");
         Assert.Equal(new[] { C2S_ActionEnumEnum.C2S_PVP_ROLE_REWARD_REQ }, Sent(1));
+
+        S2CStructPvpRewards rewards = new S2CStructPvpRewards();
+        rewards.rewards.Add(new StructReward { type = (int)Encourage_bw.Gold, arg1 = 500 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ROLE_REWARD_RESP, rewards);
+        Assert.Equal("500", grids[1].GetComponentInChildren<UILabel>().text);
+        Assert.True(panel._button.active);
     }
-    [Fact] // pvp-20
-    public void OwnerOfAMultiPveRoomClosesASeatStartsAndLeaves()
+    static RoomSeatsMgr Seats()
     {
-        Connect();
-        Game.MultiplePVE = null;
         GameObject room = new GameObject("Seats");
         RoomSeatsMgr seats = room.AddComponent<RoomSeatsMgr>();
         seats._BtnLabel = Label(room, "Btn");
@@ -607,6 +644,54 @@ public class PvpTests : IDisposable
             Wire(seat, go => go);
             return seat;
         }).ToArray();
+        return seats;
+    }
+
+    [Fact] // pvp-19, 20: the room, seat, seat-state and start replies fill the seats and enter the battle
+    public void RoomSeatAndStartRepliesFillTheSeatsThenEnterTheBattle()
+    {
+        Game.MultiplePVE = null;
+        GameObject hallGo = new GameObject("Hall");
+        RoomHallMgr hall = Add<RoomHallMgr>(hallGo, c => c._RoomListGrid = Child(hallGo, "Grid").AddComponent<UIGrid>());
+        hall._RoomPrefab = EngineHost.RegisterPrefab("test/PveRoom", () =>
+        {
+            GameObject r = new GameObject("Room");
+            r.AddComponent<UIDragObject>();
+            Wire(r.AddComponent<RoomInfoMgr>(), go => go.AddComponent<UILabel>());
+            return r;
+        });
+        RoomSeatsMgr seats = Seats();
+        PVEMoreMgr_bw pve = PveHall(hall, seats);
+        S2CStructPveRoomList list = new S2CStructPveRoomList();
+        list.rooms.Add(new StructPveBattleRoom { room_id = 7, copy_id = 501, ownerName = "Bo", playerCount = 2, size = 3 });
+        Push(S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP, list);
+
+        S2CStructPveRoomEnter enter = new S2CStructPveRoomEnter { room_id = 7 };
+        enter.room_places.Add(new StructPveBattleRoomPlace { order = 0, isMaster = 1, player = new StructPlayerInfo { role_id = 8, role_name = "Bo" } });
+        enter.room_places.Add(new StructPveBattleRoomPlace { order = 1, player = new StructPlayerInfo { role_id = Me, role_name = "Ann" } });
+        Push(S2C_ActionEnumEnum.S2C_PVE_ENTER_ROOM_RESP, enter);
+        StructPveBattleRoomPlace cy = new StructPveBattleRoomPlace { order = 2, player = new StructPlayerInfo { role_id = 9, role_name = "Cy" } };
+        Push(S2C_ActionEnumEnum.S2C_PVE_ENTER_ROOM_SEAT_RESP, new S2CStructPveEnterRoomPlace { room_place = cy });
+        Assert.True(pve._TroopInfoObject.active);
+        Assert.Equal(new[] { "魔窟", "Bo", "Ann", "Cy" }, new[] { pve._Label.text }.Concat(seats._RoomSeats.Select(r => r._UIName.text)));
+
+        Push(S2C_ActionEnumEnum.S2C_PVE_OPERATE_ROOM_PLACE_RESP, new S2CStructPveOperateRoomPlace { place_id = 2, state = EPVEMoreSeatStatus.E_CLOSE });
+        Assert.True(seats._RoomSeats[2]._UIClose.gameObject.active);
+
+        S2CStructPveRoomStart start = new S2CStructPveRoomStart { room_id = 7, copy_id = 501 };
+        start.player_attrs.Add(cy.player);
+        Push(S2C_ActionEnumEnum.S2C_PVE_START_GAME_RESP, start);
+        Assert.Equal("BattleScene", Game.NextScene);
+        Assert.Equal(new[] { 7, 501, 1 }, new[] { Game.CurSceneAttrInfo.RoomId, Game.CurSceneAttrInfo.ID, Game.CurSceneAttrInfo.BattleType });
+        Assert.Equal("Cy", Assert.Single(Game.PlayerInfoList).role_name);
+    }
+
+    [Fact] // pvp-20
+    public void OwnerOfAMultiPveRoomClosesASeatStartsAndLeaves()
+    {
+        Connect();
+        Game.MultiplePVE = null;
+        RoomSeatsMgr seats = Seats();
         PVEMoreMgr_bw pve = PveHall(null, seats);
         Push(S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP, new S2CStructPveRoomCreate { room_id = 12, copy_id = 501 });
         Assert.Equal(new[] { "魔窟", "Ann", "开始" }, new[] { pve._Label.text, seats._RoomSeats[0]._UIName.text, seats._BtnLabel.text });

@@ -186,6 +186,16 @@ public class GameProcessMsg
         // 多人副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP] = OnPveRoomList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP] = OnPveRoomCreate_bw;
+        // issue 12b: PVP房间, 多人副本房间, 宠物信息
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_OUT_ROOM_RESP] = OnPvpOutRoom_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_MOVE_PLACE_RESP] = OnPvpMovePlace_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_QUICK_ENTER_ROOM_RESP] = OnPvpQuickEnter_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ROLE_REWARD_RESP] = OnPvpRewards_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_ENTER_ROOM_RESP] = OnPveRoomEnter_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_ENTER_ROOM_SEAT_RESP] = OnPveRoomSeat_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_START_GAME_RESP] = OnPveRoomStart_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_OPERATE_ROOM_PLACE_RESP] = OnPveOperateSeat_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_INFORMATION_RESP] = OnPetInfo_bw;
     }
 
     /// <summary>
@@ -253,6 +263,15 @@ public class GameProcessMsg
         if (enter.role_info != null)
         {
             Game.AttrMgr.SetTraining_bw(enter.role_info.training_value, true);
+        }
+        if (enter.role_info != null && enter.role_info.beast != null)
+        {
+            Game.PetanimalMgr.petJie = enter.role_info.beast.petLevel;
+            Game.PetanimalMgr.petBlessing = enter.role_info.beast.petBlessing;
+        }
+        if (enter.enter_info != null)
+        {
+            Game.BattleVSPlayer.Init(enter.enter_info);
         }
         Game.MonitorEnterProcess_bw();
     }
@@ -1117,6 +1136,13 @@ public class GameProcessMsg
     private static void OnMallResult_bw(object body)
     {
         S2CStructMallResult r = (S2CStructMallResult)body;
+        foreach (StructMall mall in Game.Instance.Malllist ?? new List<StructMall>())
+        {
+            if (mall.id == r.mall_id)
+            {
+                mall.count = r.mall_count;
+            }
+        }
         Game.BuyGoods(new List<int> { r.mall_id, r.mall_count });
     }
 
@@ -1296,6 +1322,88 @@ public class GameProcessMsg
     private static void OnLampLeftTime_bw(object body)
     {
         Game.Lamp.DoLampLeftTime(((StructInt)body).value);
+    }
+    #endregion
+
+    #region issue 12b: PVP房间, 多人副本房间, 宠物信息
+    // 离开房间的角色与现在的房主
+    private static void OnPvpOutRoom_bw(object body)
+    {
+        S2CStructPvpOutRoom outRoom = (S2CStructPvpOutRoom)body;
+        Game.BattleVSPlayer.DoLeaveRoom(outRoom.role_id, outRoom.master_id);
+    }
+
+    // 换座位的角色与新座位
+    private static void OnPvpMovePlace_bw(object body)
+    {
+        S2CStructPvpMovePlace move = (S2CStructPvpMovePlace)body;
+        Game.BattleVSPlayer.DoChangeRoomPositon(move.role_id, move.place_id);
+    }
+
+    // 快速加入的房间与房间里的玩家
+    private static void OnPvpQuickEnter_bw(object body)
+    {
+        S2CStructPvpRoomEnterDirect enter = (S2CStructPvpRoomEnterDirect)body;
+        Game.BattleVSPlayer.DoQuickJoinRoom(enter.room, enter.players);
+    }
+
+    // PVP翻牌奖励
+    private static void OnPvpRewards_bw(object body)
+    {
+        foreach (StructReward r in ((S2CStructPvpRewards)body).rewards)
+        {
+            Game.BattleVSPlayer.DoGainPresent(r.type, r.arg1, r.arg2);
+        }
+    }
+
+    // 进入多人副本房间
+    private static void OnPveRoomEnter_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.EnterRoom((S2CStructPveRoomEnter)body);
+        }
+    }
+
+    // 有玩家坐进房间的座位
+    private static void OnPveRoomSeat_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.EnterRoomSeat((S2CStructPveEnterRoomPlace)body);
+        }
+    }
+
+    // 多人副本开始: 进入战斗
+    private static void OnPveRoomStart_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.RoomStart((S2CStructPveRoomStart)body);
+        }
+    }
+
+    // 房主开关座位
+    private static void OnPveOperateSeat_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.OperateRoomSeat((S2CStructPveOperateRoomPlace)body);
+        }
+    }
+
+    // 宠物的阶数与祝福值; 阶数不变而祝福值上升, 是使用祝福油的回复
+    private static void OnPetInfo_bw(object body)
+    {
+        StructPetInformation pet = (StructPetInformation)body;
+        bool blessingOil = pet.petLevel == Game.PetanimalMgr.petJie && pet.petBlessing > Game.PetanimalMgr.petBlessing;
+        Game.ClientRoleInfo.beast = pet;
+        Game.PetanimalMgr.petJie = pet.petLevel;
+        Game.PetanimalMgr.petBlessing = pet.petBlessing;
+        if (blessingOil)
+        {
+            Game.PetUseBlessingOil_bw(Game.ClientRoleInfo.role_id, pet.petLevel, 1);
+        }
     }
     #endregion
 }

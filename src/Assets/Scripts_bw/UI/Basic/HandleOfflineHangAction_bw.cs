@@ -6,6 +6,16 @@ public class HandleOfflineHangAction_bw : MonoBehaviour
 {
     public GameObject m_AutoFight;
     
+    void OnEnable()
+    {
+        Singleton<Game>.Instance.HangOfflineActionEvt += OnOfflineAction;
+    }
+
+    void OnDisable()
+    {
+        Singleton<Game>.Instance.HangOfflineActionEvt -= OnOfflineAction;
+    }
+
     void OnOfflineAction(int sceneid, int totalcount, int actioncount, int interval, int lefttime, List<StructAfkReward> awards, List<StructMonsterCount> monsters)
     {
         if (!m_AutoFight.active)

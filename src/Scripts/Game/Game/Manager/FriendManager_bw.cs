@@ -69,11 +69,21 @@ public class FriendManager_bw
     }
 
     /// <summary>
-    /// 收到其他玩家的装备信息 (背包结构 S2CStructBag 还没有物品字段, 装备列表为空)
+    /// 收到其他玩家的装备信息: 身上的装备生成物品
     /// </summary>
     public void SetFriendEquipInfo_bw(S2CStructFriendEquipInfo info)
     {
         m_curFriendInfo = info;
         CurrentFriendEquip = new List<ClientItem>();
+        if (info.bag != null)
+        {
+            foreach (S2CStructBagAddItem add in info.bag.items)
+            {
+                ClientItem cItem = new ClientItem();
+                cItem.Init(add.item_id, add.count, add.bind, add.data);
+                cItem._ItemID = add.id;
+                CurrentFriendEquip.Add(cItem);
+            }
+        }
     }
 }

@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructBag() {}
         
+        private readonly List<S2CStructBagAddItem> _items = new List<S2CStructBagAddItem>();
+        [ProtoMember(1, Name=@"items", DataFormat = DataFormat.Default)]
+        public List<S2CStructBagAddItem> items
+        {
+          get { return _items; }
+        }
     
     
         private IExtension extensionObject;

@@ -30,6 +30,14 @@ namespace socket_struct
         {
           get { return _data_counts; }
         }
+        private S2CStructEnterInfo _enter_info = null;
+        [ProtoMember(4, IsRequired = false, Name=@"enter_info", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue(null)]
+        public S2CStructEnterInfo enter_info
+        {
+          get { return _enter_info; }
+          set { _enter_info = value; }
+        }
     
     
         private IExtension extensionObject;

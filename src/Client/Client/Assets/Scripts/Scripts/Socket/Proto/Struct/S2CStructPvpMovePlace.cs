@@ -10,6 +10,20 @@ namespace socket_struct
     {
         public S2CStructPvpMovePlace() {}
         
+        private long _role_id;
+        [ProtoMember(1, IsRequired = true, Name=@"role_id", DataFormat = DataFormat.TwosComplement)]
+        public long role_id
+        {
+          get { return _role_id; }
+          set { _role_id = value; }
+        }
+        private int _place_id;
+        [ProtoMember(2, IsRequired = true, Name=@"place_id", DataFormat = DataFormat.TwosComplement)]
+        public int place_id
+        {
+          get { return _place_id; }
+          set { _place_id = value; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,20 @@ namespace socket_struct
     {
         public S2CStructPvpOutRoom() {}
         
+        private long _role_id;
+        [ProtoMember(1, IsRequired = true, Name=@"role_id", DataFormat = DataFormat.TwosComplement)]
+        public long role_id
+        {
+          get { return _role_id; }
+          set { _role_id = value; }
+        }
+        private long _master_id;
+        [ProtoMember(2, IsRequired = true, Name=@"master_id", DataFormat = DataFormat.TwosComplement)]
+        public long master_id
+        {
+          get { return _master_id; }
+          set { _master_id = value; }
+        }
     
     
         private IExtension extensionObject;

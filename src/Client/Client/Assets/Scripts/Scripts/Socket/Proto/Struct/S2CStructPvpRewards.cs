@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructPvpRewards() {}
         
+        private readonly List<StructReward> _rewards = new List<StructReward>();
+        [ProtoMember(1, Name=@"rewards", DataFormat = DataFormat.Default)]
+        public List<StructReward> rewards
+        {
+          get { return _rewards; }
+        }
     
     
         private IExtension extensionObject;

@@ -17,6 +17,13 @@ namespace socket_struct
           get { return _petLevel; }
           set { _petLevel = value; }
         }
+        private int _petBlessing;
+        [ProtoMember(2, IsRequired = true, Name=@"petBlessing", DataFormat = DataFormat.TwosComplement)]
+        public int petBlessing
+        {
+          get { return _petBlessing; }
+          set { _petBlessing = value; }
+        }
     
     
         private IExtension extensionObject;
