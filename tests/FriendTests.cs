@@ -251,19 +251,25 @@ public class FriendTests : IDisposable
         gear._NameLabel.font = Widget<UIFont>(ui._EquipUI, "Font");
         gear._LevelLabel = gear._LifeLabel = gear._StrLabel = gear._IntLabel = Widget<UILabel>(ui._EquipUI, "Stats");
         gear._StuntLabel = Widget<UILabel>(ui._EquipUI, "Stunt");
-        gear._ItemList = new ItemInfoEx_bw[0];
+        ItemInfoEx_bw weapon = Widget<ItemInfoEx_bw>(ui._EquipUI, "Weapon");
+        Widget<ItemImageInfoData_bw>(weapon.gameObject, "Icon");
+        gear._ItemList = new[] { weapon };
         gear._RoleAvatar = Widget<RoleAvatar_bw>(ui._EquipUI, "RoleAvatar");
         Friends(Bo);
         Row(ui, 0).SendMessage("OnClickFriendName_bw");
         Menu(ui).SendMessage("ShowFriendEquipInfo_bw", Menu(ui).gameObject);
         Assert.Equal(2, Sent<C2SStructRoleId>(C2S_ActionEnumEnum.C2S_FRIEND_EQUIP_LIST_REQ).role_id);
 
-        Push(S2C_ActionEnumEnum.S2C_FRIEND_EQUIP_LIST_RESP, new S2CStructFriendEquipInfo { roleId = 2, roleName = "Bo", profession = 2, level = 9, trick = 33 });
+        S2CStructFriendEquipInfo info = new S2CStructFriendEquipInfo { roleId = 2, roleName = "Bo", profession = 2, level = 9, trick = 33, bag = new S2CStructBag() };
+        info.bag.items.Add(new S2CStructBagAddItem { id = 31, item_id = 1001, count = 1, data = "" });
+        Push(S2C_ActionEnumEnum.S2C_FRIEND_EQUIP_LIST_RESP, info);
 
         Assert.True(ui._EquipUI.activeSelf);
         Assert.Equal("Bo", gear._NameLabel.text);
         Assert.EndsWith(":  [-]33", gear._StuntLabel.text);
         Assert.Equal(2, gear._RoleAvatar.Profession);
+        Assert.Equal(31, ((ClientItem)weapon.GetItemInfo_bw())._ItemID);
+        Assert.Equal("sword01", gear._RoleAvatar.WeaponModel);
     }
 
     [Fact] // friend-8

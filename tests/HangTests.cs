@@ -247,6 +247,23 @@ public class HangTests : IDisposable
         Assert.Equal("00:02:04", resumed._leftTime.text);
     }
 
+    [Fact] // hang-4: the offline hang result opens the map's own panel
+    public void OfflineResultOpensTheMapsPanelWithTheHangRows()
+    {
+        RowPrefabs();
+        GameObject map = new GameObject("BattleMap");
+        AutoFightMgr_bw panel = Panel(map);
+        panel.gameObject.SetActive(false);
+        map.AddComponent<HandleOfflineHangAction_bw>().m_AutoFight = panel.gameObject;
+        S2CStructCopyAfk result = Afk(5, 125);
+        result.rewards.Add(new StructAfkReward { afk_call_index = 3 });
+        Push(S2C_ActionEnumEnum.S2C_COPY_AFK_OFFLINE_RESULT_RESP, result);
+
+        Assert.True(panel.gameObject.activeSelf);
+        Assert.Equal("挂机中", panel._beginLab.text);
+        Assert.Equal("第3次挂机", panel._fightResultPanel.GetComponentInChildren<AutoFightItem_bw>()._orderLab.text);
+    }
+
     [Fact] // hang-5
     public void IdleHangPlaysTheAuraOnThePlayerAndCancelStopsIt()
     {

@@ -283,6 +283,19 @@ public class MallTests : IDisposable
         Assert.Single(Cells(mall.CommodityParent_hot));
     }
 
+    [Fact] // mall-4: the bought count is kept, so a rebuilt tab shows it
+    public void BoughtCountIsKeptForTheRebuiltTabs()
+    {
+        TextTipPrefab();
+        MallGoods(Goods(1, 30002, 2, 5), Goods(2, 30003, 1, 1));
+        MallUI mall = MallScreen();
+        EngineHost.Step();
+
+        Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 1, mall_count = 4 });
+        Push(S2C_ActionEnumEnum.S2C_MALL_RESULT_RESP, new S2CStructMallResult { mall_id = 2, mall_count = 0 });
+        Assert.Equal("4", Cells(mall.CommodityParent_fashion)[0].shengyu_number.text);
+    }
+
     [Fact] // mall-6
     public void MallHeaderShortensBigSumsAndShowsTheVipBadge()
     {

@@ -300,9 +300,10 @@ public class PetTests : IDisposable
     [Fact] // pet-1
     public void PanelShowsThePetItsNextPhaseCostsSkillsAndModels()
     {
+        StructPetInformation pet = new StructPetInformation { petLevel = 1, petBlessing = 40 }; // the pet as entering the game gives it
+        Push(S2C_ActionEnumEnum.S2C_ENTER_GAME_RESP, new S2CStructEnterResp { role_info = new StructRoleInfo { role_id = 7, role_level = 20, beast = pet } });
         Give(1, 600, 3, Enum_Container_Style.Container_Style_Bag, 0);
         Give(2, 601, 2, Enum_Container_Style.Container_Style_Bag, 1);
-        Game.PetanimalMgr.petBlessing = 40;
         GameObject[] buttons;
         PetanimalUI ui = Panel(out buttons);
         EngineHost.Step();
@@ -374,7 +375,7 @@ public class PetTests : IDisposable
             Assert.Equal("41", ui._petZhufuNum.text);
             Assert.Equal("进阶失败，祝福值+1", Tip(ui.TextTips));
 
-            Game.PetanimalMgr.petJie = 2; // the pet's new phase (PET_INFORMATION has no handler yet)
+            Push(S2C_ActionEnumEnum.S2C_PET_INFORMATION_RESP, new StructPetInformation { petLevel = 2 });
             Push(S2C_ActionEnumEnum.S2C_PET_EVOLUTION_START_RESP, new StructInt { value = 1 });
             Assert.Equal("成狼", ui._petName.text);
             Assert.Equal("pet_wolf02", ui.MonSter_Left.Avatar.BodyModel);
@@ -403,7 +404,7 @@ public class PetTests : IDisposable
             Assert.Equal("进阶失败，祝福值+1", Tip(ui.TextTips));
             Assert.Equal(C2S_ActionEnumEnum.C2S_PET_EVOLUTION_AUTO_REQ, Assert.Single(Sent(server, 1)).MsgId);
 
-            Game.PetanimalMgr.petJie = 2;
+            Push(S2C_ActionEnumEnum.S2C_PET_INFORMATION_RESP, new StructPetInformation { petLevel = 2 });
             Push(S2C_ActionEnumEnum.S2C_PET_EVOLUTION_AUTO_RESP, new StructInt { value = 1 });
             Assert.Equal("成狼", ui._petName.text);
             Assert.Equal("pet_wolf02", ui.MonSter_Left.Avatar.BodyModel);
@@ -438,8 +439,9 @@ public class PetTests : IDisposable
             Assert.Equal(-1L, body.pet_id);
 
             Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 5, count = 1 });
-            Game.PetUseBlessingOil_bw(7, 1, 1);
+            Push(S2C_ActionEnumEnum.S2C_PET_INFORMATION_RESP, new StructPetInformation { petLevel = 1, petBlessing = 10 });
             Assert.Equal("使用成功", Tip(ui.TextTipOil));
+            Assert.Equal("10", ui._petZhufuNum.text);
             Assert.Equal(" x2", ui.PetBlessingOilNum.text);
 
             Push(S2C_ActionEnumEnum.S2C_ITEM_UPDATE_NUMNER_RESP, new S2CStructUpdateItemNumber { id = 5, count = 0 });

@@ -32,6 +32,7 @@ public class PvpTests : IDisposable
             Game.ClientNetWork.SocketClose();
             _Server.Stop();
         }
+        Game.Instance.CurStatus = default(GameClientStatus_bw); // entering a multi-player battle keeps items from being used
         EngineHost.Reset();
     }
 
