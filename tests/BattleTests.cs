@@ -729,8 +729,8 @@ public class BattleTests : IDisposable
         Assert.False(image.enable);
     }
 
-    [Fact] // battle-24
-    public void ArenaLossLeavesAHintTheCityShowsOnceItIsUp()
+    // the guide's hint box prefab
+    static void HintBoxPrefab()
     {
         EngineHost.RegisterPrefab("PrefabN/UI/BeginnerGuideHintBox_bw", () =>
         {
@@ -744,8 +744,14 @@ public class BattleTests : IDisposable
             hint._DisplayEffect = W<UISpriteAnimation>(box, "Effect").gameObject;
             return box;
         });
+    }
+
+    [Fact] // battle-24
+    public void ArenaLossLeavesAHintTheCityShowsOnceItIsUp()
+    {
+        HintBoxPrefab();
         GameObject hall = new GameObject("GameHallUI(Clone)");
-        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 0 });
+        Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 2 });
         for (int i = 0; i < 60; i++)
         {
             EngineHost.Step();
@@ -764,6 +770,7 @@ public class BattleTests : IDisposable
     [Fact] // guide: a copy entered, then passed for the first time, opens its hero copy's tip in the hall
     public void FirstPassOfAnEnteredCopyShowsItsHeroCopyInTheHall()
     {
+        HintBoxPrefab();
         EngineHost.RegisterPrefab("PrefabN/UI/OpenSpecialCopy", () =>
         {
             GameObject tip = new GameObject("OpenSpecialCopy");

@@ -213,6 +213,16 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_INFO_RESP] = OnLampInfo_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_NEW_SYS_ACTIVITY_REWARD] = OnNewActivityReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_BUG_LIST] = OnMailList_bw;
+        // issue 12b: PVP房间, 多人副本房间, 宠物信息
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_OUT_ROOM_RESP] = OnPvpOutRoom_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_MOVE_PLACE_RESP] = OnPvpMovePlace_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_QUICK_ENTER_ROOM_RESP] = OnPvpQuickEnter_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ROLE_REWARD_RESP] = OnPvpRewards_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_ENTER_ROOM_RESP] = OnPveRoomEnter_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_ENTER_ROOM_SEAT_RESP] = OnPveRoomSeat_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_START_GAME_RESP] = OnPveRoomStart_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_OPERATE_ROOM_PLACE_RESP] = OnPveOperateSeat_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_INFORMATION_RESP] = OnPetInfo_bw;
         // issue 11: 进入副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = OnCopyEnter_bw;
     }
@@ -287,6 +297,15 @@ public class GameProcessMsg
                 enter.role_info.training_value = new StructRoleTraining();
             }
             Game.AttrMgr.SetTraining_bw(enter.role_info.training_value, true);
+        }
+        if (enter.role_info != null && enter.role_info.beast != null)
+        {
+            Game.PetanimalMgr.petJie = enter.role_info.beast.petLevel;
+            Game.PetanimalMgr.petBlessing = enter.role_info.beast.petBlessing;
+        }
+        if (enter.enter_info != null)
+        {
+            Game.BattleVSPlayer.Init(enter.enter_info);
         }
         Game.MonitorEnterProcess_bw();
         // 进入主城
@@ -1003,7 +1022,8 @@ public class GameProcessMsg
     private static void OnPvaiEnd_bw(object body)
     {
         Game.BattleVSPlayer.DoOverOfArena((S2CStructPvaiEnd)body);
-        if (((S2CStructPvaiEnd)body).result != 1)
+        // 2: 挑战失败
+        if (((S2CStructPvaiEnd)body).result == 2)
         {
             Game.GuideMgr.OnPVAILose_bw();
         }
@@ -1173,6 +1193,13 @@ public class GameProcessMsg
     private static void OnMallResult_bw(object body)
     {
         S2CStructMallResult r = (S2CStructMallResult)body;
+        foreach (StructMall mall in Game.Instance.Malllist ?? new List<StructMall>())
+        {
+            if (mall.id == r.mall_id)
+            {
+                mall.count = r.mall_count;
+            }
+        }
         Game.BuyGoods(new List<int> { r.mall_id, r.mall_count });
     }
 
@@ -1501,6 +1528,88 @@ public class GameProcessMsg
         List<StructMail> mails = ((S2CMailList)body).mails;
         Game.InforMgr.InfoerEMail(mails);
         Game.Email_effect(mails);
+    }
+    #endregion
+
+    #region issue 12b: PVP房间, 多人副本房间, 宠物信息
+    // 离开房间的角色与现在的房主
+    private static void OnPvpOutRoom_bw(object body)
+    {
+        S2CStructPvpOutRoom outRoom = (S2CStructPvpOutRoom)body;
+        Game.BattleVSPlayer.DoLeaveRoom(outRoom.role_id, outRoom.master_id);
+    }
+
+    // 换座位的角色与新座位
+    private static void OnPvpMovePlace_bw(object body)
+    {
+        S2CStructPvpMovePlace move = (S2CStructPvpMovePlace)body;
+        Game.BattleVSPlayer.DoChangeRoomPositon(move.role_id, move.place_id);
+    }
+
+    // 快速加入的房间与房间里的玩家
+    private static void OnPvpQuickEnter_bw(object body)
+    {
+        S2CStructPvpRoomEnterDirect enter = (S2CStructPvpRoomEnterDirect)body;
+        Game.BattleVSPlayer.DoQuickJoinRoom(enter.room, enter.players);
+    }
+
+    // PVP翻牌奖励
+    private static void OnPvpRewards_bw(object body)
+    {
+        foreach (StructReward r in ((S2CStructPvpRewards)body).rewards)
+        {
+            Game.BattleVSPlayer.DoGainPresent(r.type, r.arg1, r.arg2);
+        }
+    }
+
+    // 进入多人副本房间
+    private static void OnPveRoomEnter_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.EnterRoom((S2CStructPveRoomEnter)body);
+        }
+    }
+
+    // 有玩家坐进房间的座位
+    private static void OnPveRoomSeat_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.EnterRoomSeat((S2CStructPveEnterRoomPlace)body);
+        }
+    }
+
+    // 多人副本开始: 进入战斗
+    private static void OnPveRoomStart_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.RoomStart((S2CStructPveRoomStart)body);
+        }
+    }
+
+    // 房主开关座位
+    private static void OnPveOperateSeat_bw(object body)
+    {
+        if (UnityEngine.GameObject.Find("PVEMore") != null)
+        {
+            Game.MultiplePVE.OperateRoomSeat((S2CStructPveOperateRoomPlace)body);
+        }
+    }
+
+    // 宠物的阶数与祝福值; 阶数不变而祝福值上升, 是使用祝福油的回复
+    private static void OnPetInfo_bw(object body)
+    {
+        StructPetInformation pet = (StructPetInformation)body;
+        bool blessingOil = pet.petLevel == Game.PetanimalMgr.petJie && pet.petBlessing > Game.PetanimalMgr.petBlessing;
+        Game.ClientRoleInfo.beast = pet;
+        Game.PetanimalMgr.petJie = pet.petLevel;
+        Game.PetanimalMgr.petBlessing = pet.petBlessing;
+        if (blessingOil)
+        {
+            Game.PetUseBlessingOil_bw(Game.ClientRoleInfo.role_id, pet.petLevel, 1);
+        }
     }
     #endregion
 
