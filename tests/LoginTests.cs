@@ -756,6 +756,7 @@ public class LoginTests : IDisposable
     // to the guide (the bulletin) and settles the hang that ended offline
     public void EnterGameReplyLoadsTheCityWhichAnnouncesTheHall()
     {
+        // the Loading scene reads the hall's actors from Role rows 1-3 (B_Actor: their Cartoon row)
         WithResources("Data/Role.txt", "ID\tB_Actor\nint\tint\n1\t9001\n2\t9001\n3\t9001\n");
         StartToLoginUI();
         _Server = new Server(new Scenario("{ \"C2S_ENTER_GAME_REQ\": [ { \"id\": \"S2C_ENTER_GAME_RESP\", " +
@@ -777,7 +778,9 @@ public class LoginTests : IDisposable
         EngineHost.RegisterPrefab("PrefabN/UI/GameBulletin/GameBulletin", () => new GameObject("GameBulletin"));
         int hall = 0;
         Game.EnterHallDelegate onHall = () => hall++;
+        Game.LeaveHallDelegate onLeave = () => hall += 10;
         Game.Instance.EnterHallEvt += onHall;
+        Game.Instance.LeaveHallEvt += onLeave;
         SelectRoleUI_bw ui = RoleScreen(GameObject.Find("Main"));
         EngineHost.Step();
 
@@ -797,6 +800,9 @@ public class LoginTests : IDisposable
         Assert.NotNull(GameObject.Find("GameBulletin(Clone)"));
         Assert.NotEmpty(Sent<C2SStructCopyAfkOffline>(C2S_ActionEnumEnum.C2S_COPY_AFK_OFFLINE_RESULT_REQ).monsters);
         Assert.Empty(EngineHost.Errors);
+        Application.LoadLevel("Empty");
+        Game.Instance.LeaveHallEvt -= onLeave;
+        Assert.Equal(11, hall);
     }
 
     // ---------------------------------------------------------------- create role
