@@ -756,8 +756,6 @@ public class LoginTests : IDisposable
     // to the guide (the bulletin) and settles the hang that ended offline
     public void EnterGameReplyLoadsTheCityWhichAnnouncesTheHall()
     {
-        // the Loading scene reads the hall's actors from Role rows 1-3 (B_Actor: their Cartoon row)
-        WithResources("Data/Role.txt", "ID\tB_Actor\nint\tint\n1\t9001\n2\t9001\n3\t9001\n");
         StartToLoginUI();
         _Server = new Server(new Scenario("{ \"C2S_ENTER_GAME_REQ\": [ { \"id\": \"S2C_ENTER_GAME_RESP\", " +
             "\"body\": { \"role_info\": { \"role_id\": 2, \"beast\": {} } } }, { \"id\": \"S2C_CHECK_VERSION\" }, " +

@@ -9,6 +9,11 @@ public class PlayerPojo_bw : BasePojo_bw
     public int B_Actor { get; set; }
 
     /// <summary>
+    /// Role 表的动作列 (同 B_Actor)
+    /// </summary>
+    public int Cartoon { set { B_Actor = value; } }
+
+    /// <summary>
     /// 身体模型
     /// </summary>
     public string Model_Body { get; set; }
