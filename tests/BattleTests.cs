@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using EasyMotion2D;
 using GameServer;
@@ -866,24 +867,95 @@ public class BattleTests : IDisposable
         Assert.False(battle._autoFightGo.activeSelf);
     }
 
-    [Fact] // battle-11/13
-    public void CopyOfAScenesFileSpawnsItsFirstOrderAndKillingAllOfItWins()
+    // the copy entered by scene load (as the copy-enter reply does): the battle scene holds the music player, camera,
+    // auto-fight button, summary and damage numbers; map "map" is 400 wide; role 7 of profession 1 and its fight attributes
+    BattleMgr_bw EnterCopy(int copy)
+    {
+        EngineHost.FixedStep = 1f / 60f;
+        Connect();
+        GlobalObject();
+        Game.ClientRoleInfo.role_id = 7;
+        Game.ClientRoleInfo.profession = 1;
+        Game.CurSceneAttrInfo.ID = copy;
+        Game.CurSceneAttrInfo.BattleType = 0;
+        EngineHost.RegisterPrefab("map", () => Add<MoveArea_bw>(new GameObject("Map"), a => a.RightMax = 400).gameObject);
+        GameObject num = EngineHost.RegisterPrefab("Test/DamageNum", () => new GameObject("Num").AddComponent<BitmapFontTextRenderer>().gameObject);
+        EngineHost.RegisterScene("BattleScene", () =>
+        {
+            new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
+            new GameObject("Camera2D").AddComponent<Camera2D>();
+            GameObject mgr = new GameObject("BattleMgr");
+            Add<BattleMgr_bw>(mgr, b =>
+            {
+                b._autoFightGo = new GameObject("AutoFight");
+                Button(b._autoFightGo, mgr, "OnClickAutoFight_bw");
+                b._summaryUINew = Add<BattleSummaryUI_bw>(new GameObject("Summary"), u => u._killLabel = W<UILabel>(u.gameObject, "Kills"));
+                b._summaryUINew.gameObject.SetActive(false);
+                b._damageNum = Add<DamageNum_bw>(new GameObject("DamageNum"), d => d._damgeNumPrefab = num);
+            });
+        });
+        Game.Instance.LoadSceneLevel_bw("BattleScene", GameClientStatus_bw.GC_Null);
+        EngineHost.Step();
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 100, common_fight = 10 });
+        EngineHost.Step();
+        return BattleMgr_bw.Instance;
+    }
+
+    // c102: order 1 two 104 (life 20); order 2 boss 105 (life 30) and two 101; the player hits 10
+    [Fact] // battle-11/13/16
+    public void TwoOrderCopyWonByAutoFightReportsKillsStarsBossAndComboThenLeadsToTheCity()
+    {
+        BattleMgr_bw battle = EnterCopy(102);
+        battle._autoFightGo.SendMessage("OnClick");
+        for (int i = 0; i < 6000 && !battle._summaryUINew.gameObject.activeSelf; i++)
+        {
+            EngineHost.Step();
+            Game.Instance.Update();
+        }
+        C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
+        Assert.Equal(new[] { 102, 1, 3, 105 }, new[] { sent.copy_id, sent.result, sent.star, sent.boss_id });
+        Assert.InRange(sent.max_combo, 5, 7);
+        Assert.Equal("101:2 104:2 105:1", string.Join(" ", sent.monsters.OrderBy(m => m.monster_id).Select(m => m.monster_id + ":" + m.count)));
+        Assert.Equal("5", battle._summaryUINew._killLabel.text);
+        battle._summaryUINew.SendMessage("OnClick");
+        Assert.Equal("GameCity", Game.NextScene);
+    }
+
+    // c103: blood goods 300 along, then 103 (life 1000) hitting 30 every 2 s
+    [Fact] // battle-16
+    public void HitsTakeLifeAndShowTheirNumberAndBelowEightyPercentAutoFightGoesForBlood()
+    {
+        BattleMgr_bw battle = EnterCopy(103);
+        battle._autoFightGo.SendMessage("OnClick");
+        GameObject player = battle._mainPlayerObject._gameObject;
+        List<string> shown = new List<string>();
+        for (int i = 0; i < 900 && player.transform.position != new Vector3(300, 0, 0); i++)
+        {
+            EngineHost.Step();
+            Game.Instance.Update();
+            foreach (BitmapFontTextRenderer r in UnityEngine.Object.FindObjectsOfType(typeof(BitmapFontTextRenderer)))
+            {
+                shown.Add(r.text);
+            }
+        }
+        Assert.Equal(battle._goodsList[0].transform.position, player.transform.position);
+        Assert.Equal(0.7f, battle._mainPlayerObject._beAttackMgr.GetLifePercent_bw(), 3);
+        Assert.True(battle._enemyList.Values.Single()._beAttackMgr.Life < 1000);
+        Assert.Contains("da", shown);
+        Assert.Contains("ba", shown);
+    }
+
+    [Fact] // battle-15
+    public void ScriptedMoveLocksThePlayerUntilHeArrives()
     {
         BattleMgr_bw battle = StartBattleWithPlayer(101);
-        battle._autoFightGo = new GameObject("AutoFight");
         EngineHost.Step();
-        battle._mainPlayerObject._gameObject.transform.position = new Vector3(100, 0, 0);
-        EngineHost.Run(2);
-        ActorObjectPojo_bw monster = battle.GetActorObject_bw(1);
-        Assert.Equal(101, monster._playerPojoId);
-        Assert.Equal(1, monster.BattleSceneOrderId);
-        battle.AllMonsterDeath_bw(0, Vector3.zero, 7);
-        battle.BattleStopPause_bw();
-        EngineHost.Run(2);
-        C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
-        Assert.Equal(1, sent.result);
-        Assert.Equal(4, sent.monsters.Find(m => m.monster_id == 101).count);
-        Assert.Equal(1, sent.monsters.Find(m => m.monster_id == 102).count);
+        PlayerOperatorMgr_bw ops = battle._mainPlayerObject._gameObject.GetComponent<PlayerOperatorMgr_bw>();
+        battle.PlayerMovePosition_bw(battle._mainPlayerObject, new Vector3(10, 0, 0));
+        Assert.False(ops.Role);
+        EngineHost.Run(10);
+        Assert.True(ops.Role && ops.OperateEnable_bw);
+        Assert.Equal(10f, battle._mainPlayerObject._gameObject.transform.position.x);
     }
 
     [Fact] // battle-11

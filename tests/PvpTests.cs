@@ -210,27 +210,40 @@ public class PvpTests : IDisposable
         Assert.Equal("BattleAIUI", Game.NextScene);
     }
 
+    // a type-5 battle: monster 103 (hitting 30 every 2 s) against role 7 of 100 life
     [Fact] // pvp-6
-    public void ChallengeResultColoursTheBarsAndAdvisesTheWeakestStat()
+    public void LostChallengeOpensItsResultAdvisingLifeAndLeavesForTheCity()
     {
+        Connect();
+        new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
+        new GameObject("Camera2D").AddComponent<EasyMotion2D.Camera2D>();
         ChallengeUI_bw ui = new GameObject("Challenge").AddComponent<ChallengeUI_bw>();
         Wire(ui, go => go.AddComponent<UILabel>());
         Wire(ui, go => go.AddComponent<UISlider>());
         Wire(ui, go => go.AddComponent<UISprite>());
         ui._AddLifeTextId = 3003;
-        ui._AddAttackTextId = 3004;
-        ui._AddDefentTextId = 4030;
-
-        ui.Open(false, 0.5f, 0.8f, 0.25f, 0.6f, 0.7f, 0.9f);
-        Assert.Equal(new[] { "50%", "80%", "25%", "90%" }, new[] { ui._LabelSelfLife.text, ui._labelSelfAttack.text, ui._LabelSelfDefent.text, ui._LabelOtherDefent.text });
-        Assert.Equal(0.8f, ui._BarSelfAttack.sliderValue);
-        Assert.Equal(new[] { "barHong", "barLv", "barHong" }, new[] { ui._SpriteSelfLife.spriteName, ui._SpriteSelfAttack.spriteName, ui._SpriteSelfDefent.spriteName });
-        Assert.Equal("排名", ui._LabelText.text);
-        Assert.True(ui._SpriteShiBai.gameObject.active);
-        Assert.False(ui._SpriteShengLi.gameObject.active);
-
-        ui.Open(true, 0.5f, 0.5f, 0.5f, 0.6f, 0.5f, 0.5f);
+        ui.gameObject.SetActive(false);
+        Game.CurSceneAttrInfo.BattleType = 5;
+        BattleMgr_bw battle = Add<BattleMgr_bw>(new GameObject("BattleMgr"), b =>
+        {
+            b._autoFightGo = new GameObject("AutoFight");
+            b._challengeUI = ui;
+        });
+        EngineHost.Step();
+        battle.AddBattleBeforMonsterMessage_bw(103, 1, 5, new Vector3(50, 0, 0), 0, 1, 1f);
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 100 });
+        for (int i = 0; i < 600 && !ui.gameObject.activeSelf; i++)
+        {
+            EngineHost.Step();
+        }
+        Assert.True(ui.gameObject.activeSelf && ui._SpriteShiBai.gameObject.active);
+        Assert.Equal(new[] { "0%", "100%" }, new[] { ui._LabelSelfLife.text, ui._LabelOtherLife.text });
+        Assert.Equal("barHong", ui._SpriteSelfLife.spriteName);
         Assert.Equal("经验", ui._LabelText.text);
+
+        Global();
+        ui.SendMessage("OnClick");
+        Assert.Equal("GameCity", Game.NextScene);
     }
 
     [Fact] // pvp-16

@@ -138,6 +138,7 @@ namespace UnityEngine
             Application.s_LoadedLevelName = "";
             Application.s_LoadedLevel = 0;
             s_Time = 0;
+            FixedStep = 1f / 30f;
             Time.time = 0f;
             Time.deltaTime = 0f;
             Time.timeSinceLevelLoad = 0f;

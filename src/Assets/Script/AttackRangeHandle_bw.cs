@@ -28,6 +28,24 @@ public class AttackRangeHandle_bw
     }
 
     /// <summary>
+    /// 分号分隔的攻击区域Id对应的攻击区域
+    /// </summary>
+    public List<AttackPojo_bw> GetAttackList_bw(string ids)
+    {
+        List<AttackPojo_bw> list = new List<AttackPojo_bw>();
+        foreach (string id in (ids ?? string.Empty).Split(';'))
+        {
+            AttackPojo_bw po;
+            int key;
+            if (int.TryParse(id, out key) && _areas.TryGetValue(key, out po))
+            {
+                list.Add(po);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
     /// 两点间的平面距离
     /// </summary>
     public static float GetDistance_bw(Vector3 a, Vector3 b)

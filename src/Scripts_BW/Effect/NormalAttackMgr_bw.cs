@@ -29,7 +29,7 @@ public class NormalAttackMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 出招
+    /// 出招: 打中对方在这招攻击区域内的角色
     /// </summary>
     public bool NormalAttackBegin_bw(AttackPojo_bw po, Vector3 target)
     {
@@ -38,6 +38,10 @@ public class NormalAttackMgr_bw : MonoBehaviour
             return false;
         }
         _currenNormalAttackIndex++;
+        if (BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.AttackHit_bw(gameObject, po.Offset, po.Att_Width, po.Att_Height);
+        }
         return true;
     }
 

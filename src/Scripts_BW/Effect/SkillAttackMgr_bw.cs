@@ -26,7 +26,7 @@ public class SkillAttackMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 释放技能(记下开始冷却的时间)，失败为0
+    /// 释放技能(记下开始冷却的时间), 打中对方在技能区域内的角色，失败为0
     /// </summary>
     public float BeginSkillAttack_bw(SkillPojo_bw po, Vector3 target)
     {
@@ -35,6 +35,10 @@ public class SkillAttackMgr_bw : MonoBehaviour
             return 0;
         }
         po.BeginTime = Time.time;
+        if (BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.AttackHit_bw(gameObject, po.Offset, po.Att_Width, po.Att_Height);
+        }
         return 1;
     }
 

@@ -90,6 +90,7 @@ public partial class BattleMgr_bw : MonoBehaviour
 
     #region 结算
     private int _maxComboCount;
+    private int _comboCount;
     private int _beAttackedCount;
     private int _moneyDropTotalNum;
     private int _moneyDropProbability;
@@ -118,6 +119,9 @@ public partial class BattleMgr_bw : MonoBehaviour
     public PlayerOperateObejctMgr_bw _playerOperateUI;
     public BattleSummaryUI_bw _summaryUINew;
     public BattleVSPlayerSummary_bw _pvpSummary;
+    public ChallengeUI_bw _challengeUI;
+    public BattlePlayText_bw _battlePlayText;
+    public DamageNum_bw _damageNum;
     public GameObject _autoFightGo;
     private GameObject _playersPanel;
     private SpeakPanel_bw _speakPanel;
@@ -386,19 +390,79 @@ public partial class BattleMgr_bw : MonoBehaviour
         po._moveMgr.PlayerPojo = new PlayerPojo_bw();
         po._moveMgr.PlayerPojo.LoadConfig_bw(ExlDataMgr.Monsters, ExlDataMgr.Monsters.GetRowByIndex(monsterId));
         po._beAttackMgr.Data = po._moveMgr.PlayerPojo;
+        po._beAttackMgr.MaxLife = Mathf.Max(1, po._moveMgr.PlayerPojo.Basis_6);
+        po._actionMgr.LoadCartoonTree_bw(go.name, po._moveMgr.PlayerPojo.B_Actor, null, null, null, null, go, false, null);
+        go.AddComponent<NormalAttackMgr_bw>()._attackList = _attackRangeHandle.GetAttackList_bw(po._moveMgr.PlayerPojo.B_Attack);
+        go.AddComponent<MonsterAIMgr_bw>();
         return po;
     }
 
     /// <summary>
-    /// 敌人死亡: 计入击杀; 本段怪物都已出场且都死了, 本段结束, 当前段指向下一段
+    /// 角色死亡: 队友移出战斗; 敌人计入击杀, 首领死亡时全部怪物死亡, 停顿后继续;
+    /// 本段怪物都已出场且都死了, 本段结束: 当前段指向下一段, 走过本段右边界开始下一段
     /// </summary>
-    public void EnemyDeath_bw(int monsterId)
+    public void ActorDeath_bw(long sessionId, PlayerPojo_bw data, int deathId, Vector3 attackPosition, long attackSession)
     {
+        ActorObjectPojo_bw po = GetActorObject_bw(sessionId);
+        if (po == null)
+        {
+            return;
+        }
+        po.Working = false;
+        if (!_enemyList.ContainsKey(sessionId))
+        {
+            BattleRmFriend_bw(sessionId, false);
+            return;
+        }
         _deadMonsters++;
-        AddBattleMonsterDeadList_bw(monsterId);
-        if (GetCurrentMonsterCount_bw <= 0 && !JudgeCurrOrderHaveMonster())
+        AddBattleMonsterDeadList_bw(data.Id);
+        if (data.B_Type == 2)
+        {
+            _bossId = data.Id;
+            AllMonsterDeath_bw(deathId, attackPosition, attackSession);
+            StartCoroutine(BattleStopPauseLater_bw(1f));
+        }
+        if (_currentBattleSceneOrder == _currentAttackBattleSceneOrder && GetCurrentMonsterCount_bw <= 0 && !JudgeCurrOrderHaveMonster())
         {
             _currentBattleSceneOrder++;
+            _sceneStart = false;
+            _needBushMonster = false;
+            _moveXOffset = _battleMoveRange.RightMax;
+        }
+    }
+
+    /// <summary>
+    /// 攻击命中: 攻击者对方在攻击区域内的角色受击, 扣去攻击者的攻击力并显示伤害数字; 主角方记连击, 被击中断连击
+    /// </summary>
+    public void AttackHit_bw(GameObject attacker, float offset, float width, float height)
+    {
+        PlayerPojo_bw data = attacker.GetComponent<MoveMgr_bw>().PlayerPojo;
+        long session = attacker.GetComponent<MoveMgr_bw>().SessionId;
+        bool friend = _friendList.ContainsKey(session);
+        bool hit = false;
+        foreach (ActorObjectPojo_bw po in (friend ? _enemyList : _friendList).Values)
+        {
+            float dx = Mathf.Abs(po._gameObject.transform.position.x - attacker.transform.position.x);
+            float dy = Mathf.Abs(po._gameObject.transform.position.y - attacker.transform.position.y);
+            if (po.Valid && po.Visible && dx >= offset && dx <= offset + width && dy <= height / 2)
+            {
+                hit = true;
+                po._beAttackMgr.BeAttacked_bw(data.Basis_4, attacker.transform.position, session);
+                if (_damageNum != null)
+                {
+                    _damageNum.DamageNumPlay_bw(data.Basis_4, po._gameObject, Color.yellow, Color.red);
+                }
+            }
+        }
+        if (hit && friend)
+        {
+            _comboCount++;
+            _maxComboCount = Mathf.Max(_maxComboCount, _comboCount);
+        }
+        else if (hit)
+        {
+            _beAttackedCount++;
+            _comboCount = 0;
         }
     }
 
@@ -523,13 +587,24 @@ public partial class BattleMgr_bw : MonoBehaviour
         {
             po._moveMgr.PlayerPojo.LoadConfig_bw(ExlDataMgr.Role, row);
         }
+        po._moveMgr.PlayerPojo.Basis_4 = (int)Game.RoleBattleData.Battle.common_fight;
         po._beAttackMgr.MaxLife = Game.RoleBattleData.Battle.blood;
         po._beAttackMgr.LifeInit_bw();
+        po._actionMgr.LoadCartoonTree_bw(go.name, po._moveMgr.PlayerPojo.B_Actor, null, null, null, null, go, true, null);
+        go.AddComponent<NormalAttackMgr_bw>()._attackList = _attackRangeHandle.GetAttackList_bw(po._moveMgr.PlayerPojo.R_Attack);
         _playerMgr = go.AddComponent<PlayerOperatorMgr_bw>();
-        go.AddComponent<PlayerAIMgr_bw>().Data = po._moveMgr.PlayerPojo;
+        PlayerAIMgr_bw ai = go.AddComponent<PlayerAIMgr_bw>();
+        ai.Data = po._moveMgr.PlayerPojo;
+        ai.LoadPlayerAIConfig_bw(po._moveMgr.PlayerPojo.B_AI);
+        ai.Working = true;
         AddCameraMgr_bw(po);
         _friendList.Add(id, po);
         _ifAddPlayer = true;
+        // 对战类(每帧刷怪之外)直接加入
+        if (BattleType != 0 && BattleType != 1 && BattleType != 4)
+        {
+            RefeshAddPlayer_bw(po);
+        }
     }
 
     /// <summary>
@@ -621,6 +696,32 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
+    /// 暂停seconds秒(真实时间)后继续战斗
+    /// </summary>
+    private IEnumerator<object> BattleStopPauseLater_bw(float seconds)
+    {
+        float end = Time.realtimeSinceStartup + seconds;
+        while (Time.realtimeSinceStartup < end)
+        {
+            yield return null;
+        }
+        BattleStopPause_bw();
+    }
+
+    /// <summary>
+    /// 自动战斗按钮: 切换自动战斗, 自动时主角由AI操作, 不接受玩家操作
+    /// </summary>
+    void OnClickAutoFight_bw()
+    {
+        if (_mainPlayerObject != null)
+        {
+            _autoFight = !_autoFight;
+            _mainPlayerObject._gameObject.GetComponent<PlayerAIMgr_bw>()._autoFightWorking = _autoFight;
+            _playerMgr.OperateEnable_bw = !_autoFight;
+        }
+    }
+
+    /// <summary>
     /// 多人副本: 等待其他玩家
     /// </summary>
     private void BattleWaitingOtherPlayer_bw()
@@ -636,6 +737,10 @@ public partial class BattleMgr_bw : MonoBehaviour
     /// </summary>
     private void BattleTimeDisplay_bw()
     {
+        if (_battlePlayText != null)
+        {
+            _battlePlayText.BattlePlayTimeDisplay_bw(_battlePlayType == 1 ? _battleTotalTime - _battleCurrentTime : _battleCurrentTime);
+        }
     }
 
     /// <summary>
@@ -659,11 +764,26 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 挑战结算
+    /// 挑战结算: 一方全灭时打开挑战结算界面, 比较双方剩余生命
     /// </summary>
     private void BattleVSChallengeAiResultCheck_bw()
     {
-        BattleVSAiResultCheck_bw();
+        bool win = GetCurrentMonsterCount_bw <= 0;
+        if (_mainPlayerObject != null && (win || GetLiveFriendCount_bw() <= 0))
+        {
+            _gameEnd = true;
+            _ifWinInTheEnd = win;
+            float other = 0;
+            foreach (ActorObjectPojo_bw po in _enemyList.Values)
+            {
+                other = Mathf.Max(other, po._beAttackMgr.GetLifePercent_bw());
+            }
+            if (_challengeUI != null)
+            {
+                _challengeUI.gameObject.SetActive(true);
+                _challengeUI.Open(win, _mainPlayerObject._beAttackMgr.GetLifePercent_bw(), 1, 1, other, 1, 1);
+            }
+        }
     }
 
     /// <summary>
@@ -676,11 +796,11 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 退出战斗场景
+    /// 退出战斗场景, 回到主城(换场景时销毁战斗对象)
     /// </summary>
     public void ExitBattleScene_bw()
     {
-        DestroyBattleSceneObjects_bw();
+        Singleton<Game>.Instance.LoadSceneLevelAsync_bw("GameCity", GameClientStatus_bw.GC_GameCity);
     }
     #endregion
 
@@ -711,7 +831,7 @@ public partial class BattleMgr_bw : MonoBehaviour
     private void DestoryBattlePrefab_bw() { if (_prefabList != null) { _prefabList.Clear(); } }
     private void DestoryBattleMonsterPo_bw() { _monsterPoList.Clear(); }
     private void DestoryBattlePlayerPo_bw() { }
-    private void DestoryBattleCombo_bw() { _maxComboCount = 0; }
+    private void DestoryBattleCombo_bw() { _maxComboCount = 0; _comboCount = 0; }
     private void DestoryBattleRoleData_bw() { Singleton<Game>.Instance.ChangeBattleAttrEvt -= AddMainPlayer_bw; }
     private void DestoryBattlePlayerUIPanel_bw() { _leftPlayerInfoPanel = null; _rightPlayerInfoPanel = null; }
     private void DestoryBattleDialogPanel_bw() { }
@@ -719,11 +839,11 @@ public partial class BattleMgr_bw : MonoBehaviour
     private void DestoryBattleGoodsPo_bw() { _goodsPoList.Clear(); _goodsPrefab = null; }
     private void DestoryBattleAttackNum_bw() { }
     private void DestoryBattleGO_bw() { }
-    private void DestoryBattleDamageNum_bw() { }
+    private void DestoryBattleDamageNum_bw() { if (_damageNum != null) { _damageNum.DestoryAll_bw(); _damageNum = null; } }
     private void DestoryBattleMoneyDrop_bw() { }
-    private void DestoryBattleSummary_bw() { }
+    private void DestoryBattleSummary_bw() { if (_summaryUINew != null) { Destroy(_summaryUINew.gameObject); _summaryUINew = null; } }
     private void DestoryBattleFight_bw() { }
-    private void DestoryBattleVSPlayerSummary_bw() { }
+    private void DestoryBattleVSPlayerSummary_bw() { if (_pvpSummary != null) { Destroy(_pvpSummary.gameObject); _pvpSummary = null; } }
     private void DestoryBattleReady_bw() { }
     private void DestoryPlayerRebornUI_bw() { }
     private void DestoryBattleSpeakPanel_bw() { _speakPanel = null; }

@@ -39,7 +39,7 @@ public class PlayerPojo_bw : BasePojo_bw
     public float B_Check { get; set; }
 
     /// <summary>
-    /// 类型(3为不参与全灭的物体)
+    /// 类型(2为首领, 3为不参与全灭的物体)
     /// </summary>
     public int B_Type { get; set; }
 
@@ -47,6 +47,28 @@ public class PlayerPojo_bw : BasePojo_bw
     /// 体型 (0-3, 掉钱数字显示的高度)
     /// </summary>
     public int B_Att { get; set; }
+
+    /// <summary>
+    /// 攻击力 (怪物表 Basis_4; 主角为战斗属性的普通攻击)
+    /// </summary>
+    public int Basis_4 { get; set; }
+
+    /// <summary>
+    /// 生命 (怪物表 Basis_6)
+    /// </summary>
+    public int Basis_6 { get; set; }
+
+    /// <summary>
+    /// 普通攻击的攻击区域Id (角色表 R_Attack, 怪物表 B_Attack, 分号分隔)
+    /// </summary>
+    public string R_Attack { get; set; }
+
+    public string B_Attack { get; set; }
+
+    /// <summary>
+    /// AI Id (MonstAI 表, 逗号分隔)
+    /// </summary>
+    public string B_AI { get; set; }
 
     /// <summary>
     /// 角色 Id

@@ -16,7 +16,6 @@ public class ActorObjectPojo_bw
     public int _anyMoney;
     public bool Valid;
     public bool Working;
-    public long SessionId;
     public int BattleSceneOrderId;
     private int _attackTarget;
     private bool _sendMsg;
@@ -30,6 +29,15 @@ public class ActorObjectPojo_bw
         _beAttackMgr = go.GetComponent<BeAttackedMgr_bw>() ?? go.AddComponent<BeAttackedMgr_bw>();
         _initMgr = go.GetComponent<ActorInitMgr_bw>() ?? go.AddComponent<ActorInitMgr_bw>();
         Working = true;
+    }
+
+    /// <summary>
+    /// 会话Id, 移动部件回调时带回
+    /// </summary>
+    public long SessionId
+    {
+        get { return _moveMgr.SessionId; }
+        set { _moveMgr.SessionId = value; }
     }
 
     /// <summary>

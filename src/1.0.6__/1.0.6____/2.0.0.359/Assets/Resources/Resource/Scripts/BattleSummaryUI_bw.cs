@@ -25,4 +25,12 @@ public class BattleSummaryUI_bw : MonoBehaviour
         if (_killLabel != null) { _killLabel.text = kills.ToString(); }
         if (_scoreLabel != null) { _scoreLabel.text = score.ToString(); }
     }
+
+    /// <summary>
+    /// 点击结算界面: 离开战斗回主城
+    /// </summary>
+    void OnClick()
+    {
+        BattleMgr_bw.Instance.ExitBattleScene_bw();
+    }
 }

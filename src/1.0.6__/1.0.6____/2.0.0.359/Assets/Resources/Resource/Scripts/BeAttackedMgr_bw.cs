@@ -26,6 +26,21 @@ public class BeAttackedMgr_bw : MonoBehaviour
     }
 
     /// <summary>
+    /// 受击: 扣去伤害, 生命到0时死亡
+    /// </summary>
+    public void BeAttacked_bw(int damage, Vector3 attackPosition, long attackSession)
+    {
+        if (Life > damage)
+        {
+            Life -= damage;
+        }
+        else
+        {
+            DeathDirect_bw(0, attackPosition, attackSession);
+        }
+    }
+
+    /// <summary>
     /// 直接死亡
     /// </summary>
     public void DeathDirect_bw(int deathId, Vector3 attackPosition, long attackSession)
@@ -35,7 +50,7 @@ public class BeAttackedMgr_bw : MonoBehaviour
         gameObject.SetActive(false);
         if (alive && BattleMgr_bw.Instance != null)
         {
-            BattleMgr_bw.Instance.EnemyDeath_bw(Data.Id);
+            BattleMgr_bw.Instance.ActorDeath_bw(GetComponent<MoveMgr_bw>().SessionId, Data, deathId, attackPosition, attackSession);
         }
     }
 }

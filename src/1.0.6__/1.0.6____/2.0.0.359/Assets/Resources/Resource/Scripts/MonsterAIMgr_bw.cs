@@ -20,6 +20,7 @@ public class MonsterAIMgr_bw : MonoBehaviour
     private float _battleRadius;
     private string _speak;
     private ActorObjectPojo_bw _attackTarget;
+    private float _attackTime;
 
     /// <summary>
     /// 站在指定位置等待
@@ -73,5 +74,20 @@ public class MonsterAIMgr_bw : MonoBehaviour
     public void InitMonsterAIEvent_bw()
     {
         _attackTarget = null;
+    }
+
+    /// <summary>
+    /// 主控且在战斗中时, 每隔AI检查间隔向攻击目标出招(目标在攻击区域内才打中)
+    /// </summary>
+    void Update()
+    {
+        NormalAttackMgr_bw attack = GetComponent<NormalAttackMgr_bw>();
+        ActorObjectPojo_bw target = CurrentAttackTarget_bw();
+        if (Working && MainAi && _battleState && attack != null && target != null && Time.time >= _attackTime)
+        {
+            _attackTime = Time.time + GetComponent<MoveMgr_bw>().PlayerPojo.B_Check;
+            Vector3 p = target._gameObject.transform.position;
+            attack.NormalAttackBegin_bw(attack.GetValidSkillPoByIndex_bw(p, attack._currenNormalAttackIndex), p);
+        }
     }
 }
