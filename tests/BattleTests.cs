@@ -39,6 +39,7 @@ public class BattleTests : IDisposable
             Game.ClientNetWork.SocketClose();
             _Server.Stop();
         }
+        Game.Instance.CurStatus = GameClientStatus_bw.GC_Unknown;
         Assert.Empty(errors);
     }
 
@@ -106,7 +107,7 @@ public class BattleTests : IDisposable
     }
 
     // the first scene's Global, whose bundle manager loads the UI prefabs (its fade never ends here)
-    static void GlobalObject()
+    internal static void GlobalObject()
     {
         GameObject g = new GameObject("Global");
         g.AddComponent<BundleDownLoadControl>();
@@ -868,7 +869,8 @@ public class BattleTests : IDisposable
     }
 
     // the copy entered by scene load (as the copy-enter reply does): the battle scene holds the music player, camera,
-    // auto-fight button, summary and damage numbers; map "map" is 400 wide; role 7 of profession 1 and its fight attributes
+    // auto-fight button, summary and damage numbers; map "map" is 400 wide; role 7 of profession 1 and its fight attributes.
+    // 60 frames a second: PlayerAIMgr_bw re-checks an attack every 30 ms and only walks to its target between checks
     BattleMgr_bw EnterCopy(int copy)
     {
         EngineHost.FixedStep = 1f / 60f;

@@ -32,6 +32,7 @@ public class PvpTests : IDisposable
             Game.ClientNetWork.SocketClose();
             _Server.Stop();
         }
+        Game.Instance.CurStatus = GameClientStatus_bw.GC_Unknown;
         EngineHost.Reset();
     }
 
@@ -241,7 +242,7 @@ public class PvpTests : IDisposable
         Assert.Equal("barHong", ui._SpriteSelfLife.spriteName);
         Assert.Equal("经验", ui._LabelText.text);
 
-        Global();
+        BattleTests.GlobalObject();
         ui.SendMessage("OnClick");
         Assert.Equal("GameCity", Game.NextScene);
     }
