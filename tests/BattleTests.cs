@@ -454,15 +454,7 @@ public class BattleTests : IDisposable
     [Fact] // battle-7: the reply goes through Loading to the battle scene
     public void EnteringACopyNeedsItsLevelThenAsksTheServerWithASpinner()
     {
-        // the start's Global, whose bundle manager the Loading scene uses
-        GameObject global = new GameObject("Global");
-        GameObject bg = Child(global, "BgSprite");
-        bg.AddComponent<TweenColor>().enabled = false;
-        Global g = global.AddComponent<Global>();
-        g._BgSprite = bg.AddComponent<UISprite>();
-        g._JingDu = Child(global, "JingDu").AddComponent<UISlider>();
-        global.AddComponent<BundleDownLoadControl>();
-        EngineHost.Run(60);
+        GlobalObject(); // the start's Global, whose bundle manager the Loading scene uses
         Game.ClientRoleInfo = new StructRoleInfo { beast = new StructPetInformation() };
         LoadingScene();
         EngineHost.RegisterScene("BattleScene", () => new GameObject("BattleScene"));
