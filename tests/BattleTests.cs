@@ -923,16 +923,17 @@ public class BattleTests : IDisposable
         EngineHost.FixedStep = 1f / 60f;
         Connect();
         GlobalObject();
-        Game.ClientRoleInfo.role_id = 7;
-        Game.ClientRoleInfo.profession = 1;
+        Game.ClientRoleInfo = new StructRoleInfo { role_id = 7, profession = 1, role_name = "Ann", role_level = 9, beast = new StructPetInformation() };
         Game.CurSceneAttrInfo.ID = copy;
-        Game.CurSceneAttrInfo.BattleType = 0;
+        LoadingScene();
         EngineHost.RegisterPrefab("map", () => Add<MoveArea_bw>(new GameObject("Map"), a => a.RightMax = 400).gameObject);
         GameObject num = EngineHost.RegisterPrefab("Test/DamageNum", () => new GameObject("Num").AddComponent<BitmapFontTextRenderer>().gameObject);
         EngineHost.RegisterScene("BattleScene", () =>
         {
             new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
-            new GameObject("Camera2D").AddComponent<Camera2D>();
+            new GameObject("Camera2D").AddComponent<Camera2D>().gameObject.AddComponent<Camera>();
+            new GameObject("Camera").AddComponent<Camera>();
+            new GameObject("PanelDisplayName");
             GameObject mgr = new GameObject("BattleMgr");
             Add<BattleMgr_bw>(mgr, b =>
             {
@@ -943,8 +944,11 @@ public class BattleTests : IDisposable
                 b._damageNum = Add<DamageNum_bw>(new GameObject("DamageNum"), d => d._damgeNumPrefab = num);
             });
         });
-        Game.Instance.LoadSceneLevel_bw("BattleScene", GameClientStatus_bw.GC_Null);
-        EngineHost.Step();
+        Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, new StructInt { value = copy });
+        for (int i = 0; i < 100 && BattleMgr_bw.Instance == null; i++)
+        {
+            EngineHost.Step();
+        }
         Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 100, common_fight = 10 });
         EngineHost.Step();
         return BattleMgr_bw.Instance;
@@ -992,6 +996,40 @@ public class BattleTests : IDisposable
         Assert.True(battle._enemyList.Values.Single()._beAttackMgr.Life < 1000);
         Assert.Contains("da", shown);
         Assert.Contains("ba", shown);
+    }
+
+    [Fact] // city-7
+    public void PlayerAndMonsterEnterWithTheirNamePlatesWhichFollowThem()
+    {
+        EngineHost.RegisterPrefab("PrefabN/BattlePlayer/PlayerName_bw", () =>
+        {
+            GameObject plate = new GameObject("Plate");
+            return Add<PlayerNameDisplay_bw>(plate, d =>
+            {
+                d.UIName = Label(plate, "Name");
+                d.UIRank = Child(plate, "Rank").AddComponent<UISprite>();
+                d.UIVip = Child(plate, "Vip").AddComponent<UISprite>();
+                d.UIKnight = Child(plate, "Knight").AddComponent<UISprite>();
+            }).gameObject;
+        });
+        BattleMgr_bw battle = EnterCopy(103);
+        PlayerNameDisplay_bw mine = battle._mainPlayerObject._displayName;
+        Assert.Equal("Lv.9 Ann", mine.UIName.text);
+        Assert.Same(GameObject.Find("PanelDisplayName").transform, mine.transform.parent);
+        battle._autoFightGo.SendMessage("OnClick");
+        for (int i = 0; i < 600 && battle._enemyList.Count == 0; i++)
+        {
+            EngineHost.Step();
+        }
+        battle._autoFightGo.SendMessage("OnClick");
+        PlayerNameDisplay_bw his = battle._enemyList.Values.Single()._displayName;
+        Assert.Equal("山贼", his.UIName.text);
+        Assert.True(his.Visible);
+        GameObject player = battle._mainPlayerObject._gameObject;
+        player.transform.position = new Vector3(120, 80, 0);
+        EngineHost.Step();
+        Vector3 at = mine.camera.ScreenToWorldPoint(mine.camera2d.WorldToScreenPoint(player.transform.position + new Vector3(0, 120, 0)));
+        Assert.Equal(new Vector3(at.x, at.y, 0), mine.transform.position);
     }
 
     [Fact] // battle-15

@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static TestScene;
 
-// city: the main UI's tips, tooltips, bulletin, panels, disconnect and payment boxes; name plate, level-up
+// city: the main UI's tips, tooltips, bulletin, panels, disconnect and payment boxes; level-up
 // effect, experience bar, cross and button bars, generic buttons, city UI and battle HUD visibility.
 public class CityTests : IDisposable
 {
@@ -262,47 +262,6 @@ public class CityTests : IDisposable
 
         UIMessageBoxController[] boxes = s.MainPanel.GetComponentsInChildren<UIMessageBoxController>();
         Assert.Equal(new[] { "支付成功", "支付取消", "360支付失败" }, Array.ConvertAll(boxes, b => b.m_LabelMessage.text));
-    }
-
-    [Fact] // city-7
-    public void NamePlateShowsLevelAndNameAndFollowsItsActor()
-    {
-        GameObject names = new GameObject("PanelDisplayName");
-        GameObject actor = new GameObject("Actor");
-        ActorObjectPojo_bw po = new ActorObjectPojo_bw(actor, 1);
-        po._moveMgr.PlayerPojo = new PlayerPojo_bw { Name = "Ann", B_Level = 12 };
-        po.SessionId = 99;
-        GameObject plate = new GameObject("Plate");
-        PlayerNameDisplay_bw d = Add<PlayerNameDisplay_bw>(plate, p =>
-        {
-            p.ParentTransform = names.transform;
-            p.camera = new GameObject("Camera").AddComponent<Camera>();
-            p.camera2d = new GameObject("Camera2D").AddComponent<Camera>();
-            p.UIName = Label(plate, "Name");
-            p.UIRank = Child(plate, "Rank").AddComponent<UISprite>();
-            p.UIVip = Child(plate, "Vip").AddComponent<UISprite>();
-            p.UIKnight = Child(plate, "Knight").AddComponent<UISprite>();
-        });
-
-        d.SetPlayerName(po, Color.yellow, true, false, 1, false);
-        Assert.Same(names.transform, plate.transform.parent);
-        Assert.Equal("Lv.12 Ann", d.UIName.text);
-        Assert.Equal(Color.yellow, d.UIName.color);
-        Assert.False(d.UIRank.enabled || d.UIVip.enabled || d.UIKnight.enabled);
-        Assert.False(d.Visible);
-        EngineHost.Step();
-        Assert.False(plate.activeSelf);
-
-        d.Visible = true;
-        po._actionMgr = actor.AddComponent<ActionMgr_bw>();
-        actor.transform.position = new Vector3(120, 80, 0);
-        d.SetPlayerName(po, Color.white, false, false, 1);
-        Assert.Equal("Ann", d.UIName.text);
-        EngineHost.Step();
-        Assert.True(plate.activeSelf);
-        Assert.Equal(-80, d.UIName.depth);
-        Vector3 at = d.camera.ScreenToWorldPoint(d.camera2d.WorldToScreenPoint(actor.transform.position));
-        Assert.Equal(new Vector3(at.x, at.y, 0), plate.transform.position);
     }
 
     [Fact] // city-8

@@ -513,9 +513,26 @@ public partial class BattleMgr_bw : MonoBehaviour
     /// </summary>
     private void MonsterNameDisplay_bw(ActorObjectPojo_bw po)
     {
+        if (po._displayName == null)
+        {
+            AddNameDisplay_bw(po, false, 2);
+        }
         if (po._displayName != null)
         {
             po._displayName.Visible = true;
+        }
+    }
+
+    /// <summary>
+    /// 给角色挂上名字牌(主角显示等级与称号)
+    /// </summary>
+    private void AddNameDisplay_bw(ActorObjectPojo_bw po, bool mainRole, int playType)
+    {
+        GameObject prefab = GetPrefab_bw("PrefabN/BattlePlayer/PlayerName_bw");
+        if (prefab != null)
+        {
+            po._displayName = ((GameObject)Instantiate(prefab)).GetComponent<PlayerNameDisplay_bw>();
+            po._displayName.SetPlayerName(po, Color.white, mainRole, mainRole, playType);
         }
     }
 
@@ -587,6 +604,8 @@ public partial class BattleMgr_bw : MonoBehaviour
         {
             po._moveMgr.PlayerPojo.LoadConfig_bw(ExlDataMgr.Role, row);
         }
+        po._moveMgr.PlayerPojo.Name = Game.ClientRoleInfo.role_name;
+        po._moveMgr.PlayerPojo.B_Level = Game.ClientRoleInfo.role_level;
         po._moveMgr.PlayerPojo.Basis_4 = (int)Game.RoleBattleData.Battle.common_fight;
         po._beAttackMgr.MaxLife = Game.RoleBattleData.Battle.blood;
         po._beAttackMgr.LifeInit_bw();
@@ -598,6 +617,7 @@ public partial class BattleMgr_bw : MonoBehaviour
         ai.LoadPlayerAIConfig_bw(po._moveMgr.PlayerPojo.B_AI);
         ai.Working = true;
         AddCameraMgr_bw(po);
+        AddNameDisplay_bw(po, true, 1);
         _friendList.Add(id, po);
         _ifAddPlayer = true;
         // 对战类(每帧刷怪之外)直接加入

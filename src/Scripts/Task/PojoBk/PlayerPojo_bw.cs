@@ -86,6 +86,11 @@ public class PlayerPojo_bw : BasePojo_bw
     public string Name { get; set; }
 
     /// <summary>
+    /// 怪物表的名字列 (同 Name)
+    /// </summary>
+    public string B_Name { set { Name = value; } }
+
+    /// <summary>
     /// 等级
     /// </summary>
     public int B_Level { get; set; }
