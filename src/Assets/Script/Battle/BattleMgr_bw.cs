@@ -528,10 +528,13 @@ public partial class BattleMgr_bw : MonoBehaviour
     /// </summary>
     private void AddNameDisplay_bw(ActorObjectPojo_bw po, bool mainRole, int playType)
     {
-        GameObject prefab = GetPrefab_bw("PrefabN/BattlePlayer/PlayerName_bw");
-        if (prefab != null)
+        if (_playerNameObj == null)
         {
-            po._displayName = ((GameObject)Instantiate(prefab)).GetComponent<PlayerNameDisplay_bw>();
+            _playerNameObj = GetPrefab_bw("PrefabN/BattlePlayer/PlayerName_bw");
+        }
+        if (_playerNameObj != null)
+        {
+            po._displayName = ((GameObject)Instantiate(_playerNameObj)).GetComponent<PlayerNameDisplay_bw>();
             po._displayName.SetPlayerName(po, Color.white, mainRole, mainRole, playType);
         }
     }
