@@ -896,26 +896,7 @@ public class BattleTests : IDisposable
         Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
     }
 
-    [Fact] // battle-13
-    public void WonCopyIsReportedWithTheMoneyThePlayerPickedUp()
-    {
-        BattleMgr_bw battle = StartBattleWithPlayer(1101);
-        battle._autoFightGo = new GameObject("AutoFight");
-        battle.GetActorObject_bw(7)._anyMoney = 30;
-        EngineHost.Step();
-        battle._mainPlayerObject._gameObject.transform.position = new Vector3(100, 0, 0);
-        EngineHost.Run(2);
-        battle.AllMonsterDeath_bw(0, Vector3.zero, 7);
-        battle.BattleStopPause_bw();
-        EngineHost.Run(2);
-        C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
-        Assert.Equal(1101, sent.copy_id);
-        Assert.Equal(1, sent.result);
-        Assert.Equal(30, sent.money);
-        Assert.False(battle._autoFightGo.activeSelf);
-    }
-
-    // the copy entered by scene load (as the copy-enter reply does): the battle scene holds the music player, camera,
+    // the copy entered by the copy-enter reply: the battle scene holds the music player, camera,
     // auto-fight button, summary and damage numbers; map "map" is 400 wide; role 7 of profession 1 and its fight attributes.
     // 60 frames a second: PlayerAIMgr_bw re-checks an attack every 30 ms and only walks to its target between checks
     BattleMgr_bw EnterCopy(int copy)
@@ -959,6 +940,7 @@ public class BattleTests : IDisposable
     public void TwoOrderCopyWonByAutoFightReportsKillsStarsBossAndComboThenLeadsToTheCity()
     {
         BattleMgr_bw battle = EnterCopy(102);
+        battle._mainPlayerObject._anyMoney = 30;
         battle._autoFightGo.SendMessage("OnClick");
         for (int i = 0; i < 6000 && !battle._summaryUINew.gameObject.activeSelf; i++)
         {
@@ -966,7 +948,8 @@ public class BattleTests : IDisposable
             Game.Instance.Update();
         }
         C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
-        Assert.Equal(new[] { 102, 1, 3, 105 }, new[] { sent.copy_id, sent.result, sent.star, sent.boss_id });
+        Assert.Equal(new[] { 102, 1, 3, 105, 30 }, new[] { sent.copy_id, sent.result, sent.star, sent.boss_id, sent.money });
+        Assert.False(battle._autoFightGo.activeSelf);
         Assert.InRange(sent.max_combo, 5, 7);
         Assert.Equal("101:2 104:2 105:1", string.Join(" ", sent.monsters.OrderBy(m => m.monster_id).Select(m => m.monster_id + ":" + m.count)));
         Assert.Equal("5", battle._summaryUINew._killLabel.text);
