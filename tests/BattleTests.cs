@@ -723,27 +723,10 @@ public class BattleTests : IDisposable
         Assert.False(image.enable);
     }
 
-    // the guide's hint box prefab
-    static void HintBoxPrefab()
-    {
-        EngineHost.RegisterPrefab("PrefabN/UI/BeginnerGuideHintBox_bw", () =>
-        {
-            GameObject box = new GameObject("BeginnerGuideHintBox_bw");
-            box.AddComponent<UIFade>();
-            UIBeginnerGuideHint_bw hint = box.AddComponent<UIBeginnerGuideHint_bw>();
-            hint._TitleLbl = W<UILabel>(box, "Title");
-            hint._RewardTxt = W<UILabel>(box, "Text");
-            hint._BGSprite = W<UISprite>(box, "Icon");
-            hint._ItemInfo = W<ItemPlus_bw>(box, "Item");
-            hint._DisplayEffect = W<UISpriteAnimation>(box, "Effect").gameObject;
-            return box;
-        });
-    }
-
     [Fact] // battle-24
     public void ArenaLossLeavesAHintTheCityShowsOnceItIsUp()
     {
-        HintBoxPrefab();
+        GuideTests.HintBoxPrefab();
         GameObject hall = new GameObject("GameHallUI(Clone)");
         Push(S2C_ActionEnumEnum.S2C_PVAI_END_RESP, new S2CStructPvaiEnd { result = 2 });
         for (int i = 0; i < 60; i++)
@@ -764,7 +747,7 @@ public class BattleTests : IDisposable
     [Fact] // guide: a copy entered, then passed for the first time, opens its hero copy's tip in the hall
     public void FirstPassOfAnEnteredCopyShowsItsHeroCopyInTheHall()
     {
-        HintBoxPrefab();
+        GuideTests.HintBoxPrefab();
         EngineHost.RegisterPrefab("PrefabN/UI/OpenSpecialCopy", () =>
         {
             GameObject tip = new GameObject("OpenSpecialCopy");

@@ -27,7 +27,7 @@ public class GuideTests : IDisposable
         void OnClick() { Count++; }
     }
 
-    static void HintBoxPrefab()
+    internal static void HintBoxPrefab()
     {
         EngineHost.RegisterPrefab("PrefabN/UI/BeginnerGuideHintBox_bw", () =>
         {
