@@ -1017,6 +1017,8 @@ public class BattleTests : IDisposable
         BattleMgr_bw battle = StartBattleWithPlayer(101);
         battle.BattleType = 1;
         Game.CurSceneAttrInfo.RoomId = 9;
+        battle._battlePlayMessage = W<BattlePlayMessage_bw>(battle.gameObject, "Message");
+        battle._battlePlayMessage._battlePlayMsg = W<UILabel>(battle._battlePlayMessage.gameObject, "Text");
         EngineHost.Step();
         Assert.Same(battle.GetActorObject_bw(7), battle._mainPlayerObject);
         battle._mainPlayerObject._gameObject.transform.position = new Vector3(100, 0, 0);
@@ -1025,6 +1027,10 @@ public class BattleTests : IDisposable
         Assert.Equal(9, sent.room_id);
         Assert.Equal(1, sent.order);
         Assert.True(battle._mainPlayerObject._gameObject.GetComponent<PlayerOperatorMgr_bw>().Role);
+        Assert.Equal("等待其他玩家", battle._battlePlayMessage._battlePlayMsg.text);
+        Assert.True(battle._battlePlayMessage.Visible);
+        Push(S2C_ActionEnumEnum.S2C_PVE_GAME_COPY_ORDER_RESP, new S2CStructPveGameCopyOrderStart { copy_order = 1 });
+        Assert.False(battle._battlePlayMessage.Visible);
     }
 
     [Fact] // battle-16

@@ -225,6 +225,8 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_INFORMATION_RESP] = OnPetInfo_bw;
         // issue 11: 进入副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = OnCopyEnter_bw;
+        // issue 13: 多人副本的关卡段
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GAME_COPY_ORDER_RESP] = OnPveCopyOrder_bw;
     }
 
     /// <summary>
@@ -1620,6 +1622,17 @@ public class GameProcessMsg
         Game.CurSceneAttrInfo.BattleType = 0;
         Game.GuideMgr.OnEnterPVPCopy_bw();
         Singleton<Game>.Instance.LoadSceneLevelAsync_bw("BattleScene", GameClientStatus_bw.GC_PveMulity);
+    }
+    #endregion
+
+    #region issue 13: 多人副本的关卡段
+    // 多人副本: 其他玩家都进了这一段, 收起等待的提示
+    private static void OnPveCopyOrder_bw(object body)
+    {
+        if (BattleMgr_bw.Instance != null && BattleMgr_bw.Instance._battlePlayMessage != null)
+        {
+            BattleMgr_bw.Instance._battlePlayMessage.Visible = false;
+        }
     }
     #endregion
 }

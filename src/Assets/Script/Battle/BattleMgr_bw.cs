@@ -751,7 +751,7 @@ public partial class BattleMgr_bw : MonoBehaviour
     {
         if (_battlePlayMessage != null)
         {
-            _battlePlayMessage.BattlePlayMsgDisplay(string.Empty);
+            _battlePlayMessage.BattlePlayMsgDisplay("等待其他玩家");
         }
     }
 
