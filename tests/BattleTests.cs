@@ -882,7 +882,7 @@ public class BattleTests : IDisposable
     // the copy entered by the copy-enter reply: the battle scene holds the music player, camera,
     // auto-fight button, summary and damage numbers; map "map" is 400 wide; role 7 of profession 1 and its fight attributes.
     // 60 frames a second: PlayerAIMgr_bw re-checks an attack every 30 ms and only walks to its target between checks
-    BattleMgr_bw EnterCopy(int copy)
+    BattleMgr_bw EnterCopy(int copy, long fight = 10)
     {
         EngineHost.FixedStep = 1f / 60f;
         Connect();
@@ -913,7 +913,7 @@ public class BattleTests : IDisposable
         {
             EngineHost.Step();
         }
-        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 100, common_fight = 10 });
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 100, common_fight = fight });
         EngineHost.Step();
         return BattleMgr_bw.Instance;
     }
@@ -962,6 +962,22 @@ public class BattleTests : IDisposable
         Assert.True(battle._enemyList.Values.Single()._beAttackMgr.Life < 1000);
         Assert.Contains("da", shown);
         Assert.Contains("ba", shown);
+    }
+
+    // c103: goods 201 beside 103 (life 1000) in its one order; the player hits 1000
+    [Fact] // battle-13
+    public void CopyWhoseOrderHoldsGoodsIsWonWhenItsMonstersDie()
+    {
+        BattleMgr_bw battle = EnterCopy(103, 1000);
+        battle._autoFightGo.SendMessage("OnClick");
+        for (int i = 0; i < 6000 && !battle._summaryUINew.gameObject.activeSelf; i++)
+        {
+            EngineHost.Step();
+            Game.Instance.Update();
+        }
+        C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
+        Assert.Equal(new[] { 103, 1 }, new[] { sent.copy_id, sent.result });
+        Assert.Equal("103:1", string.Join(" ", sent.monsters.Select(m => m.monster_id + ":" + m.count)));
     }
 
     [Fact] // city-7

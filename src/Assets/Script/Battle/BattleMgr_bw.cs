@@ -207,7 +207,7 @@ public partial class BattleMgr_bw : MonoBehaviour
         _battleSegmentMonsters = SceneMonsterPojo_bw.LoadScene_bw(_firstBattleSceneUseConfig, index);
         foreach (SceneMonsterPojo_bw po in _battleSegmentMonsters)
         {
-            _currentSegmentMonsterTotalNum += po.MonNum;
+            _currentSegmentMonsterTotalNum += po.MonStyle == "Cargo" ? 0 : po.MonNum;
         }
         _battleSceneMonsterPojo = _battleSegmentMonsters.Count > 0 ? _battleSegmentMonsters[0] : null;
         _currentBattleSceneOrder = index + 1;
