@@ -879,16 +879,13 @@ public class BattleTests : IDisposable
         Assert.Same(goods, battle.GetBattleGoodsPrefab_bw());
     }
 
-    // the copy entered by the copy-enter reply: the battle scene holds the music player, camera,
-    // auto-fight button, summary and damage numbers; map "map" is 400 wide; role 7 of profession 1 and its fight attributes.
+    // the battle scene: the music player, cameras, name plates' panel and the battle manager with its
+    // auto-fight button, summary and damage numbers (and what more sets); map "map" is 400 wide.
     // 60 frames a second: PlayerAIMgr_bw re-checks an attack every 30 ms and only walks to its target between checks
-    BattleMgr_bw EnterCopy(int copy, long fight = 10)
+    internal static void BattleScene(Action<BattleMgr_bw> more = null)
     {
         EngineHost.FixedStep = 1f / 60f;
-        Connect();
         GlobalObject();
-        Game.ClientRoleInfo = new StructRoleInfo { role_id = 7, profession = 1, role_name = "Ann", role_level = 9, beast = new StructPetInformation() };
-        Game.CurSceneAttrInfo.ID = copy;
         LoadingScene();
         EngineHost.RegisterPrefab("map", () => Add<MoveArea_bw>(new GameObject("Map"), a => a.RightMax = 400).gameObject);
         GameObject num = EngineHost.RegisterPrefab("Test/DamageNum", () => new GameObject("Num").AddComponent<BitmapFontTextRenderer>().gameObject);
@@ -906,8 +903,21 @@ public class BattleTests : IDisposable
                 b._summaryUINew = Add<BattleSummaryUI_bw>(new GameObject("Summary"), u => u._killLabel = W<UILabel>(u.gameObject, "Kills"));
                 b._summaryUINew.gameObject.SetActive(false);
                 b._damageNum = Add<DamageNum_bw>(new GameObject("DamageNum"), d => d._damgeNumPrefab = num);
+                if (more != null)
+                {
+                    more(b);
+                }
             });
         });
+    }
+
+    // the copy entered by the copy-enter reply; role 7 of profession 1 and its fight attributes
+    BattleMgr_bw EnterCopy(int copy, long fight = 10)
+    {
+        Connect();
+        BattleScene();
+        Game.ClientRoleInfo = new StructRoleInfo { role_id = 7, profession = 1, role_name = "Ann", role_level = 9, beast = new StructPetInformation() };
+        Game.CurSceneAttrInfo.ID = copy;
         Push(S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP, new StructInt { value = copy });
         for (int i = 0; i < 100 && BattleMgr_bw.Instance == null; i++)
         {

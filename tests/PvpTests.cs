@@ -36,9 +36,9 @@ public class PvpTests : IDisposable
         EngineHost.Reset();
     }
 
-    void Connect()
+    void Connect(string scenario = "{}")
     {
-        _Server = new Server(new Scenario("{}"));
+        _Server = new Server(new Scenario(scenario));
         Game.ClientNetWork.SocketConnect("127.0.0.1", (ushort)_Server.Start(0), null);
         for (int i = 0; i < 500 && !Game.ClientNetWork.IsConnected(); i++)
         {
@@ -184,11 +184,9 @@ public class PvpTests : IDisposable
         }
     }
 
-    [Fact] // pvp-5
-    public void ArenaResultWaitsForTheRewardsThenLeavesForTheArenaScene()
+    // the PvP and arena result: its objects and labels, the win sprite hidden
+    static BattleVSPlayerSummary_bw Summary()
     {
-        Push(S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP, new S2CStructPvaiLog());
-        Game.BattleVSPlayer.Present = null;
         BattleVSPlayerSummary_bw ui = Add<BattleVSPlayerSummary_bw>(new GameObject("Summary"), c =>
         {
             Wire(c, go => go);
@@ -196,6 +194,15 @@ public class PvpTests : IDisposable
             c._battleEndTime = 100f;
         });
         ui._winSprite.active = false;
+        return ui;
+    }
+
+    [Fact] // pvp-5
+    public void ArenaResultWaitsForTheRewardsThenLeavesForTheArenaScene()
+    {
+        Push(S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP, new S2CStructPvaiLog());
+        Game.BattleVSPlayer.Present = null;
+        BattleVSPlayerSummary_bw ui = Summary();
         ui.BattleVSAiOpen_bw(true);
         Assert.False(ui._winSprite.active);
 
@@ -212,38 +219,88 @@ public class PvpTests : IDisposable
         Assert.Equal("BattleAIUI", Game.NextScene);
     }
 
-    // a type-5 battle: monster 103 (hitting 30 every 2 s) against role 7 of 100 life
-    [Fact] // pvp-6
-    public void LostChallengeOpensItsResultAdvisingLifeAndLeavesForTheCity()
+    // frames with the server's replies handled, until done
+    static void Play(Func<bool> done)
     {
-        Connect();
-        new GameObject("MusicGameObject").AddComponent<MusicChoose_bw>();
-        new GameObject("Camera2D").AddComponent<EasyMotion2D.Camera2D>();
-        ChallengeUI_bw ui = new GameObject("Challenge").AddComponent<ChallengeUI_bw>();
-        Wire(ui, go => go.AddComponent<UILabel>());
-        Wire(ui, go => go.AddComponent<UISlider>());
-        Wire(ui, go => go.AddComponent<UISprite>());
-        ui._AddLifeTextId = 3003;
-        ui.gameObject.SetActive(false);
-        Game.CurSceneAttrInfo.BattleType = 5;
-        BattleMgr_bw battle = Add<BattleMgr_bw>(new GameObject("BattleMgr"), b =>
-        {
-            b._autoFightGo = new GameObject("AutoFight");
-            b._challengeUI = ui;
-        });
-        EngineHost.Step();
-        battle.AddBattleBeforMonsterMessage_bw(103, 1, 5, new Vector3(50, 0, 0), 0, 1, 1f);
-        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = 100 });
-        for (int i = 0; i < 600 && !ui.gameObject.activeSelf; i++)
+        for (int i = 0; i < 3000 && !done(); i++)
         {
             EngineHost.Step();
+            Game.Instance.Update();
+            Thread.Sleep(i % 20 == 0 ? 1 : 0);
         }
-        Assert.True(ui.gameObject.activeSelf && ui._SpriteShiBai.gameObject.active);
-        Assert.Equal(new[] { "0%", "100%" }, new[] { ui._LabelSelfLife.text, ui._LabelOtherLife.text });
-        Assert.Equal("barHong", ui._SpriteSelfLife.spriteName);
+    }
+
+    // the battle scene entered by a reply, once the fight attributes of role 7 come some frames later
+    static BattleMgr_bw Battle(long life, long attack, long defence)
+    {
+        Play(() => BattleMgr_bw.Instance != null);
+        EngineHost.Run(10);
+        Push(S2C_ActionEnumEnum.S2C_ROLE_FIGHT_ATTR_RESP, new StructFightAttribute { blood = life, common_fight = attack, common_defence = defence });
+        EngineHost.Step();
+        return BattleMgr_bw.Instance;
+    }
+
+    static StructPlayerInfo Player(long id, string name, long life, long attack, long defence)
+    {
+        return new StructPlayerInfo { role_id = id, role_name = name, role_level = 20, profession = 2, fight_attr = new StructFightAttribute { blood = life, common_fight = attack, common_defence = defence } };
+    }
+
+    // the arena begin answered with Bo (life 50, attack 1), the arena end with 300 gold
+    const string ArenaServer = @"{
+        ""C2S_PVAI_BEGIN_REQ"": [ { ""id"": ""S2C_PVAI_BEGIN_RESP"", ""body"": { ""player_attrs"": [ { ""role_id"": 8, ""role_name"": ""Bo"", ""role_level"": 20, ""profession"": 2, ""fight_attr"": { ""blood"": 50, ""common_fight"": 1 } } ] } } ],
+        ""C2S_PVAI_END_REQ"": [ { ""id"": ""S2C_PVAI_END_RESP"", ""body"": { ""result"": 1, ""rank"": 3, ""before_rank"": 5, ""opponent"": ""Bo"", ""rewards"": [ { ""type"": 2, ""arg1"": 300 } ] } } ] }";
+
+    [Fact] // pvp-2, 5: the opponent clicked stands in the battle as the enemy; the player's AI beats him
+    public void ArenaOpponentClickedIsBeatenByThePlayersAIAndTheResultShowsTheReward()
+    {
+        Connect(ArenaServer);
+        Game.ClientRoleInfo.beast = new StructPetInformation();
+        BattleVSPlayerSummary_bw summary = null;
+        BattleTests.BattleScene(b => (b._pvpSummary = summary = Summary()).gameObject.SetActive(false));
+        PVAI_bw ui = Arena();
+        Opponents();
+        Push(S2C_ActionEnumEnum.S2C_PVAI_LOG_RESP, new S2CStructPvaiLog());
+        Push(S2C_ActionEnumEnum.S2C_PVAI_BUY_DAILY_COUNT_RESP, new StructLong { value = 1 });
+        ui._Roles[1].SendMessage("onTouch_bw");
+        BattleMgr_bw battle = Battle(1000, 30, 0);
+        ActorObjectPojo_bw bo = battle._enemyList[8];
+        Assert.Equal("Bo 50", bo._moveMgr.PlayerPojo.Name + " " + bo._beAttackMgr.MaxLife);
+        Assert.True(battle._autoFight);
+
+        Play(() => summary.gameObject.activeSelf);
+        Assert.Equal(0, bo._beAttackMgr.Life);
+        Assert.True(battle._mainPlayerObject._beAttackMgr.Life < 1000);
+        Assert.Equal(1, Body<C2SStructPvaiEnd>(_Server.Received().Find(r => r.MsgId == C2S_ActionEnumEnum.C2S_PVAI_END_REQ)).result);
+        Assert.Equal("+300", summary._moneyValue.text);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    // the challenger Bo: life 1000, attack 10, defence 30 against role 7: life 100, attack 30, defence 10
+    [Fact] // pvp-6
+    public void ChallengeReplyIsFoughtByAIAndItsResultComparesBothSides()
+    {
+        Game.ClientRoleInfo.beast = new StructPetInformation();
+        ChallengeUI_bw ui = null;
+        BattleTests.BattleScene(b =>
+        {
+            ui = b._challengeUI = new GameObject("Challenge").AddComponent<ChallengeUI_bw>();
+            Wire(ui, go => go.AddComponent<UILabel>());
+            Wire(ui, go => go.AddComponent<UISlider>());
+            Wire(ui, go => go.AddComponent<UISprite>());
+            ui._AddDefentTextId = 3003;
+            ui.gameObject.SetActive(false);
+        });
+        S2CStructPlayerAttrs attrs = new S2CStructPlayerAttrs();
+        attrs.player_attrs.Add(Player(8, "Bo", 1000, 10, 30));
+        Push(S2C_ActionEnumEnum.S2C_CHALLENGE_RANK_RESP, attrs);
+        Assert.Equal(5, Battle(100, 30, 10).BattleType);
+
+        Play(() => ui != null && ui.gameObject.activeSelf);
+        Assert.True(ui._SpriteShiBai.gameObject.active);
+        Assert.Equal(new[] { "0%", "75%", "25%", "25%", "75%" }, new[] { ui._LabelSelfLife, ui._labelSelfAttack, ui._LabelSelfDefent, ui._labelOtherAttack, ui._LabelOtherDefent }.Select(l => l.text));
+        Assert.Equal(new[] { "barHong", "barLv", "barHong" }, new[] { ui._SpriteSelfLife, ui._SpriteSelfAttack, ui._SpriteSelfDefent }.Select(x => x.spriteName));
         Assert.Equal("经验", ui._LabelText.text);
 
-        BattleTests.GlobalObject();
         ui.SendMessage("OnClick");
         Assert.Equal("GameCity", Game.NextScene);
     }
@@ -601,13 +658,7 @@ public class PvpTests : IDisposable
     public void PvpResultShowsThePrestigeThenOneCardPickAsksForTheAward()
     {
         Connect();
-        BattleVSPlayerSummary_bw ui = Add<BattleVSPlayerSummary_bw>(new GameObject("Summary"), c =>
-        {
-            Wire(c, go => go);
-            Wire(c, go => go.AddComponent<UILabel>());
-            c._battleEndTime = 100f;
-        });
-        ui._winSprite.active = false;
+        BattleVSPlayerSummary_bw ui = Summary();
         ui.BattleVSPlayerOpen_bw(true);
         Assert.False(ui._winSprite.active);
         Push(S2C_ActionEnumEnum.S2C_HONOR_RESP, new StructLong { value = 25 });
@@ -646,6 +697,34 @@ public class PvpTests : IDisposable
         Assert.Equal("500", grids[1].GetComponentInChildren<UILabel>().text);
         Assert.True(panel._button.active);
     }
+    [Fact] // pvp-12, 14: the room's players enter the battle, a dead one leaves it, the end opens the PvP result
+    public void PvpStartBringsTheRoomsPlayersADeadOneLeavesAndTheEndOpensTheResult()
+    {
+        BattleVSPlayerSummary_bw summary = null;
+        BattleTests.BattleScene(b => (b._pvpSummary = summary = Summary()).gameObject.SetActive(false));
+        PvpMain();
+        Push(S2C_ActionEnumEnum.S2C_PVP_OPEN_ROOM_RESP, new StructInt { value = 4 });
+        S2CStructPvpRoomPlayerInfos room = new S2CStructPvpRoomPlayerInfos();
+        room.players.Add(new StructBattleRoomPlayer { place = 1, player = Player(8, "Bo", 100, 10, 10) });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ENTER_ROOM_RESP, room);
+        Push(S2C_ActionEnumEnum.S2C_PVP_BEGIN_PK_RESP, new StructInt());
+        Push(S2C_ActionEnumEnum.S2C_PVP_LOAD_GAME_RESP, new StructInt());
+        BattleMgr_bw battle = Battle(100, 10, 10);
+        Assert.Equal(2, battle.BattleType);
+        Assert.Same(battle._friendList[Me], battle._mainPlayerObject);
+        Assert.True(battle._friendList[8].Valid);
+
+        Push(S2C_ActionEnumEnum.S2C_PVP_ROLE_DEAD_RESP, new S2CStructPvpPlayerDead { role_id = 8 });
+        Assert.False(battle._friendList.ContainsKey(8));
+        S2CStructRoomPvpGameEnd end = new S2CStructRoomPvpGameEnd { win = 1 };
+        end.rewards.Add(new StructReward { type = (int)Encourage_bw.GongXun, arg1 = 20 });
+        end.rewards.Add(new StructReward { type = (int)Encourage_bw.RongYu, arg1 = 5 });
+        Push(S2C_ActionEnumEnum.S2C_PVP_ROOM_PVP_GAME_END_RESP, end);
+        Assert.Equal("+20 +5", summary._prestigeValue.text + " " + summary._honorValue.text);
+        Assert.True(summary._winSprite.active);
+        Assert.Empty(EngineHost.Errors);
+    }
+
     static RoomSeatsMgr Seats()
     {
         GameObject room = new GameObject("Seats");
@@ -663,8 +742,8 @@ public class PvpTests : IDisposable
         return seats;
     }
 
-    [Fact] // pvp-19, 20: the room, seat, seat-state and start replies fill the seats and enter the battle
-    public void RoomSeatAndStartRepliesFillTheSeatsThenEnterTheBattle()
+    // the multi-player copies' hall listing room 7 of copy 501
+    static PVEMoreMgr_bw PveRoomHall(RoomSeatsMgr seats)
     {
         Game.MultiplePVE = null;
         GameObject hallGo = new GameObject("Hall");
@@ -676,11 +755,18 @@ public class PvpTests : IDisposable
             Wire(r.AddComponent<RoomInfoMgr>(), go => go.AddComponent<UILabel>());
             return r;
         });
-        RoomSeatsMgr seats = Seats();
         PVEMoreMgr_bw pve = PveHall(hall, seats);
         S2CStructPveRoomList list = new S2CStructPveRoomList();
         list.rooms.Add(new StructPveBattleRoom { room_id = 7, copy_id = 501, ownerName = "Bo", playerCount = 2, size = 3 });
         Push(S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP, list);
+        return pve;
+    }
+
+    [Fact] // pvp-19, 20: the room, seat, seat-state and start replies fill the seats and enter the battle
+    public void RoomSeatAndStartRepliesFillTheSeatsThenEnterTheBattle()
+    {
+        RoomSeatsMgr seats = Seats();
+        PVEMoreMgr_bw pve = PveRoomHall(seats);
 
         S2CStructPveRoomEnter enter = new S2CStructPveRoomEnter { room_id = 7 };
         enter.room_places.Add(new StructPveBattleRoomPlace { order = 0, isMaster = 1, player = new StructPlayerInfo { role_id = 8, role_name = "Bo" } });
@@ -722,5 +808,45 @@ public class PvpTests : IDisposable
         C2SStructPveOperateRoomPlace op = Body<C2SStructPveOperateRoomPlace>(_Server.Received()[0]);
         Assert.Equal("12 1 5", op.room_id + " " + op.place_id + " " + op.state);
         Assert.Equal(12, Body<C2SStructPveRoomId>(_Server.Received()[2]).room_id);
+    }
+
+    // the copy of room 7 started with Cy (life 80) beside me: its battle once my fight attributes come and Cy has joined
+    static BattleMgr_bw PveBattle()
+    {
+        BattleTests.BattleScene();
+        PveRoomHall(Seats());
+        S2CStructPveRoomStart start = new S2CStructPveRoomStart { room_id = 7, copy_id = 501 };
+        start.player_attrs.Add(Player(Me, "Ann", 100, 10, 10));
+        start.player_attrs.Add(Player(9, "Cy", 80, 10, 10));
+        Push(S2C_ActionEnumEnum.S2C_PVE_START_GAME_RESP, start);
+        BattleMgr_bw battle = Battle(100, 10, 10);
+        Play(() => battle.GetLiveFriendCount_bw() == 2);
+        return battle;
+    }
+
+    [Fact] // pvp-20, battle-13: the room's second player stands beside me as a friend; his death and the end reach the battle
+    public void MultiPveSecondPlayerStandsAsAFriendAndHisDeathAndTheEndReachTheBattle()
+    {
+        BattleMgr_bw battle = PveBattle();
+        Assert.Same(battle._friendList[Me], battle._mainPlayerObject);
+        ActorObjectPojo_bw cy = battle._friendList[9];
+        Assert.Equal("Cy 80", cy._moveMgr.PlayerPojo.Name + " " + cy._beAttackMgr.Life);
+
+        Push(S2C_ActionEnumEnum.S2C_PVE_PLAYER_DEAD_RESP, new S2CStructPvePlayerDead { role_id = 9 });
+        Assert.False(battle._friendList.ContainsKey(9));
+        Push(S2C_ActionEnumEnum.S2C_PVE_GAME_END_RESP, new S2CStructPveEnd { result = 1, time = 50, death_monster = 4, star = 3 });
+        Assert.True(battle._summaryUINew.gameObject.activeSelf && battle._summaryUINew.Win);
+        Assert.Equal("4", battle._summaryUINew._killLabel.text);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    [Fact] // a cancelled multi-player copy goes back to the city, a cancelled PvP game to the hall
+    public void CancelledGamesLeaveForTheCityOrThePvpHall()
+    {
+        PveBattle();
+        Push<StructInt>(S2C_ActionEnumEnum.S2C_PVE_CANCEL_GAME_RESP, null);
+        Assert.Equal("GameCity", Game.NextScene);
+        Push(S2C_ActionEnumEnum.S2C_PVP_CANCEL_GAME_RESP, new S2CStructRoomPvpGameEnd());
+        Assert.Equal("BattleAIUI", Game.NextScene);
     }
 }

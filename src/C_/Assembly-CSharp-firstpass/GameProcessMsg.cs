@@ -227,6 +227,17 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = OnCopyEnter_bw;
         // issue 13: 多人副本的关卡段
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GAME_COPY_ORDER_RESP] = OnPveCopyOrder_bw;
+        // issue 20: 竞技场, 挑战, PVP 与多人副本中的其他玩家
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_BEGIN_RESP] = OnPvaiBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_CHALLENGE_RANK_RESP] = OnChallengeBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_BEGIN_PK_RESP] = OnPvpBegin_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_LOAD_GAME_RESP] = OnPvpLoadGame_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ROLE_DEAD_RESP] = OnPvpPlayerDead_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_ROOM_PVP_GAME_END_RESP] = OnPvpGameEnd_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_CANCEL_GAME_RESP] = OnPvpCancel_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_PLAYER_DEAD_RESP] = OnPvePlayerDead_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GAME_END_RESP] = OnPveGameEnd_bw;
+        _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_CANCEL_GAME_RESP] = OnPveCancel_bw;
     }
 
     /// <summary>
@@ -1632,6 +1643,86 @@ public class GameProcessMsg
         if (BattleMgr_bw.Instance != null && BattleMgr_bw.Instance._battlePlayMessage != null)
         {
             BattleMgr_bw.Instance._battlePlayMessage.Visible = false;
+        }
+    }
+    #endregion
+
+    #region issue 20: 竞技场, 挑战, PVP 与多人副本中的其他玩家
+    // 竞技场开始: 对手进入战斗
+    private static void OnPvaiBegin_bw(object body)
+    {
+        Game.PlayerInfoList = ((S2CStructPlayerAttrs)body).player_attrs;
+        Game.CurSceneAttrInfo.EnterVSPlayerGame(3);
+    }
+
+    // 挑战开始: 对手进入战斗
+    private static void OnChallengeBegin_bw(object body)
+    {
+        Game.PlayerInfoList = ((S2CStructPlayerAttrs)body).player_attrs;
+        Game.CurSceneAttrInfo.EnterVSPlayerGame(5);
+    }
+
+    // PVP开始: 房间里的玩家是这一场的玩家
+    private static void OnPvpBegin_bw(object body)
+    {
+        Game.PlayerInfoList = Game.BattleVSPlayer.RoleList.FindAll(delegate(PVPRoleCard_bw card) { return card._PlayerAttr != null; })
+            .ConvertAll(delegate(PVPRoleCard_bw card) { return card._PlayerAttr; });
+    }
+
+    // PVP载入战斗
+    private static void OnPvpLoadGame_bw(object body)
+    {
+        Game.CurSceneAttrInfo.EnterVSPlayerGame(2);
+    }
+
+    // PVP中有玩家死亡
+    private static void OnPvpPlayerDead_bw(object body)
+    {
+        if (BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.BattlePlayerDead_bw(((S2CStructPvpPlayerDead)body).role_id);
+        }
+    }
+
+    // PVP结束: 胜负与获得的声望、荣誉
+    private static void OnPvpGameEnd_bw(object body)
+    {
+        if (BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.BattleVSPlayerEnd_bw((S2CStructRoomPvpGameEnd)body);
+        }
+    }
+
+    // PVP取消: 回到PVP大厅
+    private static void OnPvpCancel_bw(object body)
+    {
+        Singleton<Game>.Instance.LoadSceneLevelAsync_bw("BattleAIUI", GameClientStatus_bw.GC_PvplayerAsync);
+    }
+
+    // 多人副本中有玩家死亡
+    private static void OnPvePlayerDead_bw(object body)
+    {
+        if (BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.BattlePlayerDead_bw(((S2CStructPvePlayerDead)body).role_id);
+        }
+    }
+
+    // 多人副本结束
+    private static void OnPveGameEnd_bw(object body)
+    {
+        if (BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.MutiplePveGameEnd_bw((S2CStructPveEnd)body);
+        }
+    }
+
+    // 多人副本取消: 回到主城
+    private static void OnPveCancel_bw(object body)
+    {
+        if (BattleMgr_bw.Instance != null)
+        {
+            BattleMgr_bw.Instance.ExitBattleScene_bw();
         }
     }
     #endregion

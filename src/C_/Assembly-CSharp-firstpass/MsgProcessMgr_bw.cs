@@ -223,6 +223,8 @@ public class MsgProcessMgr_bw
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_DRAGON_BALL_GET_RESP] = ParseS2CConstellation;
 		// issue 11: 进入副本
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = ParsePBInt;
+		// issue 20: 多人副本结束
+		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_PVE_GAME_END_RESP] = ParseS2CPveEnd;
 	}
 
 	public void PushMsg(int msgId, System.IO.MemoryStream msgBody)
@@ -1012,6 +1014,15 @@ public class MsgProcessMgr_bw
 		if (msgBody != null)
 		{
 			return BuildMessage_bw.PbDeSerialize<socket_struct.S2CStructPvePlayerDead>(msgBody);
+		}
+		return null;
+	}
+
+	public object ParseS2CPveEnd(System.IO.MemoryStream msgBody)
+	{
+		if (msgBody != null)
+		{
+			return BuildMessage_bw.PbDeSerialize<socket_struct.S2CStructPveEnd>(msgBody);
 		}
 		return null;
 	}

@@ -580,7 +580,8 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 角色战斗属性到达(开始时请求的): 按职业建主角, 等待加入战斗
+    /// 角色战斗属性到达(开始时请求的): 按职业建主角, 等待加入战斗; 同场的其他玩家随之进入;
+    /// 竞技场与挑战(ai随机战斗)由AI替主角战斗
     /// </summary>
     private void AddMainPlayer_bw()
     {
@@ -594,40 +595,91 @@ public partial class BattleMgr_bw : MonoBehaviour
         {
             return;
         }
+        ActorObjectPojo_bw po = GetPlayerPo_bw(id, _professionId, Game.ClientRoleInfo.role_name, Game.ClientRoleInfo.role_level, Game.RoleBattleData.Battle);
+        _playerMgr = po._gameObject.AddComponent<PlayerOperatorMgr_bw>();
+        AddCameraMgr_bw(po);
+        AddBattleFriend_bw(po, true);
+        foreach (StructPlayerInfo info in Game.PlayerInfoList)
+        {
+            if (info.role_id != id && BattleType != 0 && BattleType != 4)
+            {
+                AddBattleOtherPlayer_bw(info);
+            }
+        }
+        if (BattleType == 3 || BattleType == 5)
+        {
+            OnClickAutoFight_bw();
+        }
+    }
+
+    /// <summary>
+    /// 按职业(角色表)建一个玩家角色, 带名字、等级与战斗属性(攻击、生命)
+    /// </summary>
+    private ActorObjectPojo_bw GetPlayerPo_bw(long id, int profession, string name, int level, StructFightAttribute fight)
+    {
         GameObject go = new GameObject("Player" + id);
         if (_playersPanel != null)
         {
             go.transform.parent = _playersPanel.transform;
         }
-        ActorObjectPojo_bw po = new ActorObjectPojo_bw(go, _professionId);
+        ActorObjectPojo_bw po = new ActorObjectPojo_bw(go, profession);
         po.SessionId = id;
         po._moveMgr.PlayerPojo = new PlayerPojo_bw();
-        ExlRow_bw row = ExlDataMgr.Role != null ? ExlDataMgr.Role.GetRowByIndex(_professionId) : null;
+        ExlRow_bw row = ExlDataMgr.Role != null ? ExlDataMgr.Role.GetRowByIndex(profession) : null;
         if (row != null)
         {
             po._moveMgr.PlayerPojo.LoadConfig_bw(ExlDataMgr.Role, row);
         }
-        po._moveMgr.PlayerPojo.Name = Game.ClientRoleInfo.role_name;
-        po._moveMgr.PlayerPojo.B_Level = Game.ClientRoleInfo.role_level;
-        po._moveMgr.PlayerPojo.Basis_4 = (int)Game.RoleBattleData.Battle.common_fight;
-        po._beAttackMgr.MaxLife = Game.RoleBattleData.Battle.blood;
+        po._moveMgr.PlayerPojo.Name = name;
+        po._moveMgr.PlayerPojo.B_Level = level;
+        po._moveMgr.PlayerPojo.Basis_4 = (int)fight.common_fight;
+        po._beAttackMgr.Data = po._moveMgr.PlayerPojo;
+        po._beAttackMgr.MaxLife = fight.blood;
         po._beAttackMgr.LifeInit_bw();
         po._actionMgr.LoadCartoonTree_bw(go.name, po._moveMgr.PlayerPojo.B_Actor, null, null, null, null, go, true, null);
         go.AddComponent<NormalAttackMgr_bw>()._attackList = _attackRangeHandle.GetAttackList_bw(po._moveMgr.PlayerPojo.R_Attack);
-        _playerMgr = go.AddComponent<PlayerOperatorMgr_bw>();
-        PlayerAIMgr_bw ai = go.AddComponent<PlayerAIMgr_bw>();
+        return po;
+    }
+
+    /// <summary>
+    /// 玩家作为队友, 由玩家AI操作, 等待加入战斗
+    /// </summary>
+    private void AddBattleFriend_bw(ActorObjectPojo_bw po, bool mainRole)
+    {
+        PlayerAIMgr_bw ai = po._gameObject.AddComponent<PlayerAIMgr_bw>();
         ai.Data = po._moveMgr.PlayerPojo;
         ai.LoadPlayerAIConfig_bw(po._moveMgr.PlayerPojo.B_AI);
         ai.Working = true;
-        AddCameraMgr_bw(po);
-        AddNameDisplay_bw(po, true, 1);
-        _friendList.Add(id, po);
+        AddNameDisplay_bw(po, mainRole, 1);
+        _friendList.Add(po.SessionId, po);
         _ifAddPlayer = true;
         // 对战类(每帧刷怪之外)直接加入
         if (BattleType != 0 && BattleType != 1 && BattleType != 4)
         {
             RefeshAddPlayer_bw(po);
         }
+    }
+
+    /// <summary>
+    /// 同场的其他玩家: 竞技场与挑战中是敌人, 由怪物AI操作, 站在地图右边; 多人副本与PVP中是队友
+    /// </summary>
+    private void AddBattleOtherPlayer_bw(StructPlayerInfo info)
+    {
+        ActorObjectPojo_bw po = GetPlayerPo_bw(info.role_id, PlayerPojo_bw.GetPlayerByOccupation(info.profession), info.role_name, info.role_level, info.fight_attr);
+        if (BattleType != 3 && BattleType != 5)
+        {
+            AddBattleFriend_bw(po, false);
+            return;
+        }
+        po.Valid = true;
+        po.BattleSceneOrderId = _currentAttackBattleSceneOrder;
+        po.SetAttackTarget_bw(1);
+        MonsterAIMgr_bw aiMgr = po._gameObject.AddComponent<MonsterAIMgr_bw>();
+        aiMgr.InitWaitingAction_bw(-1, new Vector3(_battleMoveRange.RightMax, 0, 0), 1f);
+        aiMgr.Working = true;
+        aiMgr.SessionId = po.SessionId;
+        MonsterNameDisplay_bw(po);
+        _enemyList.Add(po.SessionId, po);
     }
 
     /// <summary>
@@ -771,6 +823,10 @@ public partial class BattleMgr_bw : MonoBehaviour
     /// </summary>
     private void BattleVSAiResultCheck_bw()
     {
+        if (_mainPlayerObject == null)
+        {
+            return;
+        }
         if (GetCurrentMonsterCount_bw <= 0)
         {
             BattleResultCheckWin_bw();
@@ -803,9 +859,68 @@ public partial class BattleMgr_bw : MonoBehaviour
             }
             if (_challengeUI != null)
             {
+                StructFightAttribute self = Game.RoleBattleData.Battle;
+                StructFightAttribute rival = Game.PlayerInfoList.Find(delegate(StructPlayerInfo p) { return p.role_id != Game.ClientRoleInfo.role_id; }).fight_attr;
                 _challengeUI.gameObject.SetActive(true);
-                _challengeUI.Open(win, _mainPlayerObject._beAttackMgr.GetLifePercent_bw(), 1, 1, other, 1, 1);
+                _challengeUI.Open(win, _mainPlayerObject._beAttackMgr.GetLifePercent_bw(), Share_bw(self.common_fight, rival.common_fight), Share_bw(self.common_defence, rival.common_defence),
+                    other, Share_bw(rival.common_fight, self.common_fight), Share_bw(rival.common_defence, self.common_defence));
             }
+        }
+    }
+
+    /// <summary>
+    /// 一方的数值占双方之和的比例
+    /// </summary>
+    private static float Share_bw(long value, long other)
+    {
+        return value + other > 0 ? (float)value / (value + other) : 0;
+    }
+
+    /// <summary>
+    /// 玩家死亡(服务器通知): 离开战斗, 隐藏他的信息栏
+    /// </summary>
+    public void BattlePlayerDead_bw(long id)
+    {
+        BattleRmFriend_bw(id, true);
+        RmPlayerInfoUI_bw(id);
+    }
+
+    /// <summary>
+    /// PVP结束(服务器通知): 记下获得的声望(功勋)与荣誉; 胜方走战斗胜出, 负方直接打开PVP结算
+    /// </summary>
+    public void BattleVSPlayerEnd_bw(S2CStructRoomPvpGameEnd end)
+    {
+        _gameEnd = true;
+        foreach (StructReward reward in end.rewards)
+        {
+            if (reward.type == (int)Encourage_bw.GongXun)
+            {
+                _prestigeReceive += reward.arg1;
+            }
+            else if (reward.type == (int)Encourage_bw.RongYu)
+            {
+                _honorReceive += reward.arg1;
+            }
+        }
+        if (end.win == 1)
+        {
+            BattleWin_bw();
+        }
+        else if (_pvpSummary != null)
+        {
+            _pvpSummary.BattleVSPlayerOpen_bw(false, _prestigeReceive, _honorReceive);
+        }
+    }
+
+    /// <summary>
+    /// 多人副本结束(服务器通知主控之外的玩家): 打开结算
+    /// </summary>
+    public void MutiplePveGameEnd_bw(S2CStructPveEnd end)
+    {
+        if (!_gameEnd && _summaryUINew != null)
+        {
+            _gameEnd = true;
+            _summaryUINew.Open(end.result == 1, end.time, _maxComboCount, end.death_monster, end.star, _monsterDeadList);
         }
     }
 

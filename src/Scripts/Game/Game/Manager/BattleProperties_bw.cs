@@ -25,7 +25,7 @@ public class BattleProperties_bw
     }
 
     /// <summary>
-    /// 战斗类型 (0 副本, 1 多人副本, 2 玩家对战, 见 LoadingMgr_bw)
+    /// 战斗类型 (0 副本, 1 多人副本, 2 玩家对战, 3 竞技场, 5 挑战, 见 LoadingMgr_bw)
     /// </summary>
     public int BattleType
     {
@@ -93,5 +93,14 @@ public class BattleProperties_bw
         _ID_Field = copyId;
         _BattleType_Field = 1;
         Singleton<Game>.Instance.LoadSceneLevelAsync_bw("BattleScene", GameClientStatus_bw.GC_PveMulity);
+    }
+
+    /// <summary>
+    /// 进入与其他玩家的战斗 (2 PVP, 3 竞技场, 5 挑战): 对手已在 Game.PlayerInfoList, 跳转到战斗场景
+    /// </summary>
+    public void EnterVSPlayerGame(int battleType)
+    {
+        _BattleType_Field = battleType;
+        Singleton<Game>.Instance.LoadSceneLevelAsync_bw("BattleScene", GameClientStatus_bw.GC_PvplayerAsync);
     }
 }

@@ -10,6 +10,12 @@ namespace socket_struct
     {
         public S2CStructPlayerAttrs() {}
         
+        private readonly List<StructPlayerInfo> _player_attrs = new List<StructPlayerInfo>();
+        [ProtoMember(1, Name=@"player_attrs", DataFormat = DataFormat.Default)]
+        public List<StructPlayerInfo> player_attrs
+        {
+          get { return _player_attrs; }
+        }
     
     
         private IExtension extensionObject;

@@ -10,6 +10,13 @@ namespace socket_struct
     {
         public S2CStructPvpPlayerDead() {}
         
+        private long _role_id;
+        [ProtoMember(1, IsRequired = true, Name=@"role_id", DataFormat = DataFormat.TwosComplement)]
+        public long role_id
+        {
+          get { return _role_id; }
+          set { _role_id = value; }
+        }
     
     
         private IExtension extensionObject;

@@ -66,13 +66,19 @@ namespace socket_struct
           get { return _fashion_id; }
           set { _fashion_id = value; }
         }
-        private StructPetInformation _beast = null;
+        private StructPetInformation _beast = new StructPetInformation();
         [ProtoMember(9, IsRequired = false, Name=@"beast", DataFormat = DataFormat.Default)]
-        [System.ComponentModel.DefaultValue(null)]
         public StructPetInformation beast
         {
           get { return _beast; }
           set { _beast = value; }
+        }
+        private StructFightAttribute _fight_attr = new StructFightAttribute();
+        [ProtoMember(10, IsRequired = false, Name=@"fight_attr", DataFormat = DataFormat.Default)]
+        public StructFightAttribute fight_attr
+        {
+          get { return _fight_attr; }
+          set { _fight_attr = value; }
         }
     
     
