@@ -882,7 +882,7 @@ public class LoadingMgr_bw : MonoBehaviour
         LoadAssetOfEffect_bw(fxIndex1);
         LoadAssetOfEffect_bw(fxIndex2);
     }
-    SkillPojo_bw LoadSkillPo_bw(int id)
+    public static SkillPojo_bw LoadSkillPo_bw(int id)
     {
         if (id > 0)
         {

@@ -903,12 +903,59 @@ public class BattleTests : IDisposable
                 b._summaryUINew = Add<BattleSummaryUI_bw>(new GameObject("Summary"), u => u._killLabel = W<UILabel>(u.gameObject, "Kills"));
                 b._summaryUINew.gameObject.SetActive(false);
                 b._damageNum = Add<DamageNum_bw>(new GameObject("DamageNum"), d => d._damgeNumPrefab = num);
+                b._playerOperateUI = Hud();
                 if (more != null)
                 {
                     more(b);
                 }
             });
         });
+    }
+
+    // the battle HUD: the joystick at (96, 128) on the screen, the attack button at (864, 128), skill buttons 1..4 at y 320, x 864 to 576
+    static PlayerOperateObejctMgr_bw Hud()
+    {
+        GameObject hud = new GameObject("PlayerOperate");
+        return Add<PlayerOperateObejctMgr_bw>(hud, u =>
+        {
+            u._joystick = Child(hud, "Joystick");
+            u._joystick.transform.position = new Vector3(0.1f, 0.2f, 0);
+            u._joystick.AddComponent<Joystick_bw>();
+            u._normalAttack = HudButton(hud, 0.9f, 0.2f);
+            u._skillAttack1 = HudButton(hud, 0.9f, 0.5f);
+            u._skillAttack2 = HudButton(hud, 0.8f, 0.5f);
+            u._skillAttack3 = HudButton(hud, 0.7f, 0.5f);
+            u._skillAttack4 = HudButton(hud, 0.6f, 0.5f);
+        });
+    }
+
+    static GameObject HudButton(GameObject hud, float x, float y)
+    {
+        GameObject go = Child(hud, "Button");
+        go.transform.position = new Vector3(x, y, 0);
+        go.AddComponent<AttackBtn_bw>()._backTx2D = new Texture2D(100, 100);
+        return go;
+    }
+
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            EngineHost.Step();
+            Game.Instance.Update();
+        }
+    }
+
+    // the joystick pushed right until the first monster of the order stands (c101: its 101s at the map's left edge), then released
+    static void WalkIn(BattleMgr_bw battle)
+    {
+        Touch(146, 128);
+        for (int i = 0; i < 300 && battle._enemyList.Count == 0; i++)
+        {
+            Frames(1);
+        }
+        Input.touches.Clear();
+        Frames(1);
     }
 
     // the copy entered by the copy-enter reply; role 7 of profession 1 and its fight attributes
@@ -988,6 +1035,84 @@ public class BattleTests : IDisposable
         C2SStructCopyOut sent = Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ));
         Assert.Equal(new[] { 103, 1 }, new[] { sent.copy_id, sent.result });
         Assert.Equal("103:1", string.Join(" ", sent.monsters.Select(m => m.monster_id + ":" + m.count)));
+    }
+
+    // c101: the first order opens once the player is past x 20; the map's left edge is 0
+    [Fact] // battle-17: the joystick operates the player
+    public void JoystickWalksThePlayerWithinTheMapUntilTheOrderOpensAndReleasingStopsHim()
+    {
+        BattleMgr_bw battle = EnterCopy(101);
+        Transform player = battle._mainPlayerObject._gameObject.transform;
+        Touch(46, 128);
+        Frames(10);
+        Assert.Equal(Vector3.zero, player.position);
+        Input.touches.Clear();
+        WalkIn(battle);
+        Assert.True(battle._mainPlayerObject._gameObject.GetComponent<PlayerOperatorMgr_bw>().Role);
+        float x = player.position.x;
+        Assert.InRange(x, 20f, 30f);
+        Frames(10);
+        Assert.Equal(x, player.position.x);
+    }
+
+    // c101 before its order opens: nothing stands for the AI to attack (the AI walks the player each frame, so the joystick can't show it)
+    [Fact] // battle-18: with auto-fight on the buttons are not the player's
+    public void WithAutoFightOnTheAttackButtonStartsNoAttack()
+    {
+        BattleMgr_bw battle = EnterCopy(101);
+        battle._autoFightGo.SendMessage("OnClick");
+        Touch(864, 128);
+        Frames(1);
+        Assert.Equal(0, battle._mainPlayerObject._gameObject.GetComponent<NormalAttackMgr_bw>()._currenNormalAttackIndex);
+    }
+
+    // c101: the 101s (life 1) at x 0; the player's attack reaches 100 either side of him
+    [Fact] // battle-18: the attack button operates the player
+    public void AttackButtonKillsTheMonsterStandingInTheAttacksAreaOnly()
+    {
+        BattleMgr_bw battle = EnterCopy(101);
+        WalkIn(battle);
+        Transform player = battle._mainPlayerObject._gameObject.transform;
+        ActorObjectPojo_bw monster = battle._enemyList.Values.First();
+        Touch(146, 128);
+        for (int i = 0; i < 100 && player.position.x <= 110; i++)
+        {
+            Frames(1);
+        }
+        Input.touches.Clear();
+        Touch(864, 128);
+        Frames(1);
+        Assert.Equal(1, monster._beAttackMgr.Life);
+        Input.touches.Clear();
+        Touch(46, 128);
+        Frames(12);
+        Input.touches.Clear();
+        Touch(864, 128);
+        Frames(1);
+        Assert.Equal(0, monster._beAttackMgr.Life);
+        Assert.False(monster.Working);
+    }
+
+    // skill bar: 101 (旋风斩, icon jineng01, 150 wide)
+    [Fact] // battle-18: a skill button operates the player
+    public void SkillButtonShowsTheBarSkillsIconAndCastsItOnTheMonster()
+    {
+        S2CStructSkills all = new S2CStructSkills();
+        all.skills.Add(new StructSkill { skill_id = 101, skill_level = 1, skill_index = 1 });
+        Push(S2C_ActionEnumEnum.S2C_SKILLS_RESP, all);
+        Texture2D icon = new Texture2D(64, 64);
+        EngineHost.RegisterAsset("Textures/UI/Skill/jineng01", icon);
+        BattleMgr_bw battle = EnterCopy(101);
+        WalkIn(battle);
+        AttackBtn_bw button = battle._playerOperateUI._skillAttack1.GetComponent<AttackBtn_bw>();
+        Assert.Same(icon, typeof(AttackBtn_bw).GetField("_skillIconTx2D", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(button));
+        ActorObjectPojo_bw monster = battle._enemyList.Values.First();
+        Touch(864, 320);
+        Frames(1);
+        SkillPojo_bw skill = battle._mainPlayerObject._gameObject.GetComponent<SkillAttackMgr_bw>()._skillList.Single();
+        Assert.Equal(101, skill.Id);
+        Assert.True(skill.BeginTime > 0);
+        Assert.Equal(0, monster._beAttackMgr.Life);
     }
 
     [Fact] // city-7

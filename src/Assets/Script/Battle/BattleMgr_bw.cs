@@ -580,8 +580,8 @@ public partial class BattleMgr_bw : MonoBehaviour
     }
 
     /// <summary>
-    /// 角色战斗属性到达(开始时请求的): 按职业建主角, 等待加入战斗; 同场的其他玩家随之进入;
-    /// 竞技场与挑战(ai随机战斗)由AI替主角战斗
+    /// 角色战斗属性到达(开始时请求的): 按职业建主角, 带技能栏上的技能(玩家按键与自动战斗都用), 接受玩家操作,
+    /// 等待加入战斗; 同场的其他玩家随之进入; 竞技场与挑战(ai随机战斗)由AI替主角战斗
     /// </summary>
     private void AddMainPlayer_bw()
     {
@@ -597,6 +597,12 @@ public partial class BattleMgr_bw : MonoBehaviour
         }
         ActorObjectPojo_bw po = GetPlayerPo_bw(id, _professionId, Game.ClientRoleInfo.role_name, Game.ClientRoleInfo.role_level, Game.RoleBattleData.Battle);
         _playerMgr = po._gameObject.AddComponent<PlayerOperatorMgr_bw>();
+        _playerMgr._moveArea = _battleMoveRange;
+        SkillAttackMgr_bw skillMgr = po._gameObject.AddComponent<SkillAttackMgr_bw>();
+        foreach (PlayerValidSkillData_bw data in Game.RoleSkillList.GetValidSkillList())
+        {
+            skillMgr._skillList.Add(LoadingMgr_bw.LoadSkillPo_bw(data.GetSkillId()));
+        }
         AddCameraMgr_bw(po);
         AddBattleFriend_bw(po, true);
         foreach (StructPlayerInfo info in Game.PlayerInfoList)

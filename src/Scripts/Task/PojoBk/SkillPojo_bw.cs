@@ -13,6 +13,11 @@ public class SkillPojo_bw : BasePojo_bw
     public int Level { get; set; }
 
     /// <summary>
+    /// 技能图标 (Textures/UI/Skill/ 下的贴图名)
+    /// </summary>
+    public string Icon { get; set; }
+
+    /// <summary>
     /// 开始冷却的时间
     /// </summary>
     public float BeginTime { get; set; }
