@@ -1037,6 +1037,44 @@ public class BattleTests : IDisposable
         Assert.Equal("103:1", string.Join(" ", sent.monsters.Select(m => m.monster_id + ":" + m.count)));
     }
 
+    // the copy scene's one order: the rows given, goods 201 behind them
+    static void OrderWithGoodsBehind(string scene, string monsters)
+    {
+        string goods = "{\"MonID\":\"201\",\"MonNum\":1,\"MonStyle\":\"Cargo\",\"MonAppear\":1,\"ColumnNum\":300}";
+        string json = "{\"CopyStructure\":[{\"Monster\":[" + monsters + "," + goods + "]}]}";
+        EngineHost.RegisterAsset("Data/Scenes/" + scene, new TextAsset(scene, System.Text.Encoding.UTF8.GetBytes(json)));
+    }
+
+    // c103 (life 1000) killed at the first blow of the player's 1000, before the goods' turn comes
+    [Fact] // battle-13
+    public void GoodsBehindMonstersKilledAtOnceComeInWhenTheOrderEnds()
+    {
+        OrderWithGoodsBehind("c103", "{\"MonID\":\"103\",\"MonNum\":1,\"MonStyle\":\"normal\"}");
+        BattleMgr_bw battle = EnterCopy(103, 1000);
+        battle._autoFightGo.SendMessage("OnClick");
+        for (int i = 0; i < 6000 && !battle._summaryUINew.gameObject.activeSelf; i++)
+        {
+            Frames(1);
+        }
+        Assert.Equal(201, battle._goodsList.Single().Data.ID);
+        Assert.Equal(1, Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ)).result);
+    }
+
+    // c101: two 101s (life 1, hitting 0) at the map's left edge
+    [Fact] // battle-13
+    public void GoodsBehindStandingMonstersComeInOnceAndTheOrderEndsWhenTheMonstersDie()
+    {
+        OrderWithGoodsBehind("c101", "{\"MonID\":\"101\",\"MonNum\":2,\"MonStyle\":\"normal\"}");
+        BattleMgr_bw battle = EnterCopy(101);
+        WalkIn(battle);
+        Frames(180);
+        Assert.Equal(2, battle._enemyList.Count);
+        Assert.Equal(201, battle._goodsList.Single().Data.ID);
+        Touch(864, 128);
+        Frames(10);
+        Assert.Equal(1, Body<C2SStructCopyOut>(Request(C2S_ActionEnumEnum.C2S_COPY_OUT_REQ)).result);
+    }
+
     // c101: the first order opens once the player is past x 20; the map's left edge is 0
     [Fact] // battle-17: the joystick operates the player
     public void JoystickWalksThePlayerWithinTheMapUntilTheOrderOpensAndReleasingStopsHim()

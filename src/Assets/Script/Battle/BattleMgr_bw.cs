@@ -203,11 +203,13 @@ public partial class BattleMgr_bw : MonoBehaviour
         _currentSegmentMonsterIndex = 0;
         _currentSegmentMonsterTotalNum = 0;
         _currentMonsterDisplayNum = 0;
+        _currentAddMonsterNum = 0;
         _currentBattleSceneId = _battleSceneId;
         _battleSegmentMonsters = SceneMonsterPojo_bw.LoadScene_bw(_firstBattleSceneUseConfig, index);
         foreach (SceneMonsterPojo_bw po in _battleSegmentMonsters)
         {
             _currentSegmentMonsterTotalNum += po.MonStyle == "Cargo" ? 0 : po.MonNum;
+            _currentAddMonsterNum += po.MonNum;
         }
         _battleSceneMonsterPojo = _battleSegmentMonsters.Count > 0 ? _battleSegmentMonsters[0] : null;
         _currentBattleSceneOrder = index + 1;
@@ -251,7 +253,6 @@ public partial class BattleMgr_bw : MonoBehaviour
         _sceneStart = true;
         _needBushMonster = true;
         _needBeforeLoad = false;
-        _currentAddMonsterNum = _currentSegmentMonsterTotalNum;
         _currentIfAddMonster = _currentAddMonsterNum > 0;
     }
 
@@ -291,6 +292,9 @@ public partial class BattleMgr_bw : MonoBehaviour
         }
         if (_battleSceneMonsterPojo.MonStyle == "Cargo")
         {
+            // 物品也计入待刷数量, 排在怪物之后的物品同样刷出
+            _currentAddMonsterNum -= _battleSceneMonsterPojo.MonNum;
+            _currentIfAddMonster = _currentAddMonsterNum > 0;
             AddBattleSceneGoods_bw();
         }
         else
@@ -399,7 +403,7 @@ public partial class BattleMgr_bw : MonoBehaviour
 
     /// <summary>
     /// 角色死亡: 队友移出战斗; 敌人计入击杀, 首领死亡时全部怪物死亡, 停顿后继续;
-    /// 本段怪物都已出场且都死了, 本段结束: 当前段指向下一段, 走过本段右边界开始下一段
+    /// 本段怪物都已出场且都死了, 本段结束: 排在后面还没刷出的物品随之刷出, 当前段指向下一段, 走过本段右边界开始下一段
     /// </summary>
     public void ActorDeath_bw(long sessionId, PlayerPojo_bw data, int deathId, Vector3 attackPosition, long attackSession)
     {
@@ -424,6 +428,10 @@ public partial class BattleMgr_bw : MonoBehaviour
         }
         if (_currentBattleSceneOrder == _currentAttackBattleSceneOrder && GetCurrentMonsterCount_bw <= 0 && !JudgeCurrOrderHaveMonster())
         {
+            for (int i = 0; i < _battleSegmentMonsters.Count && _currentAddMonsterNum > 0; i++)
+            {
+                RefeshBattleScene_bw();
+            }
             _currentBattleSceneOrder++;
             _sceneStart = false;
             _needBushMonster = false;
