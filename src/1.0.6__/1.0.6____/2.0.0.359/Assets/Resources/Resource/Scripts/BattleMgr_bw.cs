@@ -769,7 +769,7 @@ public partial class BattleMgr_bw : MonoBehaviour {
                         ifDeath = true;
                     }
                     else {
-                        ActorObjectPojo_bw selfPo = _friendList[Game.ClientRoleInfo.role_id];
+                        ActorObjectPojo_bw selfPo = _friendList.ContainsKey(Game.ClientRoleInfo.role_id) ? _friendList[Game.ClientRoleInfo.role_id] : null;
                         if (selfPo == null || (!selfPo.Valid && CheckCameraMgr_bw(po))) {
                             ifDeath = true;
                         }
