@@ -302,7 +302,10 @@ public class PanelController_bw : MonoBehaviour
 			}
 			if (flag)
 			{
-				this._OrginPanel = this._NextPanel;
+				if (this._OrginPanel == null)
+				{
+					this._OrginPanel = this._NextPanel;
+				}
 				this._NextPanel = this._ExtendPanel;
 			}
 			else if (this._OrginPanel != null)
