@@ -372,7 +372,7 @@ public class AutoFightMgr_bw : MonoBehaviour
 	public void HangOfflineActionHandler_bw(int sceneid, int tcount, int acount, int checkTime, int lefttime, List<StructAfkReward> awardList, List<StructMonsterCount> monsterList)
 	{
 		this._currentBattleId = sceneid;
-		this._totalHangRequestCheckTime = lefttime % checkTime;
+		this._totalHangRequestCheckTime = checkTime;
 		this._currentHangReqestCheckTime = (float)checkTime;
 		this._totalHangTime = (float)lefttime;
 		this._hangTotalCount = tcount;
