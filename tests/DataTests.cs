@@ -130,7 +130,7 @@ public class DataTests
     {
         // read by no job, or only for ids that no table or code names
         string unread = " Assistant AttackAreas BaseAtt Cargo Dead DragonBall DragonBallReward Feature Gold GoldExchange GoldPower"
-            + " MonsterAIs MoveSpeed Movie MovieStart RewardBag RuneSuit SkBullets SkEmitters Sk_Buff SpecialEffects Stone Strong SuperDoor"
+            + " Loading MonsterAIs MoveSpeed Movie MovieStart RewardBag RuneSuit SkBullets SkEmitters Sk_Buff SpecialEffects Stone Strong SuperDoor"
             + " SystemActivity SystemLimit Things ToSpeak Tower TownsDoor ";
         foreach (var p in typeof(ExlDataMgr).GetProperties())
         {

@@ -302,7 +302,7 @@ public class ExlDataMgr : Singleton<ExlDataMgr>
         Exl_AssistantReward = InitExlData("Data/AssistantReward");
         Exl_Fashion = InitExlData("Data/Fashion");
         Exl_Garden = InitExlData("Data/Garden");
-        Exl_Loading = InitExlData("Data/Garden");
+        Exl_Loading = InitExlData("Data/Loading");
 
         Exl_SystemRenew = InitExlData("Data/SystemRenew");
         Exl_SystemActivity = InitExlData("Data/SystemActivity");
