@@ -84,6 +84,8 @@ public partial class BattleMgr_bw : MonoBehaviour
 
         Game.CurSceneAttrInfo.IfPveDuorenServer = false;
 
+        Singleton<Game>.Instance.NetDisconnectEvt -= NetStateToDisconnent_bw;
+
         Instance = null;
     }
 
