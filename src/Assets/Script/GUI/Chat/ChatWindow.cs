@@ -6,6 +6,7 @@ public class ChatWindow : MonoBehaviour
     string m_name = "!";
     List<GUIContent> m_Chats = new List<GUIContent>();
     Vector2 m_scrollPosition;
+    bool bForceShowLast = false;
 
     public bool m_bShowInput;
 
@@ -31,11 +32,11 @@ public class ChatWindow : MonoBehaviour
     void AddChat(int channal, string str, int color)
     {
         m_Chats.Add(new GUIContent(str));
+        bForceShowLast = true;
     }
 
     void OnGUI()
     {
-        bool bForceShowLast = false;
 
         if (m_bShowInput)
         {
@@ -47,7 +48,6 @@ public class ChatWindow : MonoBehaviour
             m_scrollPosition = GUILayout.BeginScrollView(m_scrollPosition);
 
             float totalHeight = m_scrollPosition.y;
-            if (!bForceShowLast)
             {
                 totalHeight = 0;
                 foreach (GUIContent content in m_Chats)
@@ -57,7 +57,11 @@ public class ChatWindow : MonoBehaviour
                 }
             }
             GUILayout.EndScrollView();
-            m_scrollPosition.y = (int)totalHeight;
+            if (bForceShowLast)
+            {
+                m_scrollPosition.y = (int)totalHeight;
+                bForceShowLast = false;
+            }
 
             GUI.SetNextControlName("inputbox");
             m_name = GUILayout.TextField(m_name);
