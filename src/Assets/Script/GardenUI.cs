@@ -71,7 +71,10 @@ public class GardenUI : MonoBehaviour
         HuangId = 0;
 
         GameSendMsg.SendGardenTudiType();
+    }
 
+    void OnEnable()
+    {
         Singleton<Game>.Instance.GardenCreateEvt += new Game.GardenCreateDelegate(CreatGardenTuDi);
         Singleton<Game>.Instance.GardenUpGodEvt += new Game.GardenUpGodDelegate(UpGod);
         Singleton<Game>.Instance.GardenPlantTypeEvt += new Game.GardenPlantTypeDelegate(PlantTypeOk);
