@@ -80,6 +80,7 @@ public class RoomSeatsMgr : MonoBehaviour
                     if( rsm != null)
                     {
                         rsm.DisplayRoleOp(this, false, false);
+                        rsm.MasterRoom = false;
                     }
                 }
                 //实现管理器实现关闭状态更换
@@ -133,6 +134,7 @@ public class RoomSeatsMgr : MonoBehaviour
                         {
 							rsm.DisplayRoleOp(this,false,false);
 							rsm.RoleId = 0;
+							rsm.MasterRoom = false;
                         }
                     }
                 }
@@ -192,7 +194,8 @@ public class RoomSeatsMgr : MonoBehaviour
                 }
             }
             SetButtonLabel();
-			GameSendMsg.MutiplePveRoomOperate (_RoomId, GetIndexSeat(_CurrPlayerSeat), _CurrPlayerSeat.Status);
+			if (_CurrPlayerSeat != null)
+				GameSendMsg.MutiplePveRoomOperate (_RoomId, GetIndexSeat(_CurrPlayerSeat), _CurrPlayerSeat.Status);
         }
     }
     //移除房间座位玩家
