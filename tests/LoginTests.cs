@@ -430,7 +430,7 @@ public class LoginTests : IDisposable
 
         bind.vnLabel.text = "4321";
         bind.EnterBtn.SendMessage("OnClick");
-        Assert.Equal("7:Loginphonenumber 13800138000", ChannelSdk.LastRequest);
+        Assert.Equal("7:Loginphonenumber 13800138000 4321", ChannelSdk.LastRequest);
         Assert.Equal("13800138000", PhoneNumBindMgr.phnum);
     }
 

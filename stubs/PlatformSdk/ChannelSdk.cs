@@ -71,12 +71,12 @@ public static class ChannelSdk
         return false;
     }
 
-    /// <summary>The last call handed to a channel's SDK ("1:Login", "7:UsernameLogin name": channel, call, argument); its answer
+    /// <summary>The last call handed to a channel's SDK ("1:Login", "7:UsernameLogin name password": channel, call, arguments); its answer
     /// would come back to the game as a UnitySendMessage callback, and here nobody answers.</summary>
     public static string LastRequest = null;
 
-    public static void Request(int channel, string call, string arg = null)
+    public static void Request(int channel, string call, params string[] args)
     {
-        LastRequest = channel + ":" + call + (arg == null ? "" : " " + arg);
+        LastRequest = channel + ":" + call + (args.Length == 0 ? "" : " " + string.Join(" ", args));
     }
 }

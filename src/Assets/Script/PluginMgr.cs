@@ -194,7 +194,7 @@ public class PluginMgr : Singleton<PluginMgr>
     /// </summary>
     public void CKUsernameLogin(string userName, string password)
     {
-        ChannelSdk.Request(ChannelSdk.Channel, "UsernameLogin", userName);
+        ChannelSdk.Request(ChannelSdk.Channel, "UsernameLogin", userName, password);
     }
 
     /// <summary>
@@ -202,7 +202,7 @@ public class PluginMgr : Singleton<PluginMgr>
     /// </summary>
     public void CKUsernameRegister(string userName, string password)
     {
-        ChannelSdk.Request(ChannelSdk.Channel, "UsernameRegister", userName);
+        ChannelSdk.Request(ChannelSdk.Channel, "UsernameRegister", userName, password);
     }
 
     /// <summary>
@@ -210,7 +210,7 @@ public class PluginMgr : Singleton<PluginMgr>
     /// </summary>
     public void CKLoginphonenumber(string phone, string code, bool changeAccount)
     {
-        ChannelSdk.Request(ChannelSdk.Channel, "Loginphonenumber", phone);
+        ChannelSdk.Request(ChannelSdk.Channel, "Loginphonenumber", phone, code);
     }
 
     /// <summary>
