@@ -24,7 +24,10 @@ public class PlayerOnlineHangControl : MonoBehaviour {
 		{
 			 EffectPrefab.SetActive(false);
 		}
-		effect.StopEffectAnimation_bw();
+		if( effect != null )
+		{
+			effect.StopEffectAnimation_bw();
+		}
 	}
 	
 	void OnBeginHang()
@@ -50,6 +53,8 @@ public class PlayerOnlineHangControl : MonoBehaviour {
 	
 	void OnEnable()
 	{
+		 Singleton<Game>.Instance.OnlineHangBeginEvt -= OnBeginHang;
+		 Singleton<Game>.Instance.CancelOnlineHangEvt -= OnCancelHang;
 		 Singleton<Game>.Instance.OnlineHangBeginEvt += OnBeginHang;
 		 Singleton<Game>.Instance.CancelOnlineHangEvt += OnCancelHang;
 		
