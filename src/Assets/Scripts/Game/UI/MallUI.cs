@@ -454,13 +454,16 @@ public class MallUI : MonoBehaviour
 		 malltexshuzu[j] = obj.GetComponent<MallTex>();
 		 malltex = obj.GetComponent<MallTex>();
 		 malltex.TexXS(pbmall.mall_tex);
-		 int oldTag = (int)line.GetRowField(ExlField_Item.Spend);
-		 malltex.Costype(oldTag);
+		 if (line != null)
+		 {
+			 int oldTag = (int)line.GetRowField(ExlField_Item.Spend);
+			 malltex.Costype(oldTag);
+		 }
 		 malltex.Cost_count(pbmall.count);
 		 malltex.time(pbmall.start_time, pbmall.end_time);
 		 malltex.mallUI = gameObject;
 		 
-		 if ((int)line.GetRowField(ExlField_Item.Class) == 22)
+		 if (line != null && (int)line.GetRowField(ExlField_Item.Class) == 22)
 		 {
 			if ((int)line.GetRowField(ExlField_Item.Spend) == 6)
 		    {
@@ -534,13 +537,16 @@ public class MallUI : MonoBehaviour
 		malltex = malltexshuzu[i];
 		malltex.TexXS(pbmall.mall_tex);
 		
-		 int oldTag = (int)line.GetRowField(ExlField_Item.Spend);
-		 malltex.Costype(oldTag);
+		 if (line != null)
+		 {
+			 int oldTag = (int)line.GetRowField(ExlField_Item.Spend);
+			 malltex.Costype(oldTag);
+		 }
 		 malltex.Cost_count(pbmall.count);
 		 malltex.time(pbmall.start_time, pbmall.end_time);
 		 malltex.mallUI = gameObject;
 		 
-		 if ((int)line.GetRowField(ExlField_Item.Class) == 22)
+		 if (line != null && (int)line.GetRowField(ExlField_Item.Class) == 22)
 		 {
 			if (hasPromotionActivity)
 			{
