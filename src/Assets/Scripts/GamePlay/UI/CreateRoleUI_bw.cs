@@ -247,7 +247,7 @@ public class CreateRoleUI_bw : UITweenPosition
             SetLevel_bw(_SpeedLevel, player.Create_Speed_Level);
         }
         _Profession_desc_lable.color = _ProfessionColor[_OldProfession];
-        _Profession_desc_lable.text = player.Create_Text;
+        _Profession_desc_lable.text = player != null ? player.Create_Text : string.Empty;
         _Speak.clip = _ProfessionClip[_OldProfession];
         string value = PlayerPrefs.GetString("Music_Effect");
         if (!string.IsNullOrEmpty(value) && value.Equals("Off"))
