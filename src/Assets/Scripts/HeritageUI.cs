@@ -30,7 +30,8 @@ public class HeritageUI : MonoBehaviour
 		StructGlyphsHole slot = null;
 		
 		slot = Game.RuneMgr.GlyFlagnews(Game.RuneMgr.CurHerirageItemID, Game.RuneMgr.CurHeritageSlot);
-        RefreshItemCell(slot);
+        if (slot != null)
+            RefreshItemCell(slot);
 		
 		SetSelectInfo();
 	}
