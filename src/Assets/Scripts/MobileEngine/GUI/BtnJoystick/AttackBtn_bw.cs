@@ -186,7 +186,7 @@ public class AttackBtn_bw : MonoBehaviour {
 		if( _currentCoolDownTime > 0f)
 		{
 			float _guiActionValue =  Mathf.Lerp( 1f, 0f, ( _currentCoolDownTime/ _totalCoolDownTime));
-			if( _guiActionValue > 0f)
+			if( _guiActionValue > 0f && _skillIconTx2D != null)
 			{
                 
 				GUTextureHandler_bw.MatTx2DDraw_bw( _coolDownMat, this.transform.position.x, this.transform.position.y, _skillIconTx2D.width , _skillIconTx2D.height, _guiActionValue );
