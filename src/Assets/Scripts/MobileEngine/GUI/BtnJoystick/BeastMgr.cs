@@ -313,7 +313,7 @@ public class BeastMgr_bw : MonoBehaviour
 			}
 			if( CurrState != EBeastState.E_STAND )
 			{
-				if (_TargetActionMgr.CurrentActionStatus == 3 || _TargetActionMgr.CurrentActionStatus == 2) 
+				if (_TargetActionMgr != null && (_TargetActionMgr.CurrentActionStatus == 3 || _TargetActionMgr.CurrentActionStatus == 2)) 
 				{
 					if( _TargetActionMgr._CheckWalkTranslateN0MoveX || _TargetActionMgr._CheckWalkTranslateN0MoveY)
 					{
@@ -427,7 +427,7 @@ public class BeastMgr_bw : MonoBehaviour
 		
 		if(_currentPos.x < _stopPos.x + 5 && _currentPos.x > _stopPos.x - 5&& _currentPos.y < _stopPos.y + 5 && _currentPos.y > _stopPos.y - 5   )
 		{
-			if (_TargetActionMgr.CurrentActionStatus == 3 || _TargetActionMgr.CurrentActionStatus == 2) 
+			if (_TargetActionMgr != null && (_TargetActionMgr.CurrentActionStatus == 3 || _TargetActionMgr.CurrentActionStatus == 2)) 
 			{
 				if( 
 					(  _TargetActionMgr.CurrentDirection().x >= 0f &&  _CurrDirVector.x >= 0f) ||
@@ -448,8 +448,8 @@ public class BeastMgr_bw : MonoBehaviour
 			return true;
 		}	
 		
-		if (_TargetActionMgr.CurrentActionStatus == 3 ||
-			_TargetActionMgr.CurrentActionStatus == 2) 
+		if (_TargetActionMgr != null && (_TargetActionMgr.CurrentActionStatus == 3 ||
+			_TargetActionMgr.CurrentActionStatus == 2)) 
 		{
 			return false;
 		}
