@@ -83,9 +83,14 @@ public class PVPHallWnd_bw : MonoBehaviour
 		}
 
 		AsyncUpdateRoomList_bw();
+		AsyncUpdatePlayerList_bw();
 
 		// reset
 		_IsNeedUpdateRoomList = false;
+		if (_Rooms != null)
+		{
+			_IsNeedUpdatePlayerList = false;
+		}
 		_Rooms = null;
 	}
 
