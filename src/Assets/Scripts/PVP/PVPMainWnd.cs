@@ -136,6 +136,12 @@ public class PVPMainWnd_bw : MonoBehaviour
 		ShowHallWnd_bw();
 	}
 
+	void OnEnable()
+	{
+		Singleton<Game>.Instance.NetDisconnectEvt -= CloseOnDisconnect_bw;
+		Singleton<Game>.Instance.NetDisconnectEvt += CloseOnDisconnect_bw;
+	}
+
 	void OnDisable()
 	{
 		Singleton<Game>.Instance.NetDisconnectEvt -= CloseOnDisconnect_bw;
