@@ -58,13 +58,15 @@ public class PetanimalUI : MonoBehaviour {
     private int ResourceLift;
 
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
         Singleton<Game>.Instance.PetEvolution += new Game.PetanimalEvolution(PetEvolutionStart);
         Singleton<Game>.Instance.PetMaterial += new Game.PetanimalMaterial(PetMaterial);//宠物物品不足提示
         Singleton<Game>.Instance.PetAutomatuc += new Game.PetanimalAutomatuc(PetAutomatucStart);//自动进化
         Singleton<Game>.Instance.PetUseBlessingOil += new Game.PetUseBlessOilsz(PetUseBlessOilStart);
         Singleton<Game>.Instance.ChangeItemQualityEvt += OnCreateBox_bw;
         Singleton<Game>.Instance.DeleteItemEvt += OnCreateBox_bw;
+	}
+	void Start () {
         for (int i = 0; i < PetGrowNumber.Length; ++i)
         {
             PetGrowNumber[i].gameObject.SetActive(false);
