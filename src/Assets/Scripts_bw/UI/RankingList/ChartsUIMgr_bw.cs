@@ -42,6 +42,10 @@ public class ChartsUIMgr_bw : MonoBehaviour
         _TabBtn2.gameObject.SetActive(false);
         _TabBtn3.gameObject.SetActive(false);
 
+    }
+
+    void OnEnable()
+    {
         Game.ChartsInfoMgr.GetChartsInfoList += OnChooseTabBtn;
         Singleton<Game>.Instance.OtherRoleEquipEvt += OtherRoleEquipUI;
     }
