@@ -504,7 +504,10 @@ public class BundleDownLoadControl : MonoBehaviour
             //Destory当前的AB包
             AssetBundle bDependAssetBundle = dependMd5WWW.assetBundle;
             InitBundleDepend(bDependAssetBundle);
-            bDependAssetBundle.Unload(false);
+            if (bDependAssetBundle != null)
+            {
+                bDependAssetBundle.Unload(false);
+            }
             dependMd5WWW = null;
             //缓存MD5所有列表
             Dictionary<string, string> serverMd5List = new Dictionary<string, string>();
@@ -686,7 +689,10 @@ public class BundleDownLoadControl : MonoBehaviour
             }
             AssetBundle bDependAssetBundle = DependABWWW.assetBundle;
             InitBundleDepend(bDependAssetBundle);
-            bDependAssetBundle.Unload(false);
+            if (bDependAssetBundle != null)
+            {
+                bDependAssetBundle.Unload(false);
+            }
             DependABWWW.Dispose();
             DependABWWW = null;
             
@@ -808,7 +814,10 @@ public class BundleDownLoadControl : MonoBehaviour
 
         Dictionary<string, string> tmpMD5List = new Dictionary<string, string>();
         GetVersionMd5List(md5WWW.assetBundle, tmpMD5List);
-        md5WWW.assetBundle.Unload(false);
+        if (md5WWW.assetBundle != null)
+        {
+            md5WWW.assetBundle.Unload(false);
+        }
         md5WWW.Dispose();
         md5WWW = null;
         m_textLabel.text = GameTexts_bw.InitialResource1;
