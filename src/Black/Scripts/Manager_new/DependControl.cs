@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class DependControl : Singleton<DependControl>
 {
     Dictionary<string, DependInfo_bw> _dictDependInfos = new Dictionary<string, DependInfo_bw>();
+    HashSet<string> _visited_bw = new HashSet<string>();
 
     DependInfo_bw GetDependInfo_bw(string asset)
     {
@@ -49,6 +50,8 @@ public class DependControl : Singleton<DependControl>
             return null;
         }
         List<string> names = new List<string>();
+        _visited_bw.Clear();
+        _visited_bw.Add(assetName);
         AddDepends_bw(info, names);
         return names;
     }
@@ -57,7 +60,7 @@ public class DependControl : Singleton<DependControl>
     {
         foreach (DependInfo_bw depend in info._dictDepends.Values)
         {
-            if (!names.Contains(depend._resName))
+            if (!names.Contains(depend._resName) && _visited_bw.Add(depend._resName))
             {
                 AddDepends_bw(depend, names);
                 names.Add(depend._resName);
