@@ -784,12 +784,12 @@ public class ChallengeUI_bw : MonoBehaviour
 
         _value = 1;
 
-        if (value_1 > 0 && value_1 < value_2)
+        if (value_1 < value_2)
         {
             _value = 2;
         }
 
-        if ((value22 - value21) < (value32 - value31))
+        if (Mathf.Max(value_1, value_2) < value_3)
         {
             _value = 3;
         }

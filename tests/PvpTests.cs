@@ -287,7 +287,7 @@ public class PvpTests : IDisposable
             Wire(ui, go => go.AddComponent<UILabel>());
             Wire(ui, go => go.AddComponent<UISlider>());
             Wire(ui, go => go.AddComponent<UISprite>());
-            ui._AddDefentTextId = 3003;
+            ui._AddLifeTextId = 3003;
             ui.gameObject.SetActive(false);
         });
         S2CStructPlayerAttrs attrs = new S2CStructPlayerAttrs();
