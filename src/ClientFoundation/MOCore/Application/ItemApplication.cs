@@ -272,7 +272,7 @@ public class ItemApplication
                         }
                     }
                 }
-                return true;
+                return CheckUseable_bw();
             }
 
             public void RefreshItemInfo_bw( int bag )
