@@ -91,14 +91,19 @@ public class GBullManager_bw
     {
         foreach (StructActivityRewards actawardinfo in GBActAwardList)
         {
+            bool found = false;
             foreach (var actAward in GBActAwardListsz)
             {
                 if (actAward.activityId == actawardinfo.activityId)
                 {
                     SetAwardListState(actAward.rewards, actawardinfo.rewards);
+                    found = true;
                 }
             }
-            GBActAwardListsz.Add(actawardinfo);
+            if (!found)
+            {
+                GBActAwardListsz.Add(actawardinfo);
+            }
         }
 
     }
@@ -866,13 +871,13 @@ public class CLamp
         {
             if (!m_bBlessMsgShow)
             {
-                m_bBlessMsgShow = true;
                 MessageBox msgBox = new MessageBox();
                 string curname = _BlessReqList[0];
                 string msg = string.Format(ExlDataMgr.GetText(GCGameText_bw.GC_Text_9201), curname);
                 GameObject win = GameObject.Find("MainUIPanel");
                 if (win != null)
                 {
+                    m_bBlessMsgShow = true;
                     msgBox.Show(msg, win, delegate
                     {
                         _BlessReqList.Remove(curname);
