@@ -56,6 +56,7 @@ public class FriendInfoMgr_bw:MonoBehaviour
         }
         this._RoleName = name;
         this._RoleId = roleid;
+        this._Online = isOnline == 1;
         this._NameLabel.text = color_str + name;
         this._LevelLabel.text = color_str + Level.ToString();
         this._CareerLabel.text = color_str + ExlDataMgr.GetText(1006 + Profession);
