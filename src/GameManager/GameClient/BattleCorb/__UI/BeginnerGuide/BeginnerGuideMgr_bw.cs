@@ -365,7 +365,7 @@ public class BeginnerGuideMgr
                 int popUpId = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.InTurn);
                 SkipPopUp = (int)ExlDataMgr.Guide.GetFieldByRowAndNum(i, ExlField_Guide.Skip);				
                 if (_PassedPopUpInfoList.Contains(popUpId))
-                    return;
+                    continue;
                 GameObject MainUIPanel = GameObject.Find("MainUIPanel");
                 MainUIPanel.GetComponent<UICommonCtrl>().RemoveOpenedPanel_bw(null);
 				
