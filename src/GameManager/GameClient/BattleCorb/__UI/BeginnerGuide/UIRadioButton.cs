@@ -74,7 +74,7 @@ public class UIRadioButton : MonoBehaviour
             UIRadioButton[] siblings = transform.parent.GetComponentsInChildren<UIRadioButton>(true);
             foreach (UIRadioButton btn in siblings)
             {
-                if (btn != this && btn.transform.parent == transform.parent && btn.mChecked)
+                if (btn != this && btn.transform.parent == transform.parent)
                 {
                     btn.mChecked = false;
                     btn.ShowState(false);
