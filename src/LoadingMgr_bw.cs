@@ -1752,7 +1752,7 @@ public class LoadingMgr_bw : MonoBehaviour
                     int rowFieldIndex = ExlField_Movie.Event_1;
                     var occStr = exlRow.GetRowField(rowFieldIndex).ToString();
                     int seFxIndex = ParseOccupationStr(occStr);
-                    if (seFxIndex == -1) break;
+                    if (seFxIndex == -1) continue;
                     
                    
                     ExlRow_bw nextRow = ExlDataMgr.SpecialEffects.GetRowByIndex(seFxIndex);
