@@ -106,6 +106,12 @@ public class GardenZhongzhi : MonoBehaviour
         Singleton<Game>.Instance.GardenFullLvEvt -= new Game.GardenFullLvDelegate(this.GardenFull);
     }
 
+    private void OnEnable()
+    {
+        Singleton<Game>.Instance.GardenLvEvt += new Game.GardenLvDelegate(this.GardenNDB);
+        Singleton<Game>.Instance.GardenFullLvEvt += new Game.GardenFullLvDelegate(this.GardenFull);
+    }
+
     private void PinZhi(int Pzid, ExlRow_bw line)
     {
         Gardentudi tudi = this.DqTudi.GetComponent<Gardentudi>();
@@ -351,7 +357,5 @@ public class GardenZhongzhi : MonoBehaviour
         {
             this.GardenNDB(this.Grass);
         }
-        Singleton<Game>.Instance.GardenLvEvt += new Game.GardenLvDelegate(this.GardenNDB);
-        Singleton<Game>.Instance.GardenFullLvEvt += new Game.GardenFullLvDelegate(this.GardenFull);
     }
 }
