@@ -777,9 +777,13 @@ public partial class Game : Singleton<Game>
         }
 
         string[] args = new string[paramNum];
-        for (int i = 0; i < paramNum; i++)
+        int argIndex = 0;
+        for (int i = 0; i < param.Length; i++)
         {
-            args[i] = param[i];
+            if (!string.IsNullOrEmpty(param[i]))
+            {
+                args[argIndex++] = param[i];
+            }
         }
 
 
