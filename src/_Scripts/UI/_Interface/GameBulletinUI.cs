@@ -1139,6 +1139,7 @@ public class GameBulletinUI : MonoBehaviour
     public string LoginAwardlist()
     {
         int clientlevel = Game.ClientRoleInfo.role_level;
+        clientlevel = clientlevel > ExlDataMgr.Login.GetRowCount() ? ExlDataMgr.Login.GetRowCount() : clientlevel;
         ExlRow_bw row = ExlDataMgr.Login.GetRowByIndex(clientlevel);
         int gold = (int)row.GetRowField(ExlField_Login.Login_1);//登陆奖励金币
         int money = (int)row.GetRowField(ExlField_Login.Login_2);//登陆奖励钻石
