@@ -74,6 +74,11 @@ public class GoldenAppleTree : MonoBehaviour {
 
         SetAlchemyUI();
 	}
+	void OnDisable()
+	{
+        Singleton<Game>.Instance.AlchemyMoneyEvt -= AlchemyMoneyDelegate;
+        Singleton<Game>.Instance.AlchemyStoneEvt -= AlchemyStoneDelegate;
+	}
 	void OnDestroy()
 	{
         Singleton<Game>.Instance.AlchemyMoneyEvt -= AlchemyMoneyDelegate;
