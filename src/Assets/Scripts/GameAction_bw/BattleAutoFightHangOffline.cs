@@ -6,7 +6,7 @@ public class BattleAutoFightHangOffline:MonoBehaviour {
     public BattleAutoFightHangOffline() {
     }
 
-    void Start() {
+    void OnEnable() {
         Singleton<Game>.Instance.HangLastCheckEvt += HangLastCheckDelegate;
 
     }

@@ -10,7 +10,7 @@ public class ChatWindow : MonoBehaviour
 
     public bool m_bShowInput;
 
-    void Start()
+    void OnEnable()
     {
         Singleton<Game>.Instance.ChatInfoEvt += AddChat;
     }

@@ -292,11 +292,13 @@ public class PVEMoreMgr_bw : MonoBehaviour
         Singleton<Game>.Instance.NetDisconnectEvt -= CloseOnDisconnect;
     }
     //开始游戏
-    void Start()
+    void OnEnable()
     {
         Singleton<Game>.Instance.DisplayPromptCenterEvt += OnTishiCentreDisplay;
         Singleton<Game>.Instance.NetDisconnectEvt += CloseOnDisconnect;
-
+    }
+    void Start()
+    {
         LeftGameObjectChange(0);
         CreateCopyList();
     }
