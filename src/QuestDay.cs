@@ -197,7 +197,7 @@ public class QuestDay_bw : MonoBehaviour {
 	void ChangeQuestName(string name, bool accepting, int level,int questStart)
 	{
 		
-		ExlRow_bw moneyandexp=ExlDataMgr.Login.GetRowByIndex(Game.ClientRoleInfo.role_level);	
+		ExlRow_bw moneyandexp=ExlDataMgr.Login.GetRowByIndex(Mathf.Min(Game.ClientRoleInfo.role_level, ExlDataMgr.Login.GetRowCount()));	
 		int moneyxiao=(int)moneyandexp.GetRowField(ExlField_Login.BasisMoney);
 		int moneyxiaoa=(int)moneyandexp.GetRowField(ExlField_Login.BasisMoney_1);
 		int moneyxia=(int)moneyandexp.GetRowField(ExlField_Login.BasisMoney_2);

@@ -60,7 +60,7 @@ public class QuestBasePojo_bw
     /// </summary>
     public string GetAwardDailyStr_bw()
     {
-        ExlRow_bw row = ExlDataMgr.Login.GetRowByIndex(Game.ClientRoleInfo.role_level);
+        ExlRow_bw row = ExlDataMgr.Login.GetRowByIndex(System.Math.Min(Game.ClientRoleInfo.role_level, ExlDataMgr.Login.GetRowCount()));
         int money = (int)row.GetRowField(ExlField_Login.BasisMoney);
         return FormatAward_bw(money, _exp);
     }
@@ -70,7 +70,7 @@ public class QuestBasePojo_bw
     /// </summary>
     public string GetDoubleAwardDailyStr_bw()
     {
-        ExlRow_bw row = ExlDataMgr.Login.GetRowByIndex(Game.ClientRoleInfo.role_level);
+        ExlRow_bw row = ExlDataMgr.Login.GetRowByIndex(System.Math.Min(Game.ClientRoleInfo.role_level, ExlDataMgr.Login.GetRowCount()));
         int money = (int)row.GetRowField(ExlField_Login.BasisMoney);
         int moneyTimes = 1;
         int expTimes = 1;
