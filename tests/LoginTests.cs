@@ -609,6 +609,20 @@ public class LoginTests : IDisposable
         Assert.Equal(3, Game.LoginGameStatus);
         EngineHost.Run(160);
         Assert.Null(Box(main));
+
+        // back from role creation and entering again, twice without roles, then with one: role select
+        for (int i = 0; i < 3; i++)
+        {
+            create.gameObject.SetActive(false);
+            servers.gameObject.SetActive(false);
+            servers.gameObject.SetActive(true);
+            S2CAuth auth = new S2CAuth { user_id = 5 };
+            if (i == 2)
+                auth.roles.Add(new StructRoleSchema { role_id = 1, role_name = "Ann", role_level = 12 });
+            Push(S2C_ActionEnumEnum.S2C_AUTH_RESP, auth);
+        }
+        Assert.True(roles.gameObject.active);
+        Assert.False(create.gameObject.active);
     }
 
     [Fact] // login-10: the game server does not answer

@@ -220,6 +220,18 @@ public class MallTests : IDisposable
         Assert.Equal(1000f, mall.TimeLimtMall.transform.localPosition.x);
     }
 
+    [Fact] // mall-1
+    public void MallGoodsWithAnUnknownItemDoNotStopTheRestBeingBuilt()
+    {
+        MallGoods(Goods(1, 99999, 1, 5), Goods(2, 30002, 1, 5));
+        MallUI mall = MallScreen();
+        EngineHost.Step();
+
+        Assert.Empty(EngineHost.Errors);
+        MallTex known = Cells(mall.CommodityParent_hot).Single(c => c.mallid == 2);
+        Assert.Equal("[0070dd]刺客时装[-]", known.mallName.text);
+    }
+
     [Fact] // mall-2
     public void MallTabShowsItsPanelAndRefillsItsGoods()
     {

@@ -285,6 +285,11 @@ public class UpgradeTests : IDisposable
         Assert.Equal(new[] { true, false, true }, Array.ConvertAll(h.ComposeLblObj, o => o.activeSelf));
         Assert.Equal("物攻 +30", h.ComposeLblObj[0].GetComponent<UILabel>().text);
         Assert.Equal("法攻 +15", h.ComposeLblObj[2].GetComponent<UILabel>().text);
+
+        // the shown rune unloaded while the panel is open
+        Push(S2C_ActionEnumEnum.S2C_GLYPHS_UNLOAD, new S2CStructGlyphsPutOff { equip_id = 7001, glyphs_hole = 1 });
+        Assert.Empty(EngineHost.Errors);
+        Assert.Null(RuneInHole(page, 1));
     }
 
     [Fact] // upgrade-2 (bag mode and the unload message)
@@ -774,5 +779,6 @@ public class UpgradeTests : IDisposable
         Assert.Equal(Vector3.one, stamp.transform.localScale);
         Assert.Equal(new Vector3(30, 40, 0), stamp.transform.localPosition);
         Assert.Equal(Vector3.zero, screen.transform.localPosition);
+        Assert.True(end.activeSelf); // the end mark shows once the smash is over
     }
 }
