@@ -677,6 +677,13 @@ public class BattleTests : IDisposable
         Assert.Equal(EBeastState.E_STAND, beast.CurrState);
         Assert.Equal(new Vector3(540, 150, 0), go.transform.position);
         Assert.Equal(850, beast.Action.SpriteRender.depth);
+
+        // a beast without an owner stands and its frames go on
+        GameObject alone = new GameObject("Beast2");
+        alone.AddComponent<ActionMgr_bw>();
+        alone.AddComponent<BeastMgr_bw>().Init(null, 2);
+        EngineHost.Run(5);
+        Assert.Empty(EngineHost.Errors);
     }
 
     [Fact] // battle-23

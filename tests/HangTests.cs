@@ -250,6 +250,8 @@ public class HangTests : IDisposable
     [Fact] // hang-4: the offline hang result opens the map's own panel
     public void OfflineResultOpensTheMapsPanelWithTheHangRows()
     {
+        Connect();
+        StartGlobal();
         RowPrefabs();
         GameObject map = new GameObject("BattleMap");
         AutoFightMgr_bw panel = Panel(map);
@@ -262,6 +264,10 @@ public class HangTests : IDisposable
         Assert.True(panel.gameObject.activeSelf);
         Assert.Equal("挂机中", panel._beginLab.text);
         Assert.Equal("第3次挂机", panel._fightResultPanel.GetComponentInChildren<AutoFightItem_bw>()._orderLab.text);
+
+        // 125 s left is a multiple of the 5 s check: one poll after 5 s, not one a frame
+        EngineHost.Run(155);
+        Assert.Equal(C2S_ActionEnumEnum.C2S_COPY_AFK_CALL_RESULT_REQ, Assert.Single(Sent(1)).MsgId);
     }
 
     [Fact] // hang-5
@@ -285,6 +291,7 @@ public class HangTests : IDisposable
         player.transform.position = new Vector3(3, 4, 0);
         PlayerOnlineHangControl control = new GameObject("City").AddComponent<PlayerOnlineHangControl>();
         control.CityPlayer = player.transform;
+        Push<StructLong>(S2C_ActionEnumEnum.S2C_ONLINE_AFK_END_RESP, null);   // a cancel before any begin stops nothing
 
         Push(S2C_ActionEnumEnum.S2C_ONLINE_AFK_BEGIN_RESP, new StructLong { value = 7200 });
         EngineHost.Step();

@@ -840,6 +840,16 @@ public class PvpTests : IDisposable
         Assert.Empty(EngineHost.Errors);
     }
 
+    [Fact] // pvp-20: my own death takes me from the friends; the second player's death still reaches the battle
+    public void MultiPveSecondPlayersDeathAfterMineReachesTheBattle()
+    {
+        BattleMgr_bw battle = PveBattle();
+        Push(S2C_ActionEnumEnum.S2C_PVE_PLAYER_DEAD_RESP, new S2CStructPvePlayerDead { role_id = Me });
+        Push(S2C_ActionEnumEnum.S2C_PVE_PLAYER_DEAD_RESP, new S2CStructPvePlayerDead { role_id = 9 });
+        Assert.False(battle._friendList.ContainsKey(Me) || battle._friendList.ContainsKey(9));
+        Assert.Empty(EngineHost.Errors);
+    }
+
     [Fact] // a cancelled multi-player copy goes back to the city, a cancelled PvP game to the hall
     public void CancelledGamesLeaveForTheCityOrThePvpHall()
     {
