@@ -1219,6 +1219,22 @@ public class ActivityTests : IDisposable
         Assert.Equal("[ffff00]功勋[-]  [00ff00]+30[-]", tree.m_EarnTiShi.GetComponentsInChildren<UILabel>()[1].text);
         Assert.False(tree.m_Baoji.activeSelf);
     }
+
+    [Fact] // activity-18
+    public void AlchemyHiddenAndShownAgainTipsOnceAResult()
+    {
+        TextTipPrefab();
+        AppleDay();
+        GoldenAppleTree tree = AppleTree();
+        EngineHost.Step();
+        Push(S2C_ActionEnumEnum.S2C_GOLD_APPLE_MONEY_RESP, new S2CStructGoldenApple { max_count = 30, money_use_count = 3, exploit_use_count = 5, money = 500, crit_count = 2 });
+        // hidden and shown again, the tree tips the next result once
+        tree.gameObject.SetActive(false);
+        tree.gameObject.SetActive(true);
+
+        Push(S2C_ActionEnumEnum.S2C_GOLD_APPLE_MONEY_RESP, new S2CStructGoldenApple { max_count = 30, money_use_count = 4, exploit_use_count = 5, money = 700 });
+        Assert.Single(tree.m_EarnTiShi.GetComponentsInChildren<UILabel>(), l => l.text.Contains("+700"));
+    }
     #endregion
 
     [Fact] // activity-25

@@ -126,6 +126,12 @@ public class GameHubTests
         Game.Instance.AfficheDisplayCenterEvt -= onCentre;
         Assert.Equal(new[] { "0:恭喜Ann获得Sword！", "6251:Maintenance at 5" }, centre);
         Assert.Equal("Maintenance at 5", Game.GMChatInfo);
+
+        // with no role name the activity name is the first arg
+        Game.Instance.AfficheDisplayCenterEvt += onCentre;
+        Push(S2C_ActionEnumEnum.S2C_MARQUEE_RESP, new S2CStructMarquee { role_name = "", type = 2, arg1 = "Boss" });
+        Game.Instance.AfficheDisplayCenterEvt -= onCentre;
+        Assert.Equal("0:Boss活动即将开始", centre[2]);
     }
 
     [Fact] // gamehub-4

@@ -231,6 +231,13 @@ public class GardenTests : IDisposable
         Assert.Equal("0:59:59", garden.grand_tudi[4].CD_Label.text);
         Assert.True(garden.grand_tudi[4].CD_Bg.gameObject.active);
         Assert.Empty(Requests(0));
+
+        // closed and opened again, the panel still takes the garden reply
+        garden.gameObject.SetActive(false);
+        garden.gameObject.SetActive(true);
+        Show(5);
+        EngineHost.Step();
+        Assert.Equal("向日葵种子：5", garden.TaiYangLabel.text);
     }
 
     [Fact] // garden-2

@@ -432,6 +432,12 @@ public class LeagueTests : IDisposable
         Assert.Equal(10, list.m_ListGrid.transform.childCount);
         LeagueItemInfo last = ListRow(list, 9);
         Assert.Equal(new[] { "10", "G9", "2", "Ann" }, new[] { last.m_LeagueRank.text, last.m_LeagueName.text, last.m_LeagueLevel.text, last.m_LeagueLeader.text });
+
+        // a new list replaces the rows
+        S2CStructTradeUnionList one = new S2CStructTradeUnionList();
+        one.tradeUnions.Add(Guild());
+        Push(S2C_ActionEnumEnum.S2C_TRADEUNION_INIT_RESP, one);
+        Assert.Equal(1, list.m_ListGrid.transform.childCount);
     }
 
     [Fact] // league-3

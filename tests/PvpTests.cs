@@ -788,6 +788,21 @@ public class PvpTests : IDisposable
         Assert.Equal("Cy", Assert.Single(Game.PlayerInfoList).role_name);
     }
 
+    [Fact] // pvp-19
+    public void EnteringARoomAfterCreatingOneShowsSeatZerosReadyPlayer()
+    {
+        RoomSeatsMgr seats = Seats();
+        PveRoomHall(seats);
+        Push(S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP, new S2CStructPveRoomCreate { room_id = 12, copy_id = 501 });
+
+        // seat 0 was the master of my own room; here it holds me, ready, and Bo is the master
+        S2CStructPveRoomEnter enter = new S2CStructPveRoomEnter { room_id = 7 };
+        enter.room_places.Add(new StructPveBattleRoomPlace { order = 0, status = EPVEMoreSeatStatus.E_READY, player = new StructPlayerInfo { role_id = Me, role_name = "Ann" } });
+        enter.room_places.Add(new StructPveBattleRoomPlace { order = 1, isMaster = 1, player = new StructPlayerInfo { role_id = 8, role_name = "Bo" } });
+        Push(S2C_ActionEnumEnum.S2C_PVE_ENTER_ROOM_RESP, enter);
+        Assert.True(seats._RoomSeats[0]._UIReady.gameObject.active);
+    }
+
     [Fact] // pvp-20
     public void OwnerOfAMultiPveRoomClosesASeatStartsAndLeaves()
     {
