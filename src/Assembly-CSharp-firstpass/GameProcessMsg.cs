@@ -186,7 +186,7 @@ public class GameProcessMsg
         // 多人副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GET_ROOM_LIST_RESP] = OnPveRoomList_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_CREATE_ROOM_RESP] = OnPveRoomCreate_bw;
-        // issue 12a: 登录成功, 对时, 技能, 声望, 神力, 龙珠, 主城, 闯天庭, 神灯, 活动奖励, 邮件
+        // 登录成功, 对时, 技能, 声望, 神力, 龙珠, 主城, 闯天庭, 神灯, 活动奖励, 邮件
         _Handlers_Field[S2C_ActionEnumEnum.S2C_SESSION_CREATED] = OnSessionCreated_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GAIN_SERVER_TIME_RESP] = OnServerTime_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PING_VALUE_RESP] = OnPing_bw;
@@ -213,7 +213,7 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_GODLAMP_INFO_RESP] = OnLampInfo_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_NEW_SYS_ACTIVITY_REWARD] = OnNewActivityReward_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_BUG_LIST] = OnMailList_bw;
-        // issue 12b: PVP房间, 多人副本房间, 宠物信息
+        // PVP房间, 多人副本房间, 宠物信息
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_OUT_ROOM_RESP] = OnPvpOutRoom_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_MOVE_PLACE_RESP] = OnPvpMovePlace_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_QUICK_ENTER_ROOM_RESP] = OnPvpQuickEnter_bw;
@@ -223,11 +223,11 @@ public class GameProcessMsg
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_START_GAME_RESP] = OnPveRoomStart_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_OPERATE_ROOM_PLACE_RESP] = OnPveOperateSeat_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PET_INFORMATION_RESP] = OnPetInfo_bw;
-        // issue 11: 进入副本
+        // 进入副本
         _Handlers_Field[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = OnCopyEnter_bw;
-        // issue 13: 多人副本的关卡段
+        // 多人副本的关卡段
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVE_GAME_COPY_ORDER_RESP] = OnPveCopyOrder_bw;
-        // issue 20: 竞技场, 挑战, PVP 与多人副本中的其他玩家
+        // 竞技场, 挑战, PVP 与多人副本中的其他玩家
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVAI_BEGIN_RESP] = OnPvaiBegin_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_CHALLENGE_RANK_RESP] = OnChallengeBegin_bw;
         _Handlers_Field[S2C_ActionEnumEnum.S2C_PVP_BEGIN_PK_RESP] = OnPvpBegin_bw;
@@ -1395,7 +1395,7 @@ public class GameProcessMsg
     }
     #endregion
 
-    #region 登录成功, 对时, 技能, 声望, 神力, 龙珠, 主城, 闯天庭, 神灯, 活动奖励, 邮件 (issue 12a)
+    #region 登录成功, 对时, 技能, 声望, 神力, 龙珠, 主城, 闯天庭, 神灯, 活动奖励, 邮件
     // 登录成功: 会话已建立
     private static void OnSessionCreated_bw(object body)
     {
@@ -1544,7 +1544,7 @@ public class GameProcessMsg
     }
     #endregion
 
-    #region issue 12b: PVP房间, 多人副本房间, 宠物信息
+    #region PVP房间, 多人副本房间, 宠物信息
     // 离开房间的角色与现在的房主
     private static void OnPvpOutRoom_bw(object body)
     {
@@ -1626,7 +1626,7 @@ public class GameProcessMsg
     }
     #endregion
 
-    #region issue 11: 进入副本
+    #region 进入副本
     // 进入副本: 副本与难度已由选副本的窗口记下, 战斗类型为副本, 跳转到战斗场景
     private static void OnCopyEnter_bw(object body)
     {
@@ -1636,7 +1636,7 @@ public class GameProcessMsg
     }
     #endregion
 
-    #region issue 13: 多人副本的关卡段
+    #region 多人副本的关卡段
     // 多人副本: 其他玩家都进了这一段, 收起等待的提示
     private static void OnPveCopyOrder_bw(object body)
     {
@@ -1647,7 +1647,7 @@ public class GameProcessMsg
     }
     #endregion
 
-    #region issue 20: 竞技场, 挑战, PVP 与多人副本中的其他玩家
+    #region 竞技场, 挑战, PVP 与多人副本中的其他玩家
     // 竞技场开始: 对手进入战斗
     private static void OnPvaiBegin_bw(object body)
     {

@@ -219,11 +219,11 @@ public class MsgProcessMgr_bw
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_LOAD_MALL_ACTIVITY] = ParseS2CLoadMallActivity;
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_BUY_MALL_ACTIVITY_ITEM] = ParsePBInt;
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_ITEM_DESTROY_NOTICE] = ParsePBLongs;
-		// issue 12a: 龙珠
+		// 龙珠
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_DRAGON_BALL_GET_RESP] = ParseS2CConstellation;
-		// issue 11: 进入副本
+		// 进入副本
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_COPY_ENTER_RESP] = ParsePBInt;
-		// issue 20: 多人副本结束
+		// 多人副本结束
 		_ParseMessageHandles[S2C_ActionEnumEnum.S2C_PVE_GAME_END_RESP] = ParseS2CPveEnd;
 	}
 
