@@ -831,7 +831,7 @@ public class GameProcessMsg
     {
         S2CStructTalkMessage talk = (S2CStructTalkMessage)body;
         Game.ChatContents.Add(new ChatCellData(talk));
-        Game.MonitorChatContentInfo_bw((int)talk.msg_type, talk.message, 0);
+        Game.MonitorChatContentInfo_bw((int)talk.msg_type, talk.message, (int)ChatColor_bw.White);
     }
     #endregion
 
@@ -1672,7 +1672,7 @@ public class GameProcessMsg
     // PVP载入战斗
     private static void OnPvpLoadGame_bw(object body)
     {
-        Game.CurSceneAttrInfo.EnterVSPlayerGame(2);
+        Game.CurSceneAttrInfo.EnterVSPlayerGame((int)ExlField_BattleType.PVP);
     }
 
     // PVP中有玩家死亡

@@ -32,7 +32,7 @@ public class PetLiftController : MonoBehaviour
 
     public void RefreshAvatar()
     {
-        foreach (byte part in new byte[] { 0, 1, 2 })
+        foreach (byte part in new byte[] { ExlField_GameEquipSlot.WEAPON, ExlField_GameEquipSlot.BODY, ExlField_GameEquipSlot.FASHION })
         {
             ClientItem clientEquip = Game.StockTake.GetPlayerEquipmentBag_bw().GetItemBySlotID_bw(part);
             if (clientEquip != null && clientEquip.Const != null)
