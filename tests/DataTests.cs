@@ -141,7 +141,7 @@ public class DataTests
         }
         for (int i = 0; i < ExlDataMgr.GameCopy.GetRowCount(); i++)
         {
-            int id = (int)ExlDataMgr.GameCopy.GetFieldByRowAndNum(i, 0);
+            int id = (int)ExlDataMgr.GameCopy.GetFieldByRowAndNum(i, ExlField_GameCopy.CopyID);
             List<MonsterData_bw> monsters, cross;
             Assert.True(Game.GainMonsterListByCopyID_bw(id, id, out monsters, out cross, null), id.ToString());
             Assert.NotEmpty(monsters);

@@ -21,7 +21,7 @@ public class PetTests : IDisposable
 
     public void Dispose()
     {
-        CityRoleInfo_bw.STAMINA_FOTMAT = "{0:d}/200"; // the pet panel raised the stamina cap
+        CityRoleInfo_bw.STAMINA_FOTMAT = "{0:d}/" + GamePlayerConfig_bw.RoleMaxStrength; // the pet panel raised the stamina cap
         EngineHost.Reset();
     }
 

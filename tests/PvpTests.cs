@@ -400,8 +400,8 @@ public class PvpTests : IDisposable
     {
         PVPMainWnd_bw main = PvpMain();
         S2CStructPVPRoomList list = new S2CStructPVPRoomList();
-        list.rooms.Add(new StructPvpBattleRoom { room_id = 4, ownerName = "Bo", state = 1, playerCount = 2, size = 4 });
-        list.rooms.Add(new StructPvpBattleRoom { room_id = 6, ownerName = "Cy", state = 0, playerCount = 1, size = 2 });
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 4, ownerName = "Bo", state = (int)EM_PvpRoleState.Raedy, playerCount = 2, size = 4 });
+        list.rooms.Add(new StructPvpBattleRoom { room_id = 6, ownerName = "Cy", state = (int)EM_PvpRoleState.Waiting, playerCount = 1, size = 2 });
         Push(S2C_ActionEnumEnum.S2C_PVP_ROOM_LIST_RESP, list);
         EngineHost.Step();
 
