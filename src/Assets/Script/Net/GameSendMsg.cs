@@ -1094,7 +1094,7 @@ public static class GameSendMsg
     /// </summary>
     public static void SendGardenUpTuDi(int landId)
     {
-        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_UP_LAND_REQ, landId);
+        SendGardenInt_bw(C2S_ActionEnumEnum.C2S_GARDEN_UP_LAND_REQ, landId);
     }
 
     /// <summary>
@@ -1110,7 +1110,7 @@ public static class GameSendMsg
     /// </summary>
     public static void SendGardenRefresh(int seedId)
     {
-        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_SEED_REQ, seedId);
+        SendGardenInt_bw(C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_SEED_REQ, seedId);
     }
 
     /// <summary>
@@ -1118,7 +1118,7 @@ public static class GameSendMsg
     /// </summary>
     public static void SendGardenFullLv(int seedId)
     {
-        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_FULL_REQ, seedId);
+        SendGardenInt_bw(C2S_ActionEnumEnum.C2S_GARDEN_REFRESH_FULL_REQ, seedId);
     }
 
     /// <summary>
@@ -1137,7 +1137,7 @@ public static class GameSendMsg
     /// </summary>
     public static void SendGardenHarvest(int landId)
     {
-        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_HARVEST_REQ, landId);
+        SendGardenInt_bw(C2S_ActionEnumEnum.C2S_GARDEN_HARVEST_REQ, landId);
     }
 
     /// <summary>
@@ -1145,11 +1145,11 @@ public static class GameSendMsg
     /// </summary>
     public static void SendGardenReset_LandCD(int landId)
     {
-        GardenLand_bw(C2S_ActionEnumEnum.C2S_GARDEN_RESET_LAND_CD_REQ, landId);
+        SendGardenInt_bw(C2S_ActionEnumEnum.C2S_GARDEN_RESET_LAND_CD_REQ, landId);
     }
 
     // 花园请求: 只带一个整数 (土地或种子)
-    private static void GardenLand_bw(int msgId, int value)
+    private static void SendGardenInt_bw(int msgId, int value)
     {
         StructInt data = new StructInt();
         data.value = value;
