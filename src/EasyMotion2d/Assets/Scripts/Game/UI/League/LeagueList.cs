@@ -79,11 +79,7 @@ public class LeagueList : MonoBehaviour {
             if (max > 8) {
                 max = 8;
             }
-            for (int c = m_ListGrid.transform.childCount - 1; c >= 0; c--) {
-                Transform child = m_ListGrid.transform.GetChild(c);
-                child.parent = null;
-                Destroy(child.gameObject);
-            }
+            NGUITools.RemoveChildImmediate(m_ListGrid.transform);
             this.gridCount = 0;
             List<socket_struct.StructTradeUnion> tradeList = Game.TradeUnionMgr.tradeUnionList.GetRange(0, max);
             for (int i = 0; i < tradeList.Count; i++) {
