@@ -101,11 +101,11 @@ public class GUTextureHandler_bw
         GL.Begin(GL.QUADS);
         GL.TexCoord2(0, 0);
         GL.Vertex3(left, bottom, 0);
-        GL.TexCoord2(1, 0);
+        GL.TexCoord2(0, 1);
         GL.Vertex3(left, top, 0);
         GL.TexCoord2(1, 1);
         GL.Vertex3(right, top, 0);
-        GL.TexCoord2(0, 1);
+        GL.TexCoord2(1, 0);
         GL.Vertex3(right, bottom, 0);
         GL.End();
     }
