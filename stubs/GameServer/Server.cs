@@ -23,6 +23,7 @@ namespace GameServer
         private readonly List<Request> _received = new List<Request>();
         private readonly List<TcpClient> _clients = new List<TcpClient>();
         private TcpListener _listener;
+        private bool _stopped;
 
         /// <summary>Called with a line for each request and reply (null: quiet).</summary>
         public Action<string> Log;
@@ -49,6 +50,7 @@ namespace GameServer
             _listener.Stop();
             lock (_clients)
             {
+                _stopped = true;
                 foreach (TcpClient client in _clients)
                 {
                     client.Close();
@@ -86,6 +88,11 @@ namespace GameServer
                     TcpClient client = _listener.AcceptTcpClient();
                     lock (_clients)
                     {
+                        if (_stopped)
+                        {
+                            client.Close();
+                            return;
+                        }
                         _clients.Add(client);
                     }
                     Thread serve = new Thread(() => Serve(client));
